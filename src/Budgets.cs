@@ -594,7 +594,7 @@ namespace test2
                 MessageBox.Show("cuidado nohay datos orden de compra..");
                 return;
             }
-            document = new Document(PageSize.LETTER, 1, 1, 1, 1);
+            document = new Document(PageSize.Letter, 1, 1, 1, 1);
             pdfpath = directorio + milibreria.Usuario + "\\P" + string.Format("{0:000000}", Convert.ToInt32(numeroreq)) + ".pdf";
             pathimage = directorio + milibreria.Usuario + "\\logo.jpg";
 
@@ -1023,7 +1023,7 @@ namespace test2
                 MessageBox.Show("cuidado nohay datos orden de compra..");
                 return;
             }
-            document = new Document(PageSize.LETTER, 1, 1, 1, 1);
+            document = new Document(PageSize.Letter, 1, 1, 1, 1);
             pdfpath = directorio + milibreria.Usuario + "\\P" + string.Format("{0:000000}", Convert.ToInt32(numeroreq)) + ".pdf";
             pathimage = directorio + milibreria.Usuario + "\\logo.jpg";
 

@@ -254,7 +254,7 @@ namespace test2
       pictureBox2.Refresh();
       
       
-      iTextSharp.text.Document reporte = new iTextSharp.text.Document(iTextSharp.text.PageSize.LETTER, 8, 0, 31, 18);
+      iTextSharp.text.Document reporte = new iTextSharp.text.Document(iTextSharp.text.PageSize.Letter, 8, 0, 31, 18);
       try
       {
         iTextSharp.text.pdf.PdfWriter pw = iTextSharp.text.pdf.PdfWriter.GetInstance(reporte, new FileStream(reppdf, FileMode.Create));
@@ -383,7 +383,7 @@ namespace test2
       pictureBox2.Image = logo2.Image;
       pictureBox2.Refresh();
       string direccionimagen;
-      iTextSharp.text.Document reporte = new iTextSharp.text.Document(iTextSharp.text.PageSize.LETTER, 8, 0, 31, 15);
+      iTextSharp.text.Document reporte = new iTextSharp.text.Document(iTextSharp.text.PageSize.Letter, 8, 0, 31, 15);
       try
       {
         iTextSharp.text.pdf.PdfWriter pw = iTextSharp.text.pdf.PdfWriter.GetInstance(reporte, new FileStream(reppdf, FileMode.Create));

@@ -13,9 +13,6 @@ namespace test2
     using iTextSharp.text.pdf;
     using iTextSharp.text.xml;
     using Ionic.Zip;
-    using OpenQA.Selenium;
-    using OpenQA.Selenium.Interactions;
-    using OpenQA.Selenium.Chrome;
     using System.Windows.Forms.DataVisualization.Charting;
     using Microsoft.CSharp.RuntimeBinder;
     using iTextSharp.text.pdf.security;

@@ -5,8 +5,6 @@ using System.Net;  // para jalar datos de un sitio web
 using System.Xml;   // para manejo de documentos xml
 using System.Data;
 
-using ThoughtWorks.QRCode.Codec;
-using Chilkat;
 using iTextSharp;
 using iTextSharp.text.html;
 using iTextSharp.text.pdf;
@@ -17,12 +15,7 @@ using test2;
 
 
 
-using ThoughtWorks.QRCode.Codec.Data;
-using ThoughtWorks.QRCode.Codec.Util;
 
-using OpenQA.Selenium;
-using OpenQA.Selenium.Interactions;
-using OpenQA.Selenium.Firefox;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace test2
@@ -172,7 +165,6 @@ namespace test2
 
 
         }
-        static DataTable dtvence = new DataTable();
         private void dashboard()
         {
             DataTable dt = new DataTable();
@@ -236,7 +228,7 @@ namespace test2
             chart1.Series[0].Points.AddXY("Mes", lalmes.Text);
             chart1.Series[0].Points.AddXY("Cobranza", cobro.Text);
             Application.DoEvents();
-            string wqueryxcob = "select sum(haber) as cuantopago from poliza_itemiii where usuario='" + (milibreria.Usuario ?? "").Replace("'", "''") + "' and cxp>0 and month(fecha)>=" + System.DateTime.Now.Month.ToString();
+            string wqueryxcob = "select sum(haber) as cuantopago from poliza_itemiii where usuario='" + (milibreria.Usuario ?? "").Replace("'", "''") + "' and cxp>0 and month(fecha)=" + System.DateTime.Now.Month.ToString() + " and year(fecha)=" + System.DateTime.Now.Year.ToString();
 
             Application.DoEvents();
             dt = milibreria.readdataset(wqueryxcob, "poliza_itemIII");
@@ -358,13 +350,13 @@ namespace test2
             // color 1 rojo
             // color 2 azul
             BaseFont bfTimes = BaseFont.CreateFont("Times-Roman", BaseFont.CP1252, false);
-            iTextSharp.text.Font times = new iTextSharp.text.Font(bfTimes, tamano, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+            iTextSharp.text.Font times = new iTextSharp.text.Font(bfTimes, tamano, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             if (color == 0)
-                times = new iTextSharp.text.Font(bfTimes, tamano, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+                times = new iTextSharp.text.Font(bfTimes, tamano, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             if (color == 1)
-                times = new iTextSharp.text.Font(bfTimes, tamano, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.RED);
+                times = new iTextSharp.text.Font(bfTimes, tamano, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Red);
             if (color == 2)
-                times = new iTextSharp.text.Font(bfTimes, tamano, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLUE);
+                times = new iTextSharp.text.Font(bfTimes, tamano, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Blue);
             PdfPCell cell = new PdfPCell(new Phrase(text, times));
 
             cell.Rowspan = rowspan;
@@ -378,7 +370,7 @@ namespace test2
             if (conborde == 1)
             {
                 cell.Border = conborde;
-                cell.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                cell.BorderColor = iTextSharp.text.BaseColor.Blue;
                 cell.BorderWidthLeft = .5f;
                 cell.BorderWidthRight = .5f;
                 cell.BorderWidthTop = .5f;
@@ -387,7 +379,7 @@ namespace test2
             if (conborde == 2)
             {
                 cell.Border = conborde;
-                cell.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                cell.BorderColor = iTextSharp.text.BaseColor.Blue;
                 cell.BorderWidthLeft = .5f;
                 cell.BorderWidthRight = .5f;
                 cell.BorderWidthTop = 0f;
@@ -396,7 +388,7 @@ namespace test2
             if (conborde == 3)
             {
                 cell.Border = conborde;
-                cell.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                cell.BorderColor = iTextSharp.text.BaseColor.Blue;
                 cell.BorderWidthLeft = .5f;
                 cell.BorderWidthRight = .5f;
                 cell.BorderWidthBottom = 0.5f;
@@ -941,7 +933,6 @@ namespace test2
             Nodo.AppendChild(Prove);
             return Nodo;
         } // CrearNodoprove
-        static XmlDocument xmlCfdi;
 
     }
 }

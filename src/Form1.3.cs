@@ -9,16 +9,13 @@ using System.Xml;
 
 using System.Security.Cryptography.X509Certificates;
 using System.Drawing.Printing;
-using MyDialog.FileDialog;
 
-using test2.Migracion;
 
 namespace test2
 {
     public partial class Form1 : Form
     {
 
-        static XmlDocument xmlCfdi;
 
         static XmlNode CrearNodoproceso(XmlNode Nodo,string elnumfac)
         {
@@ -506,7 +503,7 @@ namespace test2
 
         private void checkTablaPedidosToolStripMenuItem_Click(object sender, EventArgs e)
         {
-           
+            new enlace().Show();
         }
 
         private void groupBox2_Enter(object sender, EventArgs e)
@@ -562,8 +559,8 @@ namespace test2
 
                    // Write a file to the disk
                    rutas4 = rutas4 + nombredestino;
-                   streamWriter = new System.IO.StreamWriter(rutas4, false, Encoding.Default);
-                   streamWriter.Write(streamReader.ReadToEnd());
+                   streamWriter = new System.IO.StreamWriter(rutas4, false, new UTF8Encoding(false));
+                   ftpStream.CopyTo(streamWriter.BaseStream);
 
                    return true;
                }
@@ -999,7 +996,7 @@ namespace test2
                 MessageBox.Show("Cuidado escribe el valor del Premium"); return;
             }
 
-            milibreria.actualiza("update empresa set ctaventas='" + diesel.Text.Replace("'", "''") + "',ctaivapp='" + magna.Text.Replace("'", "''") + "',ctaisr='" + premium.Text.Replace("'", "''") + "'", "empresa");
+            milibreria.actualiza("update empresa set ctaventas='" + diesel.Text.Replace("'", "''") + "',ctaivapp='" + magna.Text.Replace("'", "''") + "',ctaisr='" + premium.Text.Replace("'", "''") + "' where dirdata='" + (milibreria.Usuario ?? "").Replace("'", "''") + "'", "empresa");
             groupBox8.Visible = false;
 
         }

@@ -67,10 +67,6 @@ namespace test2
         static string AccesoCXP;
         static string AccesoArticulos;
 
-        private static System.Data.DataTable dtvence;
-        private static System.Data.DataTable dtrd;
-        private static System.Data.DataTable dtmemory;
-        private static bool usefirst;
 
         FacturaInteligente.ArrayOfString listaCFDI = new FacturaInteligente.ArrayOfString();
 

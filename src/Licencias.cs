@@ -37,8 +37,8 @@ namespace test2
         {
             try
             {
-                string basecarpeta = Path.GetFullPath(carpeta).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                return Path.GetFullPath(ruta).StartsWith(basecarpeta, StringComparison.OrdinalIgnoreCase);
+                string basecarpeta = Path.GetFullPath(carpeta.Replace('\\', '/')).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                return Path.GetFullPath(ruta.Replace('\\', '/')).StartsWith(basecarpeta, StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)
             {
@@ -382,9 +382,9 @@ namespace test2
                 reader = new StreamReader(ftpStream, Encoding.Default);
                 pRutaOrigenCarpeta = pRutaOrigenCarpeta + "/" + nombredestino;
 
-                writer = new StreamWriter(pRutaOrigenCarpeta, false, Encoding.Default);
+                writer = new StreamWriter(File.Create(pRutaOrigenCarpeta));
 
-                writer.Write(reader.ReadToEnd());
+                ftpStream.CopyTo(writer.BaseStream);
 
                 return true;
             }
@@ -417,7 +417,7 @@ namespace test2
                 
 
                 string carpetabase = modir;
-                modir = modir + "\\" + gridlic.CurrentRow.Cells["vinnumber"].EditedFormattedValue.ToString() +"\\"+valor1+"\\licencias\\";
+                modir = modir + "\\"+valor1+"\\licencias\\";
                 if (!dentrode(carpetabase, modir) || !dentrode(modir, modir + valor2))
                 {
                     MessageBox.Show("Cuidado el nombre del archivo no es valido..");
@@ -436,7 +436,7 @@ namespace test2
                 if (DisplayFileFromServer("ftp://files.example", "ftpuser", "<FTP_PASSWORD>", modir, rutadest, nombredest))
                 {
                     Process proceso = new Process();
-                    string ar = modir + nombredest;
+                    string ar = modir + "/" + nombredest;
                     proceso.StartInfo.FileName = ar;
                     proceso.Start();
                     proceso.Close();

@@ -66,7 +66,7 @@ namespace test2
             label50 = new Label();
             textBox7 = new TextBox();
             idart = new TextBox();
-            DtpFecha = new DateTimePicker();
+            DtpFecha = new DateTimePickerTexto();
             numart = new Label();
             cantidad = new TextBox();
             retisr = new TextBox();
@@ -193,7 +193,7 @@ namespace test2
             FromEmail = new Label();
             label21 = new Label();
             fechapedido = new DateTimePicker();
-            fechaentrega = new DateTimePicker();
+            fechaentrega = new DateTimePickerTexto();
             linea = new Label();
             codigo = new Label();
             groupBox6 = new GroupBox();

@@ -216,7 +216,7 @@ namespace test2
                 return;
             }
 
-            Document documento = new Document(PageSize.LETTER, 0, 0, 10, 10);
+            Document documento = new Document(PageSize.Letter, 0, 0, 10, 10);
             try
             {
                 PdfWriter doc3 = PdfWriter.GetInstance(documento, new FileStream(path, FileMode.Create));
@@ -357,7 +357,7 @@ namespace test2
                 return;
             }
 
-            Document documento = new Document(PageSize.LETTER, 0, 0, 10, 10);
+            Document documento = new Document(PageSize.Letter, 0, 0, 10, 10);
             try
             {
                 PdfWriter doc3 = PdfWriter.GetInstance(documento, new FileStream(path, FileMode.Create));

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using OpenQA.Selenium;
-using OpenQA.Selenium.Chrome;
 using ThoughtWorks.QRCode.Codec;
 using ThoughtWorks.QRCode.Codec.Data;
 using iTextSharp.text;
@@ -29,7 +27,7 @@ namespace test2
             }
 
 
-            iTextSharp.text.Document document = new Document(PageSize.LETTER, 0f, 0f, 10, 10);
+            iTextSharp.text.Document document = new Document(PageSize.Letter, 0f, 0f, 10, 10);
             try
             {
                 PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(ld_file, FileMode.Create));

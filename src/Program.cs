@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace test2
 {
@@ -10,7 +11,7 @@ namespace test2
         [STAThread]
         static void Main()
         {
-
+            Application.Run(new Form1());
         }
     }
 }

@@ -14,7 +14,6 @@ using System.Net;
 using System.Security.Principal;
 using System.IO;
 using System.Net.Security;
-using ChilkatDummy;
 using System.Drawing.Imaging;
 
 namespace test2

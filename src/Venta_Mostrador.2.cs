@@ -200,7 +200,7 @@ namespace test2
 
 
             Document pdfDoc;
-            pdfDoc = new Document(PageSize.LETTER, 2f, 2f, 2f, 2f);
+            pdfDoc = new Document(PageSize.Letter, 2f, 2f, 2f, 2f);
 
             string cual = "";
 

@@ -15,8 +15,6 @@ using complementos;
 using iTextSharp;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using OpenQA.Selenium;
-using OpenQA.Selenium.Chrome;
 using test2.Properties;
 using rutinamodule1;
 using test2;
@@ -93,7 +91,7 @@ namespace test2
             }
             int rg = dsped.Tables["pedidos"].Rows.Count;
             activootimbrado = dsped.Tables["pedidos"].Rows[0]["timbrado"].ToString();
-            Document document = new Document(PageSize.LETTER, 0, 0, 0, 0);
+            Document document = new Document(PageSize.Letter, 0, 0, 0, 0);
             string va = directorio + "\\relacion.pdf";
             if (!Directory.Exists(directorio))
             {

@@ -179,20 +179,20 @@ namespace test2
         PdfPCell addCell(PdfPTable table, string text, int rowspan, int color, int tamano, string centrado, int conborde)
         {
             BaseFont f_cn = BaseFont.CreateFont("Times-Roman", "Cp1252", false);
-            iTextSharp.text.Font fuente = new iTextSharp.text.Font(f_cn, tamano, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+            iTextSharp.text.Font fuente = new iTextSharp.text.Font(f_cn, tamano, iTextSharp.text.Font.BOLD, BaseColor.Black);
             if (color == 0)
-                fuente = new iTextSharp.text.Font(f_cn, tamano, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+                fuente = new iTextSharp.text.Font(f_cn, tamano, iTextSharp.text.Font.BOLD, BaseColor.Black);
             if (color == 1)
-                fuente = new iTextSharp.text.Font(f_cn, tamano, iTextSharp.text.Font.BOLD, BaseColor.RED);
+                fuente = new iTextSharp.text.Font(f_cn, tamano, iTextSharp.text.Font.BOLD, BaseColor.Red);
             if (color == 2)
-                fuente = new iTextSharp.text.Font(f_cn, tamano, iTextSharp.text.Font.BOLD, BaseColor.BLUE);
+                fuente = new iTextSharp.text.Font(f_cn, tamano, iTextSharp.text.Font.BOLD, BaseColor.Blue);
 
             PdfPCell cell;
             cell = new PdfPCell(new Phrase(text, fuente));
             if (color == 3)
             {
-                fuente = new iTextSharp.text.Font(f_cn, tamano, iTextSharp.text.Font.BOLD, BaseColor.WHITE);
-                cell.BackgroundColor = BaseColor.GRAY;
+                fuente = new iTextSharp.text.Font(f_cn, tamano, iTextSharp.text.Font.BOLD, BaseColor.White);
+                cell.BackgroundColor = BaseColor.Gray;
             }
             cell.Rowspan = rowspan;
             if (centrado == "Centro")
@@ -206,7 +206,7 @@ namespace test2
             if (conborde == 1)
             {
                 cell.Border = conborde;
-                cell.BorderColor = BaseColor.BLACK;
+                cell.BorderColor = BaseColor.Black;
                 cell.BorderWidthLeft = 0.5f;
                 cell.BorderWidthRight = 0.5f;
                 cell.BorderWidthTop = 0.5f;
@@ -215,7 +215,7 @@ namespace test2
             if (conborde == 2)
             {
                 cell.Border = conborde;
-                cell.BorderColor = BaseColor.BLACK;
+                cell.BorderColor = BaseColor.Black;
                 cell.BorderWidthLeft = 0.5f;
                 cell.BorderWidthRight = 0.5f;
                 cell.BorderWidthTop = 0f;
@@ -224,7 +224,7 @@ namespace test2
             if (conborde == 3)
             {
                 cell.Border = conborde;
-                cell.BorderColor = BaseColor.BLACK;
+                cell.BorderColor = BaseColor.Black;
                 cell.BorderWidthLeft = 0.5f;
                 cell.BorderWidthRight = 0.5f;
                 cell.BorderWidthBottom = 0.5f;

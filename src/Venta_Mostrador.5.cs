@@ -8,12 +8,8 @@ using ThoughtWorks.QRCode.Codec;
 
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using iTextSharp.text.io;
 using iTextSharp.text.xml;
 
-using OpenQA.Selenium;
-using OpenQA.Selenium.IE;
-using OpenQA.Selenium.Remote;
 
 using rutinamodule1; 
 using Chilkat; 
@@ -51,7 +47,7 @@ namespace test2
                   string archivologo = directorio+"\\logo2.jpg";
                   string archivoqr = directorio+"\\"+milibreria.SerieEmpresa+string.Format("{0:000000}",Convert.ToInt32(factura.Text))+".jpg";
 
-                  iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.LETTER,0f,0f,20f,20f); 
+                  iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.Letter,0f,0f,20f,20f); 
 
                   try {
                          PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(archivofac_pdf,FileMode.Create)); }

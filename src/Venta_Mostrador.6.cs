@@ -59,7 +59,7 @@ namespace test2
             string rutaqr = directorio + "\\" + milibreria.SerieEmpresa + string.Format("{0:000000}", Convert.ToInt32(factura.Text)) + ".jpg";
 
 
-            Document document = new Document(iTextSharp.text.PageSize.LETTER, 0, 0, 20, 20);
+            Document document = new Document(iTextSharp.text.PageSize.Letter, 0, 0, 20, 20);
 
             PdfPTable table;
 

@@ -16,7 +16,6 @@ using System.IO.Ports;
 using System.Drawing.Drawing2D;
 using ThoughtWorks.QRCode.Codec;
 using iTextSharp.text.pdf;
-using iTextSharp.text.pdf.parser;
 using iTextSharp.text;
 using System.Diagnostics;
 using Ionic.Zip;
@@ -68,7 +67,7 @@ namespace test2
                 df = milibreria.traedataset("select * from clientes_admin where nocli=" + ds.Tables["pedidos"].Rows[0]["nocliente"].ToString() + " and usuario='" + milibreria.Usuario + "'", "clientes_admin");
 
 
-                var doc = new iTextSharp.text.Document(PageSize.LETTER, 12, 12, 0, 0);
+                var doc = new iTextSharp.text.Document(PageSize.Letter, 12, 12, 0, 0);
                 string archivo = directorio + "\\vtadia.pdf";
 
                 string logotipo = directorio + "\\logo.jpg";

@@ -80,8 +80,8 @@ namespace test2
 		{
 			try
 			{
-				string b = Path.GetFullPath(basedir).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-				string r = Path.GetFullPath(ruta);
+				string b = Path.GetFullPath(basedir.Replace('\\', '/')).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+				string r = Path.GetFullPath(ruta.Replace('\\', '/'));
 				return r.StartsWith(b, StringComparison.OrdinalIgnoreCase);
 			}
 			catch (Exception)
@@ -185,6 +185,7 @@ namespace test2
 			System.Data.DataTable elvence = new System.Data.DataTable();
 
 			elvence = milibreria.readdataset("select * from apto_psico","apto_psico");
+			dtvence.Clear();
 
 			int i = elvence.Rows.Count;
 
@@ -462,7 +463,7 @@ namespace test2
 		{
 			if(e.ColumnIndex<0)
 				return;
-			if (gridlic.Columns[e.ColumnIndex].Name == "Seleccionar")
+			if (gridlic.Columns[e.ColumnIndex].Name == "Seleccionar" && gridlic.Columns.Contains("name_file"))
 			{
 				ocupado.Image=global::test2.Properties.Resources.loader_white; 
 				ocupado.Refresh();

@@ -51,7 +51,7 @@ namespace test2
                         }
                         else {
 
-                            iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.LETTER, 0, 0, 10f, 10f);
+                            iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.Letter, 0, 0, 10f, 10f);
                             try
                             {
                                 iTextSharp.text.pdf.PdfWriter.GetInstance(document, new System.IO.FileStream(archpdf, System.IO.FileMode.Create)).Close();
@@ -284,7 +284,7 @@ namespace test2
                             {
                                 archpdf = directorio + milibreria.DirDatos + "\\" + "cxc" + string.Format("{0:000000}", (Convert.ToInt32(dt.Rows[d1]["nofactura"].ToString()))) + "-" + dts.Rows[f]["cuantos"].ToString() + ".pdf";
 
-                                iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.LETTER, 0, 0, 10f, 10f);
+                                iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.Letter, 0, 0, 10f, 10f);
                                 try
                                 {
                                     iTextSharp.text.pdf.PdfWriter.GetInstance(document, new System.IO.FileStream(archpdf, System.IO.FileMode.Create)).Close();

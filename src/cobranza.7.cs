@@ -45,7 +45,7 @@ namespace test2
             string Logo2 = directorio + milibreria.DirDatos + "\\complemento" + String.Format("{0:000000}", Convert.ToInt32(consecutivo.Text)) + ".jpg";
 
             // Creamos el documento con el tamaño de página tradicional
-            Document doc = new Document(PageSize.LETTER, 0, 0, 10, 10);
+            Document doc = new Document(PageSize.Letter, 0, 0, 10, 10);
             // Indicamos donde vamos a guardar el documento
             try
             {

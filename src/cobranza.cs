@@ -559,7 +559,7 @@ namespace test2
                 return;
             }
             int count = dataTable.Rows.Count;
-            Document document = new Document(PageSize.LETTER, 0f, 0f, 0f, 0f);
+            Document document = new Document(PageSize.Letter, 0f, 0f, 0f, 0f);
             string path = cobranza.directorio + milibreria.Usuario + "\\cobranza.pdf";
             string filePath = cobranza.directorio + milibreria.Usuario + "\\logo.jpg";
             PdfWriter.GetInstance(document, new FileStream(path, FileMode.Create));

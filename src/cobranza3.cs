@@ -16,7 +16,6 @@ using System.Data.SqlClient;
 using ThoughtWorks.QRCode.Codec;
 using System.Drawing.Imaging;
 
-using ChilkatCsp;
 
 
 

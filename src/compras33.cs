@@ -20,7 +20,6 @@ using System.Runtime.InteropServices;
 using iTextSharp;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using ChilkatX509 = Chilkat.Cert;
 using Microsoft.Win32;
 using System.Net.Mail;
 

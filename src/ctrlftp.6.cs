@@ -364,24 +364,24 @@ namespace test2
 		private PdfPCell addCell(PdfPTable table, string text, int rowspan, int color, int tamano, string centrado, int conborde)
 		{
 			BaseFont bf = BaseFont.CreateFont("Times-Roman", "Cp1252", embedded: false);
-			Font font = new Font(bf, tamano, 1, BaseColor.BLACK);
+			Font font = new Font(bf, tamano, 1, BaseColor.Black);
 			if (color == 0)
 			{
-				font = new Font(bf, tamano, 1, BaseColor.BLACK);
+				font = new Font(bf, tamano, 1, BaseColor.Black);
 			}
 			if (color == 1)
 			{
-				font = new Font(bf, tamano, 1, BaseColor.RED);
+				font = new Font(bf, tamano, 1, BaseColor.Red);
 			}
 			if (color == 2)
 			{
-				font = new Font(bf, tamano, 1, BaseColor.BLUE);
+				font = new Font(bf, tamano, 1, BaseColor.Blue);
 			}
 			PdfPCell pdfPCell = new PdfPCell(new Phrase(text, font));
 			if (color == 3)
 			{
-				font = new Font(bf, tamano, 1, BaseColor.WHITE);
-				pdfPCell.BackgroundColor = BaseColor.GRAY;
+				font = new Font(bf, tamano, 1, BaseColor.White);
+				pdfPCell.BackgroundColor = BaseColor.Gray;
 			}
 			pdfPCell.Rowspan = rowspan;
 			if (centrado == "Centro")
@@ -400,7 +400,7 @@ namespace test2
 			if (conborde == 1)
 			{
 				pdfPCell.Border = conborde;
-				pdfPCell.BorderColor = BaseColor.BLUE;
+				pdfPCell.BorderColor = BaseColor.Blue;
 				pdfPCell.BorderWidthLeft = 0.5f;
 				pdfPCell.BorderWidthRight = 0.5f;
 				pdfPCell.BorderWidthTop = 0.5f;
@@ -409,7 +409,7 @@ namespace test2
 			if (conborde == 2)
 			{
 				pdfPCell.Border = conborde;
-				pdfPCell.BorderColor = BaseColor.BLUE;
+				pdfPCell.BorderColor = BaseColor.Blue;
 				pdfPCell.BorderWidthLeft = 0.5f;
 				pdfPCell.BorderWidthRight = 0.5f;
 				pdfPCell.BorderWidthTop = 0f;
@@ -418,7 +418,7 @@ namespace test2
 			if (conborde == 3)
 			{
 				pdfPCell.Border = conborde;
-				pdfPCell.BorderColor = BaseColor.BLUE;
+				pdfPCell.BorderColor = BaseColor.Blue;
 				pdfPCell.BorderWidthLeft = 0.5f;
 				pdfPCell.BorderWidthRight = 0.5f;
 				pdfPCell.BorderWidthBottom = 0.5f;
@@ -626,7 +626,7 @@ namespace test2
 		{
 			milibreria.imprimelogo = true;
 			string path = vfactura;
-			Document document = new Document(PageSize.LETTER, 0f, 0f, 1f, 1f);
+			Document document = new Document(PageSize.Letter, 0f, 0f, 1f, 1f);
 			try
 			{
 				PdfWriter.GetInstance(document, new FileStream(path, FileMode.Create));

@@ -15,8 +15,6 @@ using System.Data;
 
 using System.Web.Services;
 
-using OpenQA.Selenium;
-using OpenQA.Selenium.Firefox;
 using System.Security.Principal;
 
 using System.Xml.Serialization;

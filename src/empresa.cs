@@ -455,7 +455,7 @@ namespace test2
                 if (c4[0] == '1') checkBox1.Checked = true; else checkBox1.Checked = false;
                 if (c4[1] == '1') checkBox2.Checked = true; else checkBox2.Checked = false;
                 if (c4[2] == '1') checkBox15.Checked = true; else checkBox15.Checked = false;
-                if (c4[3] == '1') checkBox16.Checked = true; else checkBox16.Checked = false;
+                if (c4.Length > 20 && c4[20] == '1') checkBox16.Checked = true; else checkBox16.Checked = false;
                 if (c4[4] == '1') checkBox17.Checked = true; else checkBox17.Checked = false;
                 if (c4[5] == '1') checkBox18.Checked = true; else checkBox18.Checked = false;
                 if (c4[6] == '1') checkBox19.Checked = true; else checkBox19.Checked = false;
@@ -463,16 +463,16 @@ namespace test2
                 if (c4[8] == '1') checkBox21.Checked = true; else checkBox21.Checked = false;
                 if (c4[9] == '1') checkBox22.Checked = true; else checkBox22.Checked = false;
                 if (c4[10] == '1') checkBox23.Checked = true; else checkBox23.Checked = false;
-            	if(c4.Length>12)
-            		if(c4[11]=='1') checkBox27.Checked=true; else checkBox27.Checked=false;
-                if (c4.Length > 13)
-                    if (c4[12] == '1') checkBox28.Checked = true; else checkBox28.Checked = false;
-                if (c4.Length > 14)
-                    if (c4[13] == '1') checkBox29.Checked = true; else checkBox29.Checked = false;
+            	if(c4.Length>19)
+            		if(c4[19]=='1') checkBox27.Checked=true; else checkBox27.Checked=false;
+                if (c4.Length > 18)
+                    if (c4[18] == '1') checkBox28.Checked = true; else checkBox28.Checked = false;
+                if (c4.Length > 17)
+                    if (c4[17] == '1') checkBox29.Checked = true; else checkBox29.Checked = false;
             	if(c4.Length>15)
 	            	if(c4[14]=='1') checkBox30.Checked=true; else checkBox30.Checked=false;
-                if (c4.Length > 19)
-                    if (c4[19] == '1') checkBox35.Checked = true; else checkBox35.Checked = false;
+                if (c4.Length > 15)
+                    if (c4[15] == '1') checkBox35.Checked = true; else checkBox35.Checked = false;
 
             }else
             {
@@ -517,7 +517,7 @@ namespace test2
             if (answer==System.Windows.Forms.DialogResult.Yes)
             {
 
-                milibreria.eliminaregistro("delete accesos where nick='" + nicklocal.Text.Replace("'", "''") + "'  and nickreporta='" + (milibreria.NickUser ?? "").Replace("'", "''") + "'");
+                milibreria.actualiza2("delete accesos where nick='" + nicklocal.Text.Replace("'", "''") + "'  and nickreporta='" + (milibreria.NickUser ?? "").Replace("'", "''") + "'", "accesos", 2);
                 MessageBox.Show("registro borrado");
                 whouser();
             }
@@ -530,7 +530,7 @@ namespace test2
 			}
             if(cuentapassword=="WIRETRANSFER")
             {
-                string server = "203.0.113.53";
+                string server = System.Configuration.ConfigurationManager.AppSettings["servidoradministracion"];
                 string db="administracion";
                 string strCad="Server=" + server + ";User ID=<db-user>;Password=<db-password>;Database=" + db + ";Connect Timeout=300;";
                 SqlConnection cnn = new SqlConnection(strCad);

@@ -171,7 +171,7 @@ namespace test2
                             }
                         }
                         DataTable vv1 = milibreria.readdataset("select * from articulo_proveedor where idart=" + xno +" and noprov="+ xnoprov+" and usuario='"+comillas(milibreria.Usuario.ToString())+"'", "articul_proveedor");
-                        if (vv1.Rows.Count == 0)
+                        if (vv1.Rows.Count == 0 && tabla2.Rows.Count > 0)
                         {
                             milibreria.insertaregistro("insert into articulo_proveedor (idart,descripcion,noprov," +
                                 "proveedor,tiempoentrega,codprov,precio,usuario) values ("+

@@ -63,7 +63,7 @@ namespace test2
 					nom_empleados_aguinaldo(milibreria.nom_empleados_aguinaldo);
 
 					string myvaluel = "";
-					if (milibreria.InputBox("CUIDADO", "Quieres Cambiar las tablas de nomina? S/N:", ref myvaluel) == DialogResult.OK)
+					if (milibreria.InputBox("CUIDADO", "Quieres Cambiar las tablas de nomina? S/N:", ref myvaluel) == DialogResult.OK && myvaluel.ToUpper() == "S")
 					{
 						Application.DoEvents();
 						modifinomina();
@@ -2109,7 +2109,7 @@ namespace test2
 			{
 				SqlConnection conn = new SqlConnection(milibreria.strCadConexion);
 				conn.Open();
-				string sql = "CREATE TABLE driverlicense(id int  IDENTITY(1,1) ,rfc varchar(13), license varchar(30), categoria varchar(10),fechaexp datetime, fechavence datetime, aviso int)";
+				string sql = "CREATE TABLE driverlicense(id int  IDENTITY(1,1) ,rfc varchar(13), license varchar(30), categoria varchar(10),fechaexp datetime, fechavence datetime, aviso int, telefono varchar(10), email varchar(40))";
 				SqlCommand insert = new SqlCommand(sql, conn);
 				try
 				{

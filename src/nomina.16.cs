@@ -10,9 +10,6 @@ using System.Xml;
 using System.ServiceModel;
 using System.Xml.Serialization;
 using System.Drawing;
-using OpenQA.Selenium;
-using OpenQA.Selenium.Firefox;
-using OpenQA.Selenium.Support.UI;
 using System.Threading;
 using EvsaRel;
 

@@ -105,7 +105,7 @@ private void nivelesAutorizacionToolStripMenuItem_Click( object sender, EventArg
     string cSQLString = "select * from nom_empleados where usuario='" + milibreria.Usuario + "' order by nombre";
     tabla = milibreria.readdataset( cSQLString, "nom_empleados" );
     int count = tabla.Rows.Count;
-    Document document = new Document( PageSize.LETTER, 0f, 0f, 0f, 0f );
+    Document document = new Document( PageSize.Letter, 0f, 0f, 0f, 0f );
     string text2 = directorio + milibreria.Usuario + "\\autoriza.pdf";
     if (!Directory.Exists( directorio + milibreria.Usuario ))
     {

@@ -19,8 +19,6 @@ using rutinamodule2;
 using System.Data.SqlClient;
 using System.Net.Security;
 using System.Linq;
-using OpenQA.Selenium;
-using OpenQA.Selenium.Chrome;
 
 using milibreria = test2.Module2;
 
@@ -472,10 +470,10 @@ namespace test2
         private static void addCell(PdfPTable table, string text, int rowspan, int color, int tamano, string centrado, int conborde)
         {
             BaseFont myfont = BaseFont.CreateFont(BaseFont.TIMES_ROMAN, BaseFont.CP1252, false);
-            iTextSharp.text.Font fontnegro = new iTextSharp.text.Font(myfont, tamano, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-            if (color == 0) fontnegro = new iTextSharp.text.Font(myfont, tamano, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-            if (color == 1) fontnegro = new iTextSharp.text.Font(myfont, tamano, iTextSharp.text.Font.BOLD, BaseColor.RED);
-            if (color == 2) fontnegro = new iTextSharp.text.Font(myfont, tamano, iTextSharp.text.Font.BOLD, BaseColor.BLUE);
+            iTextSharp.text.Font fontnegro = new iTextSharp.text.Font(myfont, tamano, iTextSharp.text.Font.BOLD, BaseColor.Black);
+            if (color == 0) fontnegro = new iTextSharp.text.Font(myfont, tamano, iTextSharp.text.Font.BOLD, BaseColor.Black);
+            if (color == 1) fontnegro = new iTextSharp.text.Font(myfont, tamano, iTextSharp.text.Font.BOLD, BaseColor.Red);
+            if (color == 2) fontnegro = new iTextSharp.text.Font(myfont, tamano, iTextSharp.text.Font.BOLD, BaseColor.Blue);
             PdfPCell cell;
             cell = new PdfPCell(new Phrase(text, fontnegro));
             cell.Rowspan = rowspan;
@@ -486,7 +484,7 @@ namespace test2
             if (conborde == 1)
             {
                 cell.Border = conborde;
-                cell.BorderColor = BaseColor.BLUE;
+                cell.BorderColor = BaseColor.Blue;
                 cell.BorderWidthLeft = 0.5F;
                 cell.BorderWidthRight = 0.5F;
                 cell.BorderWidthTop = 0.5F;
@@ -495,7 +493,7 @@ namespace test2
             if (conborde == 2)
             {
                 cell.Border = conborde;
-                cell.BorderColor = BaseColor.BLUE;
+                cell.BorderColor = BaseColor.Blue;
                 cell.BorderWidthLeft = 0.5F;
                 cell.BorderWidthRight = 0.5F;
                 cell.BorderWidthTop = 0;
@@ -504,7 +502,7 @@ namespace test2
             if (conborde == 3)
             {
                 cell.Border = conborde;
-                cell.BorderColor = BaseColor.BLUE;
+                cell.BorderColor = BaseColor.Blue;
                 cell.BorderWidthLeft = 0.5F;
                 cell.BorderWidthRight = 0.5F;
                 cell.BorderWidthBottom = 0.5F;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Net.Mail;
 using System.Windows.Forms;
-using Ionic.Zip;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using test2.Properties;
@@ -14,7 +13,7 @@ namespace test2
         static System.Data.DataTable dtoc = new System.Data.DataTable();
         static bool usefirst = false;
         public static int contador = 0;
-        static String directorio = Application.StartupPath + "\\COMPRAS\\";
+        static String directorio = Application.StartupPath + "/COMPRAS/";
         static string whathapen = "";
         static string tablapoliza = "polhd_" + milibreria.Usuario;
         static string tipobusca = "";

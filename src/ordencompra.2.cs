@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
-using ThoughtWorks.QRCode;
 using iTextSharp.text.pdf;
 namespace test2
 {

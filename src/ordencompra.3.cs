@@ -5,10 +5,6 @@ namespace test2
     /// </summary>
     public partial class ordencompra : System.Windows.Forms.Form
     {
-        private static System.Data.DataTable dtoc;
-        private static string directorio;
-        private static string whathapen;
-        private static string AutorizaOC;
 
         private static bool esentero(string valor, out long numero)
         {
@@ -288,9 +284,9 @@ namespace test2
             }
             tt = pe.Rows.Count;
 
-            iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.LETTER, 1, 1, 1, 1);
-            string namereport = directorio + milibreria.Usuario + "\\P" + string.Format("{0:000000}", System.Convert.ToInt32(nopedido)) + ".pdf";
-            string logo = directorio + milibreria.Usuario + "\\logo.jpg";
+            iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.Letter, 1, 1, 1, 1);
+            string namereport = directorio + milibreria.Usuario + "/P" + string.Format("{0:000000}", System.Convert.ToInt32(nopedido)) + ".pdf";
+            string logo = directorio + milibreria.Usuario + "/logo.jpg";
 
             if (System.IO.Directory.Exists(directorio) == false)
             {

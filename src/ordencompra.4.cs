@@ -10,15 +10,14 @@ namespace test2
 {
     public partial class ordencompra : System.Windows.Forms.Form
     {
-        private static string directorio;
 
         private PdfPCell addCell(PdfPTable table, String text, int rowspan, int color, int tamano, String centrado, int conborde)
         {
             BaseFont bfntHead = BaseFont.CreateFont("Times-Roman", BaseFont.CP1252, false);
-            Font fntHead = new Font(bfntHead, tamano, 1, BaseColor.BLACK);
-            if (color == 0) { fntHead = new Font(bfntHead, tamano, 1, BaseColor.BLACK); }
-            if (color == 1) { fntHead = new Font(bfntHead, tamano, 1, BaseColor.RED); }
-            if (color == 2) { fntHead = new Font(bfntHead, tamano, 1, BaseColor.BLUE); }
+            Font fntHead = new Font(bfntHead, tamano, 1, BaseColor.Black);
+            if (color == 0) { fntHead = new Font(bfntHead, tamano, 1, BaseColor.Black); }
+            if (color == 1) { fntHead = new Font(bfntHead, tamano, 1, BaseColor.Red); }
+            if (color == 2) { fntHead = new Font(bfntHead, tamano, 1, BaseColor.Blue); }
             PdfPCell cell = new PdfPCell(new Phrase(text, fntHead));
             cell.Rowspan = rowspan;
             if (centrado == "Centro") cell.HorizontalAlignment = 1;
@@ -28,7 +27,7 @@ namespace test2
             if (conborde == 1)
             {
                 cell.Border = conborde;
-                cell.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                cell.BorderColor = iTextSharp.text.BaseColor.Blue;
                 cell.BorderWidthLeft = 0.5f;
                 cell.BorderWidthRight = 0.5f;
                 cell.BorderWidthTop = 0.5f;
@@ -37,7 +36,7 @@ namespace test2
             if (conborde == 2)
             {
                 cell.Border = conborde;
-                cell.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                cell.BorderColor = iTextSharp.text.BaseColor.Blue;
                 cell.BorderWidthLeft = 0.5f;
                 cell.BorderWidthRight = 0.5f;
                 cell.BorderWidthTop = 0.0f;
@@ -46,7 +45,7 @@ namespace test2
             if (conborde == 3)
             {
                 cell.Border = conborde;
-                cell.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                cell.BorderColor = iTextSharp.text.BaseColor.Blue;
                 cell.BorderWidthLeft = 0.5f;
                 cell.BorderWidthRight = 0.5f;
                 cell.BorderWidthBottom = 0.5f;
@@ -138,9 +137,9 @@ namespace test2
                 return;
             }
             x = dt.Rows.Count;
-            Document doc = new Document(iTextSharp.text.PageSize.LETTER, 1, 1, 1, 1);
-            string filepdf = directorio + milibreria.Usuario + @"\P" + String.Format("{0:000000}", Convert.ToInt32(nopedido)) + ".pdf";
-            string filelogo = directorio + milibreria.Usuario + @"\logo2.jpg";
+            Document doc = new Document(iTextSharp.text.PageSize.Letter, 1, 1, 1, 1);
+            string filepdf = directorio + milibreria.Usuario + @"/P" + String.Format("{0:000000}", Convert.ToInt32(nopedido)) + ".pdf";
+            string filelogo = directorio + milibreria.Usuario + @"/logo2.jpg";
             if (!System.IO.Directory.Exists(directorio))
             {
                 System.IO.Directory.CreateDirectory(directorio);

@@ -9,7 +9,6 @@ using System.Net.Mail;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security;
 using System.Windows.Forms;
-using Ionic.Zip;
 namespace test2
 {
     public partial class ordencompra : Form
@@ -259,10 +258,10 @@ namespace test2
                         tiva = tiva + ((subtotalitem - xdescuento) * milibreria.retornanumero(this.gridpedido.Rows[i].Cells["iva"].EditedFormattedValue.ToString()));
                         totpar = subtotalitem + tiva;
                         gridpedido.Rows[i].Cells[14].Value = subtotalitem;
-                        this.dtoc.Rows[milibreria.retornaentero(this.gridpedido.Rows[i].Cells["id"].Value.ToString())]["descp"] = desc.ToString();
-                        this.dtoc.Rows[milibreria.retornaentero(this.gridpedido.Rows[i].Cells["id"].Value.ToString())]["precio"] = gridpedido.Rows[i].Cells["precio"].EditedFormattedValue.ToString();
-                        this.dtoc.Rows[milibreria.retornaentero(this.gridpedido.Rows[i].Cells["id"].Value.ToString())]["cantidad"] = gridpedido.Rows[i].Cells["cantidad"].EditedFormattedValue.ToString();
-                        this.dtoc.Rows[milibreria.retornaentero(this.gridpedido.Rows[i].Cells["id"].Value.ToString())]["isr"] = subtotalitem.ToString();
+                        dtoc.Rows[milibreria.retornaentero(this.gridpedido.Rows[i].Cells["id"].Value.ToString())]["descp"] = desc.ToString();
+                        dtoc.Rows[milibreria.retornaentero(this.gridpedido.Rows[i].Cells["id"].Value.ToString())]["precio"] = gridpedido.Rows[i].Cells["precio"].EditedFormattedValue.ToString();
+                        dtoc.Rows[milibreria.retornaentero(this.gridpedido.Rows[i].Cells["id"].Value.ToString())]["cantidad"] = gridpedido.Rows[i].Cells["cantidad"].EditedFormattedValue.ToString();
+                        dtoc.Rows[milibreria.retornaentero(this.gridpedido.Rows[i].Cells["id"].Value.ToString())]["isr"] = subtotalitem.ToString();
 
                     }
 
@@ -318,7 +317,7 @@ namespace test2
                 prec = desc * prec;
                 ri.Cells["totparidad"].Value = Math.Round(prec, 2).ToString();
 
-                this.dtoc.Rows[rowindex]["descp"] = milibreria.retornanumero(this.gridpedido.Rows[rowindex].Cells["descp"].EditedFormattedValue.ToString());
+                dtoc.Rows[rowindex]["descp"] = milibreria.retornanumero(this.gridpedido.Rows[rowindex].Cells["descp"].EditedFormattedValue.ToString());
 
                 recalc();
 
@@ -613,7 +612,7 @@ namespace test2
 
 
 
-            string qarchivo = directorio + milibreria.Usuario + "\\P" + string.Format("{0:000000}", Convert.ToInt32(nopedido)) + ".pdf";
+            string qarchivo = directorio + milibreria.Usuario + "/P" + string.Format("{0:000000}", Convert.ToInt32(nopedido)) + ".pdf";
 
 
             if (!File.Exists(qarchivo))

@@ -10,9 +10,6 @@ namespace test2
 {
     public partial class ordencompra : Form
     {
-        private static string directorio;
-        private static string whathapen;
-        private static string AutorizaOC;
 
         private void undoOCToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -166,7 +163,7 @@ namespace test2
                     Directory.CreateDirectory(ordencompra.directorio);
                 if (!Directory.Exists(ordencompra.directorio + milibreria.Usuario))
                     Directory.CreateDirectory(ordencompra.directorio + milibreria.Usuario);
-                string path = ordencompra.directorio + milibreria.Usuario + "\\porcentrocostos.csv";
+                string path = ordencompra.directorio + milibreria.Usuario + "/porcentrocostos.csv";
                 if (File.Exists(path))
                     File.Delete(path);
                 StreamWriter streamWriter = new StreamWriter(path, true);
@@ -446,7 +443,7 @@ namespace test2
                     Directory.CreateDirectory(ordencompra.directorio);
                 if (!Directory.Exists(ordencompra.directorio + milibreria.Usuario))
                     Directory.CreateDirectory(ordencompra.directorio + milibreria.Usuario);
-                string path = ordencompra.directorio + milibreria.Usuario + "\\poproveedor.csv";
+                string path = ordencompra.directorio + milibreria.Usuario + "/poproveedor.csv";
                 if (File.Exists(path))
                     File.Delete(path);
                 StreamWriter streamWriter = new StreamWriter(path, true);

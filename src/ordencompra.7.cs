@@ -4,14 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
-using ThoughtWorks.QRCode.Codec;
 using System.Runtime.Remoting.Messaging;
 using System.Net.WebSockets;
-using ThoughtWorks.QRCode.Codec.Data;
 using System.CodeDom;
-using ThoughtWorks.QRCode.ExceptionHandler;
-using OpenQA.Selenium;
-using OpenQA.Selenium.Chrome;
 using System.Net.Mime;
 using System.Media;
 using System.CodeDom.Compiler;
@@ -242,7 +237,7 @@ namespace test2
             Query = "select * from orden_compra where nopedido>3278 and usuario='cliente01'";
 
 
-            connectionString = "Server =203.0.113.10; User ID =<DB_USER>; Password = <DB_PASSWORD>; Database =<DB_NAME>; Connect Timeout = 300;";
+            connectionString = "Server =" + System.Configuration.ConfigurationManager.AppSettings["servidor_transfer_oc"] + "; User ID =<DB_USER>; Password = <DB_PASSWORD>; Database =<DB_NAME>; Connect Timeout = 300;";
             Conn = new SqlConnection(connectionString);
             Conn.Open();
             Application.DoEvents();
@@ -254,7 +249,7 @@ namespace test2
                 j.Load(DataReader);
                 DataReader.Close();
                 //Transferimos los datos al detalle
-                for (int i = 1; i < j.Rows.Count; i++)
+                for (int i = 0; i < j.Rows.Count; i++)
                 {
                     QueryNum = j.Rows[i]["fechafactura"].ToString();
                     milibreria.checafechamex(QueryNum);

@@ -17,9 +17,6 @@ namespace test2
 {
     public partial class ordencompra : Form
     {
-        private static String whathapen;
-        private static DataTable dtpedimientos;
-        private static int nopedimiento;
         private void enbusca()
         {
             Boolean hay = false;
@@ -130,7 +127,7 @@ namespace test2
                     MessageBox.Show("Cuidado el password no es correcto");
                     return;
                 }
-                String conectionStringREMOTE = "Data Source=dbserver.example\\SQLEXPRESS01;" +
+                String conectionStringREMOTE = "Data Source=" + System.Configuration.ConfigurationManager.AppSettings["servidor_compras_remoto"] + ";" +
                                  "Database=compras_remoto_2024;" +
                                  "Trusted_Connection=True;" +
                                  "Connect Timeout=300;";

@@ -4,10 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using EvsaRel;
-using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
-using ThoughtWorks.QRCode.Codec.Util;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using iTextSharp.text.pdf;
@@ -15,8 +11,6 @@ using iTextSharp.text;
 using System.Net.Mail;
 using test2;
 using System.Security;
-using OpenQA.Selenium;
-using OpenQA.Selenium.Interactions;
 
 
 
@@ -64,9 +58,6 @@ namespace test2
         public static double TasaRetencionIsr;
         public static double TotalFactura;
         public static double PorcentajeIva;
-        private static DataTable dtoc = new DataTable();
-        static bool usefirst = false;
-        private static DataTable dtpedimientos = new DataTable();
 
         #endregion
         private MenuStrip menuStrip1;

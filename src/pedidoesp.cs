@@ -64,7 +64,7 @@ namespace test2
              
 
             int i, j, k, h, qcpartes;
-            Document doc = new Document(iTextSharp.text.PageSize.LETTER, 0, 0, 10, 10);
+            Document doc = new Document(iTextSharp.text.PageSize.Letter, 0, 0, 10, 10);
              
               
             string path;

@@ -16,7 +16,6 @@ using System.Data;
 using System.Drawing.Imaging;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using iTextSharp.text.pdf.parser;
 using System.ServiceModel;
 
 
@@ -517,7 +516,7 @@ namespace test2
                 DataTable dtwork3 = milibreria.readdataset("select  * from poliza_itemIII where usuario='" + (milibreria.Usuario ?? "").Replace("'", "''") + "' and nopoliza=" + milibreria.retornanumero(numeropoliza).ToString(), "poliza_itemIII");
                 int renglones3 = dtwork3.Rows.Count;
 
-                iTextSharp.text.Document document = new iTextSharp.text.Document(iTextSharp.text.PageSize.LETTER, 0, 0, 0, 0);
+                iTextSharp.text.Document document = new iTextSharp.text.Document(iTextSharp.text.PageSize.Letter, 0, 0, 0, 0);
                 string pdfFile = directorio + milibreria.Usuario + "\\poliza.pdf";
                 string imageLogo = directorio + milibreria.Usuario + "\\logo.jpg";
 

@@ -75,7 +75,7 @@ namespace test2
          {
             ocupado.Image = test2.Properties.Resources.loader_white;
             ocupado.Refresh();
-            Document doc = new Document(PageSize.LETTER, 2, 2, 2, 2);
+            Document doc = new Document(PageSize.Letter, 2, 2, 2, 2);
             string miarch = directorio + "\\Kardex" + string.Format("{0:000000}", 1000) + ".pdf";
             string logo = directorio + "\\logo.jpg";
             string miarch2 = directorio + "\\Kardex" + string.Format("{0:000000}", 1000) + ".jpg";

@@ -426,7 +426,7 @@ namespace test2
             fechainven = milibreria.fechamex;
             milibreria.checafechamex(fechafin);
             fechafin = milibreria.fechamex;
-            Document doc = new Document(PageSize.LETTER, 25, 25, 30, 30);
+            Document doc = new Document(PageSize.Letter, 25, 25, 30, 30);
           
             if (!Directory.Exists(directorio))
             {
@@ -453,14 +453,14 @@ namespace test2
             table0.SpacingBefore = 20;
             table0.SpacingAfter = 30;
             BaseFont fontTimes = BaseFont.CreateFont("Times-Roman", "Cp1252", false);
-            iTextSharp.text.Font fuenteEncabezado = new iTextSharp.text.Font(fontTimes, sizeheader, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+            iTextSharp.text.Font fuenteEncabezado = new iTextSharp.text.Font(fontTimes, sizeheader, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
 			PdfPCell cellencabezado0 = new PdfPCell(new Phrase(milibreria.EmpresaEnUso, fuenteEncabezado));
             
             cellencabezado0 = new PdfPCell(new Phrase( encabezado, fuenteEncabezado));
             cellencabezado0.Colspan = 2;
             cellencabezado0.HorizontalAlignment = 1;
             table0.AddCell(cellencabezado0);
-            fuenteEncabezado = new iTextSharp.text.Font(fontTimes, sizebody, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+            fuenteEncabezado = new iTextSharp.text.Font(fontTimes, sizebody, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             for (int zp = 0; zp < dtsource.Rows.Count; zp++)
             {
                 table0.AddCell(milibreria.pushcell(dtsource.Rows[zp]["id"].ToString(), 1, 1, sizebody, "Izquierda",0));

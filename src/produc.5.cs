@@ -316,7 +316,7 @@ namespace test2
 				datatable.Dispose();
 				return;
 			}
-			Document document = new Document(PageSize.LETTER, 2f, 2f, 2f, 2f);
+			Document document = new Document(PageSize.Letter, 2f, 2f, 2f, 2f);
 			string text6 = produc.directorio + "\\Z" + string.Format("{0:000000}", 9999999) + ".pdf";
 			if (!Directory.Exists(produc.directorio))
 			{

@@ -62,7 +62,7 @@ namespace test2
                 dataTable.Dispose();
                 return;
             }
-            Document document = new Document(PageSize.LETTER, 2f, 2f, 2f, 2f);
+            Document document = new Document(PageSize.Letter, 2f, 2f, 2f, 2f);
             string text3 = directorio + "\\Kardex" + string.Format("{0:000000}", 9999) + ".pdf";
             string text4 = directorio + "\\logo.jpg";
             string text5 = directorio + "\\Kardex" + string.Format("{0:000000}", 9999) + ".jpg";

@@ -196,7 +196,7 @@ namespace test2
 
                             if (dz.Rows.Count == 0)
                             {
-                                INSERTA = "insert into unidades (unidad ,placas ,tipo, usuario ,noeconomico, marca , modelo ,serie ,largo,ancho,alto,capacidad,numejes,numllantas,combustible ,captanque,rend_cargado,rend_vacio,iave , km,motor, transmision, aseguradora ,tel_aseguradora,num_seguro,vence,permisosct ,fisiomecanica ,verifica_inicio,verifica_vence) values('" + sinComillas(lunidad) + "','" + sinComillas(lplacas) + "','" + sinComillas(ltipo) + "','" + sinComillas(milibreria.NickUser) + "','" + sinComillas(leconomico) + "','" + sinComillas(lmarca) + "','" + sinComillas(lmodelo) + "','" + sinComillas(lserie) + "','" + sinComillas(llargo) + "','" + sinComillas(lancho) + "','" + sinComillas(lalto) + "','" + sinComillas(lcapacidad) + "','" + sinComillas(lnumejes) + "','" + sinComillas(lnumllantas) + "','" + sinComillas(lcombustible) + "','" + sinComillas(lcaptanque) + "','" + sinComillas(lrendcargado) + "','" + sinComillas(lrendvacio) + "','" + sinComillas(liave) + "','" + sinComillas(lkm) + "','" + sinComillas(lmotor) + "','" + sinComillas(ltransmision) + "','" + sinComillas(laseguradora) + "','" + sinComillas(ltelaseguradora) + "','" + sinComillas(lnumseguro) + "','" + sinComillas(lvence) + "','" + sinComillas(lpermisosct) + "','" + sinComillas(lfisiomecanica) + "','" + sinComillas(lverificainicio) + "','" + sinComillas(lverificavence) + "')";
+                                INSERTA = "insert into unidades (unidad ,placas ,tipo, usuario ,noeconomico, marca , modelo ,serie ,largo,ancho,alto,capacidad,numejes,numllantas,combustible ,captanque,rend_cargado,rend_vacio,iave , km,motor, transmision, aseguradora ,tel_aseguradora,num_seguro,vence,permisosct ,fisiomecanica ,verifica_inicio,verifica_vence) values('" + sinComillas(lunidad) + "','" + sinComillas(lplacas) + "','" + sinComillas(ltipo) + "','" + sinComillas(milibreria.Usuario) + "','" + sinComillas(leconomico) + "','" + sinComillas(lmarca) + "','" + sinComillas(lmodelo) + "','" + sinComillas(lserie) + "','" + sinComillas(llargo) + "','" + sinComillas(lancho) + "','" + sinComillas(lalto) + "','" + sinComillas(lcapacidad) + "','" + sinComillas(lnumejes) + "','" + sinComillas(lnumllantas) + "','" + sinComillas(lcombustible) + "','" + sinComillas(lcaptanque) + "','" + sinComillas(lrendcargado) + "','" + sinComillas(lrendvacio) + "','" + sinComillas(liave) + "','" + sinComillas(lkm) + "','" + sinComillas(lmotor) + "','" + sinComillas(ltransmision) + "','" + sinComillas(laseguradora) + "','" + sinComillas(ltelaseguradora) + "','" + sinComillas(lnumseguro) + "','" + sinComillas(lvence) + "','" + sinComillas(lpermisosct) + "','" + sinComillas(lfisiomecanica) + "','" + sinComillas(lverificainicio) + "','" + sinComillas(lverificavence) + "')";
 
                                 if (milibreria.insertaregistro(INSERTA) != "OK")
                                 {
@@ -638,6 +638,7 @@ namespace test2
         {
             try
             {
+                carpeta = carpeta.Replace('\\', '/'); ruta = ruta.Replace('\\', '/');
                 string baseCompleta = Path.GetFullPath(carpeta).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
                 return Path.GetFullPath(ruta).StartsWith(baseCompleta, StringComparison.OrdinalIgnoreCase);
             }
@@ -670,8 +671,8 @@ namespace test2
                 MessageBox.Show("Cuidado el proceso de respaldo no funciona..");
                 return false;
             }
-            StreamReader reader = null;
-            StreamWriter writerv = null;
+            Stream reader = null;
+            FileStream writerv = null;
             string localpath = origen;
             if (!Directory.Exists(localpath)) //Don't remove this
             {
@@ -679,11 +680,11 @@ namespace test2
             }
             try
             {
-                reader = new StreamReader(responseStream, Encoding.Default);
+                reader = responseStream;
                 localpath = localpath + @"/" + nombredestino;
-                writerv = new StreamWriter(localpath, false, Encoding.Default);
+                writerv = new FileStream(localpath, FileMode.Create);
 
-                writerv.Write(reader.ReadToEnd());
+                reader.CopyTo(writerv);
                 return true;
             }
             finally

@@ -26,6 +26,7 @@ namespace test2
         private void vencimientosToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DataTable dt = new DataTable();
+            dtvence.Clear();
             dt = milibreria.readdataset("select * from unidades_veificacion_fisica order by fecha", "unidades_veificacion_fisica");
             int nd;
             int cuenta = dt.Rows.Count;
@@ -90,7 +91,7 @@ namespace test2
                 else
                 {
                     MessageBox.Show("Informacion almacenada!!");
-                    milibreria.llenargrid(gridfisiomecanica, "select noeconomico,fecha,vencimiento,nick,nodoc,proxima from unidades_veificacion_fisica where noeconomico='" + noeconomico.Text.Replace("'", "''") + "'");
+                    milibreria.llenargrid(gridfisiomecanica, "select consecutivo,noeconomico,fecha,vencimiento,nick,nodoc,proxima from unidades_veificacion_fisica where noeconomico='" + noeconomico.Text.Replace("'", "''") + "'");
                 }
             }
         }
@@ -153,7 +154,7 @@ namespace test2
                 else
                 {
                     MessageBox.Show("Informacion almacenada!!");
-                    milibreria.llenargrid(gridcontaminantes, "select noeconomico,fecha,vencimiento,nick,nodoc,proxima from verificacion_contaminantes where noeconomico='" + noeconomico.Text.Replace("'", "''") + "'");
+                    milibreria.llenargrid(gridcontaminantes, "select consecutivo,noeconomico,fecha,vencimiento,nick,nodoc,proxima from verificacion_contaminantes where noeconomico='" + noeconomico.Text.Replace("'", "''") + "'");
                 }
             }
         }
@@ -167,7 +168,7 @@ namespace test2
         private void button7_Click(object sender, EventArgs e)
         {
             arriba("| *.pdf | *.xmlx | *.docx", false, "contaminantes");
-            milibreria.llenargrid(gridverifica, "select * from archivos where vinnumber='" + vin.Text.Replace("'", "''") + "' and tipo_doc='contaminantes'");
+            milibreria.llenargrid(dataGridView1, "select * from archivos where vinnumber='" + vin.Text.Replace("'", "''") + "' and tipo_doc='contaminantes'");
         }
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -191,7 +192,7 @@ namespace test2
                 if (dataGridView1.Columns[e.ColumnIndex].Name == "Descarga2")
                 {
                     string s = destino;
-                    string d = "/files.example/wwwroot/lema/" + vinnumber + "/" + tipodoc + "/";
+                    string d = "/evsarel.example/wwwroot/nortex/" + vinnumber + "/" + tipodoc + "/";
                     destino = "c:\\EvsaRel";
                     string archivo2 = archivo; //get the file name from the datagrid
                     //create the folder structure in local disk:
@@ -232,7 +233,7 @@ namespace test2
             if (xcaptura == "WIRETRANSFER")
             {
                 SqlConnection cnn = new SqlConnection();
-                cnn.ConnectionString = "Data Source =backup-server.example\\SQL2016; database=respaldo_nomina; integrated security = true";
+                cnn.ConnectionString = System.Configuration.ConfigurationManager.AppSettings["respaldo_nomina"];
                 string grabar = "";
                 try { cnn.Open(); } catch (Exception)
                 {
@@ -347,7 +348,7 @@ namespace test2
                 marca.Text = gg.Rows[0]["marca"].ToString();
                 submarca.Text = gg.Rows[0]["submarca"].ToString();
                 modelo.Text = gg.Rows[0]["modelo"].ToString();
-                iave.Text = gg.Rows[0]["serie"].ToString();
+                iave.Text = gg.Rows[0]["iave"].ToString();
                 motor.Text = gg.Rows[0]["motor"].ToString();
                 permisosct.Text = gg.Rows[0]["permisosct"].ToString();
                 tc.Text = gg.Rows[0]["tcfolio"].ToString();
@@ -400,7 +401,7 @@ namespace test2
                 marca.Text = gg.Rows[0]["marca"].ToString();
                 submarca.Text = gg.Rows[0]["submarca"].ToString();
                 modelo.Text = gg.Rows[0]["modelo"].ToString();
-                iave.Text = gg.Rows[0]["serie"].ToString();
+                iave.Text = gg.Rows[0]["iave"].ToString();
                 motor.Text = gg.Rows[0]["motor"].ToString();
                 permisosct.Text = gg.Rows[0]["permisosct"].ToString();
                 tc.Text = gg.Rows[0]["tcfolio"].ToString();
@@ -452,7 +453,7 @@ namespace test2
                 marca.Text = gg.Rows[0]["marca"].ToString();
                 submarca.Text = gg.Rows[0]["submarca"].ToString();
                 modelo.Text = gg.Rows[0]["modelo"].ToString();
-                iave.Text = gg.Rows[0]["serie"].ToString();
+                iave.Text = gg.Rows[0]["iave"].ToString();
                 motor.Text = gg.Rows[0]["motor"].ToString();
                 permisosct.Text = gg.Rows[0]["permisosct"].ToString();
                 tc.Text = gg.Rows[0]["tcfolio"].ToString();

@@ -6,18 +6,15 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.IO;
-using OpenQA.Selenium.Chrome;
 using ThoughtWorks.QRCode.Codec;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Diagnostics;
-using OpenQA.Selenium;
 using System.Security.Cryptography;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Collections;
 using System.Data.SqlClient;
 using Ionic.Zip;
-using OpenQA.Selenium.Interactions;
 namespace test2
 {
     public partial class unidades : Form
@@ -42,6 +39,9 @@ namespace test2
                     case "B":
                         Query = "select * from unidades where activo='Robo' order by noeconomico";
                         break;
+                    case "S":
+                        Query = "select * from unidades where activo='Siniestro' order by noeconomico";
+                        break;
                     case "V":
                         Query = "select * from unidades where activo='Venta' order by noeconomico";
                         break;
@@ -52,7 +52,7 @@ namespace test2
                 DataTable dts = new DataTable();
                 dts = milibreria.readdataset(Query, "unidades");
 
-                var document = new iTextSharp.text.Document(iTextSharp.text.PageSize.LETTER, 0, 0, 110, 60);
+                var document = new iTextSharp.text.Document(iTextSharp.text.PageSize.Letter, 0, 0, 110, 60);
                 String ruta = "c:\\EvsaRel";
 
                 if (!System.IO.Directory.Exists(ruta))
@@ -253,7 +253,7 @@ namespace test2
             await otask;
             cierras();
             Process proc = new Process();
-            proc.StartInfo.FileName = "c:\\evsarel\\unidades.xls";
+            proc.StartInfo.FileName = "c:\\EvsaRel\\unidades.xls";
             proc.Start();
             proc.Close();
         }

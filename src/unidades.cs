@@ -572,6 +572,7 @@ namespace test2
                 ",fechatc" +
                 ",configvehicular" +
                 ",SubTipoRem" +
+                ",num_empleado1,nombre1,permisosct,permisosct2" +
                 ") " +
                 "values(" +
                 "'" + sqltexto(unidad.Text) + "'," +
@@ -606,6 +607,7 @@ namespace test2
                 "'" + mi33 + "'," +
                 "'" + sqltexto(configtran.SelectedValue.ToString()) + "'," +
                 "'" + sqltexto(SubTipoRem.SelectedValue.ToString()) + "'" +
+                ",'" + sqltexto(numoperador) + "','" + sqltexto(noperador) + "','" + sqltexto(permisosct.Text) + "','" + sqltexto(permisosct2.Text) + "'" +
                 ")";                            
 
                                 if (milibreria.insertaregistro(querystring) != "OK")

@@ -1,0 +1,19 @@
+// Andamio temporal: una clase vacía por cada formulario del proyecto cuyos archivos aún no están en la compilación.
+// Cada módulo borra su línea al entrar a la compilación; el archivo se va cuando quede vacío.
+using System.Windows.Forms;
+
+namespace test2
+{
+    public partial class pedido : Form { }
+    public partial class cobranza : Form { }
+    public partial class nomina : Form { }
+    public partial class produc : Form { }
+    public partial class Budgets : Form { }
+    public partial class polizas : Form { }
+    public partial class ctrlftp : Form { }
+    public partial class Compras3 : Form { }
+    public partial class Proyectos : Form { }
+    public partial class Schedule : Form { }
+    public partial class Planeacion : Form { }
+    public partial class Ordenes_Abiertas : Form { }
+}

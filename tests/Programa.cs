@@ -1,0 +1,174 @@
+// Arranque común de las pruebas: los sustitutos de SQL Server, FTP y SMTP en 127.0.0.1 con datos nuevos, el programa
+// (Form1) con su login, y el cierre de los MessageBox y cuadros modales que el programa muestra.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using test2;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Programa
+{
+    public static string Datos;          // carpeta de esta corrida: sql/, ftp/, correo/
+    public static string Raiz;           // raíz del repositorio
+    static readonly List<Process> procesos = new List<Process>();
+    static bool iniciado;
+
+    /// <summary>Textos de los MessageBox que el programa mostró (en orden).</summary>
+    public static readonly List<string> Mensajes = new List<string>();
+    /// <summary>Respuestas para los próximos cuadros modales: DialogResult para un MessageBox, texto para un InputBox.</summary>
+    public static readonly ConcurrentQueue<object> Respuestas = new ConcurrentQueue<object>();
+
+    public static void Iniciar()
+    {
+        if (iniciado) return;
+        iniciado = true;
+        Raiz = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(Raiz, "src", "schema.sql"))) Raiz = Path.GetDirectoryName(Raiz);
+        Datos = Path.Combine(Path.GetTempPath(), "test2-pruebas-" + Process.GetCurrentProcess().Id);
+        Directory.CreateDirectory(Datos);
+        Arranca("/usr/bin/mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sqlserver", "SqlServer.exe"),
+            "1433", Path.Combine(Datos, "sql"), Path.Combine(Raiz, "src", "schema.sql"));
+        if (!Escucha(21)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Ftp", "ftp.py"), Path.Combine(Datos, "ftp"), "21");
+        if (!Escucha(25)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Correo", "smtp.py"), Path.Combine(Datos, "correo"), "25", "587");
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => { foreach (var p in procesos) try { p.Kill(); } catch { } };
+        var vigia = new Thread(CierraModales) { IsBackground = true };
+        vigia.Start();
+    }
+
+    static bool Escucha(int puerto)
+    {
+        try { using (var c = new TcpClient()) { c.Connect("127.0.0.1", puerto); return true; } }
+        catch { return false; }
+    }
+
+    static void Arranca(string programa, params string[] args)
+    {
+        var p = Process.Start(new ProcessStartInfo(programa, string.Join(" ", args.Select(a => "\"" + a + "\"")))
+        { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+        procesos.Add(p);
+        var listo = new ManualResetEventSlim();
+        var salida = new List<string>();
+        p.OutputDataReceived += (s, e) => { if (e.Data == null) return; lock (salida) salida.Add(e.Data); if (e.Data.Contains("listo")) listo.Set(); };
+        p.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (salida) salida.Add(e.Data); };
+        p.BeginOutputReadLine();
+        p.BeginErrorReadLine();
+        if (!listo.Wait(60000)) throw new Exception(programa + " " + args[0] + " no arrancó: " + string.Join("\n", salida));
+    }
+
+    // Un MessageBox recibe la próxima respuesta DialogResult (OK si no hay); un cuadro con TextBox recibe el próximo texto.
+    static void CierraModales()
+    {
+        while (true)
+        {
+            Thread.Sleep(150);
+            Form[] abiertas;
+            try { abiertas = Application.OpenForms.Cast<Form>().ToArray(); } catch { continue; }
+            foreach (var f in abiertas)
+            {
+                if (!f.Modal || !f.IsHandleCreated || f.Tag as string == "respondido") continue;
+                f.Tag = "respondido";
+                try
+                {
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        object r;
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            lock (Mensajes) Mensajes.Add(TextoDe(f));
+                            f.DialogResult = Respuestas.TryPeek(out r) && r is DialogResult && Respuestas.TryDequeue(out r) ? (DialogResult)r : DialogResult.OK;
+                        }
+                        else if (Respuestas.TryPeek(out r) && r is string && Respuestas.TryDequeue(out r))
+                        {
+                            var caja = Todos(f).OfType<TextBox>().FirstOrDefault();
+                            if (caja != null) caja.Text = (string)r;
+                            f.DialogResult = DialogResult.OK;
+                        }
+                        else f.Tag = null;
+                    }));
+                }
+                catch { f.Tag = null; }
+            }
+        }
+    }
+
+    static string TextoDe(Form f)
+    {
+        var campo = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+        return (campo?.GetValue(f) as string) ?? f.Text;
+    }
+
+    public static IEnumerable<Control> Todos(Control c)
+    {
+        foreach (Control h in c.Controls)
+        {
+            yield return h;
+            foreach (var n in Todos(h)) yield return n;
+        }
+    }
+
+    /// <summary>Un campo privado del formulario (control, tabla...) por su nombre.</summary>
+    public static T Campo<T>(object forma, string nombre)
+    {
+        for (var t = forma.GetType(); t != null; t = t.BaseType)
+        {
+            var f = t.GetField(nombre, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+            if (f != null) return (T)f.GetValue(forma);
+        }
+        throw new MissingFieldException(forma.GetType().Name, nombre);
+    }
+
+    /// <summary>Llama un método privado del formulario (un manejador, p. ej. "button3_Click") con (sender, EventArgs.Empty).</summary>
+    public static object Llama(object forma, string metodo, params object[] args)
+    {
+        var m = forma.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+        if (args.Length == 0 && m.GetParameters().Length == 2) args = new object[] { forma, EventArgs.Empty };
+        try { return m.Invoke(m.IsStatic ? null : forma, args); }
+        catch (TargetInvocationException e) { throw e.InnerException; }
+    }
+
+    /// <summary>Arranca el programa como el usuario: Form1, login con nick y contraseña, botón Entrar.</summary>
+    public static Form1 Entrar(string nick = "admin", string pwd = "admin")
+    {
+        Iniciar();
+        var f = new Form1();
+        f.Show();
+        Application.DoEvents();
+        Campo<TextBox>(f, "textBox1").Text = nick;
+        Campo<TextBox>(f, "textBox2").Text = pwd;
+        Campo<Button>(f, "button2").PerformClick();
+        Application.DoEvents();
+        return f;
+    }
+
+    /// <summary>Elige una opción del menú principal por el nombre de su ToolStripMenuItem.</summary>
+    public static void Menu(Form1 f, string item)
+    {
+        Campo<ToolStripMenuItem>(f, item).PerformClick();
+        Application.DoEvents();
+    }
+
+    /// <summary>El formulario abierto de tipo T (el que abrió el menú).</summary>
+    public static T Abierto<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
+
+    /// <summary>Una consulta a una base del sustituto de SQL Server (la de la empresa si no se dice otra).</summary>
+    public static System.Data.DataTable Sql(string sql, string baseDatos = "demo")
+    {
+        Iniciar();
+        using (var cn = new System.Data.SqlClient.SqlConnection("Server=127.0.0.1;Database=" + baseDatos + ";User ID=sa;Password=sa;"))
+        using (var da = new System.Data.SqlClient.SqlDataAdapter(sql, cn))
+        {
+            var t = new System.Data.DataTable();
+            da.Fill(t);
+            return t;
+        }
+    }
+}
