@@ -4,14 +4,7 @@ using System.Windows.Forms;
 
 namespace test2
 {
-    public partial class pedido : Form { }
-    public partial class cobranza : Form { }
-    public partial class nomina : Form { }
-    public partial class produc : Form { }
     public partial class Budgets : Form { }
-    public partial class polizas : Form { }
-    public partial class ctrlftp : Form { }
-    public partial class Compras3 : Form { }
     public partial class Proyectos : Form { }
     public partial class Schedule : Form { }
     public partial class Planeacion : Form { }

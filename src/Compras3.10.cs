@@ -501,10 +501,5 @@ namespace test2
             ivaparcial.Text = ivapago.Text;
         }
 
-        static string sqltexto(string texto)
-        {
-            if (texto == null) return "";
-            return texto.Replace("'", "''");
-        }
     }
 }

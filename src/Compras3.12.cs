@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Deployment.Application;
 using System.Diagnostics;
 using System.Drawing.Printing;
 using System.Windows.Forms;

@@ -13,68 +13,36 @@ namespace test2
 {
     public partial class Compras3 : Form
     {
-        public static string FormaPago;
 
-        public static string metodopago;
 
-        private string SelloDigital;
 
-        private string FechaCertificacion;
 
-        private string SerieFiscal;
 
-        private string TipoComprobante;
 
-        public static string EmisorNombre;
 
-        public static string ReceptorNombre;
 
-        public static string EmisorDomicilioCalle;
 
-        public static string EmisorDomicilioColonia;
 
-        public static string EmisorDomicilioMunicipio;
 
-        public static string EmisorDomicilioEstado;
 
-        public static string EmisorDomicilioCp;
 
-        public static string EmisorRfc;
 
-        public static string EmisorUUID;
 
-        public static long NumeroFactura;
 
-        private static string condicionespago;
 
-        public static double SubtotalFactura;
 
-        public static double DescuentoFactura;
 
-        public static double TotalFactura;
-        static string StUnidad;
 
-        private PictureBox ocupado;
 
-        private DataGridView partidas;
 
-        private RichTextBox Errores;
 
-        private DateTimePicker fpoliza;
 
-        private DataGridViewButtonColumn XML;
 
-        private Label noprov;
 
-        private Label uuid;
 
-        private DataGridView taxs;
 
-        private double TotalFacturaMoneda;
 
-        private double ivafactura16;
 
-        private double ivafactura32Moneda;
 
         private static string FechaEmision;
 
@@ -96,13 +64,13 @@ namespace test2
         //---variables para XML version 4.0
         static string VersionNomina;
 
-        static DataTable dtInvoice;
+        static DataTable dtInvoice = new DataTable();
 
-        static DataTable dtconcepto;
+        static DataTable dtconcepto = new DataTable();
 
-        static DataTable dtImpRetenido;
+        static DataTable dtImpRetenido = new DataTable();
 
-        static DataTable dtImpTraslado;
+        static DataTable dtImpTraslado = new DataTable();
 
         static string StObjetoImp;
 
@@ -126,10 +94,6 @@ namespace test2
 
         static string stlugarexpedicion, stregimenfiscal, stReceptorrfc, stregimenfiscalreceptor, stusocfdiReceptor,stDomicilioFiscalReceptor;
 
-        private static string sqltexto(string valor)
-        {
-            return valor == null ? "" : valor.Replace("'", "''");
-        }
 
         private void separaReceptor(string cadena)
         {

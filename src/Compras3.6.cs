@@ -11,83 +11,44 @@ namespace test2
 {
     public partial class Compras3 : Form
     {
-        private string NoCertificado;
 
-        private string AnoAprobacion;
 
-        public static string FormaPago;
 
-        public static string metodopago;
 
-        private string SelloDigital;
 
-        private string SerieFiscal;
 
-        private string TipoComprobante;
 
-        public static string EmisorNombre;
 
-        public static string ReceptorNombre;
 
-        public static string EmisorDomicilioCalle;
 
-        public static string EmisorDomicilioColonia;
 
-        public static string EmisorDomicilioMunicipio;
 
-        public static string EmisorDomicilioEstado;
 
-        public static string EmisorDomicilioCp;
 
-        public static string EmisorRfc;
 
-        public static string EmisorUUID;
 
-        public static long NumeroFactura;
 
-        public static double SubtotalFactura;
 
-        public static double IvaFactura;
 
-        public static double IsrReten;
 
-        public static double IvaReten;
 
-        public static double DescuentoFactura;
 
-        public static double RetencionIva;
 
-        public static double RetencionIEPS;
 
-        private static string TasaTrasladoIva;
 
-        public static double RetencionIsr;
 
-        public static double TotalFactura;
 
-        public static double PorcentajeIva;
 
-        private PictureBox ocupado;
 
-        private RichTextBox Errores;
 
-        private DateTimePicker fpoliza;
 
-        private DataGridViewButtonColumn XML;
 
-        private Label serie;
 
-        private Label noprov;
 
-        private double TotalFacturaMoneda;
 
-        private double ivafactura32;
 
-        private double ivafactura32Moneda;
 
-        private static string FechaEmision;
 
-        public static string faclamoneda;
 
         public static ArrayList ClaveProdServ;
 
@@ -95,19 +56,16 @@ namespace test2
 
         public static ArrayList TasaoCuotaRet;
 
-        public static ArrayList TipoFactor;
 
         public static ArrayList TipoFactorret;
 
-        public static ArrayList Impuestoret;
+        public static ArrayList Impuestoret = new ArrayList();
 
         public static ArrayList BaseImpuestoret;
 
-        public static ArrayList Impuesto;
 
         public static ArrayList BaseImpuesto;
 
-        public static ArrayList Importe;
 
         public static ArrayList Importeret;
 
@@ -117,15 +75,13 @@ namespace test2
 
         public static bool usoactivo;
 
-        private static string VersionNomina;
 
-        private static DataTable dtInvoice;
 
-        private static DataTable dtitems;
+        private static DataTable dtitems = new DataTable();
 
-        private static DataTable dtiva;
+        private static DataTable dtiva = new DataTable();
 
-        private static DataTable dtretencion;
+        private static DataTable dtretencion = new DataTable();
 
         public static ArrayList FCantidad;
 
@@ -133,7 +89,7 @@ namespace test2
 
         public static ArrayList Fdescripcion;
 
-        public static ArrayList Fdescripcion3;
+        public static ArrayList Fdescripcion3 = new ArrayList();
 
         public static ArrayList FvalorUnidario;
 
@@ -145,9 +101,9 @@ namespace test2
 
         public static ArrayList FCantNominaP;
 
-        public static ArrayList ImpuestosLocalesMto;
+        public static ArrayList ImpuestosLocalesMto = new ArrayList();
 
-        public static ArrayList ImpuestosLocalesDesc;
+        public static ArrayList ImpuestosLocalesDesc = new ArrayList();
 
         public static ArrayList IvaFactura2;
 

@@ -12,12 +12,6 @@ namespace test2
 {
 	public partial class Compras3 : System.Windows.Forms.Form
 	{
-		private static string sqltexto(string valor)
-		{
-			if (valor == null)
-				return "";
-			return valor.Replace("'", "''");
-		}
 
 		private void descomponexml_ver2(string archivo2,int partida)
 		{

@@ -9,7 +9,6 @@ using Chilkat;
 using ThoughtWorks.QRCode.Codec.Util;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using _7Facturacion;
 
 namespace test2
 {

@@ -92,6 +92,7 @@ namespace test2
                 {
                     MessageBox.Show("informacion almacenada correctamente....");
                     varf2 = "OK";
+                    DialogResult = DialogResult.OK;
                 }
             }
          }

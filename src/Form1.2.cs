@@ -224,6 +224,7 @@ namespace test2
             }
 
             // aqui empiezan las graficas del layout VERTICAL
+            chart1.Series[0].Points.Clear();
             chart1.Series[0].Points.AddXY("Anual", alanio.Text);
             chart1.Series[0].Points.AddXY("Mes", lalmes.Text);
             chart1.Series[0].Points.AddXY("Cobranza", cobro.Text);
@@ -240,6 +241,7 @@ namespace test2
             dt = milibreria.readdataset(wqueryxcob, "poliza_itemIII");
             pagoanual.Text = String.Format("{0:n}", milibreria.retornanumero(dt.Rows[0]["cuantopago"].ToString()));
             dt.Dispose();
+            chart2.Series[0].Points.Clear();
             chart2.Series[0].Points.AddXY("Anual", pagoanual.Text);
             chart2.Series[0].Points.AddXY("Mes", pagosmes.Text);
             Application.DoEvents();

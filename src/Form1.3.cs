@@ -341,7 +341,7 @@ namespace test2
 
         private void ventaMostradorToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            new Venta_Mostrador().Show();
         }
 
         private void ayudaTimbradoToolStripMenuItem_Click(object sender, EventArgs e)

@@ -150,6 +150,14 @@ namespace test2
                 milibreria.ZonaMG = dt.Rows[0]["zonasmg"].ToString();
                 milibreria.tablafactura = dt.Rows[0]["tablafactura"].ToString();
                 if (milibreria.retornanumero(dt.Rows[0]["compraivafavor"].ToString()) == 0) milibreria.puertoSMTP = "25"; else milibreria.puertoSMTP = dt.Rows[0]["compraivafavor"].ToString();
+                // cuenta de correo y usuario del PAC de la empresa (el programa los lee y ninguna parte los asigna)
+                milibreria.Myhost = dt.Rows[0]["Myhost"].ToString();
+                milibreria.emailsmtp = dt.Rows[0]["emailsmtp"].ToString();
+                milibreria.pwdsmtp = dt.Rows[0]["pwdsmtp"].ToString();
+                milibreria.EnableSsl = dt.Rows[0]["EnableSsl"].ToString();
+                milibreria.userpacs = dt.Rows[0]["userpacs"].ToString();
+                milibreria.clavepacs = dt.Rows[0]["clavepacs"].ToString();
+                milibreria.servicepacs = dt.Rows[0]["servicepacs"].ToString();
             }
             dt.Dispose();
         }

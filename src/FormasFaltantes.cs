@@ -36,10 +36,8 @@ namespace test2
     public class balance : Form { public balance() { Text = "balance"; } }
     public class bancos : Form { public bancos() { Text = "bancos"; } }
     public class boom : Form { public boom() { Text = "boom"; } }
-    public class catalogo : Form { public catalogo() { Text = "catalogo"; } }
     public class catalogo_origenesydestinos : Form { public catalogo_origenesydestinos() { Text = "catalogo_origenesydestinos"; } }
     public class centrocostos : Form { public centrocostos() { Text = "centrocostos"; } }
-    public class clientes : Form { public clientes() { Text = "clientes"; } }
     public class conceptos : Form { public conceptos() { Text = "conceptos"; } }
     public class departamentos : Form { public departamentos() { Text = "departamentos"; } }
     public class dividendos : Form { public dividendos() { Text = "dividendos"; } }

@@ -118,7 +118,7 @@ public class Genrar_cartaporte
         string NumerodeCertificado = Module1.CertificadoSelloDigital;
         //Obtención del Certificado y número de certificado
         var intCER = ReadFile(Module1.filedelcer);
-        objCert.Import(intCER);
+        objCert = new X509Certificate2(intCER);
 
         //Sellar el comprobante
         //AGREGAR EL SELLO, CERTIFICADOF Y NO. DE CERTIFICADO

@@ -938,7 +938,7 @@ public class ModuloGenerarCFD
         X509Certificate2 cert = new X509Certificate2();
         string strCertificado = rutinamodule1.Module1.CertificadoSelloDigital;
         byte[] cerbinario = ReadFile(rutinamodule1.Module1.filedelcer);
-        cert.Import(cerbinario);
+        cert = new X509Certificate2(cerbinario);
         NodoComprobante.SetAttribute("NoCertificado", FormatearSerieCert(cert.SerialNumber));    //NumeroDeSerie
         NodoComprobante.SetAttribute("Certificado", Convert.ToBase64String(cerbinario));
         NodoComprobante.SetAttribute("Sello", GenerarSello());

@@ -846,7 +846,7 @@ public class ModuloGenerarCFD2
     
   
         byte[] certByte = ReadFile(rutinamodule2.Module2.filedelcer);
-        oCertificado.Import(certByte);
+        oCertificado = new X509Certificate2(certByte);
 
 
         NodoComprobante.SetAttribute("NoCertificado", FormatearSerieCert(oCertificado.SerialNumber));

@@ -2147,7 +2147,7 @@ public class ModuloGenerarCFD4
         X509Certificate2 Certificado = new X509Certificate2();
 
         byte[] r = ReadFile(rutinamodule1.Module1.filedelcer);
-        Certificado.Import(r);
+        Certificado = new X509Certificate2(r);
 
         NodoComprobante.SetAttribute("NoCertificado", FormatearSerieCert(Certificado.SerialNumber));
         NodoComprobante.SetAttribute("Certificado", Convert.ToBase64String(r));

@@ -6,7 +6,6 @@ using System.Media;
 using System.Drawing;
 //excel
 using Excel = Microsoft.Office.Interop.Excel;
-using Comun;
 
 
 namespace test2

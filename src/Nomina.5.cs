@@ -12,11 +12,6 @@ namespace test2
 {
     public partial class nomina : Form
     {
-        private static string textosql(string valor)
-        {
-            return valor == null ? "" : valor.Replace("'", "''");
-        }
-
         private void crearcfdi_aguinaldo(string versiones, string esaguinaldo)
         {
             int ub;

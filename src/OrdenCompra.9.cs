@@ -174,8 +174,8 @@ namespace test2
             menuStrip3 = new MenuStrip();
             toolStripMenuItem3 = new ToolStripMenuItem();
             toolStripMenuItem7 = new ToolStripMenuItem();
-            fecfin = new DateTimePicker();
-            fecini = new DateTimePicker();
+            fecfin = new DateTimePickerTexto();
+            fecini = new DateTimePickerTexto();
             label41 = new Label();
             label42 = new Label();
             ocupado = new PictureBox();
@@ -241,8 +241,8 @@ namespace test2
             button9 = new Button();
             chkpend = new CheckBox();
             chkauto = new CheckBox();
-            datefin = new DateTimePicker();
-            dateini = new DateTimePicker();
+            datefin = new DateTimePickerTexto();
+            dateini = new DateTimePickerTexto();
             label47 = new Label();
             label46 = new Label();
             label45 = new Label();

@@ -11,7 +11,6 @@ using System.Web.Services;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Xml;
-using complementos;
 using iTextSharp;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
@@ -378,7 +377,7 @@ namespace test2
 								if (reader.Name.ToUpper() == "RFC")
 								{
 									this.RFCEmisor = reader.Value;
-									this.RFCEmisorCancelacion = reader.Value;
+									RFCEmisorCancelacion = reader.Value;
 									Module1.RFCEmisor = reader.Value;
 								}
 							}

@@ -22,7 +22,6 @@ using iTextSharp.text;
 
 using iTextSharp.text.pdf;
 
-using definiciones1;
 
 
 namespace test2
@@ -432,13 +431,13 @@ namespace test2
 
             Application.DoEvents();
 
-            milibreria.actualiza("update pedidos set UUID='" + textosql(definiciones1.rutinamodule1.Module1.FolioFiscal) + "',timbrado='S'  where nofactura=" + Convert.ToInt32(factura.Text) + " and " +
+            milibreria.actualiza("update pedidos set UUID='" + textosql(rutinamodule1.Module1.FolioFiscal) + "',timbrado='S'  where nofactura=" + Convert.ToInt32(factura.Text) + " and " +
                             "usuario='" + textosql(milibreria.Usuario) + "'", "pedidos");
             Application.DoEvents();
 
 
             milibreria.insertaregistro("Insert into movimiento_timbres(fecha_movimiento,notimbres,tipo_movimiento,no_fac_nom,UUID,usuario,pac) Values " +
-   "('" + textosql(fechadeldia) + "',1,'Salida','" + textosql(factura.Text) + "','" + textosql(definiciones1.rutinamodule1.Module1.FolioFiscal) + "','" + textosql(milibreria.Usuario) + "','" + textosql(milibreria.PAC) + "')");
+   "('" + textosql(fechadeldia) + "',1,'Salida','" + textosql(factura.Text) + "','" + textosql(rutinamodule1.Module1.FolioFiscal) + "','" + textosql(milibreria.Usuario) + "','" + textosql(milibreria.PAC) + "')");
 
             Application.DoEvents();
 
@@ -485,7 +484,7 @@ namespace test2
             ds.Dispose();
 
 
-            UUID.Text = definiciones1.rutinamodule1.Module1.FolioFiscal;
+            UUID.Text = rutinamodule1.Module1.FolioFiscal;
             timbrado.Text = "Si";
 
             string newFile = directorio + "\\" + milibreria.SerieEmpresa + string.Format("{0:000000}", Convert.ToInt32(factura.Text)) + ".pdf";
@@ -508,11 +507,6 @@ namespace test2
             return (mout);
         }
 
-        private static string textosql(string valor)
-        {
-            if (valor == null) return "";
-            return valor.Replace("'", "''");
-        }
 
 
 

@@ -12,10 +12,7 @@ using System.Xml;
 using static System.Windows.Forms.AxHost;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Engine;
-using rutinalibreriamodule1;
 using rutinamodule1;
-using Security;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
@@ -28,11 +25,6 @@ namespace test2
 {
 	public partial class Venta_Mostrador : Form
 	{
-        // escapa las comillas de un texto que va dentro de una sentencia sql
-        private static string textosql(string valor)
-        {
-            return valor == null ? "" : valor.Replace("'", "''");
-        }
 
         // metodo esta rutina timbra el cfdi y lo envia por email
         void solocfdi()

@@ -186,6 +186,7 @@ namespace test2
 
 			elvence = milibreria.readdataset("select * from apto_psico","apto_psico");
 			dtvence.Clear();
+			gridlic.DataSource = null;
 
 			int i = elvence.Rows.Count;
 

@@ -54,7 +54,7 @@ namespace test2
                             iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.Letter, 0, 0, 10f, 10f);
                             try
                             {
-                                iTextSharp.text.pdf.PdfWriter.GetInstance(document, new System.IO.FileStream(archpdf, System.IO.FileMode.Create)).Close();
+                                iTextSharp.text.pdf.PdfWriter.GetInstance(document, new System.IO.FileStream(archpdf, System.IO.FileMode.Create));
                             }
                             catch (Exception)
                             {
@@ -287,7 +287,7 @@ namespace test2
                                 iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.Letter, 0, 0, 10f, 10f);
                                 try
                                 {
-                                    iTextSharp.text.pdf.PdfWriter.GetInstance(document, new System.IO.FileStream(archpdf, System.IO.FileMode.Create)).Close();
+                                    iTextSharp.text.pdf.PdfWriter.GetInstance(document, new System.IO.FileStream(archpdf, System.IO.FileMode.Create));
                                 }
                                 catch (Exception)
                                 {

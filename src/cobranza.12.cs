@@ -7,7 +7,6 @@ using Ionic.Zip;
 using ThoughtWorks.QRCode.Codec;
 using ThoughtWorks.QRCode.Codec.Data;
 using ThoughtWorks.QRCode.Codec.Util;
-using connCFDI;
 using System.Net.Mail;
 using System.Runtime.CompilerServices;
 using System.Web.Services.Description;

@@ -327,7 +327,7 @@ namespace test2
                     MessageBox.Show("Cuidado selecciona la cuenta de NC");
                     return;
                 }
-                uuid = uuidnc;
+                uuid.Text = uuidnc.Text;
                 Application.DoEvents();
 
                 data =milibreria.readdataset("select * from catalogo where cuenta='" + comboBox8.SelectedValue.ToString() + "' and usuario='" + milibreria.Usuario + "'","catalogo");
@@ -472,7 +472,7 @@ namespace test2
 
                         if (refer.Text.Contains("NC"))
                         {
-                            uuid = uuidnc;
+                            uuid.Text = uuidnc.Text;
                             double cantidadnc = milibreria.retornanumero(monto.Text) - milibreria.retornanumero(ivapago.Text);
                             Application.DoEvents();
                             milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,noprov,proveedor,nofactura,rfctv) Values (" + numaux + ",'" + cuentanc1 + "'," + cantidadnc.ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentanc1 + "','" + fechax + "','" + refer.Text + "','" + milibreria.NickUser + "','" + refer.Text + "'," + eltc.Text + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuid.Text + "','" + tipocta5 + "'," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "'," + qfactura.Text + ",'" + cbocli.SelectedValue.ToString() + "')");

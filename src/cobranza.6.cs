@@ -7,7 +7,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Xml;
 using System.Drawing;
-using blibioteca_sat;
 using System.ServiceModel;
 using test2.Properties;
 
@@ -169,7 +168,7 @@ namespace test2
                 for (int k=0;k<dataregistro.Rows.Count;k++)
                 {
                     Application.DoEvents();
-                    milibreria.actualiza("update mov_cobros set pedido=" + consecutivo.Text + " where usuario='" + EscapaSql(milibreria.Usuario) + "' and nofactura=" + dtcobros.Rows[k]["factura"].ToString() +" and serie='"+EscapaSql(dtcobros.Rows[k]["seriefac"].ToString())+"'","mov_cobros");
+                    milibreria.actualiza("update mov_cobros set pedido=" + consecutivo.Text + " where usuario='" + EscapaSql(milibreria.Usuario) + "' and nofactura=" + dataregistro.Rows[k]["Folio"].ToString() +" and serie='"+EscapaSql(dataregistro.Rows[k]["Serie"].ToString())+"'","mov_cobros");
                     Application.DoEvents();
                     milibreria.actualiza("update " + milibreria.Complemento_cobranza_CFDI+ " set UUID='" + EscapaSql(rutinamodule1.Module1.FolioFiscal) + "' where mynumero=" + consecutivo.Text, milibreria.Complemento_cobranza_CFDI);
                 }
@@ -345,7 +344,7 @@ namespace test2
                 MessageBox.Show("Cuidado la nota de credito no es del cliente seleccionado!, el rfc no coincide!..");
                 return;
             }
-            uuid = uuidnc;
+            uuid.Text = uuidnc.Text;
 
             refer.Text = "NC=" + NumeroFactura;
             label41.Text = "NC";

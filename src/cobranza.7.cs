@@ -50,7 +50,7 @@ namespace test2
             try
             {
                 PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(Nombrearchivo, FileMode.Create));
-                writer.Close();
+                writer.CloseStream = true; // el documento cierra el escrito al final (doc.Close)
 
             }
             catch (Exception e)

@@ -49,7 +49,7 @@ namespace test2
 
             string subcadena = @"/evsarel.net/wwwroot/lema/" + vinnum + @"/evidencia/";
 
-            if (this.DisplayFileFromServer(@"ftp://files.example", "FTP_USER", "FTP_PASSWORD", destino, subcadena,  name_file))
+            if (DisplayFileFromServer(@"ftp://files.example", "FTP_USER", "FTP_PASSWORD", destino, subcadena,  name_file))
             {
                 Process proc = new Process();
                 string cadena2 = directorio;
@@ -435,7 +435,7 @@ namespace test2
 
             string subcadena = @"/evsarel.net/wwwroot/lema/facturas/";
 
-            if (this.DisplayFileFromServer(@"ftp://files.example", "FTP_USER", "FTP_PASSWORD", destino, subcadena, name_file))
+            if (DisplayFileFromServer(@"ftp://files.example", "FTP_USER", "FTP_PASSWORD", destino, subcadena, name_file))
             {
                 Process proc = new Process();
                 string cadena2 = directorio;

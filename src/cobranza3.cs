@@ -1,11 +1,6 @@
 #define UPDATEINSTANCE
 using System;
 using System.IO;
-using GeneralClass;
-using POClass;
-using xmlclass;
-using ClaseCorreo;
-using ClaseLeerArchivo;
 using Ionic.Zip;
 using System.Text;
 
@@ -569,7 +564,7 @@ namespace test2
             // anotamos la ruta donde quedará el archivo
 
             StreamReader reader = null;
-            StreamWriter writer = null;
+            FileStream writer = null;
 
             string salida=origen;
 
@@ -580,16 +575,14 @@ namespace test2
 
             try
             {
-                reader = new StreamReader(responseStream, Encoding.Default);
                 salida=salida+nombredestino;
-                writer = new StreamWriter(salida, false, Encoding.Default);
-                writer.Write(reader.ReadToEnd());
+                writer = new FileStream(salida, FileMode.Create);
+                responseStream.CopyTo(writer); // byte por byte: los zip, imagenes y PDF no son texto
                 return true;
             }
             finally
             {
                 responseStream.Close();
-                reader.Close();
                 writer.Close();
             }
 

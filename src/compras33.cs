@@ -64,12 +64,12 @@ namespace test2
                 fechafin = milibreria.fechamex;
 
                 //Excel
-                Microsoft.Office.Interop.Excel.Application xla = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                Microsoft.Office.Interop.Excel.Application xla = new Microsoft.Office.Interop.Excel.Application();
                 object misValue = System.Reflection.Missing.Value;
                 xla.Visible = true;
 
                 Microsoft.Office.Interop.Excel.Workbook xlWb = xla.Workbooks.Add(misValue);
-                Microsoft.Office.Interop.Excel.Worksheet xlSH = (Microsoft.Office.Interop.Excel.Worksheet)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00020820-0000-0000-C000-000000000046")));
+                Microsoft.Office.Interop.Excel.Worksheet xlSH = new Microsoft.Office.Interop.Excel.Worksheet();
                 xlSH = (Microsoft.Office.Interop.Excel.Worksheet)xlWb.Sheets.Add(misValue, misValue, misValue, misValue);
 
                 Microsoft.Office.Interop.Excel.Range misCeldas;

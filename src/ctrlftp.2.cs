@@ -545,9 +545,9 @@ namespace test2
 			}
 			if (tipoxml == "N")
 			{
-				if (TipodeComprobante == "N") dt_descuentos.Rows.Add(FolioFiscal, NumeroFactura, DescuentoFacturaGRID, FechaEmision, ReceptorRfc);
+				if (TipodeComprobante == "N") dt_descuentos.Rows.Add(FolioFiscal, NumeroFactura, DescuentoFacturaGRID, FechaEmision, RFCReceptor);
 			}
-			if (tipoxml == "E") dt_descuentos.Rows.Add(FolioFiscal, NumeroFactura, DescuentoFacturaGRID, FechaEmision, ReceptorRfc);
+			if (tipoxml == "E") dt_descuentos.Rows.Add(FolioFiscal, NumeroFactura, DescuentoFacturaGRID, FechaEmision, RFCReceptor);
 
 		}
 		

@@ -16,7 +16,6 @@ using System.Diagnostics;
 using Microsoft.Win32;
 using System.Data.OleDb;
 using DataTable = System.Data.DataTable;
-using Conexion;
 using Ionic.Zip;
 using iTextSharp.text;
 using iTextSharp.text.pdf;

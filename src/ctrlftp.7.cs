@@ -385,7 +385,7 @@ namespace test2
             if (textBox4.Text == "ADMIN_PASSWORD_PLACEHOLDER")
             {
                 SqlConnection myConnection;
-                myConnection = new SqlConnection("server=dbserver.example\\SQLEXPRESS01; database=contabilidad_2024 ; integrated security = true");
+                myConnection = new SqlConnection(System.Configuration.ConfigurationManager.AppSettings["contabilidad_2024"]);
 
                 myConnection.Open();
 

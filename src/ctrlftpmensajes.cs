@@ -16,7 +16,6 @@ using iTextSharp.text.xml;
 using System.Threading.Tasks;
 using System.Security.Cryptography;
 using ThoughtWorks.QRCode.Codec;
-using contabilidadsat;
 using System.DirectoryServices.ActiveDirectory;
 using System.Reflection.Emit;
 using System.Net.Sockets;
@@ -166,7 +165,7 @@ namespace test2
             milibreria.checafechamex(sfin);
             sfin = milibreria.fechamex;
             string tipoord = "";
-            if (IngresoEgreso == "E") 
+            if (IngresoEgreso == "E" || IngresoEgreso == "I") 
             {
                 if (milibreria.Usuario.ToUpper() == "NOTA30")
                 {
@@ -176,7 +175,7 @@ namespace test2
                 }
                 else tipoord = "select id,nombrefile,proveedor_cliente,factura,monto,cheque,uuid,tipo,ruta," +
                     "fechafac,fechaup,serie,moneda,tc,rfc,depositos,modo,blacklist,nopoliza,iva,isrret,ivaret,subtotal,metodopago,formapago " +
-                    "from filesxml where (tipo='" + IngresoEgreso + "' or tipo='P') and fechafac>='" + escapasql(sfind) + "' and fechafac<='" + escapasql(sfin) + "'";
+                    "from " + (IngresoEgreso == "I" ? "filesxml_ingresos" : "filesxml") + " where (tipo='" + IngresoEgreso + "' or tipo='P') and fechafac>='" + escapasql(sfind) + "' and fechafac<='" + escapasql(sfin) + "'";
             }
             //mandamos a analizar los complementos
 
@@ -774,7 +773,7 @@ namespace test2
                     if (dtpedidos.Rows[i]["nofactura"].ToString() == dtada.Rows[j]["factura"].ToString())
                     {
                         vtotpedpol += Math.Round(milibreria.retornanumero(dtpedidos.Rows[i]["precio2"].ToString()), 2);
-                        dtada.Rows[j]["fact_polarisstar"] = dtada.Rows[j]["factura"].ToString();
+                        dtada.Rows[j]["fact_evsarel"] = dtada.Rows[j]["factura"].ToString();
                         dtada.Rows[j]["monto_polar"] = dtpedidos.Rows[i]["precio2"].ToString();
                         dtada.Rows[j]["UUID_polar"] = dtpedidos.Rows[i]["UUID"].ToString();
                         j = 10000;

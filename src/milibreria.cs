@@ -159,6 +159,8 @@ namespace test2
                         return strCadConexion_mocha;
                     return strCadConexionGestion;
                 case 4:
+                    if (string.IsNullOrEmpty(strCadConexionLocal))
+                        return strCadConexion;
                     return strCadConexionLocal;
                 default:
                     return strCadConexion_mocha;
@@ -601,6 +603,33 @@ namespace test2
         public static bool existearchivo(string archivo)
         {
             return File.Exists(archivo);
+        }
+
+        // Comprimir/Descomprimir de nomina y cobranza (timbrado SIFEI): el XML del comprobante va en un zip (DotNetZip)
+        // y la respuesta del PAC es un zip con el XML timbrado, que se escribe sobre el XML del comprobante.
+        public static byte[] ComprimirXml(string numero, string serie, string archivoxml)
+        {
+            using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile())
+            using (MemoryStream salida = new MemoryStream())
+            {
+                zip.AddEntry(serie + numero + ".xml", File.ReadAllBytes(archivoxml));
+                zip.Save(salida);
+                return salida.ToArray();
+            }
+        }
+
+        public static void DescomprimirXml(byte[] zipdatos, string archivoxml)
+        {
+            using (Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(new MemoryStream(zipdatos)))
+            {
+                foreach (Ionic.Zip.ZipEntry entrada in zip)
+                {
+                    if (entrada.IsDirectory) continue;
+                    using (FileStream destino = File.Create(archivoxml))
+                        entrada.Extract(destino);
+                    return;
+                }
+            }
         }
 
         public static void mensajeerror(string titulo, string mensaje)

@@ -21,11 +21,6 @@ namespace test2
 {
 	public partial class nomina : System.Windows.Forms.Form
 	{
-        private static string sqltexto(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
-        }
-
 		private void rephistoant()
 		{
 			string perini;

@@ -13,11 +13,6 @@ namespace test2
     /// </summary>
     public partial class nomina : Form
     {
-        private static string sqltexto(string valor)
-        {
-            return valor == null ? "" : valor.Replace("'", "''");
-        }
-
         private void uploadver12()
         {
             var openFileDialog1 = new OpenFileDialog();
@@ -215,34 +210,6 @@ namespace test2
             per.Show();
         }
 
-        struct Report_Entry {
-        public string name;
-        public string position;
-        public string office ;
-        public string extn;
-        public string start_date;
-        public string salary;
-        public string salarydouble;
-        public string getcat1;
-        public string getcat2;
-        public string getcat3;
-        public string getcat4;
-        public string getcat5;
-        public string getcat6;
-        public string getcat7;
-        public string getcat8;
-        public string getcat9;
-        public string getcat10;
-        public string getcat11;
-        public string getcat12;
-        public string getcat13;
-        public string getcat14;
-        public string getcat15;
-        public string getcat16;
-        public string getcat17;
-        public string getcat18;
-        public string getcat19;
-        }
         private void rephist2()
         {
             string perini="";

@@ -7,7 +7,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using System.Net;
 using System.IO;
-using SoftvFactibilidades;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Utilities.Net;
 using ThoughtWorks.QRCode.Codec;
@@ -22,11 +21,6 @@ namespace test2
    public partial class nomina : System.Windows.Forms.Form
    {
         // escapa las comillas de un texto que va dentro de una consulta
-        private static string textosql(string valor)
-        {
-            return valor == null ? "" : valor.Replace("'", "''");
-        }
-
         private void rephist2ant()
         {
             string fechain = "";

@@ -11,12 +11,6 @@ namespace test2
     public partial class nomina : Form
     {
         // duplica las comillas simples para que el valor no rompa la sentencia SQL
-        private static string textosql(string valor)
-        {
-            if (valor == null) return "";
-            return valor.Replace("'", "''");
-        }
-
         // EVENTOS DE LAS PICTURES.
         private void arriba(string qwildcard, bool todo)
         {

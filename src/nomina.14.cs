@@ -267,7 +267,7 @@ private void button41_Click_1(object sender, EventArgs e)
                 if (fname != null)
                 {
                     
-                    Microsoft.Office.Interop.Excel.Application m_objExcel = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                    Microsoft.Office.Interop.Excel.Application m_objExcel = new Microsoft.Office.Interop.Excel.Application();
                     m_objExcel.Visible = true;
                     Microsoft.Office.Interop.Excel.Workbook workbook = m_objExcel.Workbooks.Open(fname);
                     Microsoft.Office.Interop.Excel._Worksheet worksheet = workbook.Sheets[1];
@@ -472,19 +472,6 @@ private void button41_Click_1(object sender, EventArgs e)
                 cadena = "";
             }
             return cadena;
-        }
-
-        private static string sqltexto(string valor)
-        {
-            return valor == null ? "" : valor.Replace("'", "''");
-        }
-
-        private static string sqlnumero(string valor)
-        {
-            double numero;
-            if (double.TryParse(valor, NumberStyles.Float, CultureInfo.InvariantCulture, out numero))
-                return numero.ToString(CultureInfo.InvariantCulture);
-            return "NULL";
         }
 
  

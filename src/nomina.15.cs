@@ -164,12 +164,6 @@ namespace test2
             }
         }
 
-        private static string sqltexto(string valor)
-        {
-            if (valor == null) return valor;
-            return valor.Replace("'", "''");
-        }
-
         private void arriba_xml(string qwildcard, Boolean todo)
         {
             OpenFileDialog file = new OpenFileDialog();            

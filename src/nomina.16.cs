@@ -11,7 +11,6 @@ using System.ServiceModel;
 using System.Xml.Serialization;
 using System.Drawing;
 using System.Threading;
-using EvsaRel;
 
 namespace test2
 {
@@ -283,7 +282,7 @@ namespace test2
     }
     private static void insertaregistro_mocha(string strCadSQL)
     {
-      string strCon = "Server=203.0.113.10;User ID=payroll_admin;Password=<db-password>;Database=payroll_db;Connect Timeout=300;";
+      string strCon = System.Configuration.ConfigurationManager.AppSettings["payroll_db"];
       System.Data.SqlClient.SqlConnection conn;
       conn = new System.Data.SqlClient.SqlConnection(strCon);
       conn.Open();
@@ -312,7 +311,7 @@ namespace test2
     }
     private DataTable readdatamocha(String cadenabusca, string tabla)
     {
-      string strCon = "Server=203.0.113.10;User ID=payroll_admin;Password=<db-password>;Database=payroll_db;Connect Timeout=300;";
+      string strCon = System.Configuration.ConfigurationManager.AppSettings["payroll_db"];
       System.Data.SqlClient.SqlConnection conn2 = new System.Data.SqlClient.SqlConnection(strCon);
       System.Data.SqlClient.SqlCommand comando = new System.Data.SqlClient.SqlCommand(cadenabusca, conn2);
       conn2.Open();

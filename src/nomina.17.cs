@@ -82,8 +82,8 @@ namespace test2 {
         date = milibreria.fechamex;
         string val = milibreria.insertaregistro( "Insert into movimiento_timbres(fecha_movimiento,notimbres,tipo_movimiento,no_fac_nom,UUID,usuario,pac) Values ('" + date + "',1,'Salida','" + factura.Text + "','" + QUUID.Text + "','" + milibreria.Usuario + "','" + milibreria.PAC + "')" );
         milibreria.actualiza( "update empresa set timbres=timbres-1 where dirdata='" + milibreria.Usuario + "'", "empresa" );
-        milibreria.actualiza( "update nom_empleados_historia set timbrado='C',uuid='' where consecutivo=" + factura.Text + " and usuario='" + milibreria.Usuario + "'", "nom_empleados_historia" );
         string insertaregistro = milibreria.insertaregistro( "insert into nom_empleados_historia_cancelados select * from nom_empleados_historia where consecutivo=" + factura.Text + " and usuario='" + milibreria.Usuario + "'" );
+        milibreria.actualiza( "update nom_empleados_historia set timbrado='C',uuid='' where consecutivo=" + factura.Text + " and usuario='" + milibreria.Usuario + "'", "nom_empleados_historia" );
         MessageBox.Show( "Envio de cancelacion exitoso!!" + Environment.NewLine + QUUID.Text + Environment.NewLine + Environment.NewLine + "Codigo de respuesta :" + Environment.NewLine + CodigoDeRespuesta );
     }
     else

@@ -7,11 +7,6 @@ namespace test2;
 
 public partial class nomina : System.Windows.Forms.Form
 {
-    private static string sqltexto(string valor)
-    {
-        return valor == null ? "" : valor.Replace("'", "''");
-    }
-
     private void button25_Click_1(object sender, EventArgs e)
     {
         if (dropempleado.SelectedValue == null)

@@ -20,7 +20,6 @@ using System.Data.SqlClient;
 using System.Net.Security;
 using System.Linq;
 
-using milibreria = test2.Module2;
 
 namespace test2
 {

@@ -71,7 +71,7 @@ namespace test2
             pdftable.LockedWidth = true;
             /// LOGOTIPO
 
-            iTextSharp.text.Image png = iTextSharp.text.Image.GetInstance(vlogo);
+            iTextSharp.text.Image png = iTextSharp.text.Image.GetInstance(File.ReadAllBytes(vlogo));
             png.SetAbsolutePosition(100, 750);
             png.ScaleAbsoluteWidth(90);
             png.ScaleAbsoluteHeight(80);
@@ -301,7 +301,7 @@ namespace test2
 
             if (vfactura != "")
             {
-                png = iTextSharp.text.Image.GetInstance(vfileqr);
+                png = iTextSharp.text.Image.GetInstance(File.ReadAllBytes(vfileqr));
                 png.ScaleToFit(148f, 84f);
                 png.SpacingBefore = 30f;
                 png.SpacingAfter = 1f;

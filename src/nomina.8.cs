@@ -7,11 +7,6 @@ namespace test2
     public partial class nomina : Form
 
     {
-        private static string textosql(string valor)
-        {
-            return valor == null ? "" : valor.Replace("'", "''");
-        }
-
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex >= 0)

@@ -95,11 +95,6 @@ namespace test2
 
 		private Label lsald;
 
-		private ArrayOfString listaCFDI;
-
-		private static string directorio;
-
-		private static string dirpki;
 
 		private void calculame()
 		{

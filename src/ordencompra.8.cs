@@ -127,10 +127,7 @@ namespace test2
                     MessageBox.Show("Cuidado el password no es correcto");
                     return;
                 }
-                String conectionStringREMOTE = "Data Source=" + System.Configuration.ConfigurationManager.AppSettings["servidor_compras_remoto"] + ";" +
-                                 "Database=compras_remoto_2024;" +
-                                 "Trusted_Connection=True;" +
-                                 "Connect Timeout=300;";
+                String conectionStringREMOTE = System.Configuration.ConfigurationManager.AppSettings["compras_remoto"];
                 System.Data.SqlClient.SqlConnection sqlConnectionLocal = new System.Data.SqlClient.SqlConnection();
                 sqlConnectionLocal = new System.Data.SqlClient.SqlConnection(conectionStringREMOTE);
                 sqlConnectionLocal.Open();

@@ -25,7 +25,7 @@ namespace test2
 				cbocliente.Text = milibreria.oDataset.Tables["pedidos"].Rows[0]["nombrecliente"].ToString();
 				marca.Text = milibreria.oDataset.Tables["pedidos"].Rows[0]["marca"].ToString();
 				if (marca.Text.Length > 0) { if (marca.Text == "SI") tcartaporte.Text = "SI"; else tcartaporte.Text = "NO"; };
-					iva4.Text = "0";
+					iva4.Text = milibreria.oDataset.Tables["pedidos"].Rows[0]["iva4"].ToString();
 				modelo.Text = milibreria.oDataset.Tables["pedidos"].Rows[0]["modelo"].ToString();
 				unidad.Text = milibreria.oDataset.Tables["pedidos"].Rows[0]["unidad"].ToString();
 				comentario.Text = milibreria.oDataset.Tables["pedidos"].Rows[0]["concatena"].ToString();

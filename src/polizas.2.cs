@@ -191,7 +191,7 @@ namespace test2
                     XmlElement detalle = m_xmlDOM.CreateElement("Transaccion", "Transaccion", URI_SAT);
                     cuantos = milibreria.retornanumero(qtabla.Rows[i]["debe"].ToString()) + milibreria.retornanumero(qtabla.Rows[i]["haber"].ToString());
                     detalle.SetAttribute("NumCta", ds0.Rows[ii]["cuenta"].ToString());
-                    detalle.SetAttribute("Consepto", ds0.Rows[ii]["referencia"].ToString());
+                    detalle.SetAttribute("Concepto", ds0.Rows[ii]["referencia"].ToString());
                     detalle.SetAttribute("Debe", ds0.Rows[ii]["debe"].ToString());
                     detalle.SetAttribute("Haber", ds0.Rows[ii]["haber"].ToString());
                     detalle.SetAttribute("Moneda", "MXN");
@@ -210,7 +210,7 @@ namespace test2
                     IndentarNodo(detalle2);
                     detalle.AppendChild(detalle2);
                     IndentarNodo(detalle);
-                    Nodo.AppendChild(detalle);
+                    elemento.AppendChild(detalle);
                 }
 
             }

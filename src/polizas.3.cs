@@ -44,7 +44,7 @@ namespace test2
             Application.DoEvents();
             if (milibreria.retornanumero(elcargo.Text) == 0)
             {
-                milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance) values (9,'" + existecta.Rows[0]["cuenta"].ToString() + "','" + existecta.Rows[0]["descripcion"].ToString() + "',0," + milibreria.retornanumero(elcargo.Text).ToString() + ",'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D'," + (milibreria.retornanumero(elcargo.Text) * -1).ToString() + ")");
+                milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance) values (9,'" + existecta.Rows[0]["cuenta"].ToString() + "','" + existecta.Rows[0]["descripcion"].ToString() + "',0," + milibreria.retornanumero(elhabono.Text).ToString() + ",'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D'," + (milibreria.retornanumero(elhabono.Text) * -1).ToString() + ")");
             }
             else
             {

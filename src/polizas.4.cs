@@ -578,12 +578,12 @@ namespace test2
                        "','" + mipoliza.Rows[0]["nick"].ToString() + "'," + milibreria.retornaentero64(mipoliza.Rows[0]["noprov"].ToString()).ToString() +
                        ",'" + mipoliza.Rows[0]["proveedor"].ToString().Replace("'", "''") + "'," +
                        milibreria.retornaentero64(mipoliza.Rows[0]["nofactura"].ToString()).ToString() + ",'" + mipoliza.Rows[0]["moneda"].ToString() + "','" + mipoliza.Rows[0]["serie"].ToString() + "'," +
-                      milibreria.retornaentero64(mipoliza.Rows[0]["pago"].ToString()).ToString() + "," +
-                      milibreria.retornaentero64(mipoliza.Rows[0]["paridad"].ToString()).ToString() + "," +
-                      milibreria.retornaentero64(mipoliza.Rows[0]["iva"].ToString()).ToString() + "," + 
-                      milibreria.retornaentero64(mipoliza.Rows[0]["totparidad"].ToString()).ToString() + ")"));
+                      milibreria.retornanumero(mipoliza.Rows[0]["pago"].ToString()).ToString() + "," +
+                      milibreria.retornanumero(mipoliza.Rows[0]["paridad"].ToString()).ToString() + "," +
+                      milibreria.retornanumero(mipoliza.Rows[0]["iva"].ToString()).ToString() + "," + 
+                      milibreria.retornanumero(mipoliza.Rows[0]["totparidad"].ToString()).ToString() + ")"));
             
-                if (ya != 0)
+                if (ya == 0)
                 {
                     MessageBox.Show("Cuidado no se almaceno la informacion!");
                 }

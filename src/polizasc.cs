@@ -203,10 +203,10 @@ namespace test2
             bool insertadate = false;
 
             for (int m = 0; m < dtpolizas.Rows.Count; m++)
-                if (dtpolizas.Rows[m]["cxp"].ToString() == "0" && !insertadate)
+                if (dtpolizas.Rows[m]["numid"].ToString() == "0" && !insertadate)
                 {
                     if (milibreria.insertaregistro("insert into poliza_itemIII(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,uuid,tipocta,tc) values " +
-                                    "(" + nopol2.Text + ",'','Agregada'," + dtpolizas.Rows[m]["debe"].ToString() + "," + dtpolizas.Rows[m]["haber"].ToString() + ",'" + cfecha + "','" + dtpolizas.Rows[m]["desccta"].ToString().Replace("'", "''") + "','" + milibreria.Usuario + "','" + dtpolizas.Rows[m]["uuid"].ToString().Replace("'", "''") + "','" + comboBox2.Text.Replace("'", "''") + "',1)") != "OK")
+                                    "(" + nopol2.Text + ",'" + dtpolizas.Rows[m]["cuenta"].ToString().Replace("'", "''") + "','Agregada'," + dtpolizas.Rows[m]["debe"].ToString() + "," + dtpolizas.Rows[m]["haber"].ToString() + ",'" + cfecha + "','" + dtpolizas.Rows[m]["desccta"].ToString().Replace("'", "''") + "','" + milibreria.Usuario + "','" + dtpolizas.Rows[m]["uuid"].ToString().Replace("'", "''") + "','" + comboBox2.Text.Replace("'", "''") + "',1)") != "OK")
                         System.Windows.Forms.MessageBox.Show("Cuidado no fue posible almacenar la informacion de poliza!");
                     else
                     {

@@ -337,7 +337,7 @@ namespace test2
          modomatriz.BackColor = Color.Red;
          MessageBox.Show("el campo de existencia se activo para almacenar todos los cambios deberas de oprimir grabar existencia");
          if (checkBox1.Checked)
-            milibreria.llenargrid(gridinvent, "Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen='" + textosql(finder.Text) + "' and articul.inv_line=" + findline.SelectedValue.ToString() + " and articul_almacen.idarticul=articul.id");
+            milibreria.llenargrid(gridinvent, "Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen='" + textosql(finder.Text) + "' and articul.inv_linea=" + findline.SelectedValue.ToString() + " and articul_almacen.idarticul=articul.id");
          else
             milibreria.llenargrid(gridinvent, "Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen='" + textosql(finder.Text) + "' and articul.marca='" + textosql(marca2.Text) + "' and articul_almacen.idarticul=articul.id");
          gridinvent.Visible = true;

@@ -15,11 +15,6 @@ namespace test2
 {
 	public partial class produc : Form
 	{
-		private static string textosql(string valor)
-		{
-			return valor == null ? "" : valor.Replace("'", "''");
-		}
-
 		private void matrizexcel(string codigoaimprimir, string modos)
 		{
 			if (marca2.Text.Length == 0)
@@ -67,14 +62,14 @@ namespace test2
 			double num3 = 0.0;
 			dataTable3 = milibreria.readdataset("select * from articul where marca='" + textosql(marca2.Text) + "'", "articul");
 			double num4 = default(double);
-			Excel.Application application = (Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+			Excel.Application application = new Excel.Application();
 			object missing = Type.Missing;
 			application.Visible = true;
 			Excel.Workbook workbook = application.Workbooks.Add(missing);
 			Excel.Worksheet worksheet;
 			try
 			{
-				worksheet = (Excel.Worksheet)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00020820-0000-0000-C000-000000000046")));
+				worksheet = new Excel.Worksheet();
 			}
 			catch (Exception)
 			{

@@ -17,116 +17,6 @@ namespace test2
 
 	public partial class produc : Form
 	{
-		private Image CBidimensional;
-
-		private ComboBox unidad;
-
-		private ComboBox TxtTipo;
-
-		private TextBox precio;
-
-		private TextBox costo;
-
-		private TextBox maximo;
-
-		private TextBox existencia;
-
-		private TextBox minimo;
-
-		private TextBox Descripcion;
-
-		private TextBox codigo;
-
-		private TextBox modelo;
-
-		internal TextBox idart;
-
-		private GroupBox groupBox1;
-
-		private DataGridView gridclientes;
-
-		private GroupBox groupBox5;
-
-		private DataGridView gridalmacen;
-
-		private TextBox kms;
-
-		private TextBox textBox13;
-
-		private ToolStripMenuItem nuevaServiciosToolStripMenuItem;
-
-		private ToolStripMenuItem grabarToolStripMenuItem;
-
-		private Label modo;
-
-		private Label modoexis;
-
-		private DataGridView gridinvent;
-
-		internal DateTimePicker fechainventario;
-
-		private TextBox peso;
-
-		private GroupBox groupBox3;
-
-		private ComboBox almacenentrada;
-
-		private ComboBox cbosub;
-
-		private ComboBox cbolinea;
-
-		private TextBox costoprov;
-
-		private ComboBox finder;
-
-		private ComboBox tcolor;
-
-		private TextBox p2;
-
-		private TextBox clave;
-
-		private ComboBox marca;
-
-		private TextBox ubica;
-
-		private ComboBox tsize;
-
-		private Label modomatriz;
-
-		internal DateTimePicker fechafinal;
-
-		private TextBox usosmtp;
-
-		private CheckBox checkalmacen;
-
-		private TextBox unprov;
-
-		private Label label40;
-
-		private TextBox predio;
-
-		private DataGridViewTextBoxColumn Salida;
-
-		private ComboBox obsoleto;
-
-		private TextBox codeserv_SAT;
-
-		private TextBox claveunidad;
-
-		private ComboBox cboimpuesto;
-
-		private ComboBox cbotipofactor;
-
-		private TextBox iva;
-
-		private TextBox textBox4;
-
-		private ComboBox objeto;
-
-		private int qrBackColor;
-
-		private int qrForeColor;
-
 		private void llena()
 		{
 			idart.Text = gridclientes.CurrentRow.Cells["id"].EditedFormattedValue.ToString();
@@ -384,7 +274,7 @@ namespace test2
 				else
 					nsline = cbosub.SelectedValue.ToString();
 
-				if (cbosub.SelectedValue == null)
+				if (cbosub.SelectedValue != null)
 					cadena = cbosub.Text;
 				else
 					cadena = "";

@@ -20,26 +20,17 @@ namespace test2
 {
 	public partial class produc : Form
 	{
-		private static string textoSql(string valor)
-		{
-			if (valor == null)
-			{
-				return "";
-			}
-			return valor.Replace("'", "''");
-		}
-
 		private void invFisicoXAlmacenToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			if (this.finder.Text == "")
 			{
 				MessageBox.Show("cuidado selecciona el almacen a generar el reporte de inventario");
 			}
-			Microsoft.Office.Interop.Excel.Application application = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+			Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
 			object obj = Type.Missing;
 			application.Visible = true;
 			Workbook workbook = application.Workbooks.Add(obj);
-			Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00020820-0000-0000-C000-000000000046")));
+			Microsoft.Office.Interop.Excel.Worksheet worksheet = new Microsoft.Office.Interop.Excel.Worksheet();
 			worksheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.Sheets.Add(obj, obj, obj, obj);
 			Range range = worksheet.Range["B1", "B" + 3500.ToString()];
 			range.ColumnWidth = 35;
@@ -204,7 +195,7 @@ namespace test2
 					milibreria.Usuario,
 					"' and articul_almacen.almacen='",
 					produc.textoSql(this.finder.Text),
-					"' and articul.inv_line=",
+					"' and articul.inv_linea=",
 					milibreria.retornaentero(this.findline.SelectedValue.ToString()).ToString(),
 					" and articul_almacen.idarticul=articul.id"
 				}));

@@ -362,7 +362,7 @@ namespace test2
         {
             double fi;
             fi = 1 + milibreria.retornanumero(iva.Text);
-            precio.Text = String.Format("{0:000}", milibreria.retornanumero(pbruto.Text) / fi);
+            precio.Text = String.Format("{0:0.00}", milibreria.retornanumero(pbruto.Text) / fi);
         }
 
         private void arrendamientoToolStripMenuItem_Click(object sender, EventArgs e)

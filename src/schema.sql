@@ -25,7 +25,9 @@ CREATE TABLE empresa (
   prestaciondinero decimal(18,4), patron_cesantia decimal(18,4), patron_dinero decimal(18,4),
   patron_gastosmedicos decimal(18,4), patron_guarderia decimal(18,4), patron_hasta decimal(18,4),
   patron_infonavit decimal(18,4), patron_invalidez decimal(18,4), patron_mas decimal(18,4),
-  patron_prestacion decimal(18,4), patron_seguroretiro decimal(18,4));
+  patron_prestacion decimal(18,4), patron_seguroretiro decimal(18,4),
+  Myhost varchar(100), emailsmtp varchar(100), pwdsmtp varchar(50), EnableSsl varchar(2),
+  userpacs varchar(250), clavepacs varchar(250), servicepacs varchar(250));
 
 -- invoice folios: Venta_Mostrador inserts ('PTOVTA') into empresa.tablafactura and reads @@IDENTITY
 CREATE TABLE folios_factura (folio int IDENTITY(1,1) NOT NULL, origen varchar(20));
@@ -76,10 +78,14 @@ CREATE TABLE pwd_ftp (servidor varchar(100), elpwd varchar(50));
 INSERT INTO empresa (dirdata, usuario, razonsocial, rfc, curp, direccion, colonia, ciudad, estado, cp, telefonos, email,
   ligafe, imprimirlogo, timbres, tablafactura, ctaisr, ctaivapp, ctaventas, ctachassale, zonasmg, compraivafavor,
   factorsalario, gastosmedicos, invalidez, otrofac, prestaciondinero, patron_cesantia, patron_dinero, patron_gastosmedicos,
-  patron_guarderia, patron_hasta, patron_infonavit, patron_invalidez, patron_mas, patron_prestacion, patron_seguroretiro)
+  patron_guarderia, patron_hasta, patron_infonavit, patron_invalidez, patron_mas, patron_prestacion, patron_seguroretiro,
+  Myhost, emailsmtp, pwdsmtp, EnableSsl, userpacs, clavepacs, servicepacs)
 VALUES ('DEMO', 'DEMO', 'EMPRESA DEMO SA DE CV', 'EDE010101AB1', '', 'AV. REFORMA 100', 'CENTRO', 'MONTERREY', 'NUEVO LEON',
   '64000', '8100000000', 'facturacion@demo.example', '', 'SI', 0, 'folios_factura', 'Si', 'No', '', '', 'A', '25',
-  1.0452, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+  1.0452, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
+  'mail.example', 'facturacion@demo.example', 'correo', 'NO',
+  'MQAzADgAMQAzADYAMQAzADgAMAA5ADYAMAA5ADgAMAA5ADYAMAA5ADgAMAA5ADYAMAA5ADgAMQAzADAAMQAzADIAMAA5ADgA',
+  'MQA2ADAAMQAzADAAMQAzADQAMQA5ADAAMQA2ADAAMQAzADAAMQA2ADYAMQA2ADYAMQA3ADQAMQA1ADgAMQA2ADQAMQAzADYA', 'MAA5ADgA');
 
 INSERT INTO accesos (nick, pwd, nombre, status, dirdata, dominio, permisos, serie, sucursal, almacen, departamento,
   emailuser, tipolectura, seguridad)
@@ -177,3 +183,337 @@ INSERT INTO monedas (nom, nommoneda) VALUES ('USD', 'Dolar americano');
 
 -- aptitudpsico (issue 21): drivers' medical aptitude records; no code of the program creates this table
 CREATE TABLE apto_psico (rfc varchar(13), aptono varchar(30), dateexamen datetime, dateini datetime, datefin datetime, nick varchar(60));
+
+-- PAC (issue 6): opciones de factura electrónica de la empresa (Module1/Module2.leer datos, Venta_Mostrador, cobranza, nomina):
+-- nombres de los archivos del CSD en StartupPath\PKI\<DirDatos>\ y sus contraseñas (los hace stubs/Pac/csd.sh; CSD de prueba)
+CREATE TABLE opcionesfe (
+  usuario varchar(50), certificado varchar(250), llaveprivada varchar(250), contraseñallaveprivada varchar(100),
+  carpetaalmacenxml varchar(250), archivopfx varchar(250), contraseñapfx varchar(100), regimenfiscal varchar(250),
+  regimenfcode varchar(10), lugardeexpedicion varchar(10), versionfe varchar(10), ffirma datetime, fcsd datetime);
+
+INSERT INTO opcionesfe (usuario, certificado, llaveprivada, contraseñallaveprivada, carpetaalmacenxml, archivopfx, contraseñapfx,
+  regimenfiscal, regimenfcode, lugardeexpedicion, versionfe)
+VALUES ('DEMO', 'csd.cer', 'csd.key', '12345678a', 'XML', 'csd.pfx', '12345678a', 'General de Ley Personas Morales', '601', '64000', '4.0');
+
+-- empleados (nom_empleados): ninguna parte del programa la crea; unidades lee los operadores (puesto OPERADOR) y copia la tabla
+-- completa del servidor de respaldo con estas columnas (las de su INSERT); num_empleado es la llave que usan los combos
+CREATE TABLE nom_empleados (num_empleado int IDENTITY(1,1), nombre varchar(250), direccion varchar(100), colonia varchar(100), delegacion varchar(100), ciudad varchar(100), estado varchar(100), cp varchar(100), telefono varchar(100), rfc varchar(100), curp varchar(100), imss varchar(100), infonavit varchar(100), sar varchar(100), salariodiario float, pago float, departamento varchar(100), seleccionado varchar(100), activo varchar(100), calculoimss varchar(100), csubempleo float, cisr float, cimss float, sneto float, prestamoinfonavit float, retiroinfonavitSN varchar(100), retiroinfonavit float, saldoinfonavit float, prestaciondinero float, pensionados float, invalidez float, cesentia float, Puesto varchar(100), regimencontratacion varchar(100), banco varchar(100), clabe varchar(100), TipoContrato varchar(100), TipoJornada varchar(100), riesgo varchar(100), Periocidad varchar(100), Timbrado varchar(100), UUID varchar(100), NoFacturaSHCP varchar(100), NoFactura varchar(100), elPassword varchar(100), sdn float, usuario varchar(100), email varchar(100), diasdes varchar(100), diasvac varchar(100), diasagui varchar(100), porvac float, sdi float, facint float, pais varchar(100), tiponomina varchar(100), sindicalizado varchar(100), moneda varchar(100), regpatron varchar(100), forma_infonavit varchar(100), qpago_infonavit float, isrcalculado float, tipopercepcion varchar(100), edocivil varchar(100), sexo varchar(100), beneficiario varchar(100), parentesco varchar(100), fecha_desactivado datetime, fecha_alta datetime, dob datetime);
+
+-- enlace (issue 21): its transfer writes articulo_proveedor.tiempoentrega (enlace.cs "insert into articulo_proveedor")
+ALTER TABLE articulo_proveedor ADD tiempoentrega int;
+
+-- nomina (issue 16): copias de nom_empleados para el calculo, la historia, los cancelados, el respaldo y el aguinaldo
+-- (mismas columnas y orden que nom_empleados: el programa copia con insert ... select *), incidencias, periodos, percepciones
+-- y deducciones grabadas, catalogos del SAT y tablas de ISR/subsidio/salario minimo/vacaciones que la nomina lee (tambien por la
+-- conexion central, readdataset2(...,2)); las quincenas 2026 de la empresa sembrada (nom_periodo: ningun codigo las escribe).
+-- nom_empleados ya la crea unidades (arriba); la nomina lee ademas estas columnas (las del calculo del periodo)
+ALTER TABLE nom_empleados ADD fecha_ini datetime;
+ALTER TABLE nom_empleados ADD fecha_fin datetime;
+ALTER TABLE nom_empleados ADD excep1num decimal(18,2);
+ALTER TABLE nom_empleados ADD excep1nom varchar  (50);
+ALTER TABLE nom_empleados ADD excep2num decimal(18,2);
+ALTER TABLE nom_empleados ADD excep2nom varchar  (50);
+ALTER TABLE nom_empleados ADD excep3num decimal(18,2);
+ALTER TABLE nom_empleados ADD excep3nom varchar  (50);
+ALTER TABLE nom_empleados ADD excep4num decimal(18,2);
+ALTER TABLE nom_empleados ADD excep4nom varchar  (50);
+ALTER TABLE nom_empleados ADD totalexcep_deducible decimal (14,2);
+ALTER TABLE nom_empleados ADD excep5num decimal(18,2);
+ALTER TABLE nom_empleados ADD excep5nom varchar  (50);
+ALTER TABLE nom_empleados ADD excep6num decimal(18,2);
+ALTER TABLE nom_empleados ADD excep6nom varchar  (50);
+ALTER TABLE nom_empleados ADD comentario varchar  (50);
+ALTER TABLE nom_empleados ADD FechaPago datetime;
+ALTER TABLE nom_empleados ADD consecutivo  int;
+ALTER TABLE nom_empleados ADD datedes datetime;
+ALTER TABLE nom_empleados ADD datereturn datetime;
+CREATE TABLE nom_empleados_calc (num_empleado int, nombre varchar(250), direccion varchar(100), colonia varchar(100), delegacion varchar(100), ciudad varchar(100), estado varchar(100), cp varchar(100), telefono varchar(100), rfc varchar(100), curp varchar(100), imss varchar(100), infonavit varchar(100), sar varchar(100), salariodiario float, pago float, departamento varchar(100), seleccionado varchar(100), activo varchar(100), calculoimss varchar(100), csubempleo float, cisr float, cimss float, sneto float, prestamoinfonavit float, retiroinfonavitSN varchar(100), retiroinfonavit float, saldoinfonavit float, prestaciondinero float, pensionados float, invalidez float, cesentia float, Puesto varchar(100), regimencontratacion varchar(100), banco varchar(100), clabe varchar(100), TipoContrato varchar(100), TipoJornada varchar(100), riesgo varchar(100), Periocidad varchar(100), Timbrado varchar(100), UUID varchar(100), NoFacturaSHCP varchar(100), NoFactura varchar(100), elPassword varchar(100), sdn float, usuario varchar(100), email varchar(100), diasdes varchar(100), diasvac varchar(100), diasagui varchar(100), porvac float, sdi float, facint float, pais varchar(100), tiponomina varchar(100), sindicalizado varchar(100), moneda varchar(100), regpatron varchar(100), forma_infonavit varchar(100), qpago_infonavit float, isrcalculado float, tipopercepcion varchar(100), edocivil varchar(100), sexo varchar(100), beneficiario varchar(100), parentesco varchar(100), fecha_desactivado datetime, fecha_alta datetime, dob datetime, fecha_ini datetime, fecha_fin datetime, excep1num decimal(18,2), excep1nom varchar  (50), excep2num decimal(18,2), excep2nom varchar  (50), excep3num decimal(18,2), excep3nom varchar  (50), excep4num decimal(18,2), excep4nom varchar  (50), totalexcep_deducible decimal (14,2), excep5num decimal(18,2), excep5nom varchar  (50), excep6num decimal(18,2), excep6nom varchar  (50), comentario varchar  (50), FechaPago datetime, consecutivo  int, datedes datetime, datereturn datetime);
+CREATE TABLE nom_empleados_historia (num_empleado int, nombre varchar(250), direccion varchar(100), colonia varchar(100), delegacion varchar(100), ciudad varchar(100), estado varchar(100), cp varchar(100), telefono varchar(100), rfc varchar(100), curp varchar(100), imss varchar(100), infonavit varchar(100), sar varchar(100), salariodiario float, pago float, departamento varchar(100), seleccionado varchar(100), activo varchar(100), calculoimss varchar(100), csubempleo float, cisr float, cimss float, sneto float, prestamoinfonavit float, retiroinfonavitSN varchar(100), retiroinfonavit float, saldoinfonavit float, prestaciondinero float, pensionados float, invalidez float, cesentia float, Puesto varchar(100), regimencontratacion varchar(100), banco varchar(100), clabe varchar(100), TipoContrato varchar(100), TipoJornada varchar(100), riesgo varchar(100), Periocidad varchar(100), Timbrado varchar(100), UUID varchar(100), NoFacturaSHCP varchar(100), NoFactura varchar(100), elPassword varchar(100), sdn float, usuario varchar(100), email varchar(100), diasdes varchar(100), diasvac varchar(100), diasagui varchar(100), porvac float, sdi float, facint float, pais varchar(100), tiponomina varchar(100), sindicalizado varchar(100), moneda varchar(100), regpatron varchar(100), forma_infonavit varchar(100), qpago_infonavit float, isrcalculado float, tipopercepcion varchar(100), edocivil varchar(100), sexo varchar(100), beneficiario varchar(100), parentesco varchar(100), fecha_desactivado datetime, fecha_alta datetime, dob datetime, fecha_ini datetime, fecha_fin datetime, excep1num decimal(18,2), excep1nom varchar  (50), excep2num decimal(18,2), excep2nom varchar  (50), excep3num decimal(18,2), excep3nom varchar  (50), excep4num decimal(18,2), excep4nom varchar  (50), totalexcep_deducible decimal (14,2), excep5num decimal(18,2), excep5nom varchar  (50), excep6num decimal(18,2), excep6nom varchar  (50), comentario varchar  (50), FechaPago datetime, consecutivo  int, datedes datetime, datereturn datetime);
+CREATE TABLE nom_empleados_historia_cancelados (num_empleado int, nombre varchar(250), direccion varchar(100), colonia varchar(100), delegacion varchar(100), ciudad varchar(100), estado varchar(100), cp varchar(100), telefono varchar(100), rfc varchar(100), curp varchar(100), imss varchar(100), infonavit varchar(100), sar varchar(100), salariodiario float, pago float, departamento varchar(100), seleccionado varchar(100), activo varchar(100), calculoimss varchar(100), csubempleo float, cisr float, cimss float, sneto float, prestamoinfonavit float, retiroinfonavitSN varchar(100), retiroinfonavit float, saldoinfonavit float, prestaciondinero float, pensionados float, invalidez float, cesentia float, Puesto varchar(100), regimencontratacion varchar(100), banco varchar(100), clabe varchar(100), TipoContrato varchar(100), TipoJornada varchar(100), riesgo varchar(100), Periocidad varchar(100), Timbrado varchar(100), UUID varchar(100), NoFacturaSHCP varchar(100), NoFactura varchar(100), elPassword varchar(100), sdn float, usuario varchar(100), email varchar(100), diasdes varchar(100), diasvac varchar(100), diasagui varchar(100), porvac float, sdi float, facint float, pais varchar(100), tiponomina varchar(100), sindicalizado varchar(100), moneda varchar(100), regpatron varchar(100), forma_infonavit varchar(100), qpago_infonavit float, isrcalculado float, tipopercepcion varchar(100), edocivil varchar(100), sexo varchar(100), beneficiario varchar(100), parentesco varchar(100), fecha_desactivado datetime, fecha_alta datetime, dob datetime, fecha_ini datetime, fecha_fin datetime, excep1num decimal(18,2), excep1nom varchar  (50), excep2num decimal(18,2), excep2nom varchar  (50), excep3num decimal(18,2), excep3nom varchar  (50), excep4num decimal(18,2), excep4nom varchar  (50), totalexcep_deducible decimal (14,2), excep5num decimal(18,2), excep5nom varchar  (50), excep6num decimal(18,2), excep6nom varchar  (50), comentario varchar  (50), FechaPago datetime, consecutivo  int, datedes datetime, datereturn datetime);
+CREATE TABLE nom_empleados_historia_backup (num_empleado int, nombre varchar(250), direccion varchar(100), colonia varchar(100), delegacion varchar(100), ciudad varchar(100), estado varchar(100), cp varchar(100), telefono varchar(100), rfc varchar(100), curp varchar(100), imss varchar(100), infonavit varchar(100), sar varchar(100), salariodiario float, pago float, departamento varchar(100), seleccionado varchar(100), activo varchar(100), calculoimss varchar(100), csubempleo float, cisr float, cimss float, sneto float, prestamoinfonavit float, retiroinfonavitSN varchar(100), retiroinfonavit float, saldoinfonavit float, prestaciondinero float, pensionados float, invalidez float, cesentia float, Puesto varchar(100), regimencontratacion varchar(100), banco varchar(100), clabe varchar(100), TipoContrato varchar(100), TipoJornada varchar(100), riesgo varchar(100), Periocidad varchar(100), Timbrado varchar(100), UUID varchar(100), NoFacturaSHCP varchar(100), NoFactura varchar(100), elPassword varchar(100), sdn float, usuario varchar(100), email varchar(100), diasdes varchar(100), diasvac varchar(100), diasagui varchar(100), porvac float, sdi float, facint float, pais varchar(100), tiponomina varchar(100), sindicalizado varchar(100), moneda varchar(100), regpatron varchar(100), forma_infonavit varchar(100), qpago_infonavit float, isrcalculado float, tipopercepcion varchar(100), edocivil varchar(100), sexo varchar(100), beneficiario varchar(100), parentesco varchar(100), fecha_desactivado datetime, fecha_alta datetime, dob datetime, fecha_ini datetime, fecha_fin datetime, excep1num decimal(18,2), excep1nom varchar  (50), excep2num decimal(18,2), excep2nom varchar  (50), excep3num decimal(18,2), excep3nom varchar  (50), excep4num decimal(18,2), excep4nom varchar  (50), totalexcep_deducible decimal (14,2), excep5num decimal(18,2), excep5nom varchar  (50), excep6num decimal(18,2), excep6nom varchar  (50), comentario varchar  (50), FechaPago datetime, consecutivo  int, datedes datetime, datereturn datetime);
+CREATE TABLE nom_empleados_aguinaldo (num_empleado int, nombre varchar(250), direccion varchar(100), colonia varchar(100), delegacion varchar(100), ciudad varchar(100), estado varchar(100), cp varchar(100), telefono varchar(100), rfc varchar(100), curp varchar(100), imss varchar(100), infonavit varchar(100), sar varchar(100), salariodiario float, pago float, departamento varchar(100), seleccionado varchar(100), activo varchar(100), calculoimss varchar(100), csubempleo float, cisr float, cimss float, sneto float, prestamoinfonavit float, retiroinfonavitSN varchar(100), retiroinfonavit float, saldoinfonavit float, prestaciondinero float, pensionados float, invalidez float, cesentia float, Puesto varchar(100), regimencontratacion varchar(100), banco varchar(100), clabe varchar(100), TipoContrato varchar(100), TipoJornada varchar(100), riesgo varchar(100), Periocidad varchar(100), Timbrado varchar(100), UUID varchar(100), NoFacturaSHCP varchar(100), NoFactura varchar(100), elPassword varchar(100), sdn float, usuario varchar(100), email varchar(100), diasdes varchar(100), diasvac varchar(100), diasagui varchar(100), porvac float, sdi float, facint float, pais varchar(100), tiponomina varchar(100), sindicalizado varchar(100), moneda varchar(100), regpatron varchar(100), forma_infonavit varchar(100), qpago_infonavit float, isrcalculado float, tipopercepcion varchar(100), edocivil varchar(100), sexo varchar(100), beneficiario varchar(100), parentesco varchar(100), fecha_desactivado datetime, fecha_alta datetime, dob datetime, fecha_ini datetime, fecha_fin datetime, excep1num decimal(18,2), excep1nom varchar  (50), excep2num decimal(18,2), excep2nom varchar  (50), excep3num decimal(18,2), excep3nom varchar  (50), excep4num decimal(18,2), excep4nom varchar  (50), totalexcep_deducible decimal (14,2), excep5num decimal(18,2), excep5nom varchar  (50), excep6num decimal(18,2), excep6nom varchar  (50), comentario varchar  (50), FechaPago datetime, consecutivo  int, datedes datetime, datereturn datetime);
+CREATE TABLE nom_historia_aguinaldo (num_empleado int, nombre varchar(250), direccion varchar(100), colonia varchar(100), delegacion varchar(100), ciudad varchar(100), estado varchar(100), cp varchar(100), telefono varchar(100), rfc varchar(100), curp varchar(100), imss varchar(100), infonavit varchar(100), sar varchar(100), salariodiario float, pago float, departamento varchar(100), seleccionado varchar(100), activo varchar(100), calculoimss varchar(100), csubempleo float, cisr float, cimss float, sneto float, prestamoinfonavit float, retiroinfonavitSN varchar(100), retiroinfonavit float, saldoinfonavit float, prestaciondinero float, pensionados float, invalidez float, cesentia float, Puesto varchar(100), regimencontratacion varchar(100), banco varchar(100), clabe varchar(100), TipoContrato varchar(100), TipoJornada varchar(100), riesgo varchar(100), Periocidad varchar(100), Timbrado varchar(100), UUID varchar(100), NoFacturaSHCP varchar(100), NoFactura varchar(100), elPassword varchar(100), sdn float, usuario varchar(100), email varchar(100), diasdes varchar(100), diasvac varchar(100), diasagui varchar(100), porvac float, sdi float, facint float, pais varchar(100), tiponomina varchar(100), sindicalizado varchar(100), moneda varchar(100), regpatron varchar(100), forma_infonavit varchar(100), qpago_infonavit float, isrcalculado float, tipopercepcion varchar(100), edocivil varchar(100), sexo varchar(100), beneficiario varchar(100), parentesco varchar(100), fecha_desactivado datetime, fecha_alta datetime, dob datetime, fecha_ini datetime, fecha_fin datetime, excep1num decimal(18,2), excep1nom varchar  (50), excep2num decimal(18,2), excep2nom varchar  (50), excep3num decimal(18,2), excep3nom varchar  (50), excep4num decimal(18,2), excep4nom varchar  (50), totalexcep_deducible decimal (14,2), excep5num decimal(18,2), excep5nom varchar  (50), excep6num decimal(18,2), excep6nom varchar  (50), comentario varchar  (50), FechaPago datetime, consecutivo  int, datedes datetime, datereturn datetime);
+CREATE TABLE nom_excepciones (num_empleado int, nombre varchar(60), fecha_ini datetime, fecha_fin datetime, fecha_alta datetime, excep1nom varchar(50), excep1num decimal(18,2), pago decimal(14,2), activo varchar(1), salariodiario decimal(14,2), comentario varchar(50), sneto decimal(14,2), usuario varchar(30), csubempleo decimal(14,2), totalexcep_deducible decimal(14,2), consecutivo int, imssgrabado decimal(14,2), imssexento decimal(14,2), periocidad varchar(15));
+CREATE TABLE exepciones_aguinaldo (num_empleado int, nombre varchar(60), fecha_ini datetime, fecha_fin datetime, fecha_alta datetime, excep1nom varchar(50), excep1num decimal(18,2), pago decimal(14,2), activo varchar(1), salariodiario decimal(14,2), comentario varchar(50), sneto decimal(14,2), usuario varchar(30), csubempleo decimal(14,2), totalexcep_deducible decimal(14,2), consecutivo int, imssgrabado decimal(14,2), imssexento decimal(14,2), periocidad varchar(15));
+CREATE TABLE nom_periodosII_excepciones (num_empleado int, nombre varchar(60), fecha_ini datetime, fecha_fin datetime, fecha_alta datetime, excep1nom varchar(50), excep1num decimal(18,2), pago decimal(14,2), activo varchar(1), salariodiario decimal(14,2), comentario varchar(50), sneto decimal(14,2), usuario varchar(30), csubempleo decimal(14,2), totalexcep_deducible decimal(14,2), consecutivo int, imssgrabado decimal(14,2), imssexento decimal(14,2), periocidad varchar(15), numper int, fecha_termina datetime);
+CREATE TABLE nom_percepciones (id int IDENTITY(1,1), num_empleado int, fecha_ini datetime, fecha_fin datetime, codigo varchar(5), clave varchar(15), concepto varchar(60), grabado decimal(14,2), exento decimal(14,2), horas int, topohoras varchar(2), usuario varchar(30));
+CREATE TABLE nom_deducciones (id int IDENTITY(1,1), num_empleado int, fecha_ini datetime, fecha_fin datetime, codigo varchar(5), clave varchar(15), concepto varchar(60), grabado decimal(14,2), exento decimal(14,2), horas int, topohoras varchar(2), usuario varchar(30));
+CREATE TABLE nom_periodo (consecutivo int, nomina varchar(15), inicial datetime, final datetime, nodias int, calculada varchar(2), usuario varchar(30));
+CREATE TABLE nom_conceptos (num_concepto int, concepto varchar(60), monto decimal(18,2), deducible varchar(2), cuenta varchar(30), descripcion varchar(100), origen varchar(20), tipo varchar(20), xcalc varchar(1), noborrar varchar(2), formula varchar(100), claveshcp varchar(5), clave varchar(15), usuario varchar(30));
+CREATE TABLE NivelesAutorizacion (num_empleado int, autoriza1 int, autoriza2 int, autoriza3 int);
+CREATE TABLE movimiento_timbres (id int IDENTITY(1,1), fecha_movimiento datetime, notimbres int, tipo_movimiento varchar(20), no_fac_nom varchar(20), UUID varchar(40), pac varchar(20), usuario varchar(30));
+CREATE TABLE LogFile (id int IDENTITY(1,1), usuario varchar(30), nick varchar(30), fecha datetime, operacion varchar(255));
+CREATE TABLE nom_puestos (consecutivo int IDENTITY(1,1), puesto varchar(30), usuario varchar(30));
+CREATE TABLE nom_departamento (departamento varchar(30), usuario varchar(30));
+CREATE TABLE centrocostos (id int IDENTITY(1,1), centro varchar(50), cuenta varchar(30), usuario varchar(30));
+CREATE TABLE banco (id int IDENTITY(1,1), banco varchar(50), cuenta varchar(30), usuario varchar(30), direccion varchar(100), ciudad varchar(50), estado varchar(50), cp varchar(9), clabe varchar(20), moneda varchar(10), ctacontable varchar(30), desccontable varchar(100), saldofin decimal(18,2));
+CREATE TABLE catalogo (cuenta varchar(30), descripcion varchar(100), debe decimal(18,2), haber decimal(18,2), tipo varchar(10), nivel int, capturable varchar(2), grupo varchar(10), concatena varchar(60), nick varchar(30), clase varchar(10), balance varchar(10), perdidayganancia varchar(10), usuario varchar(30), escompras varchar(2), esventas varchar(2), esnomina varchar(2));
+CREATE TABLE poliza_item_temp (id int, nopoliza int, cuenta varchar(30), desccta varchar(100), debe decimal(18,2), haber decimal(18,2), usuario varchar(30), tipocta varchar(10), uuid varchar(40), referencia varchar(100));
+CREATE TABLE vacaciones_pay (id int IDENTITY(1,1), usuario varchar(30), fechaini datetime, fechafin datetime, no_empleado varchar(10), dias_vac varchar(10), dias_pagados varchar(10), resta varchar(10));
+CREATE TABLE estados (pais varchar(3), edo varchar(3), estado varchar(50));
+CREATE TABLE cp_tabla (edo varchar(3), cp varchar(5));
+CREATE TABLE c_PeriodicidadPago (codigo varchar(2), descripcion varchar(30));
+CREATE TABLE c_TipoContrato (clave varchar(2), descripcion varchar(100));
+CREATE TABLE c_TipoJornada (clave varchar(2), descripcion varchar(50));
+CREATE TABLE C_TipoPercepcion (clave varchar(3), descripcion varchar(100));
+CREATE TABLE regimen_de_contratacion (clave varchar(2), descripcion varchar(100));
+CREATE TABLE riesgo_puesto (clave varchar(2), descripcion varchar(50));
+CREATE TABLE catalogo_de_bancos (clave varchar(3), nombrecorto varchar(30));
+CREATE TABLE regimenes (id int IDENTITY(1,1), regimen varchar(200), coderegimen varchar(3));
+CREATE TABLE nom_smg ([year] varchar(4), a decimal(10,2), b decimal(10,2), uma decimal(10,2), factor decimal(10,4), salario_tope decimal(12,2), fechaini datetime, fechafin datetime);
+CREATE TABLE nom_table_subsidio (base decimal(12,2), ls decimal(14,2), cf decimal(12,2), porcentual decimal(6,2), periodo varchar(4), tipobase varchar(3));
+CREATE TABLE nom_table_subsidioreal (base decimal(12,2), ls decimal(14,2), cf decimal(12,2), periodo varchar(4), tipobase varchar(3));
+CREATE TABLE diasvacaciones (fecha_ini datetime, fecha_fin datetime, inicial int, final int, dias int);
+CREATE TABLE leyvacas (aniosini int, aniosfin int, vac int);
+
+INSERT INTO c_PeriodicidadPago (codigo, descripcion) VALUES ('01', 'Diario');
+INSERT INTO c_PeriodicidadPago (codigo, descripcion) VALUES ('02', 'Semanal');
+INSERT INTO c_PeriodicidadPago (codigo, descripcion) VALUES ('03', 'Catorcenal');
+INSERT INTO c_PeriodicidadPago (codigo, descripcion) VALUES ('04', 'Quincenal');
+INSERT INTO c_PeriodicidadPago (codigo, descripcion) VALUES ('05', 'Mensual');
+INSERT INTO c_PeriodicidadPago (codigo, descripcion) VALUES ('99', 'Otra Periodicidad');
+INSERT INTO c_TipoContrato (clave, descripcion) VALUES ('01', 'Contrato de trabajo por tiempo indeterminado');
+INSERT INTO c_TipoContrato (clave, descripcion) VALUES ('02', 'Contrato de trabajo para obra determinada');
+INSERT INTO c_TipoContrato (clave, descripcion) VALUES ('03', 'Contrato de trabajo por tiempo determinado');
+INSERT INTO c_TipoJornada (clave, descripcion) VALUES ('01', 'Diurna');
+INSERT INTO c_TipoJornada (clave, descripcion) VALUES ('02', 'Nocturna');
+INSERT INTO c_TipoJornada (clave, descripcion) VALUES ('03', 'Mixta');
+INSERT INTO C_TipoPercepcion (clave, descripcion) VALUES ('001', 'Sueldos, Salarios  Rayas y Jornales');
+INSERT INTO C_TipoPercepcion (clave, descripcion) VALUES ('002', 'Gratificacion Anual (Aguinaldo)');
+INSERT INTO C_TipoPercepcion (clave, descripcion) VALUES ('021', 'Prima vacacional');
+INSERT INTO regimen_de_contratacion (clave, descripcion) VALUES ('02', 'Sueldos');
+INSERT INTO regimen_de_contratacion (clave, descripcion) VALUES ('09', 'Asimilados Honorarios');
+INSERT INTO riesgo_puesto (clave, descripcion) VALUES ('1', 'Clase I');
+INSERT INTO riesgo_puesto (clave, descripcion) VALUES ('2', 'Clase II');
+INSERT INTO riesgo_puesto (clave, descripcion) VALUES ('3', 'Clase III');
+INSERT INTO catalogo_de_bancos (clave, nombrecorto) VALUES ('002', 'BANAMEX');
+INSERT INTO catalogo_de_bancos (clave, nombrecorto) VALUES ('012', 'BBVA MEXICO');
+INSERT INTO catalogo_de_bancos (clave, nombrecorto) VALUES ('072', 'BANORTE');
+INSERT INTO estados (pais, edo, estado) VALUES ('MEX', 'NLE', 'NUEVO LEON');
+INSERT INTO estados (pais, edo, estado) VALUES ('MEX', 'CMX', 'CIUDAD DE MEXICO');
+INSERT INTO estados (pais, edo, estado) VALUES ('MEX', 'JAL', 'JALISCO');
+INSERT INTO estados (pais, edo, estado) VALUES ('MEX', 'QUE', 'QUERETARO');
+INSERT INTO cp_tabla (edo, cp) VALUES ('NLE', '64000');
+INSERT INTO regimenes (regimen, coderegimen) VALUES ('Sueldos', '02');
+INSERT INTO nom_smg ([year], a, b, uma, factor, salario_tope, fechaini, fechafin) VALUES ('2026', 315.04, 440.87, 117.31, 0.1502, 11492.66, '01/01/2026', '12/31/2026');
+INSERT INTO leyvacas (aniosini, aniosfin, vac) VALUES (0, 1, 12);
+INSERT INTO leyvacas (aniosini, aniosfin, vac) VALUES (2, 2, 14);
+INSERT INTO leyvacas (aniosini, aniosfin, vac) VALUES (3, 3, 16);
+INSERT INTO leyvacas (aniosini, aniosfin, vac) VALUES (4, 4, 18);
+INSERT INTO leyvacas (aniosini, aniosfin, vac) VALUES (5, 5, 20);
+INSERT INTO leyvacas (aniosini, aniosfin, vac) VALUES (6, 10, 22);
+INSERT INTO leyvacas (aniosini, aniosfin, vac) VALUES (11, 99, 24);
+INSERT INTO diasvacaciones (fecha_ini, fecha_fin, inicial, final, dias) VALUES ('01/01/2023', '12/31/2099', 0, 1, 12);
+INSERT INTO diasvacaciones (fecha_ini, fecha_fin, inicial, final, dias) VALUES ('01/01/2023', '12/31/2099', 2, 2, 14);
+INSERT INTO diasvacaciones (fecha_ini, fecha_fin, inicial, final, dias) VALUES ('01/01/2023', '12/31/2099', 3, 3, 16);
+INSERT INTO diasvacaciones (fecha_ini, fecha_fin, inicial, final, dias) VALUES ('01/01/2023', '12/31/2099', 4, 4, 18);
+INSERT INTO diasvacaciones (fecha_ini, fecha_fin, inicial, final, dias) VALUES ('01/01/2023', '12/31/2099', 5, 5, 20);
+INSERT INTO diasvacaciones (fecha_ini, fecha_fin, inicial, final, dias) VALUES ('01/01/2023', '12/31/2099', 6, 10, 22);
+INSERT INTO diasvacaciones (fecha_ini, fecha_fin, inicial, final, dias) VALUES ('01/01/2023', '12/31/2099', 11, 15, 24);
+INSERT INTO diasvacaciones (fecha_ini, fecha_fin, inicial, final, dias) VALUES ('01/01/2023', '12/31/2099', 16, 20, 26);
+INSERT INTO diasvacaciones (fecha_ini, fecha_fin, inicial, final, dias) VALUES ('01/01/2023', '12/31/2099', 21, 99, 28);
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (0.01, 746.04, 0.0, 1.92, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (746.05, 6332.05, 14.32, 6.4, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (6332.06, 11128.01, 371.83, 10.88, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (11128.02, 12935.82, 893.63, 16.0, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (12935.83, 15487.71, 1182.88, 17.92, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (15487.72, 31236.49, 1640.18, 21.36, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (31236.5, 49233.0, 5004.12, 23.52, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (49233.01, 93993.9, 9236.89, 30.0, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (93993.91, 125325.2, 22665.17, 32.0, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (125325.21, 375975.61, 32691.18, 34.0, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (375975.62, 99999999, 117912.32, 35.0, '2026', 'MES');
+INSERT INTO nom_table_subsidioreal (base, ls, cf, periodo, tipobase) VALUES (0.01, 99999999, 0, '2026', 'MES');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (0.01, 368.1, 0.0, 1.92, '2026', 'QNA');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (368.11, 3124.35, 7.05, 6.4, '2026', 'QNA');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (3124.36, 5490.75, 183.45, 10.88, '2026', 'QNA');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (5490.76, 6382.8, 441.0, 16.0, '2026', 'QNA');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (6382.81, 7641.9, 583.65, 17.92, '2026', 'QNA');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (7641.91, 15412.8, 809.25, 21.36, '2026', 'QNA');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (15412.81, 24292.65, 2469.15, 23.52, '2026', 'QNA');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (24292.66, 46378.5, 4557.75, 30.0, '2026', 'QNA');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (46378.51, 61838.1, 11183.4, 32.0, '2026', 'QNA');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (61838.11, 185514.3, 16130.55, 34.0, '2026', 'QNA');
+INSERT INTO nom_table_subsidio (base, ls, cf, porcentual, periodo, tipobase) VALUES (185514.31, 99999999, 58180.35, 35.0, '2026', 'QNA');
+INSERT INTO nom_table_subsidioreal (base, ls, cf, periodo, tipobase) VALUES (0.01, 99999999, 0, '2026', 'QNA');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (1, 'Quincenal', '01/01/2026', '01/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (2, 'Quincenal', '01/16/2026', '01/31/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (3, 'Quincenal', '02/01/2026', '02/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (4, 'Quincenal', '02/16/2026', '02/28/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (5, 'Quincenal', '03/01/2026', '03/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (6, 'Quincenal', '03/16/2026', '03/31/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (7, 'Quincenal', '04/01/2026', '04/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (8, 'Quincenal', '04/16/2026', '04/30/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (9, 'Quincenal', '05/01/2026', '05/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (10, 'Quincenal', '05/16/2026', '05/31/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (11, 'Quincenal', '06/01/2026', '06/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (12, 'Quincenal', '06/16/2026', '06/30/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (13, 'Quincenal', '07/01/2026', '07/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (14, 'Quincenal', '07/16/2026', '07/31/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (15, 'Quincenal', '08/01/2026', '08/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (16, 'Quincenal', '08/16/2026', '08/31/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (17, 'Quincenal', '09/01/2026', '09/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (18, 'Quincenal', '09/16/2026', '09/30/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (19, 'Quincenal', '10/01/2026', '10/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (20, 'Quincenal', '10/16/2026', '10/31/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (21, 'Quincenal', '11/01/2026', '11/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (22, 'Quincenal', '11/16/2026', '11/30/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (23, 'Quincenal', '12/01/2026', '12/15/2026', 15, 'No', 'DEMO');
+INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (24, 'Quincenal', '12/16/2026', '12/31/2026', 15, 'No', 'DEMO');
+
+-- nomina (issue 16): serie de los recibos de nomina (rutinamodule2.Module2.Consulta lee SERIES con NOSERIE = nomina.CboSeries, 5)
+CREATE TABLE series (noserie int, prefijo varchar(10), tipodocumento varchar(20));
+INSERT INTO series (noserie, prefijo, tipodocumento) VALUES (5, 'N', 'N');
+
+-- produc (issue 9): artículos, existencias por almacén y sus movimientos (columnas de todos los que las leen y escriben en
+-- src/: produc, CodigoBarras, Venta_Mostrador, pedido, ordencompra, Compras3, cobranza, Module1, Buscar_Articulo, enlace)
+CREATE TABLE articul (id int IDENTITY(1,1) NOT NULL, codigo varchar(50), clave varchar(50), descripcion varchar(250), tipo varchar(30), unidad varchar(15), marca varchar(50), marcanum varchar(20), modelo varchar(50), color varchar(50), size varchar(50), sizenum int, linea varchar(50), inv_linea int, inv_slinea int, line_desc varchar(50), sline_desc varchar(50), costo float, costprom float, precio1 float, iva float, ivaretenido float, minimo float, maximo float, existencia float, paridad float, totparidad float, vta1 float, vta2 float, vta3 float, umprov float, ubicacion varchar(50), obsoleto varchar(10), codesersat varchar(10), claveunidad varchar(5), impuesto varchar(5), tipofactor varchar(10), c_objetoimp varchar(3), noserie varchar(50), usuario varchar(30));
+CREATE TABLE articul_almacen (idarticul int, codigo varchar(50), clave varchar(50), descripcion varchar(250), tipo varchar(30), unidad varchar(15), marca varchar(50), marcanum varchar(20), color varchar(50), size varchar(50), sizenum int, linea varchar(50), slinea varchar(50), line_desc varchar(50), sline_desc varchar(50), almacen varchar(30), existencia float, costo float, costprom float, precio1 float, iva float, descuento float, minimo float, maximo float, paridad float, totparidad float, vta1 float, vta2 float, umprov float, ubicacion varchar(50), obsoleto varchar(10), codesersat varchar(10), claveunidad varchar(5), impuesto varchar(5), tipofactor varchar(10), fechaultmov datetime, usuario varchar(30));
+CREATE TABLE movimiento_articul (consecutivo int IDENTITY(1,1) NOT NULL, idarticul int, descripcion varchar(250), cantidad float, almacen varchar(30), fecha datetime, movi varchar(5), existencia float, cost float, costprom float, pedido int, provocliente varchar(100), usuario varchar(30));
+-- produc: lineas y sublineas de artículos (Form1.cs creatablalinea/creatablaslinea tienen este CREATE, pero nada las llama)
+CREATE TABLE line (ID int IDENTITY(1,1) NOT NULL, description varchar(50), usuario varchar(30));
+CREATE TABLE Sline (ID int IDENTITY(1,1) NOT NULL, Idlinea int, description varchar(50), usuario varchar(30));
+-- produc: foto del artículo en base64 (button12 / button5)
+CREATE TABLE imagen_articul (noid int, figura text);
+-- catálogos del SAT que produc lee por la conexión central (readdataset2/llenacombo2 ..., 2): impuestos, objeto del impuesto,
+-- claves de producto/servicio y de unidad (los diálogos claveprodsat y ClaveUM buscan en estas dos); algunas claves reales
+CREATE TABLE impuesto33 (clave varchar(3), descripcion varchar(50));
+INSERT INTO impuesto33 (clave, descripcion) VALUES ('001', 'ISR');
+INSERT INTO impuesto33 (clave, descripcion) VALUES ('002', 'IVA');
+INSERT INTO impuesto33 (clave, descripcion) VALUES ('003', 'IEPS');
+CREATE TABLE c_ObjetoImp (codigo varchar(2), descripcion varchar(100));
+INSERT INTO c_ObjetoImp (codigo, descripcion) VALUES ('01', 'No objeto de impuesto.');
+INSERT INTO c_ObjetoImp (codigo, descripcion) VALUES ('02', 'Sí objeto de impuesto.');
+INSERT INTO c_ObjetoImp (codigo, descripcion) VALUES ('03', 'Sí objeto del impuesto y no obligado al desglose.');
+CREATE TABLE c_ClaveProdServ (clave varchar(8), descripcion varchar(250));
+INSERT INTO c_ClaveProdServ (clave, descripcion) VALUES ('01010101', 'No existe en el catálogo');
+INSERT INTO c_ClaveProdServ (clave, descripcion) VALUES ('15121501', 'Aceite de motor');
+INSERT INTO c_ClaveProdServ (clave, descripcion) VALUES ('15101505', 'Combustible diesel');
+INSERT INTO c_ClaveProdServ (clave, descripcion) VALUES ('25172504', 'Llantas para automóviles o camionetas');
+INSERT INTO c_ClaveProdServ (clave, descripcion) VALUES ('25174004', 'Filtros de aceite');
+INSERT INTO c_ClaveProdServ (clave, descripcion) VALUES ('43211503', 'Computadores notebook');
+INSERT INTO c_ClaveProdServ (clave, descripcion) VALUES ('78101802', 'Servicios transporte de carga por carretera (en camión) a nivel regional y nacional');
+INSERT INTO c_ClaveProdServ (clave, descripcion) VALUES ('81112101', 'Proveedores de servicios de internet');
+CREATE TABLE claveunidad (clave varchar(5), nombre varchar(150));
+INSERT INTO claveunidad (clave, nombre) VALUES ('H87', 'Pieza');
+INSERT INTO claveunidad (clave, nombre) VALUES ('E48', 'Unidad de servicio');
+INSERT INTO claveunidad (clave, nombre) VALUES ('KGM', 'Kilogramo');
+INSERT INTO claveunidad (clave, nombre) VALUES ('LTR', 'Litro');
+INSERT INTO claveunidad (clave, nombre) VALUES ('MTR', 'Metro');
+INSERT INTO claveunidad (clave, nombre) VALUES ('XBX', 'Caja');
+INSERT INTO claveunidad (clave, nombre) VALUES ('ACT', 'Actividad');
+
+-- polizas (issue 17): lineas de la poliza de ventas (polizas.4.cs calculapol); maketables.cs trae crearpol_vtas con esta tabla pero nada lo llama
+CREATE TABLE poliza_item_vtas (nopoliza int, referencia varchar(250), cuenta varchar(20), debe decimal(18,2), haber decimal(18,2), fecha datetime, descripcion varchar(200), desccta varchar(200), agencia varchar(250), noprov int, proveedor varchar(250), nocheque varchar(20), usuario varchar(30), tc decimal(18,4), venta decimal(18,2), beneficiario varchar(80), bancoorigen varchar(4), bancodestino varchar(4), UUID varchar(50), id int, tipocta varchar(10), monto decimal(18,2), cadena varchar(50), metodopago varchar(40), reconcilia varchar(2), moneda varchar(20), cuentadestino varchar(20), nick varchar(30), nofactura bigint);
+-- polizas (issue 17): la poliza de ventas lee de cada factura los dos pagos (pago1 con metodopago, pago2 con metodo2)
+ALTER TABLE pedidos ADD pago1 decimal(18,2), pago2 decimal(18,2), metodo2 varchar(10);
+-- Compras3 (issue 11): CFDI recibidos del administrador de archivos ADA (ctrlftp los inserta, Compras3 los lee y marca)
+CREATE TABLE filesxml (id int IDENTITY(1,1), nombrefile varchar(250), proveedor_cliente varchar(250), cheque varchar(50), usuario varchar(30), factura varchar(40), ruta varchar(500), uuid varchar(50), fechafac datetime, fechaup datetime, monto decimal(18,2), serie varchar(25), tipo varchar(5), rfc varchar(20), tc decimal(18,4), moneda varchar(10), iva decimal(18,2), isrret decimal(18,2), ivaret decimal(18,2), MetodoPago varchar(5), FormaPago varchar(5), subtotal decimal(18,2), uuidnc varchar(50), leido varchar(1), nopoliza varchar(20), depositos decimal(18,2), readtype varchar(5), receptor varchar(250), cuentabanco varchar(30), modo varchar(2), pago decimal(18,2), fechapago datetime, referencia varchar(100), foliocomplemento varchar(50), fechacomplemento varchar(30), nocomplemento varchar(30));
+-- Compras3 (issue 11): pagos registrados por factura (historial en el pago a proveedores y en el reporte de CxP)
+CREATE TABLE cobranza_movs (numid int IDENTITY(1,1), nofactura bigint, serie varchar(25), nombrecliente varchar(250), pagos decimal(18,2), fechapago datetime, cuenta varchar(30), metodopago varchar(40), documento varchar(50), nocheque varchar(30), usuario varchar(30));
+-- Compras3 (issue 11): anticipos a proveedores (aplicacion de anticipos)
+CREATE TABLE anticipos (id int IDENTITY(1,1), proveedor varchar(20), fecha datetime, monto decimal(18,2), montoaplicado decimal(18,2), aplicado varchar(1), banco varchar(50), usuario varchar(30));
+-- Compras3 (issue 11): posicion de fecha, beneficiario, monto y monto en letra en la forma del cheque de cada cuenta
+CREATE TABLE cheque_forma (cuenta varchar(30), fechax int, fechay int, benefex int, benefey int, montox int, montoy int, textox int, textoy int, usuario varchar(30));
+-- Compras3 (issue 11): borrada al abrir cuentas por pagar
+CREATE TABLE compras_autorizadas_prn (nofactura bigint, nocliente int, usuario varchar(30));
+
+-- pedido (issue 15): partidas en captura (metedatos copia el pedido con "insert into articul_captura select * from pedidos" y
+-- muestra sline_desc: mismas columnas que pedidos, en el mismo orden, mas sline_desc), clientes (milibreria.tablaclientes),
+-- direcciones de entrega (clientes_ex), CFDI relacionados, impuestos locales, extension del pedido, series de factura
+-- (comboseries lee noserie/descripcion; Module1.Consulta prefijo/tipodocumento) y los catalogos del SAT de los combos.
+ALTER TABLE pedidos ADD sline_desc varchar(50);
+CREATE TABLE articul_captura (
+  id int, nopedido int, nofactura int, nocliente int, nombrecliente varchar(244), rfc varchar(15),
+  linea int, slinea int, codigo varchar(30), clave varchar(20), descripcion varchar(1000), descripus varchar(255),
+  unidad varchar(50), cantidad decimal(18,4), costo decimal(18,4), precio1 decimal(18,6), precio2 decimal(18,4),
+  precio3 decimal(18,4), margen decimal(18,4), maximo decimal(18,4), minimo decimal(18,4), existencia decimal(18,4),
+  iva decimal(12,4), ivaretenido decimal(18,2), isr decimal(18,2), isrretenido decimal(18,2), cedular decimal(18,4),
+  impuesto varchar(10), tipofactor varchar(20), pago decimal(18,4), sumpago decimal(18,2), nvomto decimal(18,2),
+  paridad decimal(18,4), totparidad decimal(18,4), moneda varchar(50), metodopago varchar(50), formapago varchar(50),
+  diascred int, credito decimal(18,4), fechaalta datetime, fechafactura datetime, fechaultmov datetime,
+  fechaentrega datetime, fecha_autorizada datetime, fecha_upload datetime, tipo varchar(50), serie varchar(50),
+  qserie varchar(50), seriefac varchar(50), noserie varchar(50), uuid varchar(50), timbrado varchar(50),
+  factshcp varchar(50), version varchar(10), obsoleto varchar(2), marca varchar(50), modelo varchar(50),
+  concatena varchar(160), nick varchar(50), usuario varchar(50), almacen varchar(50), ubicacion varchar(100),
+  backorder decimal(18,4), entregada decimal(18,4), solicitado decimal(18,4), descp decimal(12,2), desct decimal(12,2),
+  desc2 decimal(12,2), desc3 decimal(12,2), umprov decimal(15,4), costoprov decimal(15,4), cantcliente decimal(18,2),
+  centrocosto int, claveoc varchar(12), cuenta varchar(20), segcoment varchar(200), nopoliza int,
+  global varchar(2), periocidad varchar(20), mes varchar(20), anio varchar(4), titulo varchar(250), usocfdi varchar(10),
+  iva4 decimal(18,4), descuentodiva decimal(18,4), mtoseg decimal(18,2), seglinea varchar(250), line_desc varchar(100),
+  marcanum int, sline_desc varchar(50));
+CREATE TABLE clientes_admin (nocli int, tipo varchar(20), nombre varchar(250), direccion varchar(150), colonia varchar(100),
+  ciudad varchar(100), estado varchar(100), cp varchar(10), rfc varchar(15), usuario varchar(30), RegFiscal varchar(3),
+  haysucursal varchar(2), email varchar(100), diascred int, numid varchar(40), telefono varchar(50), credito decimal(18,2), pais varchar(3));
+CREATE TABLE clientes_ex (id int IDENTITY(1,1), nocli int, direccion varchar(150), colonia varchar(100), ciudad varchar(100),
+  estado varchar(100), cp varchar(10), usuario varchar(30));
+CREATE TABLE uuidrel (usuario varchar(30), nofactura int, uuid varchar(50), tiporelacion varchar(5));
+CREATE TABLE ImpuestoLocales (usuario varchar(30), nofactura int, porcentaje decimal(12,4), descripcion varchar(100), monto decimal(18,2));
+CREATE TABLE pedido_extension (nopedido int, usuario varchar(30), linea1 varchar(250), nopermiso varchar(50), edo varchar(50),
+  municipio varchar(50), localidad varchar(50), colonia varchar(100), calle varchar(150), noext varchar(20), cp varchar(10));
+ALTER TABLE series ADD descripcion varchar(50);
+INSERT INTO series (noserie, prefijo, tipodocumento, descripcion) VALUES (1, 'F', 'I', 'FACTURA');
+INSERT INTO series (noserie, prefijo, tipodocumento, descripcion) VALUES (2, 'NC', 'E', 'NOTA DE CREDITO');
+INSERT INTO series (noserie, prefijo, tipodocumento, descripcion) VALUES (3, 'H', 'I', 'RECIBO DE HONORARIOS');
+CREATE TABLE metodopago33 (clave varchar(5), descripcion varchar(100));
+INSERT INTO metodopago33 (clave, descripcion) VALUES ('PUE', 'Pago en una sola exhibicion');
+INSERT INTO metodopago33 (clave, descripcion) VALUES ('PPD', 'Pago en parcialidades o diferido');
+CREATE TABLE formapago33 (clave varchar(5), descripcion varchar(100));
+INSERT INTO formapago33 (clave, descripcion) VALUES ('01', 'Efectivo');
+INSERT INTO formapago33 (clave, descripcion) VALUES ('03', 'Transferencia electronica de fondos');
+INSERT INTO formapago33 (clave, descripcion) VALUES ('04', 'Tarjeta de credito');
+INSERT INTO formapago33 (clave, descripcion) VALUES ('99', 'Por definir');
+CREATE TABLE moneda33 (codigo varchar(5), descripcion varchar(100));
+INSERT INTO moneda33 (codigo, descripcion) VALUES ('MXN', 'Peso Mexicano');
+INSERT INTO moneda33 (codigo, descripcion) VALUES ('USD', 'Dolar americano');
+CREATE TABLE usocfdi (clave varchar(5), descripcion varchar(150));
+INSERT INTO usocfdi (clave, descripcion) VALUES ('G01', 'Adquisicion de mercancias');
+INSERT INTO usocfdi (clave, descripcion) VALUES ('G03', 'Gastos en general');
+INSERT INTO usocfdi (clave, descripcion) VALUES ('S01', 'Sin efectos fiscales.');
+-- reporteCP lee unidades junto con poliza_seguro: poliza1 e inciso1 (las columnas de poliza_seguro, renombradas por repetirse)
+ALTER TABLE unidades ADD poliza varchar(50);
+ALTER TABLE unidades ADD inciso varchar(50);
+-- pedido (issue 15): folios de factura como los lleva pedido (generaconsecutivofactura lee el ultimo nofactura e inserta
+-- nofactura, nick, serie); contador_facturas es el nombre de milibreria.tablafactura antes de entrar a una empresa
+CREATE TABLE contador_facturas (nofactura int, nick varchar(50), serie varchar(15));
+INSERT INTO contador_facturas (nofactura, nick, serie) VALUES (0, 'admin', 'A');
+-- Venta_Mostrador (issue 14): el punto de venta lee del cliente paisorigen (tickets y factura) y descp (descuento, button12);
+-- abre con el cliente "A VENTA DE MOSTRADOR" (el codigo lo pone en cbocliente y graba su numero en cada venta)
+ALTER TABLE clientes_admin ADD paisorigen varchar(50), descp decimal(12,2);
+INSERT INTO clientes_admin (nocli, tipo, nombre, direccion, colonia, ciudad, estado, cp, rfc, usuario, RegFiscal, email, diascred, credito, pais, paisorigen, descp)
+VALUES (1, 'Fisica', 'A VENTA DE MOSTRADOR', 'AV. REFORMA 100', 'CENTRO', 'MONTERREY', 'NUEVO LEON', '64000', 'XAXX010101000', 'DEMO', '616', '', 0, 0, 'MEX', 'MEX', 0);
+-- clientes (issue 14): numero siguiente de cliente (contadores.generaconsecutivocliente: noid, nick)
+CREATE TABLE contador_clientes (noid int, nick varchar(50));
+INSERT INTO contador_clientes (noid, nick) VALUES (1, 'admin');
+-- Venta_Mostrador (issue 14): numero de pedido de cada venta (agrabar inserta nick y lee el IDENTITY) y los importes
+-- recibidos por venta (tablaformapago: nopedido, efectivo, tarjeta)
+CREATE TABLE nopedidos (id int IDENTITY(1,1) NOT NULL, nick varchar(50));
+CREATE TABLE formapago_ptovta (nopedido int, efectivo decimal(18,2), tarjeta decimal(18,2));
+
+-- cobranza (issue 13): cobros de facturas (metecobranza; creartablas.mov_cobros no tiene usuario ni serie y nadie la llama),
+-- cartera 30/60/90, direcciones de carta porte, codigos de cancelacion del PAC, errores de timbrado, movimientos de banco y
+-- polizas de cancelacion de pagos, bancos por RFC; banco.rfcbanco (el RFC del banco destino que lee metecobranza)
+CREATE TABLE mov_cobros (id int IDENTITY(1,1) NOT NULL, nofactura int, fecha datetime, cobro decimal(18,2), nopoliza bigint, formapago varchar(40), referencia varchar(80), pedido int, usuario varchar(30), serie varchar(50));
+CREATE TABLE cobranza_matriz (nocliente int, nofactura int, nombrecliente varchar(250), a30 int, a60 int, a90 int, amas int, usuario varchar(30), monto decimal(18,2), m30 decimal(18,2), m60 decimal(18,2), m90 decimal(18,2), mmas decimal(18,2));
+CREATE TABLE OyDCartaPorte (id int IDENTITY(1,1) NOT NULL, factura varchar(20), kmorigen varchar(20), dirorigen varchar(250), rfcrorigen varchar(15), ubicacion varchar(20), calleorigen varchar(250), cporigen varchar(10), colorigen varchar(100), edocolonia varchar(100), munorigen varchar(100), numorigen varchar(20), intorigen varchar(20), paisorigen varchar(5), reforigen varchar(250), kmdestino varchar(20), dirdestino varchar(250), rfcrdestino varchar(15), calledestino varchar(250), cpdestino varchar(10), coldestino varchar(100), edocoldest varchar(100), mundestino varchar(100), numdestino varchar(20), intdestino varchar(20), paisdestino varchar(5), refdestino varchar(250));
+CREATE TABLE status_cancelado (status varchar(10), descripcion varchar(250));
+CREATE TABLE error_save (factura varchar(20), error varchar(4000), rfc varchar(15));
+CREATE TABLE bancos_movs (nick varchar(30), nofactura int, usuario varchar(30), fechapago datetime, tipo_i_g varchar(2), banco varchar(50), depositos decimal(18,2), pagos decimal(18,2));
+CREATE TABLE poliza_header (nopoliza int IDENTITY(1,1) NOT NULL, referencia varchar(250), fecha datetime, comentario varchar(250), debe decimal(18,2), haber decimal(18,2), tipo varchar(2), usuario varchar(30));
+CREATE TABLE poliza_item (nopoliza int, cuenta varchar(30), debe decimal(18,2), haber decimal(18,2), usuario varchar(30), descripcion varchar(200), desccta varchar(200), fecha datetime, referencia varchar(250), nick varchar(30));
+CREATE TABLE bancos_rfc (rfc varchar(15), nombre varchar(100));
+ALTER TABLE banco ADD rfcbanco varchar(15);
+-- ctrlftp (issue 18, ADA): CFDI de ingresos guardados (enviarServidor con tipo I; maketables solo les agrega FormaPago/MetodoPago/subtotal),
+-- la DIOT por mes (button29), los datos FTP de los xml (btndown), los UUID cancelados del xlsx del SAT (Leer Excel > Cancelados),
+-- los metodos de pago de la poliza de pago (combo de la base central: 01 efectivo, 02 cheque, 03 transferencia, como los lee comboBox2_Leave),
+-- los codigos postales de la franja fronteriza (base central) y el encabezado de poliza de las provisiones web (findcxp escribe polhd_EVNOBEX)
+CREATE TABLE filesxml_ingresos (id int IDENTITY(1,1), nombrefile varchar(250), proveedor_cliente varchar(250), cheque varchar(50), usuario varchar(30), factura varchar(40), ruta varchar(500), uuid varchar(50), fechafac datetime, fechaup datetime, monto decimal(18,2), serie varchar(25), tipo varchar(5), rfc varchar(20), tc decimal(18,4), moneda varchar(10), iva decimal(18,2), isrret decimal(18,2), ivaret decimal(18,2), leido varchar(1), nopoliza varchar(20), depositos decimal(18,2), readtype varchar(5), receptor varchar(250), cuentabanco varchar(30), modo varchar(2), blacklist varchar(2));
+CREATE TABLE diot (uuid varchar(50), rfc varchar(20), impuesto varchar(5), tasaocuota varchar(20), importe decimal(18,2), base decimal(18,2), fecha datetime, regimen varchar(10), pago decimal(18,2), fecha_pago datetime);
+CREATE TABLE pwd_ftp_xml (servidor varchar(100), usuario varchar(50), elpwd varchar(50), empresa varchar(100));
+CREATE TABLE auditoria_cancelados (uuid varchar(50), cancelado varchar(20), tipo varchar(50));
+CREATE TABLE metodopago_cxp (id varchar(2), descripcion varchar(50));
+INSERT INTO metodopago_cxp (id, descripcion) VALUES ('01', 'Efectivo');
+INSERT INTO metodopago_cxp (id, descripcion) VALUES ('02', 'Cheque nominativo');
+INSERT INTO metodopago_cxp (id, descripcion) VALUES ('03', 'Transferencia electronica');
+CREATE TABLE codigospostales33 (codigopostal varchar(5), estado varchar(5), municipio varchar(5), localidad varchar(5), franja_fronteriza varchar(1));
+CREATE TABLE polhd_EVNOBEX (nopoliza bigint IDENTITY(1,1) NOT NULL, referencia varchar(100), fecha datetime, comentario varchar(200), debe decimal(18,2), haber decimal(18,2), tipo varchar(1), usuario varchar(30), noploperiodo int, remark varchar(200));

@@ -338,14 +338,14 @@ namespace test2
             }
             this.ocupado.Image = global::test2.Properties.Resources.loader_white;
             this.ocupado.Refresh();
-            Microsoft.Office.Interop.Excel.Application application = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
             object missing = Type.Missing;
             application.Visible = true;
             Microsoft.Office.Interop.Excel.Workbook workbook = application.Workbooks.Add(missing);
             Microsoft.Office.Interop.Excel.Worksheet worksheet;
             try
             {
-                worksheet = (Microsoft.Office.Interop.Excel.Worksheet)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00020820-0000-0000-C000-000000000046")));
+                worksheet = new Microsoft.Office.Interop.Excel.Worksheet();
             }
             catch (Exception)
             {
@@ -683,11 +683,11 @@ namespace test2
             }
             this.ocupado.Image = global::test2.Properties.Resources.loader_white;
             this.ocupado.Refresh();
-            Microsoft.Office.Interop.Excel.Application application = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
             object missing = Type.Missing;
             application.Visible = true;
             Microsoft.Office.Interop.Excel.Workbook workbook = application.Workbooks.Add(missing);
-            Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00020820-0000-0000-C000-000000000046")));
+            Microsoft.Office.Interop.Excel.Worksheet worksheet = new Microsoft.Office.Interop.Excel.Worksheet();
             worksheet = ((Microsoft.Office.Interop.Excel.Worksheet)workbook.Sheets.Add(missing, missing, missing, missing));
             worksheet.Cells[1, 4] = "Articulos Existentes " + this.milibreria.Usuario + " del Almacen " + this.finder.Text;
             worksheet.Cells[3, 1] = "Almacen";

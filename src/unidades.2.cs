@@ -179,14 +179,14 @@ namespace test2
                             ltelaseguradora = separa(ref linex);
                             lnumseguro = separa(ref linex);
                             lvence = separa(ref linex);
-                            if (lvence.Length < 11) lvence = "01/01/2900"; else lvence = lvence.Substring(3, 2) + "/" + lvence.Substring(0, 2) + "/" + lvence.Substring(6, 4);
+                            if (lvence.Length < 10) lvence = "01/01/2900"; else lvence = lvence.Substring(3, 2) + "/" + lvence.Substring(0, 2) + "/" + lvence.Substring(6, 4);
                             lplacas = separa(ref linex);
                             lpermisosct = separa(ref linex);
                             lfisiomecanica = separa(ref linex);
                             lverificainicio = separa(ref linex);
-                            if (lverificainicio.Length < 11) lverificainicio = "01/01/2900"; else lverificainicio = lverificainicio.Substring(3, 2) + "/" + lverificainicio.Substring(0, 2) + "/" + lverificainicio.Substring(6, 4);
+                            if (lverificainicio.Length < 10) lverificainicio = "01/01/2900"; else lverificainicio = lverificainicio.Substring(3, 2) + "/" + lverificainicio.Substring(0, 2) + "/" + lverificainicio.Substring(6, 4);
                             lverificavence = linex;
-                            if (lverificavence.Length < 11) lverificavence = "01/01/2900"; else lverificavence = lverificavence.Substring(3, 2) + "/" + lverificavence.Substring(0, 2) + "/" + lverificavence.Substring(6, 4);
+                            if (lverificavence.Length < 10) lverificavence = "01/01/2900"; else lverificavence = lverificavence.Substring(3, 2) + "/" + lverificavence.Substring(0, 2) + "/" + lverificavence.Substring(6, 4);
 
                             string insertaus;
 

@@ -432,8 +432,8 @@ namespace test2
             permisosct2.Text = gridunidad.CurrentRow.Cells["permisosct2"].EditedFormattedValue.ToString();
             fechacambio.Text = gridunidad.CurrentRow.Cells["factivo"].EditedFormattedValue.ToString();
             lsegmento.Text = gridunidad.CurrentRow.Cells["segmento"].EditedFormattedValue.ToString();
-            configtran.SelectedItem= gridunidad.CurrentRow.Cells["configvehicular"].EditedFormattedValue.ToString();
-            SubTipoRem.SelectedItem = gridunidad.CurrentRow.Cells["subtiporem"].EditedFormattedValue.ToString();
+            if (configtran.Items.Contains(gridunidad.CurrentRow.Cells["configvehicular"].EditedFormattedValue.ToString())) configtran.SelectedItem= gridunidad.CurrentRow.Cells["configvehicular"].EditedFormattedValue.ToString();
+            if (SubTipoRem.Items.Contains(gridunidad.CurrentRow.Cells["subtiporem"].EditedFormattedValue.ToString())) SubTipoRem.SelectedItem = gridunidad.CurrentRow.Cells["subtiporem"].EditedFormattedValue.ToString();
             operador1.Text = gridunidad.CurrentRow.Cells["nombre1"].EditedFormattedValue.ToString();
             numejes.Text = gridunidad.CurrentRow.Cells["numejes"].EditedFormattedValue.ToString();
             numllantas.Text = gridunidad.CurrentRow.Cells["numllantas"].EditedFormattedValue.ToString();

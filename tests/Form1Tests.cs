@@ -103,6 +103,8 @@ public class Form1Tests
         {
             Programa.Campo<Button>(f, "button3").PerformClick();
             Application.DoEvents();
+            Programa.Campo<Button>(f, "button3").PerformClick();   // otra vez: la grafica no repite las columnas
+            Application.DoEvents();
             Assert.True(Programa.Campo<GroupBox>(f, "groupBox1").Visible);
             decimal anual = decimal.Parse(Programa.Campo<Label>(f, "alanio").Text);
             decimal mes = decimal.Parse(Programa.Campo<Label>(f, "lalmes").Text);

@@ -21,6 +21,7 @@ public static class Programa
     public static string Raiz;           // raíz del repositorio
     static readonly List<Process> procesos = new List<Process>();
     static bool iniciado;
+    static Exception fallo;
 
     /// <summary>Textos de los MessageBox que el programa mostró (en orden).</summary>
     public static readonly List<string> Mensajes = new List<string>();
@@ -29,17 +30,35 @@ public static class Programa
 
     public static void Iniciar()
     {
+        if (fallo != null) throw fallo;
         if (iniciado) return;
         iniciado = true;
-        Raiz = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(Raiz, "src", "schema.sql"))) Raiz = Path.GetDirectoryName(Raiz);
+        try { Arrancar(); } catch (Exception e) { fallo = e; throw; }
+    }
+
+    static void Arrancar()
+    {
+        Raiz = typeof(Programa).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "Raiz").Value;
         Datos = Path.Combine(Path.GetTempPath(), "test2-pruebas-" + Process.GetCurrentProcess().Id);
         Directory.CreateDirectory(Datos);
+        if (Escucha(1433) || Escucha(8733)) throw new Exception("Los puertos 1433 u 8733 ya están ocupados: detenga ./start u otra corrida de pruebas");
         Arranca("/usr/bin/mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sqlserver", "SqlServer.exe"),
             "1433", Path.Combine(Datos, "sql"), Path.Combine(Raiz, "src", "schema.sql"));
+        // el programa busca sus hojas de la cadena original (SAT*) y su CSD (PKI) junto a su ejecutable: aquí, el del anfitrión de pruebas
+        foreach (var dir in Directory.GetDirectories(AppDomain.CurrentDomain.BaseDirectory, "SAT*"))
+            foreach (var archivo in Directory.GetFiles(dir))
+            {
+                Directory.CreateDirectory(Path.Combine(Application.StartupPath, Path.GetFileName(dir)));
+                File.Copy(archivo, Path.Combine(Application.StartupPath, Path.GetFileName(dir), Path.GetFileName(archivo)), true);
+            }
+        Process.Start("/bin/bash", "\"" + Path.Combine(Raiz, "stubs", "Pac", "csd.sh") + "\" \"" + Path.Combine(Application.StartupPath, "PKI") + "\" DEMO").WaitForExit();
+        Arranca("/usr/bin/mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pac", "Pac.exe"), "8733", Path.Combine(Datos, "pac"), "9000", "EDE010101AB1");
+        foreach (var sitio in new[] { "portal.example", "evsarel.example" })
+            Directory.CreateDirectory(Path.Combine(Datos, "ftp", sitio, "wwwroot", "lema", "DRIVERS"));
+        Directory.CreateDirectory(Path.Combine(Datos, "ftp", "evsarel.example", "wwwroot", "nortex"));
         if (!Escucha(21)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Ftp", "ftp.py"), Path.Combine(Datos, "ftp"), "21");
+        if (!Escucha(80)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Web", "web.py"), Path.Combine(Datos, "ftp"), "80");
         if (!Escucha(25)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Correo", "smtp.py"), Path.Combine(Datos, "correo"), "25", "587");
-        AppDomain.CurrentDomain.ProcessExit += (s, e) => { foreach (var p in procesos) try { p.Kill(); } catch { } };
         var vigia = new Thread(CierraModales) { IsBackground = true };
         vigia.Start();
     }
@@ -52,7 +71,11 @@ public static class Programa
 
     static void Arranca(string programa, params string[] args)
     {
-        var p = Process.Start(new ProcessStartInfo(programa, string.Join(" ", args.Select(a => "\"" + a + "\"")))
+        // cada servidor termina cuando termina el proceso de las pruebas
+        var guion = Path.Combine(Datos, "arranca" + procesos.Count + ".sh");
+        File.WriteAllText(guion, "\"" + programa + "\" " + string.Join(" ", args.Select(x => "\"" + x + "\"")) + " & h=$!\n" +
+            "trap 'kill $h 2>/dev/null' EXIT\nwhile kill -0 " + Process.GetCurrentProcess().Id + " 2>/dev/null && kill -0 $h 2>/dev/null; do sleep 1; done\n");
+        var p = Process.Start(new ProcessStartInfo("/bin/bash", "\"" + guion + "\"")
         { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
         procesos.Add(p);
         var listo = new ManualResetEventSlim();

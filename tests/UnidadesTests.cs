@@ -8,9 +8,13 @@ using System.Windows.Forms;
 using test2;
 using Xunit;
 
-public class UnidadesTests
+public class UnidadesTests : IDisposable
 {
     static int cuenta;
+    readonly System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+
+    // cada prueba deja la cultura como estaba (Abre pone la de Mexico)
+    public void Dispose() { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
 
     // un nombre nuevo en cada prueba (placas, No. economico, VIN)
     static string Nuevo(string prefijo) => prefijo + DateTime.Now.ToString("HHmmss") + (++cuenta);
@@ -21,6 +25,12 @@ public class UnidadesTests
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
         TablasDeMaketables();
         var f = Programa.Entrar();
+        // LogFile la crea creartablas.crearlogfile (al abrir polizas)
+        typeof(Form1).Assembly.GetType("test2.creartablas").GetMethod("crearlogfile").Invoke(null, null);
+        // config_transporte se lee por la conexion 4 (strCadConexionLocal), que solo llena Schedule: aqui la de la empresa
+        if (string.IsNullOrEmpty(milibreria.strCadConexionLocal)) milibreria.strCadConexionLocal = milibreria.strCadConexion;
+        // la carpeta del sitio en el servidor FTP (en el servidor original ya existe; upweb solo crea la del VIN y la del tipo)
+        Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "evsarel.example", "wwwroot", "nortex"));
         Programa.Menu(f, "unidadesToolStripMenuItem");
         return Programa.Abierto<unidades>();
     }
@@ -46,7 +56,7 @@ public class UnidadesTests
     {
         string eco = "E" + placas;
         Programa.Sql("insert into unidades(unidad,tipo,placas,noeconomico,usuario,vin,serie,numllantas,iave,activo,fechatc) values ('TRACTO','TRACTOCAMION','" +
-            placas + "','" + eco + "','" + milibreria.Usuario + "','" + vin + "','" + vin + "',10,'IAVE-" + placas + "','Activo','01/15/2024')");
+            placas + "','" + eco + "','DEMO','" + vin + "','" + vin + "',10,'IAVE-" + placas + "','Activo','01/15/2024')");
         return eco;
     }
 
@@ -57,6 +67,22 @@ public class UnidadesTests
         C<ComboBox>(u, "Finduni").Text = "Placas";
         C<TextBox>(u, "textBox1").Text = placas;
         Boton(u, "button9");
+    }
+
+    // la lista de unidades (menu Consulta Relacion) y un click en el renglon de la unidad: la carga para modificar o borrar
+    static void CargaDeLista(unidades u, string placas)
+    {
+        Menu(u, "consultaRelacionToolStripMenuItem");
+        var g = C<DataGridView>(u, "gridunidad");
+        int ren = g.Rows.Cast<DataGridViewRow>().First(x => x.Cells["placas"].Value.ToString() == placas).Index;
+        Celda(u, "gridunidad", "placas", ren);
+    }
+
+    // un operador en nom_empleados de la empresa (el combo de operadores de la unidad)
+    static string Operador(string clave)
+    {
+        Programa.Sql("insert into nom_empleados(nombre,puesto,usuario,rfc) values ('OPERADOR " + clave + "','OPERADOR','DEMO','RFC" + clave + "')");
+        return "OPERADOR " + clave;
     }
 
     // responde el OpenFileDialog que abre la forma con la ruta dada (la escribe y oprime Abrir)
@@ -88,19 +114,12 @@ public class UnidadesTests
         Application.DoEvents();
     }
 
-    // Process.Start abre los archivos con xdg-open: aqui un visor que solo anota lo que le piden abrir
-    static string Visor()
+    // la celda que descarga un documento: al final el programa lo abre con Process.Start, que bajo Mono no abre documentos
+    // (Win32Exception); la descarga ya quedo hecha
+    static void Descarga(unidades u, string grid, string columna)
     {
-        string dir = Path.Combine(Programa.Datos ?? Path.GetTempPath(), "visor");
-        string anotados = Path.Combine(dir, "abiertos.txt");
-        if (!File.Exists(Path.Combine(dir, "xdg-open")))
-        {
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + anotados + "\"\n");
-            System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(dir, "xdg-open") + "\"").WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
-        }
-        return anotados;
+        try { Celda(u, grid, columna); }
+        catch (System.ComponentModel.Win32Exception) { u.Enabled = true; }
     }
 
     static string Carpeta(string vin, string tipo) => @"c:\EvsaRel\" + vin + @"\" + tipo;
@@ -110,11 +129,9 @@ public class UnidadesTests
     [Fact]
     public void AltaDeUnidadGuardaLaUnidadConSuOperador()
     {
-        var u = Abre();
         string placas = Nuevo("AL"), eco = Nuevo("U");
-        Programa.Sql("insert into nom_empleados(nombre,puesto,usuario,rfc) values ('OPERADOR " + placas + "','OPERADOR','" + milibreria.Usuario + "','RFC" + placas + "')");
-        u.Close();
-        u = Abre();
+        Operador(placas);
+        var u = Abre();
         Menu(u, "nuevaRelacionToolStripMenuItem");
         Assert.Equal("Alta", C<Label>(u, "modo").Text);
         C<TextBox>(u, "unidad").Text = "TRACTO KW";
@@ -146,19 +163,20 @@ public class UnidadesTests
     {
         string placas = Nuevo("MO");
         Siembra(placas, "VIN" + placas);
+        string oper = Operador(placas);
         var u = Abre();
-        Menu(u, "consultaRelacionToolStripMenuItem");
-        var g = C<DataGridView>(u, "gridunidad");
-        int ren = g.Rows.Cast<DataGridViewRow>().First(x => x.Cells["placas"].Value.ToString() == placas).Index;
-        Celda(u, "gridunidad", "placas", ren);
+        CargaDeLista(u, placas);
         Assert.Equal("Modifica", C<Label>(u, "modo").Text);
         Assert.Equal("VIN" + placas, C<TextBox>(u, "vin").Text);
         C<TextBox>(u, "unidad").Text = "UNIDAD CAMBIADA";
         C<ComboBox>(u, "configtran").SelectedIndex = 0;
-        var oper = C<ComboBox>(u, "operador1");
-        if (oper.SelectedValue == null) oper.SelectedIndex = 0;
+        var combo = C<ComboBox>(u, "operador1");
+        combo.SelectedIndex = -1;
+        combo.SelectedIndex = combo.FindStringExact(oper);
         Menu(u, "grabarToolStripMenuItem");
-        Assert.Equal("UNIDAD CAMBIADA", Programa.Sql("select unidad from unidades where placas='" + placas + "'").Rows[0][0].ToString());
+        var r = Programa.Sql("select unidad,nombre1 from unidades where placas='" + placas + "'");
+        Assert.Equal("UNIDAD CAMBIADA", r.Rows[0]["unidad"].ToString());
+        Assert.Equal(oper, r.Rows[0]["nombre1"].ToString());
         u.Close();
     }
 
@@ -168,7 +186,7 @@ public class UnidadesTests
         string placas = Nuevo("BO");
         Siembra(placas, "VIN" + placas);
         var u = Abre();
-        Carga(u, placas);
+        CargaDeLista(u, placas);
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Menu(u, "borrarToolStripMenuItem");
         Assert.Equal(0, Programa.Sql("select * from unidades where placas='" + placas + "'").Rows.Count);
@@ -216,6 +234,7 @@ public class UnidadesTests
         Assert.Equal("APR-" + placas, r.Rows[0]["nodoc"].ToString());
         Assert.Equal(6, Convert.ToInt32(r.Rows[0]["proxima"]));
         Assert.Equal(new DateTime(2024, 9, 6), Convert.ToDateTime(r.Rows[0]["vencimiento"]).Date);
+        Programa.Respuestas.Enqueue("OK para aceptar borrado");
         Celda(u, "gridfisiomecanica", "BorraF");
         Assert.Equal(0, Programa.Sql("select * from unidades_veificacion_fisica where noeconomico='" + eco + "'").Rows.Count);
         u.Close();
@@ -236,6 +255,7 @@ public class UnidadesTests
         var r = Programa.Sql("select * from verificacion_contaminantes where noeconomico='" + eco + "'");
         Assert.Equal(1, r.Rows.Count);
         Assert.Equal(new DateTime(2024, 12, 30), Convert.ToDateTime(r.Rows[0]["vencimiento"]).Date);
+        Programa.Respuestas.Enqueue("OK para aceptar borrado");
         Celda(u, "gridcontaminantes", "BorraC");
         Assert.Equal(0, Programa.Sql("select * from verificacion_contaminantes where noeconomico='" + eco + "'").Rows.Count);
         u.Close();
@@ -286,7 +306,6 @@ public class UnidadesTests
     [Fact]
     public void DocumentoDeLaUnidadSubeBajaIgualYSeBorra()
     {
-        string visor = Visor();
         string placas = Nuevo("DO"), vin = "VIN" + placas;
         Siembra(placas, vin);
         // un archivo binario con todos los valores de byte (un PDF o JPG se corromperia si se copiara como texto)
@@ -302,10 +321,9 @@ public class UnidadesTests
         Assert.Equal(1, Programa.Sql("select * from archivos where vinnumber='" + vin + "' and tipo_doc='unidad' and name_file='" + nombre + "'").Rows.Count);
         Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(Programa.Datos, "ftp", "evsarel.example", "wwwroot", "nortex", vin, "unidad", nombre)));
         Assert.Equal(1, C<DataGridView>(u, "gridunidades").Rows.Count);
-        Celda(u, "gridunidades", "descarga_unidad");
+        Descarga(u, "gridunidades", "descarga_unidad");
         string bajado = Carpeta(vin, "unidad") + "/" + nombre;
         Assert.Equal(bytes, File.ReadAllBytes(bajado));
-        Assert.Contains(nombre, File.ReadAllText(visor));
         Programa.Respuestas.Enqueue("OK");
         Celda(u, "gridunidades", "Deleted");
         Assert.Equal(0, Programa.Sql("select * from archivos where vinnumber='" + vin + "' and tipo_doc='unidad'").Rows.Count);
@@ -316,7 +334,6 @@ public class UnidadesTests
     [Fact]
     public void DocumentosDeVerificacionContaminantesYSeguroSeBajanDeSuCarpeta()
     {
-        Visor();
         string placas = Nuevo("DV"), vin = "VIN" + placas;
         Siembra(placas, vin);
         var u = Abre();
@@ -332,9 +349,28 @@ public class UnidadesTests
             EligeArchivo(origen);
             Boton(u, caso[0]);
             Assert.Equal(1, C<DataGridView>(u, caso[1]).Rows.Count);
-            Celda(u, caso[1], caso[2]);
+            Descarga(u, caso[1], caso[2]);
             Assert.Equal(bytes, File.ReadAllBytes(Carpeta(vin, caso[3]) + "/" + nombre));
         }
+        u.Close();
+    }
+
+    [Fact]
+    public void DocumentoSctSeBajaPorElSitioWeb()
+    {
+        string placas = Nuevo("SC"), vin = "VIN" + placas;
+        Siembra(placas, vin);
+        var u = Abre();
+        Carga(u, placas);
+        string nombre = "permiso_" + placas + ".pdf";
+        string origen = Path.Combine(Programa.Datos, nombre);
+        var bytes = Enumerable.Range(0, 3000).Select(i => (byte)(i * 13 % 256)).ToArray();
+        File.WriteAllBytes(origen, bytes);
+        EligeArchivo(origen);
+        Boton(u, "button3");
+        Assert.Equal(1, C<DataGridView>(u, "gridsct").Rows.Count);
+        Descarga(u, "gridsct", "descargaSCT");
+        Assert.Equal(bytes, File.ReadAllBytes(Carpeta(vin, "sct") + @"\" + nombre));
         u.Close();
     }
 
@@ -361,27 +397,63 @@ public class UnidadesTests
     [Fact]
     public void ReporteDeUnidadesPorEstadoEsUnPdf()
     {
-        string visor = Visor();
         string placas = Nuevo("RE");
         Siembra(placas, "VIN" + placas);
         Programa.Sql("update unidades set activo='Siniestro' where placas='" + placas + "'");
         var u = Abre();
         Programa.Respuestas.Enqueue("S");
-        Menu(u, "modoToolStripMenuItem");
+        try { Programa.Llama(u, "modoToolStripMenuItem_Click"); }
+        catch (System.ComponentModel.Win32Exception) { }
         string pdf = @"c:\EvsaRel\" + milibreria.Usuario + @"\modo_unidades.pdf";
         var contenido = File.ReadAllBytes(pdf);
         Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(contenido, 0, 4));
-        Assert.Contains("modo_unidades.pdf", File.ReadAllText(visor));
+        // la pagina lista las unidades en siniestro (la opcion S)
+        string pagina = System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
+        Assert.Contains("E" + placas, pagina);
+        Assert.Contains("Siniestro", pagina);
+        u.Close();
+    }
+
+    [Fact]
+    public void ExportarAExcelGuardaLaListaDeUnidades()
+    {
+        string placas = Nuevo("EX");
+        string eco = Siembra(placas, "VIN" + placas);
+        var u = Abre();
+        string xls = @"c:\EvsaRel\unidades.xls";
+        if (File.Exists(xls)) File.Delete(xls);
+        System.Threading.ThreadExceptionEventHandler ignora = (s, e) => { };
+        Application.ThreadException += ignora;
+        try
+        {
+            Boton(u, "button12");
+            // el libro se escribe en otra tarea; al terminar, cierras() regresa el icono ocupado a 37 x 33 y abre el archivo
+            var hasta = DateTime.Now.AddSeconds(60);
+            while (DateTime.Now < hasta && (C<PictureBox>(u, "ocupado").Width != 37 || !File.Exists(xls)))
+            {
+                try { Application.DoEvents(); } catch (System.ComponentModel.Win32Exception) { }
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+        finally { Application.ThreadException -= ignora; }
+        using (var flujo = File.OpenRead(xls))
+        using (var libro = new ClosedXML.Excel.XLWorkbook(flujo))
+        {
+            var hoja = libro.Worksheet(1);
+            Assert.Equal("Lista Unidades", hoja.Cell(1, 1).GetString());
+            int col = hoja.Row(2).CellsUsed().First(c => c.GetString() == "noeconomico").Address.ColumnNumber;
+            Assert.Contains(hoja.Column(col).CellsUsed(), c => c.GetString() == eco);
+        }
         u.Close();
     }
 
     [Fact]
     public void ImportarUnidadesDeCsv()
     {
+        var u = Abre();
         string placas = Nuevo("CS"), vin = "VIN" + placas;
         string csv = Path.Combine(Programa.Datos, "unidades_" + placas + ".csv");
         File.WriteAllText(csv, "REMOLQUE 1,CAJA SECA,R" + placas + ",UTILITY,2020," + vin + ",16,2.6,4,30,2,8,DIESEL,0,0,0,,0,,,QUALITAS,8112345678,P1,15/03/2025," + placas + ",SCT1,FM1,10/01/2024,10/07/2024\n");
-        var u = Abre();
         EligeArchivo(csv);
         Menu(u, "uploadToolStripMenuItem");
         var r = Programa.Sql("select * from unidades where serie='" + vin + "'");
@@ -423,6 +495,16 @@ public class UnidadesTests
         Assert.Equal(1, r.Rows.Count);
         Assert.Equal("EMPLEADO RESPALDO", r.Rows[0]["nombre"].ToString());
         Assert.Equal(new DateTime(2023, 2, 1), Convert.ToDateTime(r.Rows[0]["fecha_alta"]).Date);
+        u.Close();
+    }
+
+    [Fact]
+    public void AvisoDelCampoCombustible()
+    {
+        var u = Abre();
+        Menu(u, "nuevaRelacionToolStripMenuItem");
+        Boton(u, "button13");
+        Assert.StartsWith("El campo de combustible se usa tambien para la aplicacion de android", UltimoMensaje());
         u.Close();
     }
 

@@ -2,7 +2,6 @@ using rutinamodule1;
 using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
-using Chilkat;
 using System.Net.Mail;
 using System.Windows.Forms;
 using test2;

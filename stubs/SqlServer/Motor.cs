@@ -164,6 +164,37 @@ namespace SqlServer
             db.Ejecutar("PRAGMA schema_version = " + (version + 1));
         }
 
+        // SELECT ... INTO nueva FROM ...: creates the table with the declared types of the query's columns, then fills it
+        Resultado SeleccionarEn(string nueva, string consulta, Dictionary<string, object> pars)
+        {
+            CargarEsquema();
+            if (esquemaCache.ContainsKey(nueva)) throw new ErrorSql("There is already an object named '" + nueva + "' in the database.", 2714);
+            var defs = new List<string>();
+            foreach (var c in db.Columnas(consulta))
+            {
+                string tipo = c.TipoDeclarado;
+                if (tipo != null && c.Tabla != null && c.Origen != null)
+                {
+                    string t = TipoColumna(c.Tabla, c.Origen);
+                    if (t != null && t.EndsWith(" identity")) tipo = t.Substring(0, t.Length - 9);
+                }
+                defs.Add(Traductor.Q(c.Nombre) + (string.IsNullOrEmpty(tipo) ? "" : " " + tipo) + (Traductor.EsTipoTexto(tipo) ? " COLLATE NOCASE" : ""));
+            }
+            db.Ejecutar("SAVEPOINT tds_into");
+            try
+            {
+                db.Ejecutar("CREATE TABLE " + Traductor.Q(nueva) + " (" + string.Join(", ", defs) + ")");
+                var r = db.Ejecutar("INSERT INTO " + Traductor.Q(nueva) + " " + consulta, pars);
+                db.Ejecutar("RELEASE tds_into");
+                return new Resultado { Comando = 0xC3, Afectadas = r.Cambios };
+            }
+            catch
+            {
+                db.Ejecutar("ROLLBACK TO tds_into"); db.Ejecutar("RELEASE tds_into");
+                throw;
+            }
+        }
+
         // ---- execution ----
         public List<Resultado> EjecutarLote(string sql, Dictionary<string, object> parametros)
         {
@@ -188,7 +219,7 @@ namespace SqlServer
                                 if (pars.TryGetValue(pf, out v) && v is string && Fechas.PareceFecha((string)v)) pars[pf] = Fechas.Normalizar((string)v);
                             }
                         }
-                        bool ddl = s[0].Es("CREATE") || s[0].Es("ALTER") || s[0].Es("DROP");
+                        bool ddl = s[0].Es("CREATE") || s[0].Es("ALTER") || s[0].Es("DROP") || acciones.Any(a => a.CreaTabla != null);
                         if (Program.Traza) foreach (var a in acciones) Console.Error.WriteLine("  -> " + a.Sql);
                         Resultado ultimo = null;
                         // a statement that becomes several SQLite statements is applied whole or not at all
@@ -199,6 +230,7 @@ namespace SqlServer
                             foreach (var a in acciones)
                             {
                                 if (a.CambiaTabla != null) { CambiarTipo(a.CambiaTabla, a.CambiaColumna, a.CambiaTipo); ultimo = new Resultado(); continue; }
+                                if (a.CreaTabla != null) { ultimo = SeleccionarEn(a.CreaTabla, a.Sql, pars); continue; }
                                 var crudo = db.Ejecutar(a.Sql, pars);
                                 if (a.Oculta) continue;
                                 if (crudo.EsConsulta) ultimo = Tipar(crudo, a);
@@ -347,7 +379,7 @@ namespace SqlServer
                         var m = decimalRe.Match(decl);
                         int p = m.Groups[2].Success ? int.Parse(m.Groups[2].Value) : 18;
                         int s = m.Groups[3].Success ? int.Parse(m.Groups[3].Value) : 0;
-                        return new Columna { Tipo = Tipo.Decimal, Precision = Math.Min(38, Math.Max(1, p)), Escala = Math.Min(s, p) };
+                        return new Columna { Tipo = Tipo.Decimal, Precision = Math.Min(38, Math.Max(1, p)), Escala = Math.Min(Math.Min(s, p), 28) };
                     }
                 case "datetime": case "date": case "smalldatetime": case "datetime2": case "datetimeoffset": return new Columna { Tipo = Tipo.DateTime };
                 case "image": case "varbinary": case "binary": case "blob": case "timestamp": case "rowversion": return new Columna { Tipo = Tipo.VarBinary };

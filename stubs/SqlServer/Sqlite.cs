@@ -138,6 +138,29 @@ namespace SqlServer
             finally { Nativo.sqlite3_finalize(stmt); }
         }
 
+        // the columns a query gives (names and declared types), without running it
+        public List<ColumnaCruda> Columnas(string sql)
+        {
+            IntPtr stmt, cola;
+            int rc = Nativo.sqlite3_prepare16_v2(Db, sql, sql.Length * 2, out stmt, out cola);
+            if (rc != 0) throw new ErrorSql(Mensaje());
+            var r = new List<ColumnaCruda>();
+            try
+            {
+                int n = Nativo.sqlite3_column_count(stmt);
+                for (int i = 0; i < n; i++)
+                    r.Add(new ColumnaCruda
+                    {
+                        Nombre = Nativo.Texto(Nativo.sqlite3_column_name16(stmt, i)),
+                        TipoDeclarado = Nativo.Texto(Nativo.sqlite3_column_decltype16(stmt, i)),
+                        Tabla = Nativo.Texto(Nativo.sqlite3_column_table_name16(stmt, i)),
+                        Origen = Nativo.Texto(Nativo.sqlite3_column_origin_name16(stmt, i)),
+                    });
+            }
+            finally { Nativo.sqlite3_finalize(stmt); }
+            return r;
+        }
+
         ResultadoCrudo Paso(IntPtr stmt, IDictionary<string, object> parametros)
         {
             // parameters by name, without regard to case (as SQL Server with its case-insensitive collation)

@@ -94,7 +94,13 @@ namespace SqlServer
                         case 0x12: Prelogin(); break;
                         case 0x10: Login(cuerpo); break;
                         case 0x01: Lote(cuerpo); break;
-                        case 0x03: Rpc(cuerpo); break;
+                        case 0x03:
+                            try { Rpc(cuerpo); }
+                            catch (Exception ex) when (!(ex is IOException))
+                            {
+                                var w = new Escritor(); w.Error(ex is ErrorSql ? ((ErrorSql)ex).Numero : 50000, ex.Message); w.Done(0x02, 0, 0, 0xFE); Enviar(4, w.Bytes());
+                            }
+                            break;
                         case 0x0E: Transaccion(cuerpo); break;
                         case 0x06:
                             { var w = new Escritor(); w.Done(0x20, 0, 0); Enviar(4, w.Bytes()); }
@@ -361,7 +367,7 @@ namespace SqlServer
                         for (int i = lt - 1; i >= 0; i--) unidades = (unidades << 8) | b[p + i];
                         long ticks = unidades; for (int i = escala; i < 7; i++) ticks *= 10;
                         p += lt;
-                        if (t == 0x29) { p += l - lt - (l - lt); return new DateTime(1900, 1, 1).AddTicks(ticks); }
+                        if (t == 0x29) return new DateTime(1900, 1, 1).AddTicks(ticks);
                         int dias = b[p] | (b[p + 1] << 8) | (b[p + 2] << 16);
                         p += l - lt;
                         return new DateTime(1, 1, 1).AddDays(dias).AddTicks(ticks);
@@ -528,7 +534,7 @@ namespace SqlServer
                         if (v == null) B(0);
                         else
                         {
-                            decimal d = Math.Round((decimal)v, c.Escala, MidpointRounding.AwayFromZero);
+                            decimal d = Math.Round((decimal)v, Math.Min(c.Escala, 28), MidpointRounding.AwayFromZero);
                             int[] bits = decimal.GetBits(d);
                             int esc = (bits[3] >> 16) & 0xFF;
                             var mag = new BigInteger((uint)bits[0]) | (new BigInteger((uint)bits[1]) << 32) | (new BigInteger((uint)bits[2]) << 64);

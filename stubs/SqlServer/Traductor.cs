@@ -38,6 +38,7 @@ namespace SqlServer
         public bool Oculta;       // runs, but gives no result of its own
         public List<Tok> Tokens;  // the translated statement, for typing its select list
         public string CambiaTabla, CambiaColumna, CambiaTipo;   // ALTER COLUMN
+        public string CreaTabla;  // SELECT ... INTO CreaTabla
         public Accion(string sql, int cmd = 0) { Sql = sql; Comando = cmd; }
     }
 
@@ -297,6 +298,22 @@ namespace SqlServer
                 case "WITH":
                     {
                         var t2 = Expresiones(ts);
+                        // SELECT ... INTO nueva FROM ...: a new table with the columns (and declared types) of the query
+                        int nivelI = 0;
+                        for (int k = 1; k + 1 < t2.Count; k++)
+                        {
+                            if (t2[k].Sim("(")) nivelI++;
+                            else if (t2[k].Sim(")")) nivelI--;
+                            else if (nivelI == 0 && t2[k].Es("FROM")) break;
+                            else if (nivelI == 0 && t2[k].Es("INTO") && t2[k + 1].EsNombre)
+                            {
+                                string nueva = t2[k + 1].T;
+                                var consulta = new List<Tok>(t2);
+                                consulta.RemoveRange(k, 2);
+                                r.Add(new Accion(Lexico.Unir(consulta), 0xC3) { CreaTabla = nueva });
+                                return r;
+                            }
+                        }
                         r.Add(new Accion(Lexico.Unir(t2), 0xC1) { Tokens = t2 });
                         return r;
                     }

@@ -1,0 +1,27 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace test2
+{
+    // Campos que el código de nomina usa y ningún archivo declara (datos del CFDI leído, factores patronales de empresa,
+    // periodo en uso); sdglobal, umaglobal y noempleado_autoriza los leen las formas finiquito y autorizanivel.
+    public partial class nomina : Form
+    {
+        string CausadoSubsidio = "", ConceptoSubsidio = "", CURP = "", Empleadodiaspagados = "", EmpleadoTipoContratoes = "";
+        string FechaCertificacion = "", FechaEmision2 = "", FechaFinal = "", FechaInicial = "", ImporteSubsidio = "";
+        string NoCertificado = "", NoCertificado2 = "", NoCertificadoSAT = "", NumSeguridadSocial = "";
+        string ReceptorDesc = "", Receptordescripcion = "", ReceptorDomicilioCalle = "", ReceptorDomicilioCp = "", ReceptorDomicilioEstado = "", ReceptorDomicilioMunicipio = "";
+        string ReceptorImporte = "", ReceptorNombre = "", ReceptorTotal = "", RFCEmisorCancelacion = "", RFCReceptor = "";
+        string SelloDigital2 = "", SelloDigitalSAT = "", SelloDigitalSAT2 = "", Total = "", UUIDCancelacion = "", VersionTimbre = "", CodigoDeRespuesta = "";
+        string lFechausa = "", vfechaini = "", vfechafin = "", gnomemp = "", gnumemp = "";
+        public static string noempleado_autoriza = "";
+        double patron_dinero, patron_inghasta, patron_ingmas, patron_prestacion, patron_invalidez, patron_guarderia, patron_gastosmedicos, patron_seguroretiro, patron_cesantia, patron_infonavit;
+        double vprestaciondinero, vgastosmedicos, vinvalidez, votrofactor, vsmg;
+        public static double sdglobal = 0;
+        public static double umaglobal = 0;
+        static Image CBidimensional;
+        byte[] data;
+    }
+}
