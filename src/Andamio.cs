@@ -4,9 +4,4 @@ using System.Windows.Forms;
 
 namespace test2
 {
-    public partial class Budgets : Form { }
-    public partial class Proyectos : Form { }
-    public partial class Schedule : Form { }
-    public partial class Planeacion : Form { }
-    public partial class Ordenes_Abiertas : Form { }
 }

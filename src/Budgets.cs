@@ -248,7 +248,7 @@ namespace test2
                         }
                     }
                     carga = "insert into budget(codigo,descripcion,usuario,cc,presupuesto,real,cantidad,noitem,fecha_solicitud,fechacaptura) values ('" + qcodigo + "','" + qdes +
-                                     "','" + milibreria.Usuario + "','" + cbobudget.SelectedValue.ToString() + "'," + qpre + "," + milibreria.retornanumero(qcredito).ToString() + "," + qpre + "," + qcant +
+                                     "','" + milibreria.Usuario + "','" + cbobudget.SelectedValue.ToString() + "'," + qpre + "," + milibreria.retornanumero(qcredito).ToString() + "," + qcant + "," + (rowCnt - 1) +
                                      ",'" + f1 + "','" + f2 + "')";
 
                     if (milibreria.insertaregistro(carga) != "OK")
@@ -502,7 +502,7 @@ namespace test2
                 ocompra.Text = consecutivo.Text;
 
             }
-            catch (Exception) { MessageBox.Show("ERROR " + e); return; }
+            catch (Exception ex) { MessageBox.Show("ERROR " + ex); return; }
          
             String nooc = string.Format("{0:0000}", Convert.ToInt32(nocc.Text)) + string.Format("{0:0000}", Convert.ToInt32(ocompra.Text)) +
              System.DateTime.Now.Month.ToString() + System.DateTime.Now.Day.ToString();
@@ -875,7 +875,7 @@ namespace test2
 
 
                     }
-                    catch (Exception) { MessageBox.Show("ERROR " + e); return; }
+                    catch (Exception ex) { MessageBox.Show("ERROR " + ex); return; }
 
                     String ff1 = fecha.Text;
                     milibreria.checafechamex(ff1);
@@ -954,7 +954,7 @@ namespace test2
 
 
                     }
-                    catch (Exception) { MessageBox.Show("ERROR " + e); return; }
+                    catch (Exception ex) { MessageBox.Show("ERROR " + ex); return; }
 
                     String ff1 = fecha.Text;
                     milibreria.checafechamex(ff1);

@@ -83,7 +83,7 @@ namespace test2
         {
             if (milibreria.Usuario == "usuario_admin")
             {
-                string miservidor = "sqlserver.example";
+                string miservidor = System.Configuration.ConfigurationManager.AppSettings["servidor_copia_facturas"];
                 string labase = "<database>";
                 string strCadConexion = "Server=" + miservidor + ";User ID=<user-id>;Password=<password>;Database=" + labase + ";Connect Timeout=300;";
                 SqlConnection cnn = new SqlConnection(strCadConexion);

@@ -618,7 +618,7 @@ namespace test2
 
 		private static void insertaregistro_mocha(string strCadSQL)
 		{
-			string connectionString = "Server=203.0.113.10;User ID=YOUR_DB_USER;Password=YOUR_DB_PASSWORD;Database=YOUR_DATABASE;Connect Timeout=300;";
+			string connectionString = "Server=" + System.Configuration.ConfigurationManager.AppSettings["servidor_copia_cxp"] + ";User ID=YOUR_DB_USER;Password=YOUR_DB_PASSWORD;Database=YOUR_DATABASE;Connect Timeout=300;";
 			SqlConnection sqlConnection = new SqlConnection(connectionString);
 			sqlConnection.Open();
 			SqlCommand sqlCommand = new SqlCommand(strCadSQL, sqlConnection);

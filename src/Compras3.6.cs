@@ -50,24 +50,24 @@ namespace test2
 
 
 
-        public static ArrayList ClaveProdServ;
+        public static ArrayList ClaveProdServ = new ArrayList();
 
-        public static ArrayList TasaoCuota;
+        public static ArrayList TasaoCuota = new ArrayList();
 
-        public static ArrayList TasaoCuotaRet;
+        public static ArrayList TasaoCuotaRet = new ArrayList();
 
 
-        public static ArrayList TipoFactorret;
+        public static ArrayList TipoFactorret = new ArrayList();
 
         public static ArrayList Impuestoret = new ArrayList();
 
-        public static ArrayList BaseImpuestoret;
+        public static ArrayList BaseImpuestoret = new ArrayList();
 
 
-        public static ArrayList BaseImpuesto;
+        public static ArrayList BaseImpuesto = new ArrayList();
 
 
-        public static ArrayList Importeret;
+        public static ArrayList Importeret = new ArrayList();
 
         public static double factcone;
 
@@ -83,33 +83,33 @@ namespace test2
 
         private static DataTable dtretencion = new DataTable();
 
-        public static ArrayList FCantidad;
+        public static ArrayList FCantidad = new ArrayList();
 
-        public static ArrayList Funidad;
+        public static ArrayList Funidad = new ArrayList();
 
-        public static ArrayList Fdescripcion;
+        public static ArrayList Fdescripcion = new ArrayList();
 
         public static ArrayList Fdescripcion3 = new ArrayList();
 
-        public static ArrayList FvalorUnidario;
+        public static ArrayList FvalorUnidario = new ArrayList();
 
-        public static ArrayList Fimporte;
+        public static ArrayList Fimporte = new ArrayList();
 
-        public static ArrayList FnoIdentificacion;
+        public static ArrayList FnoIdentificacion = new ArrayList();
 
-        public static ArrayList FDescNominaP;
+        public static ArrayList FDescNominaP = new ArrayList();
 
-        public static ArrayList FCantNominaP;
+        public static ArrayList FCantNominaP = new ArrayList();
 
         public static ArrayList ImpuestosLocalesMto = new ArrayList();
 
         public static ArrayList ImpuestosLocalesDesc = new ArrayList();
 
-        public static ArrayList IvaFactura2;
+        public static ArrayList IvaFactura2 = new ArrayList();
 
-        public static ArrayList FDescNominaD;
+        public static ArrayList FDescNominaD = new ArrayList();
 
-        public static ArrayList FCantNominaD;
+        public static ArrayList FCantNominaD = new ArrayList();
 
         private static string EscapaSql(string valor)
         {

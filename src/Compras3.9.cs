@@ -283,7 +283,7 @@ namespace test2
 
             dtImpTraslado.Clear();
             dtImpRetenido.Clear();
-            if (milibreria.modada_cxp != "LP" || milibreria.modada_cxp != "LM") {
+            if (milibreria.modada_cxp != "LP" && milibreria.modada_cxp != "LM") {
                 foreach (string archivo in ofd.SafeFileNames) {
                     clearvar();
                     elpdf = ofd.FileNames[n1].ToString();

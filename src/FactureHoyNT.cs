@@ -12,9 +12,13 @@ namespace test2.FactureHoyNT
     [WebServiceBinding(Name = "WsEmisionTimbradoPortBinding", Namespace = "http://cfdi.ws2.facturehoy.certus.com/")]
     public partial class WsEmisionTimbradoService : SoapHttpClientProtocol
     {
+        // leida una vez (como en los proxies de SIFEI): en Mono, con el .config de un dominio que no es el del ejecutable (el anfitrion de
+        // las pruebas), AppSettings queda vacio despues del primer constructor de SoapHttpClientProtocol
+        static readonly string direccion = ConfigurationManager.AppSettings["FactureHoyNT"];
+
         public WsEmisionTimbradoService()
         {
-            this.Url = ConfigurationManager.AppSettings["FactureHoyNT"];
+            this.Url = direccion;
         }
 
         [SoapDocumentMethod("", RequestNamespace = "http://cfdi.ws2.facturehoy.certus.com/", ResponseNamespace = "http://cfdi.ws2.facturehoy.certus.com/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]

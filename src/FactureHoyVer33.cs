@@ -12,9 +12,12 @@ namespace test2.FactureHoyVer33
     [WebServiceBinding(Name = "WsEmisionTimbrado33PortBinding", Namespace = "http://cfdi.ws2.facturehoy.certus.com/")]
     public partial class WsEmisionTimbrado33 : SoapHttpClientProtocol
     {
+        // leida antes del constructor base: bajo Mono, SoapHttpClientProtocol cambia la configuracion a la de System.Web
+        static readonly string direccion = ConfigurationManager.AppSettings["FactureHoyVer33"];
+
         public WsEmisionTimbrado33()
         {
-            this.Url = ConfigurationManager.AppSettings["FactureHoyVer33"];
+            this.Url = direccion;
         }
 
         [SoapDocumentMethod("", RequestNamespace = "http://cfdi.ws2.facturehoy.certus.com/", ResponseNamespace = "http://cfdi.ws2.facturehoy.certus.com/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]

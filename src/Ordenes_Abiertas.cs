@@ -220,7 +220,7 @@ namespace test2
             try
             {
                 PdfWriter doc3 = PdfWriter.GetInstance(documento, new FileStream(path, FileMode.Create));
-                doc3.Close();
+                //doc3.Close(); el escritor lo cierra documento.Close()
             }
             catch (Exception)
             {
@@ -361,7 +361,7 @@ namespace test2
             try
             {
                 PdfWriter doc3 = PdfWriter.GetInstance(documento, new FileStream(path, FileMode.Create));
-                doc3.Close();
+                //doc3.Close(); el escritor lo cierra documento.Close()
             }
             catch (Exception)
             {

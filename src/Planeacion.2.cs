@@ -18,7 +18,7 @@ namespace test2
         {
             string ld_file = directorio + milibreria.DirDatos +  "\\Operacion";
             if (!System.IO.Directory.Exists(ld_file)) System.IO.Directory.CreateDirectory(ld_file);
-            ld_file = directorio + milibreria.DirDatos +  "\\Operacion" + string.Format("{0:000000}", Convert.ToInt32(noruta.Text)) + ".pdf";
+            ld_file = directorio + milibreria.DirDatos +  "\\Operacion\\" + string.Format("{0:000000}", Convert.ToInt32(noruta.Text)) + ".pdf";
             String logo = directorio + milibreria.DirDatos +  "\\Operacion\\logo2.jpg";
             if (!System.IO.File.Exists(logo))
             {
@@ -31,7 +31,7 @@ namespace test2
             try
             {
                 PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(ld_file, FileMode.Create));
-                writer.Close();
+                //writer.Close(); el escritor lo cierra document.Close()
             }
             catch (Exception ee)
             {
@@ -543,11 +543,5 @@ namespace test2
         {
         }
 
-        private static string sqlnumero(string valor)
-        {
-            long numero;
-            if (long.TryParse(valor, out numero)) return numero.ToString();
-            return "0";
-        }
         }
 }

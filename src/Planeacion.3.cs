@@ -16,14 +16,6 @@ namespace test2
 
     public partial class Planeacion : Form
     {
-        private static string opciona = "";
-        private static string Snofactura = "";
-
-        private static string sqltexto(string valor)
-        {
-            return valor == null ? "" : valor.Replace("'", "''");
-        }
-
         private static string sqlnumero(string valor)
         {
             if (valor == null)
@@ -346,7 +338,7 @@ namespace test2
             this.moneda.Text = this.gridrutas.CurrentRow.Cells["moneda"].EditedFormattedValue.ToString();
             if (this.sencillo.Text == "R")
             {
-                this.km.Text = (milibreria.retornanumero(this.gridrutas.CurrentRow.Cells["disrec"].EditedFormattedValue.ToString()) *2).ToString();
+                this.km.Text = (milibreria.retornanumero(this.gridrutas.CurrentRow.Cells["distrec"].EditedFormattedValue.ToString()) *2).ToString();
             }
             else
             {

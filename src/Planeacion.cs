@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Net;
-using System.Windows;
 using System.Windows.Forms;
 
 namespace test2
@@ -265,10 +264,6 @@ namespace test2
         private Label ein;
         private Label label27;
 
-        private static DataTable dt_rutacliente;
-        private static DataTable inf_rutacliente;
-        private static bool first_into = false;
-        private static string Snofactura;
 
         private int qrBackColor = Color.FromArgb(222, Color.White).ToArgb();
         private int qrForeColor = Color.FromArgb(255, 0, 0, 0).ToArgb();

@@ -376,9 +376,9 @@ namespace test2
                      ds.Rows[i]["key_info"].ToString(),
                      nombrede,
                      ds.Rows[i]["nick"].ToString(),
-                     ds.Rows[i]["objetivo"].ToString(),
                     nombredestino,
                     emailto,
+                     ds.Rows[i]["objetivo"].ToString(),
                     date_mex,
                     ds.Rows[i]["grupo"].ToString(),
                     ds.Rows[i]["consecutivo"].ToString());
@@ -413,7 +413,7 @@ namespace test2
         {
             if (valor == null)
                 return "";
-            return valor.Replace("\\", "\\\\").Replace("'", "''");
+            return valor.Replace("'", "''");
         }
 
         private void button10_Click(object sender, System.EventArgs e)
@@ -470,7 +470,7 @@ namespace test2
                     {
                         Application.DoEvents();
 
-                        skey = milibreria.insertaregistro("insert into gestion(nick,objetivo,fecha,atendido,nick_destino,nombre,modo,titulo,telefono,key_info) " +
+                        skey = milibreria.insertaregistroconsecutivo("insert into gestion(nick,objetivo,fecha,atendido,nick_destino,nombre,modo,titulo,telefono,key_info) " +
                                     "values('" + sqltexto(milibreria.Myemail) + "','" + sqltexto(describe.Text) + "','" + fechapri + "','No','" + sqltexto(em.Rows[z]["email"].ToString()) + "','" +
                                      sqltexto(em.Rows[z]["nombre"].ToString()) + "','Normal','" + sqltexto(titulo.Text) + "','" + sqltexto(em.Rows[z]["telefono"].ToString()) + "','" + sqltexto(ltelefono.Text) + "')");
 
@@ -520,7 +520,7 @@ namespace test2
 
               
                     Application.DoEvents();
-                skey =  milibreria.insertaregistro("insert into gestion(nick,objetivo,fecha,atendido,nick_destino,nombre,modo,titulo,telefono,key_info) " +
+                skey =  milibreria.insertaregistroconsecutivo("insert into gestion(nick,objetivo,fecha,atendido,nick_destino,nombre,modo,titulo,telefono,key_info) " +
                                     "values('" + sqltexto(milibreria.Myemail) + "','" + sqltexto(describe.Text) + "','" + fechapri + "','No','" + sqltexto(em.Rows[0]["email"].ToString()) + "','" + 
                                      sqltexto(em.Rows[0]["nombre"].ToString()) + "','Normal','" + sqltexto(titulo.Text) + "','" + sqltexto(em.Rows[0]["telefono"].ToString()) + "','"+sqltexto(ltelefono.Text)+"')");
 
@@ -844,9 +844,10 @@ namespace test2
             if (gridgestion.Columns[e.ColumnIndex].Name == "Seleccionar")
             {
                 label17.Text = gridgestion.CurrentRow.Cells["id"].EditedFormattedValue.ToString();
+                noid = label17.Text;
                 lname.Text = gridgestion.CurrentRow.Cells["Solicita"].EditedFormattedValue.ToString();
                 lemail.Text = gridgestion.CurrentRow.Cells["emailfrom"].EditedFormattedValue.ToString();
-                objetivo.Text = gridgestion.CurrentRow.Cells["destino"].EditedFormattedValue.ToString();
+                objetivo.Text = gridgestion.CurrentRow.Cells["gestion"].EditedFormattedValue.ToString();
                 lfecha.Text = gridgestion.CurrentRow.Cells["fecha"].EditedFormattedValue.ToString();
                 ltelefono.Text = gridgestion.CurrentRow.Cells["llave"].EditedFormattedValue.ToString();
                 lgrupo.Text = gridgestion.CurrentRow.Cells["grupo"].EditedFormattedValue.ToString();

@@ -330,7 +330,7 @@ namespace test2
             qRCodeEncoder.QRCodeBackgroundColor = Color.FromArgb(this.qrBackColor);
             qRCodeEncoder.QRCodeForegroundColor = Color.FromArgb(this.qrForeColor);
             this.CBidimensional = qRCodeEncoder.Encode(dataToEncode, System.Text.Encoding.UTF8);
-            this.CBidimensional.Save(text + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+            using (FileStream archivoqr = new FileStream(text + ".jpg", FileMode.Create)) this.CBidimensional.Save(archivoqr, System.Drawing.Imaging.ImageFormat.Jpeg);
             this.CBidimensional.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
         }
         private void LeerDatosdelxml(string elxml)

@@ -129,6 +129,7 @@ namespace test2
             Module1.Descripcion.Clear();
             Module1.ValorUnitario.Clear();
             Module1.Importe.Clear();
+            foreach (System.Collections.ArrayList a in new System.Collections.ArrayList[] { Module1.ClaveXM, Module1.ImpuestoXML, Module1.TasaoFactorXML, Module1.ivaXML, Module1.TotivaXML, Module1.ClaveUnidad, Module1.ClaveProdServ, Module1.ObjetoImp, Module1.FacUnidad }) a.Clear();
 
 
             Module1.TipoDeComprobante = "I";
@@ -472,9 +473,9 @@ namespace test2
                 milibreria.checafechamex(fechagraba);
                 fechagraba = milibreria.fechamex;
                 // grabando datos en la base
-                milibreria.actualiza("update pedidos set metodopago='" + textosql(metodo.Text) + "', formapago='" + textosql(formapago.Text) +"'" +
+                milibreria.actualiza("update pedidos set metodopago='" + textosql(formapago.SelectedValue.ToString()) + "', formapago='" + textosql(metodo.SelectedValue.ToString()) +"'" +
                     ",moneda='" + textosql(moneda.Text) + "',fechafactura='" + fechagraba +
-                    "',factshcp='" + textosql(cboterminal.Text) + "' where usuario='" + textosql(milibreria.Usuario) + "' and nopedido=" + milibreria.retornaentero(factura.Text), "pedidos");
+                    "',factshcp='" + textosql(cboterminal.Text) + "' where usuario='" + textosql(milibreria.Usuario) + "' and nofactura=" + milibreria.retornaentero(factura.Text), "pedidos");
                 Application.DoEvents();
                 Module1.CVO = milibreria.QCVO;
                 Module1.queserie = metodo.SelectedValue.ToString();

@@ -148,7 +148,7 @@ namespace test2
 
             /* -------------------------Deserializa y Lee la llaveEncriptada------------------------- */
             Chilkat.PrivateKey privKey = new Chilkat.PrivateKey();
-            privKey.LoadPkcs8EncryptedFile(Module1.filedelkey + "\\" + fileLlavePrivada, contrasena);
+            privKey.LoadPkcs8EncryptedFile(dirpki + milibreria.DirDatos + "\\" + fileLlavePrivada, contrasena);
             byte[] derBytes = privKey.GetPkcs8();
 
             // consume el servicio de factureHoy

@@ -46,6 +46,7 @@ namespace test2
             gridcatalogo.AllowUserToAddRows = false;
             gridcatalogo.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             gridcatalogo.MultiSelect = false;
+            gridcatalogo.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             gridcatalogo.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             gridcatalogo.CellDoubleClick += new DataGridViewCellEventHandler(gridcatalogo_CellDoubleClick);
             aceptar.Location = new Point(500, 420);
@@ -80,8 +81,6 @@ namespace test2
             string filtro = (buscar.Text ?? "").Replace("'", "''");
             milibreria.llenargrid(gridcatalogo, "select cuenta,descripcion,tipo,capturable from catalogo where usuario='" + (milibreria.Usuario ?? "").Replace("'", "''") +
                 "' and (cuenta like '%" + filtro + "%' or descripcion like '%" + filtro + "%') order by cuenta");
-            if (gridcatalogo.Columns.Contains("descripcion"))
-                gridcatalogo.Columns["descripcion"].Width = 330;
         }
 
         private void buscar_TextChanged(object sender, EventArgs e)

@@ -78,7 +78,8 @@ namespace test2
             qr.QRCodeBackgroundColor = Color.White;
             qr.QRCodeForegroundColor = Color.Black;
             Bitmap imagen = qr.Encode(cadena, System.Text.Encoding.UTF8);
-            imagen.Save(directorio + milibreria.DirDatos + "\\complemento" + string.Format("{0:000000}", Convert.ToInt32(consecutivo.Text)) + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+            using (FileStream salida = File.Create(directorio + milibreria.DirDatos + "\\complemento" + string.Format("{0:000000}", Convert.ToInt32(consecutivo.Text)) + ".jpg"))
+                imagen.Save(salida, System.Drawing.Imaging.ImageFormat.Jpeg);
         }
 
         // registra el timbre usado por el complemento: movimiento de timbres y saldo de la empresa
@@ -126,8 +127,9 @@ namespace test2
             rutinamodule1.Module1.REGIMENFISCAL = fe.Rows[0]["regimenfcode"].ToString();
             rutinamodule1.Module1.LugarDeExpedicion = fe.Rows[0]["lugardeexpedicion"].ToString();
             rutinamodule1.Module1.NumRegIdTrib = null;
+            // la carpeta de los XML y PDF de la empresa (con el separador del sistema: en Mono CreateDirectory no traduce '\\')
             if (!Directory.Exists(directorio + milibreria.DirDatos))
-                Directory.CreateDirectory(directorio + milibreria.DirDatos);
+                Directory.CreateDirectory((directorio + milibreria.DirDatos).Replace('\\', Path.DirectorySeparatorChar));
             emp.Dispose();
             fe.Dispose();
             return true;

@@ -569,7 +569,7 @@ namespace test2
             if (directo.Columns[e.ColumnIndex].Name == "Seleccion")
             {
                 this.noren.Text = directo.Rows[e.RowIndex].Cells["id"].FormattedValue.ToString();
-                this.larchivo.Text = directo.Rows[e.RowIndex].Cells["uuid"].FormattedValue.ToString();
+                this.larchivo.Text = directo.Rows[e.RowIndex].Cells["ruta"].FormattedValue.ToString();
             }
             bool invoice = false;
             if (directo.Columns[e.ColumnIndex].Name == "PDF")

@@ -282,7 +282,7 @@ namespace test2
     }
     private static void insertaregistro_mocha(string strCadSQL)
     {
-      string strCon = System.Configuration.ConfigurationManager.AppSettings["payroll_db"];
+      string strCon = payroll_db;
       System.Data.SqlClient.SqlConnection conn;
       conn = new System.Data.SqlClient.SqlConnection(strCon);
       conn.Open();
@@ -311,7 +311,7 @@ namespace test2
     }
     private DataTable readdatamocha(String cadenabusca, string tabla)
     {
-      string strCon = System.Configuration.ConfigurationManager.AppSettings["payroll_db"];
+      string strCon = payroll_db;
       System.Data.SqlClient.SqlConnection conn2 = new System.Data.SqlClient.SqlConnection(strCon);
       System.Data.SqlClient.SqlCommand comando = new System.Data.SqlClient.SqlCommand(cadenabusca, conn2);
       conn2.Open();

@@ -113,18 +113,20 @@ namespace test2
             milibreria.insertaregistro("insert into " + tabla + "(num_empleado,fecha_ini,fecha_fin,codigo,clave,concepto,grabado,exento,usuario) values (" + num_empleado + ",'" + textosql(fechaini) + "','" + textosql(fechafin) + "','" + textosql(codigo) + "','" + textosql(codigo) + "','" + textosql(concepto) + "'," + Math.Round(grabado, 2).ToString() + "," + Math.Round(exento, 2).ToString() + ",'" + textosql(milibreria.Usuario) + "')");
         }
 
-        // aguinaldo de un empleado: exento hasta 30 UMA, el resto gravado con ISR de la tabla del periodo.
+        // aguinaldo de un empleado por sus dias (monto: los dias de aguinaldo, nocant de la incidencia) a su salario diario:
+        // exento hasta 30 UMA, el resto gravado con ISR de la tabla mensual del año.
         // "no": solo calcula la incidencia (nvototal, lgravado, lexcento); "todos": lo deja en nom_empleados_calc para timbrar.
         private void paracalcularaguinaldo(string num_empleado, string modo, string todos, double monto)
         {
             DataTable dt = new DataTable();
             double uma = traesmg(ref dt);
-            double total = monto;
-            if (todos == "no")
+            double salario = Vsalariodiario;
+            if (todos == "todos")
             {
-                // monto son los dias de aguinaldo: se pagan al salario diario del empleado
-                total = Math.Round(monto * Vsalariodiario, 2);
+                DataTable emp = milibreria.readdataset("select salariodiario from nom_empleados_calc where usuario='" + textosql(milibreria.Usuario) + "' and num_empleado=" + num_empleado, "nom_empleados_calc");
+                if (emp.Rows.Count > 0) salario = milibreria.retornanumero(emp.Rows[0]["salariodiario"].ToString());
             }
+            double total = Math.Round(monto * salario, 2);
             double exento = Math.Round(Math.Min(total, 30 * uma), 2);
             double gravado = Math.Round(total - exento, 2);
             nvototal.Text = total.ToString();

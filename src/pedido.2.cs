@@ -103,10 +103,10 @@ namespace test2
 			File.WriteAllBytes(archivoxml(), faktura33.XML);
 			ModuloGenerarCFD4.LeerDatosdelxml(archivoxml());
 			milibreria.checafechamex(DateTime.Now.ToShortDateString());
-			milibreria.actualiza("update pedidos set uuid='" + Module1.FolioFiscal + "',timbrado='S' where nofactura=" + factura.Text + " and usuario='" + milibreria.Usuario + "'", "pedidos");
-			milibreria.insertaregistro("Insert into movimiento_timbres(fecha_movimiento,notimbres,tipo_movimiento,no_fac_nom,UUID,usuario,pac) Values ('" + milibreria.fechamex + "',1,'Salida','" + factura.Text + "','" + Module1.FolioFiscal + "','" + milibreria.Usuario + "','" + milibreria.PAC + "')");
+			milibreria.actualiza("update pedidos set uuid='" + Module1.EmisorUUID + "',timbrado='S' where nofactura=" + factura.Text + " and usuario='" + milibreria.Usuario + "'", "pedidos");
+			milibreria.insertaregistro("Insert into movimiento_timbres(fecha_movimiento,notimbres,tipo_movimiento,no_fac_nom,UUID,usuario,pac) Values ('" + milibreria.fechamex + "',1,'Salida','" + factura.Text + "','" + Module1.EmisorUUID + "','" + milibreria.Usuario + "','" + milibreria.PAC + "')");
 			milibreria.actualiza("update empresa set timbres=timbres-1 where dirdata='" + milibreria.Usuario + "'", "empresa");
-			UUID.Text = Module1.FolioFiscal;
+			UUID.Text = Module1.EmisorUUID;
 			MessageBox.Show("Factura timbrada UUID: " + UUID.Text);
 		}
 
@@ -140,6 +140,7 @@ namespace test2
 				Module1.IVARetenido.Add(milibreria.retornanumero(partidas.Rows[i]["isr"].ToString()));
 				Module1.ISRRetenido.Add(milibreria.retornanumero(partidas.Rows[i]["isrretenido"].ToString()));
 				Module1.descuentoItem.Add("");
+				if (Module1.TotivaXML.Count <= i) Module1.TotivaXML.Add(Math.Round(milibreria.retornanumero(Module1.Importe[i].ToString()) * milibreria.retornanumero(partidas.Rows[i]["iva"].ToString()), 6));
 			}
 			Module1.queserie = Convert.ToString(comboseries.SelectedValue);
 			Module1.MetodoDePago = Convert.ToString(metodo.SelectedValue);
@@ -147,6 +148,7 @@ namespace test2
 			Module1.usocfdi = Convert.ToString(usocfdi.SelectedValue);
 			Module1.MonedaPago = Convert.ToString(moneda.SelectedValue);
 			Module1.TipoCambio = tc.Text;
+			Module1.predio = textBox28.Text;
 			Module1.diascredito = milibreria.retornaentero(diascred.Text).ToString();
 			Module1.SubtotalFactura = Math.Round(subtotal, 2);
 			Module1.DescuentoFactura = milibreria.retornanumero(descuento.Text);

@@ -374,9 +374,9 @@ namespace test2
                 tabla.AddCell(milibreria.addCell2(ctd, 2, 0, 6, "Derecha", 1));
                 tabla.AddCell(milibreria.addCell2(s, 2, 0, 6, "Derecha", 1));
 
-                tabla.AddCell(milibreria.addCell2(tablex.Rows[0]["codesersat"].ToString(), 2, 0, neax, "Centro", 1));
-                tabla.AddCell(milibreria.addCell2(tablex.Rows[0]["claveunidad"].ToString(), 2, 0, neax, "Centro", 1));
-                tabla.AddCell(milibreria.addCell2(tablex.Rows[0]["c_objetoimp"].ToString(), 2, 0, neax, "Centro", 1));
+                tabla.AddCell(milibreria.addCell2(tablex.Rows.Count > 0 ? tablex.Rows[0]["codesersat"].ToString() : "", 2, 0, neax, "Centro", 1));
+                tabla.AddCell(milibreria.addCell2(tablex.Rows.Count > 0 ? tablex.Rows[0]["claveunidad"].ToString() : "", 2, 0, neax, "Centro", 1));
+                tabla.AddCell(milibreria.addCell2(tablex.Rows.Count > 0 ? tablex.Rows[0]["c_objetoimp"].ToString() : "", 2, 0, neax, "Centro", 1));
 
                 doc.Add(tabla);
 
@@ -384,7 +384,7 @@ namespace test2
                 x2 += ((precio1 * unitario2) * iva2);
                 precio2 += (precio1 * unitario2);
                 g++;
-                if (tablex.Rows[0]["impuesto"].ToString() == "002")
+                if (tablex.Rows.Count > 0 && tablex.Rows[0]["impuesto"].ToString() == "002")
                 {
                     tabla = new PdfPTable(6);
                     widthssc = new float[] { 40, 40, 40, 40, 40, 40 };
@@ -569,7 +569,7 @@ namespace test2
                 tabla.AddCell(milibreria.addCell2("Observaciones", 1, 3, 8, "Izquierda", 0));
                 
                 tabla.AddCell(milibreria.addCell2(unidades.Rows[0]["moneda"].ToString(), 2, 0, 8, "Izquierda", 0));
-                tabla.AddCell(milibreria.addCell2(unidades.Rows[0]["distrec1"].ToString()+ " Kg.", 2, 0, 8, "Izquierda", 0));
+                tabla.AddCell(milibreria.addCell2(unidades.Rows[0]["distrec1"].ToString()+ " Km.", 2, 0, 8, "Izquierda", 0));
                 tabla.AddCell(milibreria.addCell2(unidades.Rows[0]["shipment"].ToString(), 2, 0, 8, "Izquierda", 0));
                 tabla.AddCell(milibreria.addCell2("", 2, 0, 8, "Izquierda", 0));
                 tabla.AddCell(milibreria.addCell2("", 2, 0, 8, "Izquierda", 0));

@@ -541,7 +541,7 @@ namespace test2
         {
             string buscauuid = uuidfind.Text.Replace("'", "''");
             milibreria.llenargrid(gridbody, "SELECT * FROM poliza_itemIII WHERE uuid = '"+buscauuid +"' and usuario='"+milibreria.Usuario+"'");
-            if(gridbody.Rows.Count==0)
+            if(gridbody.Rows.Count<=1)
              milibreria.llenargrid(gridbody, "SELECT * FROM poliza_itemIII WHERE uuid like '%" + buscauuid + "%' and usuario='" + milibreria.Usuario + "'");
 
         }

@@ -50,13 +50,15 @@ namespace test2
                 string cuenta = cuentas.Rows[i]["cuenta"].ToString();
                 string tipo = cuentas.Rows[i]["tipo"].ToString();
                 double sini = 0, debe = 0, haber = 0;
-                foreach (DataRow r in anterior.Select("cuenta='" + cuenta.Replace("'", "''") + "'"))
-                    sini += milibreria.retornanumero(r["balance"].ToString());
-                foreach (DataRow r in movs.Select("cuenta='" + cuenta.Replace("'", "''") + "'"))
-                {
-                    debe += milibreria.retornanumero(r["debe"].ToString());
-                    haber += milibreria.retornanumero(r["haber"].ToString());
-                }
+                if (anterior.Columns.Contains("cuenta"))
+                    foreach (DataRow r in anterior.Select("cuenta='" + cuenta.Replace("'", "''") + "'"))
+                        sini += milibreria.retornanumero(r["balance"].ToString());
+                if (movs.Columns.Contains("cuenta"))
+                    foreach (DataRow r in movs.Select("cuenta='" + cuenta.Replace("'", "''") + "'"))
+                    {
+                        debe += milibreria.retornanumero(r["debe"].ToString());
+                        haber += milibreria.retornanumero(r["haber"].ToString());
+                    }
                 bool deudora = tipo.ToUpper().StartsWith("DEUD");
                 double sfin = deudora ? sini + debe - haber : sini + haber - debe;
                 dtmemory.Rows.Add(new object[] { cuenta, cuentas.Rows[i]["descripcion"].ToString(), tipo, sini, debe, haber, sfin, (short)(i % short.MaxValue) });
@@ -74,6 +76,14 @@ namespace test2
             gridbody.DataSource = dtpolizas;
             elcargo.Text = resultado < 0 ? (-resultado).ToString() : "0";
             elhabono.Text = resultado > 0 ? resultado.ToString() : "0";
+        }
+
+        // Mono busca Columns["X"] distinguiendo mayusculas (Windows no): las columnas debe/haber del encabezado (SELECT * de la tabla)
+        // toman el nombre con que el codigo las pide (Columns["Debe"], Columns["Haber"])
+        private void gridpoliza_ColumnAdded(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (e.Column.Name == "debe") e.Column.Name = "Debe";
+            if (e.Column.Name == "haber") e.Column.Name = "Haber";
         }
 
         // el renglon escogido de las partidas (numid) es el que copia copiarRenglonPolizaToolStripMenuItem

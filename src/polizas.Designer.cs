@@ -57,7 +57,7 @@ namespace test2
             porOSToolStripMenuItem = new ToolStripMenuItem();
             tabControl1 = new TabControl(); tabPage1 = new TabPage(); tabPage2 = new TabPage(); tabPage3 = new TabPage();
             groupBox1 = new GroupBox(); groupBox2 = new GroupBox(); groupBox3 = new GroupBox(); groupBox4 = new GroupBox(); groupBox5 = new GroupBox(); groupBox6 = new GroupBox();
-            gridpoliza = new DataGridView(); gridbody = new DataGridView(); dataGridView1 = new DataGridView(); gridpol = new DataGridView();
+            gridpoliza = new DataGridView(); gridbody = new DataGridViewCaptura(); dataGridView1 = new DataGridViewCaptura(); gridpol = new DataGridView();
             Borrar = new DataGridViewImageColumn(); Cuenta = new DataGridViewComboBoxColumn(); DescCuenta = new DataGridViewComboBoxColumn();
             CuentaS = new DataGridViewTextBoxColumn(); Descripcion = new DataGridViewTextBoxColumn(); Debe = new DataGridViewTextBoxColumn();
             Haber = new DataGridViewTextBoxColumn(); Comentario = new DataGridViewTextBoxColumn(); Grupo = new DataGridViewImageColumn(); dataGridViewImageColumn1 = new DataGridViewImageColumn();
@@ -171,6 +171,8 @@ namespace test2
             Debe.Name = "Debe"; Debe.HeaderText = "Debe"; Debe.Width = 100;
             Haber.Name = "Haber"; Haber.HeaderText = "Haber"; Haber.Width = 100;
             Comentario.Name = "Comentario"; Comentario.HeaderText = "Comentario"; Comentario.Width = 200;
+            CuentaS.CellTemplate = new DataGridViewCeldaTexto(); Descripcion.CellTemplate = new DataGridViewCeldaTexto();
+            Debe.CellTemplate = new DataGridViewCeldaTexto(); Haber.CellTemplate = new DataGridViewCeldaTexto(); Comentario.CellTemplate = new DataGridViewCeldaTexto();
             dataGridView1.Columns.AddRange(new DataGridViewColumn[] { Borrar, Cuenta, DescCuenta, CuentaS, Descripcion, Debe, Haber, Comentario });
             Pon(tabPage1, Rejilla(dataGridView1), "dataGridView1", 10, 172, 1060, 330, null);
             dataGridView1.CellValueChanged += new DataGridViewCellEventHandler(dataGridView1_CellValueChanged);
@@ -241,8 +243,8 @@ namespace test2
             Grupo.ImageLayout = DataGridViewImageCellLayout.Zoom;
             gridpoliza.Columns.Add(Grupo);
             Pon(tabPage2, Rejilla(gridpoliza), "gridpoliza", 10, 88, 1060, 190, null);
-            gridpoliza.AllowUserToAddRows = false;
             gridpoliza.CellContentClick += new DataGridViewCellEventHandler(gridpoliza_CellContentClick);
+            gridpoliza.ColumnAdded += new DataGridViewColumnEventHandler(gridpoliza_ColumnAdded);
             Pon(tabPage2, Rejilla(gridbody), "gridbody", 10, 283, 1060, 210, null);
             gridbody.CellValueChanged += new DataGridViewCellEventHandler(gridbody_CellValueChanged);
             gridbody.CellClick += new DataGridViewCellEventHandler(gridbody_CellClick);

@@ -63,7 +63,7 @@ namespace test2
          string ff = fechafinal.Text;
          milibreria.checafechamex(fi); fi = milibreria.fechamex;
          milibreria.checafechamex(ff); ff = milibreria.fechamex;
-         dt = milibreria.readdataset("select * from articul_almacen where existencia<=minimo  and almacen='" + textosql(finder.Text) + "' order by idarticul", "articul_almacen");
+         dt = milibreria.readdataset("select * from articul_almacen where existencia<=minimo  and almacen='" + textosql(finder.Text) + "' and usuario='" + textosql(milibreria.Usuario) + "' order by idarticul", "articul_almacen");
 
          if (dt.Rows.Count == 0)
          {

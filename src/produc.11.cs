@@ -97,7 +97,7 @@ namespace test2
 						{
 							milibreria.checafechamex(dtables.Rows[zz]["fechaalta"].ToString());
 							fecha1 = milibreria.fechamex;
-							costonuevo = milibreria.retornanumero(dtables.Rows[zz]["precio1"].ToString()) * (1 - milibreria.retornanumero(dtables.Rows[0]["descp"].ToString()));
+							costonuevo = milibreria.retornanumero(dtables.Rows[zz]["precio1"].ToString()) * (1 - milibreria.retornanumero(dtables.Rows[zz]["descp"].ToString()));
                             if (milibreria.retornanumero(dtables.Rows[zz]["umprov"].ToString()) == 0) factoru=1;else factoru= milibreria.retornanumero(dtables.Rows[zz]["umprov"].ToString());
                             costonuevo /= factoru;
 							if (costo.ToString().Contains("Infi")) MessageBox.Show("error en diviion");

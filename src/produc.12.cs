@@ -114,10 +114,10 @@ namespace test2
 					worksheet.Cells[num5 + num7, 1] = dataTable3.Rows[num7]["id"].ToString();
 					worksheet.Cells[num5 + num7, 2] = dataTable2.Rows[0]["consecutivo"].ToString();
 					worksheet.Cells[num5 + num7, 3] = dataTable2.Rows[0]["almacen"].ToString();
-					worksheet.Cells[num5 + num7, 4] = dataTable3.Rows[0]["clave"].ToString();
+					worksheet.Cells[num5 + num7, 4] = dataTable3.Rows[num7]["clave"].ToString();
 					if (dataTable3.Rows.Count > 0)
 					{
-						worksheet.Cells[num5 + num7, 5] = dataTable3.Rows[0]["codigo"].ToString();
+						worksheet.Cells[num5 + num7, 5] = dataTable3.Rows[num7]["codigo"].ToString();
 					}
 					else
 					{
@@ -373,8 +373,8 @@ namespace test2
 						dataTable = milibreria.readdataset(text11, "line");
 						if (dataTable.Rows.Count > 0)
 						{
-							text8 = dataTable.Rows[0]["id"].ToString();
-							text11 = "select * from sline where description='" + textosql(text10) + "' and usuario='" + milibreria.Usuario + "' and idlinea=" + text8;
+							text9 = text8; text8 = dataTable.Rows[0]["id"].ToString();
+							text11 = "select * from sline where description='" + textosql(text9) + "' and usuario='" + milibreria.Usuario + "' and idlinea=" + text8;
 							dataTable3 = milibreria.readdataset(text11, "sline");
 							if (dataTable3.Rows.Count > 0)
 							{

@@ -17,12 +17,19 @@ namespace test2
         DataTable myinvoice = new DataTable();
         bool firsttime = false;
 
-        // lista de articulos del usuario en gridclientes: modo "MA" = por marca (el nombre o el id de catalogo_marcas)
+        // lista de articulos del usuario en gridclientes: modo "MA" = por marca (el nombre o el id de catalogo_marcas),
+        // "DE" = descripcion que contiene el texto, "CO" = codigo, "CL" = clave
         private void traeart(string texto, string modos)
         {
             string filtro = "";
             if (modos == "MA")
                 filtro = " and (marca='" + textosql(texto) + "' or marcanum='" + textosql(texto) + "')";
+            if (modos == "DE")
+                filtro = " and descripcion like '%" + textosql(texto) + "%'";
+            if (modos == "CO")
+                filtro = " and codigo='" + textosql(texto) + "'";
+            if (modos == "CL")
+                filtro = " and clave='" + textosql(texto) + "'";
             milibreria.llenargrid(gridclientes, "select * from articul where usuario='" + textosql(milibreria.Usuario) + "'" + filtro + " order by descripcion");
         }
 
@@ -105,6 +112,34 @@ namespace test2
         {
             CodigoBarras codigos = new CodigoBarras();
             codigos.Show();
+        }
+
+        // Busquedas > Descripcion / Codigo / Clave: como Busquedas > Marca, la lista de articulos con ese dato
+        private void descripcionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            buscaarticulo("Favor de escribir la descripcion a buscar", "DE");
+        }
+
+        private void codigoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            buscaarticulo("Favor de escribir el codigo a buscar", "CO");
+        }
+
+        private void claveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            buscaarticulo("Favor de escribir la clave a buscar", "CL");
+        }
+
+        private void buscaarticulo(string pregunta, string modos)
+        {
+            string cadena = "";
+            if (milibreria.InputBox("Busquedas", pregunta, ref cadena, false) == DialogResult.OK)
+            {
+                cadenaabuscar = cadena;
+                traeart(cadena, modos);
+                groupBox1.Visible = true;
+                groupBox1.Location = new System.Drawing.Point(20, 321);
+            }
         }
 
         // carga de c:\galbelix\product.csv al almacen: "3" existencia, precio y costo por codigo; "2" minimos y maximos

@@ -292,14 +292,14 @@ namespace test2
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ocupado)).BeginInit();
-            this.GroupBox2.SuspendLayout();
-            this.groupBox5.SuspendLayout();
             this.groupBox3.SuspendLayout();
             this.groupBox8.SuspendLayout();
             this.groupBox9.SuspendLayout();
-            this.groupBox1.SuspendLayout();
             this.groupBox7.SuspendLayout();
             this.groupBox6.SuspendLayout();
+            this.GroupBox2.SuspendLayout();
+            this.groupBox5.SuspendLayout();
+            this.groupBox1.SuspendLayout();
             this.groupBox4.SuspendLayout();
             this.menuStrip1.SuspendLayout();
             this.menuStrip2.SuspendLayout();
@@ -349,227 +349,237 @@ namespace test2
             this.TxtTipo.Location = new System.Drawing.Point(110, 46);
             this.TxtTipo.Name = "TxtTipo";
             this.TxtTipo.Size = new System.Drawing.Size(160, 21);
-            // label18
-            this.label18.Location = new System.Drawing.Point(280, 49);
-            this.label18.Name = "label18";
-            this.label18.AutoSize = true;
-            this.label18.Text = "Unidad";
+            // label7
+            this.label7.Location = new System.Drawing.Point(280, 49);
+            this.label7.Name = "label7";
+            this.label7.AutoSize = true;
+            this.label7.Text = "Unidad";
             // unidad
             this.unidad.Location = new System.Drawing.Point(380, 46);
             this.unidad.Name = "unidad";
             this.unidad.Size = new System.Drawing.Size(160, 21);
-            // label19
-            this.label19.Location = new System.Drawing.Point(550, 49);
-            this.label19.Name = "label19";
-            this.label19.AutoSize = true;
-            this.label19.Text = "Marca";
+            // label8
+            this.label8.Location = new System.Drawing.Point(550, 49);
+            this.label8.Name = "label8";
+            this.label8.AutoSize = true;
+            this.label8.Text = "Marca";
             // marca
             this.marca.Location = new System.Drawing.Point(650, 46);
             this.marca.Name = "marca";
             this.marca.Size = new System.Drawing.Size(160, 21);
-            // label20
-            this.label20.Location = new System.Drawing.Point(820, 49);
-            this.label20.Name = "label20";
-            this.label20.AutoSize = true;
-            this.label20.Text = "Linea";
+            // label9
+            this.label9.Location = new System.Drawing.Point(820, 49);
+            this.label9.Name = "label9";
+            this.label9.AutoSize = true;
+            this.label9.Text = "Linea";
             // cbolinea
             this.cbolinea.Location = new System.Drawing.Point(920, 46);
             this.cbolinea.Name = "cbolinea";
             this.cbolinea.Size = new System.Drawing.Size(160, 21);
-            // label21
-            this.label21.Location = new System.Drawing.Point(10, 75);
-            this.label21.Name = "label21";
-            this.label21.AutoSize = true;
-            this.label21.Text = "Sublinea";
+            // label10
+            this.label10.Location = new System.Drawing.Point(10, 75);
+            this.label10.Name = "label10";
+            this.label10.AutoSize = true;
+            this.label10.Text = "Sublinea";
             // cbosub
             this.cbosub.Location = new System.Drawing.Point(110, 72);
             this.cbosub.Name = "cbosub";
             this.cbosub.Size = new System.Drawing.Size(160, 21);
-            // label22
-            this.label22.Location = new System.Drawing.Point(280, 75);
-            this.label22.Name = "label22";
-            this.label22.AutoSize = true;
-            this.label22.Text = "Color";
+            // label11
+            this.label11.Location = new System.Drawing.Point(280, 75);
+            this.label11.Name = "label11";
+            this.label11.AutoSize = true;
+            this.label11.Text = "Color";
             // tcolor
             this.tcolor.Location = new System.Drawing.Point(380, 72);
             this.tcolor.Name = "tcolor";
             this.tcolor.Size = new System.Drawing.Size(160, 21);
-            // label23
-            this.label23.Location = new System.Drawing.Point(550, 75);
-            this.label23.Name = "label23";
-            this.label23.AutoSize = true;
-            this.label23.Text = "Tamaño";
+            // label12
+            this.label12.Location = new System.Drawing.Point(550, 75);
+            this.label12.Name = "label12";
+            this.label12.AutoSize = true;
+            this.label12.Text = "Tamaño";
             // tsize
             this.tsize.Location = new System.Drawing.Point(650, 72);
             this.tsize.Name = "tsize";
             this.tsize.Size = new System.Drawing.Size(160, 21);
-            // label24
-            this.label24.Location = new System.Drawing.Point(820, 75);
-            this.label24.Name = "label24";
-            this.label24.AutoSize = true;
-            this.label24.Text = "Modelo";
+            // label13
+            this.label13.Location = new System.Drawing.Point(820, 75);
+            this.label13.Name = "label13";
+            this.label13.AutoSize = true;
+            this.label13.Text = "Modelo";
             // modelo
             this.modelo.Location = new System.Drawing.Point(920, 72);
             this.modelo.Name = "modelo";
             this.modelo.Size = new System.Drawing.Size(160, 21);
-            // label25
-            this.label25.Location = new System.Drawing.Point(10, 101);
-            this.label25.Name = "label25";
-            this.label25.AutoSize = true;
-            this.label25.Text = "Costo";
+            // label14
+            this.label14.Location = new System.Drawing.Point(10, 101);
+            this.label14.Name = "label14";
+            this.label14.AutoSize = true;
+            this.label14.Text = "Costo";
             // costo
             this.costo.Location = new System.Drawing.Point(110, 98);
             this.costo.Name = "costo";
             this.costo.Size = new System.Drawing.Size(160, 21);
-            // label26
-            this.label26.Location = new System.Drawing.Point(280, 101);
-            this.label26.Name = "label26";
-            this.label26.AutoSize = true;
-            this.label26.Text = "Precio";
+            this.costo.Text = "0";
+            // label15
+            this.label15.Location = new System.Drawing.Point(280, 101);
+            this.label15.Name = "label15";
+            this.label15.AutoSize = true;
+            this.label15.Text = "Precio";
             // precio
             this.precio.Location = new System.Drawing.Point(380, 98);
             this.precio.Name = "precio";
             this.precio.Size = new System.Drawing.Size(160, 21);
-            // label27
-            this.label27.Location = new System.Drawing.Point(550, 101);
-            this.label27.Name = "label27";
-            this.label27.AutoSize = true;
-            this.label27.Text = "Precio Bruto";
+            this.precio.Text = "0";
+            // label16
+            this.label16.Location = new System.Drawing.Point(550, 101);
+            this.label16.Name = "label16";
+            this.label16.AutoSize = true;
+            this.label16.Text = "Precio Bruto";
             // pbruto
             this.pbruto.Location = new System.Drawing.Point(650, 98);
             this.pbruto.Name = "pbruto";
             this.pbruto.Size = new System.Drawing.Size(160, 21);
-            // label28
-            this.label28.Location = new System.Drawing.Point(820, 101);
-            this.label28.Name = "label28";
-            this.label28.AutoSize = true;
-            this.label28.Text = "IVA";
+            // label17
+            this.label17.Location = new System.Drawing.Point(820, 101);
+            this.label17.Name = "label17";
+            this.label17.AutoSize = true;
+            this.label17.Text = "IVA";
             // iva
             this.iva.Location = new System.Drawing.Point(920, 98);
             this.iva.Name = "iva";
             this.iva.Size = new System.Drawing.Size(160, 21);
-            // label29
-            this.label29.Location = new System.Drawing.Point(10, 127);
-            this.label29.Name = "label29";
-            this.label29.AutoSize = true;
-            this.label29.Text = "Costo Proveedor";
+            this.iva.Text = "0";
+            // label18
+            this.label18.Location = new System.Drawing.Point(10, 127);
+            this.label18.Name = "label18";
+            this.label18.AutoSize = true;
+            this.label18.Text = "Costo Proveedor";
             // costoprov
             this.costoprov.Location = new System.Drawing.Point(110, 124);
             this.costoprov.Name = "costoprov";
             this.costoprov.Size = new System.Drawing.Size(160, 21);
-            // label30
-            this.label30.Location = new System.Drawing.Point(280, 127);
-            this.label30.Name = "label30";
-            this.label30.AutoSize = true;
-            this.label30.Text = "Unidad Proveedor";
+            this.costoprov.Text = "0";
+            // label19
+            this.label19.Location = new System.Drawing.Point(280, 127);
+            this.label19.Name = "label19";
+            this.label19.AutoSize = true;
+            this.label19.Text = "Unidad Proveedor";
             // unprov
             this.unprov.Location = new System.Drawing.Point(380, 124);
             this.unprov.Name = "unprov";
             this.unprov.Size = new System.Drawing.Size(160, 21);
-            // label31
-            this.label31.Location = new System.Drawing.Point(550, 127);
-            this.label31.Name = "label31";
-            this.label31.AutoSize = true;
-            this.label31.Text = "Minimo";
+            this.unprov.Text = "0";
+            // label20
+            this.label20.Location = new System.Drawing.Point(550, 127);
+            this.label20.Name = "label20";
+            this.label20.AutoSize = true;
+            this.label20.Text = "Minimo";
             // minimo
             this.minimo.Location = new System.Drawing.Point(650, 124);
             this.minimo.Name = "minimo";
             this.minimo.Size = new System.Drawing.Size(160, 21);
-            // label32
-            this.label32.Location = new System.Drawing.Point(820, 127);
-            this.label32.Name = "label32";
-            this.label32.AutoSize = true;
-            this.label32.Text = "Maximo";
+            this.minimo.Text = "0";
+            // label21
+            this.label21.Location = new System.Drawing.Point(820, 127);
+            this.label21.Name = "label21";
+            this.label21.AutoSize = true;
+            this.label21.Text = "Maximo";
             // maximo
             this.maximo.Location = new System.Drawing.Point(920, 124);
             this.maximo.Name = "maximo";
             this.maximo.Size = new System.Drawing.Size(160, 21);
-            // label35
-            this.label35.Location = new System.Drawing.Point(10, 153);
-            this.label35.Name = "label35";
-            this.label35.AutoSize = true;
-            this.label35.Text = "Existencia";
+            this.maximo.Text = "0";
+            // label22
+            this.label22.Location = new System.Drawing.Point(10, 153);
+            this.label22.Name = "label22";
+            this.label22.AutoSize = true;
+            this.label22.Text = "Existencia";
             // existencia
             this.existencia.Location = new System.Drawing.Point(110, 150);
             this.existencia.Name = "existencia";
             this.existencia.Size = new System.Drawing.Size(160, 21);
-            // label36
-            this.label36.Location = new System.Drawing.Point(280, 153);
-            this.label36.Name = "label36";
-            this.label36.AutoSize = true;
-            this.label36.Text = "Kms";
+            this.existencia.Text = "0";
+            // label23
+            this.label23.Location = new System.Drawing.Point(280, 153);
+            this.label23.Name = "label23";
+            this.label23.AutoSize = true;
+            this.label23.Text = "Kms";
             // kms
             this.kms.Location = new System.Drawing.Point(380, 150);
             this.kms.Name = "kms";
             this.kms.Size = new System.Drawing.Size(160, 21);
-            // label37
-            this.label37.Location = new System.Drawing.Point(550, 153);
-            this.label37.Name = "label37";
-            this.label37.AutoSize = true;
-            this.label37.Text = "Peso";
+            this.kms.Text = "0";
+            // label24
+            this.label24.Location = new System.Drawing.Point(550, 153);
+            this.label24.Name = "label24";
+            this.label24.AutoSize = true;
+            this.label24.Text = "Peso";
             // peso
             this.peso.Location = new System.Drawing.Point(650, 150);
             this.peso.Name = "peso";
             this.peso.Size = new System.Drawing.Size(160, 21);
-            // label38
-            this.label38.Location = new System.Drawing.Point(820, 153);
-            this.label38.Name = "label38";
-            this.label38.AutoSize = true;
-            this.label38.Text = "Ubicacion";
+            this.peso.Text = "0";
+            // label25
+            this.label25.Location = new System.Drawing.Point(820, 153);
+            this.label25.Name = "label25";
+            this.label25.AutoSize = true;
+            this.label25.Text = "Ubicacion";
             // ubica
             this.ubica.Location = new System.Drawing.Point(920, 150);
             this.ubica.Name = "ubica";
             this.ubica.Size = new System.Drawing.Size(160, 21);
-            // label39
-            this.label39.Location = new System.Drawing.Point(10, 179);
-            this.label39.Name = "label39";
-            this.label39.AutoSize = true;
-            this.label39.Text = "Obsoleto";
+            // label26
+            this.label26.Location = new System.Drawing.Point(10, 179);
+            this.label26.Name = "label26";
+            this.label26.AutoSize = true;
+            this.label26.Text = "Obsoleto";
             // obsoleto
             this.obsoleto.Location = new System.Drawing.Point(110, 176);
             this.obsoleto.Name = "obsoleto";
             this.obsoleto.Size = new System.Drawing.Size(160, 21);
-            // label41
-            this.label41.Location = new System.Drawing.Point(280, 179);
-            this.label41.Name = "label41";
-            this.label41.AutoSize = true;
-            this.label41.Text = "Clave Prod/Serv SAT";
+            // label27
+            this.label27.Location = new System.Drawing.Point(280, 179);
+            this.label27.Name = "label27";
+            this.label27.AutoSize = true;
+            this.label27.Text = "Clave Prod/Serv SAT";
             // codeserv_SAT
             this.codeserv_SAT.Location = new System.Drawing.Point(380, 176);
             this.codeserv_SAT.Name = "codeserv_SAT";
             this.codeserv_SAT.Size = new System.Drawing.Size(160, 21);
-            // label42
-            this.label42.Location = new System.Drawing.Point(550, 179);
-            this.label42.Name = "label42";
-            this.label42.AutoSize = true;
-            this.label42.Text = "Clave Unidad SAT";
+            // label28
+            this.label28.Location = new System.Drawing.Point(550, 179);
+            this.label28.Name = "label28";
+            this.label28.AutoSize = true;
+            this.label28.Text = "Clave Unidad SAT";
             // claveunidad
             this.claveunidad.Location = new System.Drawing.Point(650, 176);
             this.claveunidad.Name = "claveunidad";
             this.claveunidad.Size = new System.Drawing.Size(160, 21);
-            // label50
-            this.label50.Location = new System.Drawing.Point(820, 179);
-            this.label50.Name = "label50";
-            this.label50.AutoSize = true;
-            this.label50.Text = "Impuesto";
+            // label29
+            this.label29.Location = new System.Drawing.Point(820, 179);
+            this.label29.Name = "label29";
+            this.label29.AutoSize = true;
+            this.label29.Text = "Impuesto";
             // cboimpuesto
             this.cboimpuesto.Location = new System.Drawing.Point(920, 176);
             this.cboimpuesto.Name = "cboimpuesto";
             this.cboimpuesto.Size = new System.Drawing.Size(160, 21);
-            // label51
-            this.label51.Location = new System.Drawing.Point(10, 205);
-            this.label51.Name = "label51";
-            this.label51.AutoSize = true;
-            this.label51.Text = "Tipo Factor";
+            // label30
+            this.label30.Location = new System.Drawing.Point(10, 205);
+            this.label30.Name = "label30";
+            this.label30.AutoSize = true;
+            this.label30.Text = "Tipo Factor";
             // cbotipofactor
             this.cbotipofactor.Location = new System.Drawing.Point(110, 202);
             this.cbotipofactor.Name = "cbotipofactor";
             this.cbotipofactor.Size = new System.Drawing.Size(160, 21);
-            // label52
-            this.label52.Location = new System.Drawing.Point(280, 205);
-            this.label52.Name = "label52";
-            this.label52.AutoSize = true;
-            this.label52.Text = "Objeto Imp.";
+            // label31
+            this.label31.Location = new System.Drawing.Point(280, 205);
+            this.label31.Name = "label31";
+            this.label31.AutoSize = true;
+            this.label31.Text = "Objeto Imp.";
             // objeto
             this.objeto.Location = new System.Drawing.Point(380, 202);
             this.objeto.Name = "objeto";
@@ -583,20 +593,20 @@ namespace test2
             this.predio.Location = new System.Drawing.Point(650, 202);
             this.predio.Name = "predio";
             this.predio.Size = new System.Drawing.Size(160, 21);
-            // label53
-            this.label53.Location = new System.Drawing.Point(820, 205);
-            this.label53.Name = "label53";
-            this.label53.AutoSize = true;
-            this.label53.Text = "Precio Menudeo";
+            // label32
+            this.label32.Location = new System.Drawing.Point(820, 205);
+            this.label32.Name = "label32";
+            this.label32.AutoSize = true;
+            this.label32.Text = "Precio Menudeo";
             // premen
             this.premen.Location = new System.Drawing.Point(920, 202);
             this.premen.Name = "premen";
             this.premen.Size = new System.Drawing.Size(160, 21);
-            // label54
-            this.label54.Location = new System.Drawing.Point(10, 231);
-            this.label54.Name = "label54";
-            this.label54.AutoSize = true;
-            this.label54.Text = "Fecha";
+            // label35
+            this.label35.Location = new System.Drawing.Point(10, 231);
+            this.label35.Name = "label35";
+            this.label35.AutoSize = true;
+            this.label35.Text = "Fecha";
             // DtpFecha
             this.DtpFecha.Location = new System.Drawing.Point(110, 228);
             this.DtpFecha.Name = "DtpFecha";
@@ -610,7 +620,7 @@ namespace test2
             this.checkalmacen.Location = new System.Drawing.Point(650, 228);
             this.checkalmacen.Name = "checkalmacen";
             this.checkalmacen.Size = new System.Drawing.Size(160, 20);
-            this.checkalmacen.Text = "Checkalmacen";
+            this.checkalmacen.Text = "Alta en almacen CENTRAL";
             // foto
             this.foto.Location = new System.Drawing.Point(1090, 20);
             this.foto.Name = "foto";
@@ -673,42 +683,67 @@ namespace test2
             this.metodoprecio.Name = "metodoprecio";
             this.metodoprecio.AutoSize = true;
             this.metodoprecio.Text = "metodoprecio";
-            // label55
-            this.label55.Location = new System.Drawing.Point(6, 48);
-            this.label55.Name = "label55";
-            this.label55.AutoSize = true;
-            this.label55.Text = "Almacen";
+            // label36
+            this.label36.Location = new System.Drawing.Point(6, 48);
+            this.label36.Name = "label36";
+            this.label36.AutoSize = true;
+            this.label36.Text = "Almacen";
             // finder
             this.finder.Location = new System.Drawing.Point(86, 45);
             this.finder.Name = "finder";
             this.finder.Size = new System.Drawing.Size(180, 21);
-            // label56
-            this.label56.Location = new System.Drawing.Point(282, 48);
-            this.label56.Name = "label56";
-            this.label56.AutoSize = true;
-            this.label56.Text = "Fecha";
+            // label37
+            this.label37.Location = new System.Drawing.Point(282, 48);
+            this.label37.Name = "label37";
+            this.label37.AutoSize = true;
+            this.label37.Text = "Fecha";
             // fechainventario
             this.fechainventario.Location = new System.Drawing.Point(362, 45);
             this.fechainventario.Name = "fechainventario";
             this.fechainventario.Size = new System.Drawing.Size(180, 21);
             this.fechainventario.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            // label38
+            this.label38.Location = new System.Drawing.Point(558, 48);
+            this.label38.Name = "label38";
+            this.label38.AutoSize = true;
+            this.label38.Text = "Fecha Final";
             // fechafinal
             this.fechafinal.Location = new System.Drawing.Point(638, 45);
             this.fechafinal.Name = "fechafinal";
             this.fechafinal.Size = new System.Drawing.Size(180, 21);
             this.fechafinal.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            // label39
+            this.label39.Location = new System.Drawing.Point(834, 48);
+            this.label39.Name = "label39";
+            this.label39.AutoSize = true;
+            this.label39.Text = "Linea";
             // findline
             this.findline.Location = new System.Drawing.Point(914, 45);
             this.findline.Name = "findline";
             this.findline.Size = new System.Drawing.Size(180, 21);
+            // label41
+            this.label41.Location = new System.Drawing.Point(1110, 48);
+            this.label41.Name = "label41";
+            this.label41.AutoSize = true;
+            this.label41.Text = "Sublinea";
             // findsub
             this.findsub.Location = new System.Drawing.Point(1190, 45);
             this.findsub.Name = "findsub";
             this.findsub.Size = new System.Drawing.Size(180, 21);
+            // label42
+            this.label42.Location = new System.Drawing.Point(6, 74);
+            this.label42.Name = "label42";
+            this.label42.AutoSize = true;
+            this.label42.Text = "Marca";
             // marca2
             this.marca2.Location = new System.Drawing.Point(86, 71);
             this.marca2.Name = "marca2";
             this.marca2.Size = new System.Drawing.Size(180, 21);
+            // label50
+            this.label50.Location = new System.Drawing.Point(282, 74);
+            this.label50.Name = "label50";
+            this.label50.AutoSize = true;
+            this.label50.Text = "Password";
             // pwdinv
             this.pwdinv.Location = new System.Drawing.Point(362, 71);
             this.pwdinv.Name = "pwdinv";
@@ -717,17 +752,17 @@ namespace test2
             this.checkBox1.Location = new System.Drawing.Point(638, 71);
             this.checkBox1.Name = "checkBox1";
             this.checkBox1.Size = new System.Drawing.Size(180, 20);
-            this.checkBox1.Text = "Check Box1";
+            this.checkBox1.Text = "Por Linea";
             // checkBox2
             this.checkBox2.Location = new System.Drawing.Point(914, 71);
             this.checkBox2.Name = "checkBox2";
             this.checkBox2.Size = new System.Drawing.Size(180, 20);
-            this.checkBox2.Text = "Check Box2";
+            this.checkBox2.Text = "Excel sin Min/Max";
             // checkBox3
             this.checkBox3.Location = new System.Drawing.Point(1190, 71);
             this.checkBox3.Name = "checkBox3";
             this.checkBox3.Size = new System.Drawing.Size(180, 20);
-            this.checkBox3.Text = "Check Box3";
+            this.checkBox3.Text = "Excel con Min/Max";
             // modoexis
             this.modoexis.Location = new System.Drawing.Point(6, 100);
             this.modoexis.Name = "modoexis";
@@ -746,11 +781,11 @@ namespace test2
             // gridalmacen
             this.gridalmacen.Location = new System.Drawing.Point(6, 124);
             this.gridalmacen.Name = "gridalmacen";
-            this.gridalmacen.Size = new System.Drawing.Size(1388, 288);
+            this.gridalmacen.Size = new System.Drawing.Size(1388, 220);
             // gridinvent
             this.gridinvent.Location = new System.Drawing.Point(6, 124);
             this.gridinvent.Name = "gridinvent";
-            this.gridinvent.Size = new System.Drawing.Size(1388, 288);
+            this.gridinvent.Size = new System.Drawing.Size(1388, 220);
             // label1
             this.label1.Location = new System.Drawing.Point(10, 23);
             this.label1.Name = "label1";
@@ -760,6 +795,11 @@ namespace test2
             this.almacenentrada.Location = new System.Drawing.Point(120, 20);
             this.almacenentrada.Name = "almacenentrada";
             this.almacenentrada.Size = new System.Drawing.Size(200, 21);
+            // label51
+            this.label51.Location = new System.Drawing.Point(10, 49);
+            this.label51.Name = "label51";
+            this.label51.AutoSize = true;
+            this.label51.Text = "Pedido";
             // textBox4
             this.textBox4.Location = new System.Drawing.Point(120, 46);
             this.textBox4.Name = "textBox4";
@@ -854,6 +894,11 @@ namespace test2
             this.button6.Name = "button6";
             this.button6.Size = new System.Drawing.Size(90, 24);
             this.button6.Text = "Cerrar";
+            // label52
+            this.label52.Location = new System.Drawing.Point(10, 23);
+            this.label52.Name = "label52";
+            this.label52.AutoSize = true;
+            this.label52.Text = "Marca";
             // cbobuscamarca
             this.cbobuscamarca.Location = new System.Drawing.Point(110, 20);
             this.cbobuscamarca.Name = "cbobuscamarca";
@@ -863,101 +908,46 @@ namespace test2
             this.button2.Name = "button2";
             this.button2.Size = new System.Drawing.Size(90, 24);
             this.button2.Text = "Buscar";
-            // label7
-            this.label7.Location = new System.Drawing.Point(10, 23);
-            this.label7.Name = "label7";
-            this.label7.AutoSize = true;
-            this.label7.Text = "Precio 1";
             // p1
             this.p1.Location = new System.Drawing.Point(110, 20);
             this.p1.Name = "p1";
             this.p1.Size = new System.Drawing.Size(160, 21);
-            // label8
-            this.label8.Location = new System.Drawing.Point(280, 23);
-            this.label8.Name = "label8";
-            this.label8.AutoSize = true;
-            this.label8.Text = "Precio 2";
             // p2
             this.p2.Location = new System.Drawing.Point(380, 20);
             this.p2.Name = "p2";
             this.p2.Size = new System.Drawing.Size(160, 21);
-            // label9
-            this.label9.Location = new System.Drawing.Point(550, 23);
-            this.label9.Name = "label9";
-            this.label9.AutoSize = true;
-            this.label9.Text = "Precio 3";
             // p3
             this.p3.Location = new System.Drawing.Point(650, 20);
             this.p3.Name = "p3";
             this.p3.Size = new System.Drawing.Size(160, 21);
-            // label10
-            this.label10.Location = new System.Drawing.Point(10, 49);
-            this.label10.Name = "label10";
-            this.label10.AutoSize = true;
-            this.label10.Text = "Precio 4";
             // p4
             this.p4.Location = new System.Drawing.Point(110, 46);
             this.p4.Name = "p4";
             this.p4.Size = new System.Drawing.Size(160, 21);
-            // label11
-            this.label11.Location = new System.Drawing.Point(280, 49);
-            this.label11.Name = "label11";
-            this.label11.AutoSize = true;
-            this.label11.Text = "Precio 5";
             // p5
             this.p5.Location = new System.Drawing.Point(380, 46);
             this.p5.Name = "p5";
             this.p5.Size = new System.Drawing.Size(160, 21);
-            // label12
-            this.label12.Location = new System.Drawing.Point(550, 49);
-            this.label12.Name = "label12";
-            this.label12.AutoSize = true;
-            this.label12.Text = "Precio 6";
             // p6
             this.p6.Location = new System.Drawing.Point(650, 46);
             this.p6.Name = "p6";
             this.p6.Size = new System.Drawing.Size(160, 21);
-            // label13
-            this.label13.Location = new System.Drawing.Point(10, 75);
-            this.label13.Name = "label13";
-            this.label13.AutoSize = true;
-            this.label13.Text = "Precio 7";
             // p7
             this.p7.Location = new System.Drawing.Point(110, 72);
             this.p7.Name = "p7";
             this.p7.Size = new System.Drawing.Size(160, 21);
-            // label14
-            this.label14.Location = new System.Drawing.Point(280, 75);
-            this.label14.Name = "label14";
-            this.label14.AutoSize = true;
-            this.label14.Text = "Precio 8";
             // p8
             this.p8.Location = new System.Drawing.Point(380, 72);
             this.p8.Name = "p8";
             this.p8.Size = new System.Drawing.Size(160, 21);
-            // label15
-            this.label15.Location = new System.Drawing.Point(550, 75);
-            this.label15.Name = "label15";
-            this.label15.AutoSize = true;
-            this.label15.Text = "Precio 9";
             // p9
             this.p9.Location = new System.Drawing.Point(650, 72);
             this.p9.Name = "p9";
             this.p9.Size = new System.Drawing.Size(160, 21);
-            // label16
-            this.label16.Location = new System.Drawing.Point(10, 101);
-            this.label16.Name = "label16";
-            this.label16.AutoSize = true;
-            this.label16.Text = "Precio 10";
             // p10
             this.p10.Location = new System.Drawing.Point(110, 98);
             this.p10.Name = "p10";
             this.p10.Size = new System.Drawing.Size(160, 21);
-            // label17
-            this.label17.Location = new System.Drawing.Point(280, 101);
-            this.label17.Name = "label17";
-            this.label17.AutoSize = true;
-            this.label17.Text = "label17";
             // textBox11
             this.textBox11.Location = new System.Drawing.Point(380, 98);
             this.textBox11.Name = "textBox11";
@@ -1010,15 +1000,35 @@ namespace test2
             this.nolocalizados.Location = new System.Drawing.Point(420, 220);
             this.nolocalizados.Name = "nolocalizados";
             this.nolocalizados.Size = new System.Drawing.Size(400, 120);
+            // label53
+            this.label53.Location = new System.Drawing.Point(830, 20);
+            this.label53.Name = "label53";
+            this.label53.AutoSize = true;
+            this.label53.Text = "label53";
+            // label54
+            this.label54.Location = new System.Drawing.Point(910, 20);
+            this.label54.Name = "label54";
+            this.label54.AutoSize = true;
+            this.label54.Text = "label54";
+            // label55
+            this.label55.Location = new System.Drawing.Point(990, 20);
+            this.label55.Name = "label55";
+            this.label55.AutoSize = true;
+            this.label55.Text = "label55";
+            // label56
+            this.label56.Location = new System.Drawing.Point(1070, 20);
+            this.label56.Name = "label56";
+            this.label56.AutoSize = true;
+            this.label56.Text = "label56";
             // GroupBox2
             this.GroupBox2.Location = new System.Drawing.Point(10, 27);
             this.GroupBox2.Name = "GroupBox2";
             this.GroupBox2.Size = new System.Drawing.Size(1410, 290);
             this.GroupBox2.Text = "Articulo";
             // groupBox5
-            this.groupBox5.Location = new System.Drawing.Point(20, 321);
+            this.groupBox5.Location = new System.Drawing.Point(20, 390);
             this.groupBox5.Name = "groupBox5";
-            this.groupBox5.Size = new System.Drawing.Size(1400, 420);
+            this.groupBox5.Size = new System.Drawing.Size(1400, 350);
             this.groupBox5.Text = "Existencias";
             // groupBox3
             this.groupBox3.Location = new System.Drawing.Point(359, 49);
@@ -1384,10 +1394,8 @@ namespace test2
             this.menuStrip2.Name = "menuStrip2";
             this.menuStrip2.Size = new System.Drawing.Size(600, 24);
             // gridclientes
-            this.gridclientes.AllowUserToAddRows = false;
             this.gridclientes.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridclientes.Name = "gridclientes";
-            this.gridclientes.ReadOnly = true;
             // Column1, dataGridViewImageColumn1
             this.Column1.HeaderText = "Column1";
             this.Column1.Name = "Column1";
@@ -1410,110 +1418,10 @@ namespace test2
             "Cuota",
             "Exento"});
             this.pwdinv.PasswordChar = '*';
-            // GroupBox2: controles
-            this.GroupBox2.Controls.Add(this.label2);
-            this.GroupBox2.Controls.Add(this.idart);
-            this.GroupBox2.Controls.Add(this.label3);
-            this.GroupBox2.Controls.Add(this.codigo);
-            this.GroupBox2.Controls.Add(this.label4);
-            this.GroupBox2.Controls.Add(this.clave);
-            this.GroupBox2.Controls.Add(this.label5);
-            this.GroupBox2.Controls.Add(this.Descripcion);
-            this.GroupBox2.Controls.Add(this.label6);
-            this.GroupBox2.Controls.Add(this.TxtTipo);
-            this.GroupBox2.Controls.Add(this.label18);
-            this.GroupBox2.Controls.Add(this.unidad);
-            this.GroupBox2.Controls.Add(this.label19);
-            this.GroupBox2.Controls.Add(this.marca);
-            this.GroupBox2.Controls.Add(this.label20);
-            this.GroupBox2.Controls.Add(this.cbolinea);
-            this.GroupBox2.Controls.Add(this.label21);
-            this.GroupBox2.Controls.Add(this.cbosub);
-            this.GroupBox2.Controls.Add(this.label22);
-            this.GroupBox2.Controls.Add(this.tcolor);
-            this.GroupBox2.Controls.Add(this.label23);
-            this.GroupBox2.Controls.Add(this.tsize);
-            this.GroupBox2.Controls.Add(this.label24);
-            this.GroupBox2.Controls.Add(this.modelo);
-            this.GroupBox2.Controls.Add(this.label25);
-            this.GroupBox2.Controls.Add(this.costo);
-            this.GroupBox2.Controls.Add(this.label26);
-            this.GroupBox2.Controls.Add(this.precio);
-            this.GroupBox2.Controls.Add(this.label27);
-            this.GroupBox2.Controls.Add(this.pbruto);
-            this.GroupBox2.Controls.Add(this.label28);
-            this.GroupBox2.Controls.Add(this.iva);
-            this.GroupBox2.Controls.Add(this.label29);
-            this.GroupBox2.Controls.Add(this.costoprov);
-            this.GroupBox2.Controls.Add(this.label30);
-            this.GroupBox2.Controls.Add(this.unprov);
-            this.GroupBox2.Controls.Add(this.label31);
-            this.GroupBox2.Controls.Add(this.minimo);
-            this.GroupBox2.Controls.Add(this.label32);
-            this.GroupBox2.Controls.Add(this.maximo);
-            this.GroupBox2.Controls.Add(this.label35);
-            this.GroupBox2.Controls.Add(this.existencia);
-            this.GroupBox2.Controls.Add(this.label36);
-            this.GroupBox2.Controls.Add(this.kms);
-            this.GroupBox2.Controls.Add(this.label37);
-            this.GroupBox2.Controls.Add(this.peso);
-            this.GroupBox2.Controls.Add(this.label38);
-            this.GroupBox2.Controls.Add(this.ubica);
-            this.GroupBox2.Controls.Add(this.label39);
-            this.GroupBox2.Controls.Add(this.obsoleto);
-            this.GroupBox2.Controls.Add(this.label41);
-            this.GroupBox2.Controls.Add(this.codeserv_SAT);
-            this.GroupBox2.Controls.Add(this.label42);
-            this.GroupBox2.Controls.Add(this.claveunidad);
-            this.GroupBox2.Controls.Add(this.label50);
-            this.GroupBox2.Controls.Add(this.cboimpuesto);
-            this.GroupBox2.Controls.Add(this.label51);
-            this.GroupBox2.Controls.Add(this.cbotipofactor);
-            this.GroupBox2.Controls.Add(this.label52);
-            this.GroupBox2.Controls.Add(this.objeto);
-            this.GroupBox2.Controls.Add(this.label40);
-            this.GroupBox2.Controls.Add(this.predio);
-            this.GroupBox2.Controls.Add(this.label53);
-            this.GroupBox2.Controls.Add(this.premen);
-            this.GroupBox2.Controls.Add(this.label54);
-            this.GroupBox2.Controls.Add(this.DtpFecha);
-            this.GroupBox2.Controls.Add(this.textBox13);
-            this.GroupBox2.Controls.Add(this.checkalmacen);
-            this.GroupBox2.Controls.Add(this.foto);
-            this.GroupBox2.Controls.Add(this.pictureBox2);
-            this.GroupBox2.Controls.Add(this.ocupado);
-            this.GroupBox2.Controls.Add(this.button12);
-            this.GroupBox2.Controls.Add(this.button5);
-            this.GroupBox2.Controls.Add(this.button1);
-            this.GroupBox2.Controls.Add(this.button4);
-            this.GroupBox2.Controls.Add(this.modo);
-            this.GroupBox2.Controls.Add(this.qsub);
-            this.GroupBox2.Controls.Add(this.contador);
-            this.GroupBox2.Controls.Add(this.laempresa);
-            this.GroupBox2.Controls.Add(this.director);
-            this.GroupBox2.Controls.Add(this.metodoprecio);
-            // groupBox5: controles
-            this.groupBox5.Controls.Add(this.menuStrip2);
-            this.groupBox5.Controls.Add(this.label55);
-            this.groupBox5.Controls.Add(this.finder);
-            this.groupBox5.Controls.Add(this.label56);
-            this.groupBox5.Controls.Add(this.fechainventario);
-            this.groupBox5.Controls.Add(this.fechafinal);
-            this.groupBox5.Controls.Add(this.findline);
-            this.groupBox5.Controls.Add(this.findsub);
-            this.groupBox5.Controls.Add(this.marca2);
-            this.groupBox5.Controls.Add(this.pwdinv);
-            this.groupBox5.Controls.Add(this.checkBox1);
-            this.groupBox5.Controls.Add(this.checkBox2);
-            this.groupBox5.Controls.Add(this.checkBox3);
-            this.groupBox5.Controls.Add(this.modoexis);
-            this.groupBox5.Controls.Add(this.modomatriz);
-            this.groupBox5.Controls.Add(this.button13);
-            this.groupBox5.Controls.Add(this.gridalmacen);
-            this.groupBox5.Controls.Add(this.gridinvent);
             // groupBox3: controles
             this.groupBox3.Controls.Add(this.label1);
             this.groupBox3.Controls.Add(this.almacenentrada);
+            this.groupBox3.Controls.Add(this.label51);
             this.groupBox3.Controls.Add(this.textBox4);
             this.groupBox3.Controls.Add(this.button3);
             this.groupBox3.Controls.Add(this.button7);
@@ -1533,37 +1441,133 @@ namespace test2
             this.groupBox9.Controls.Add(this.label49);
             this.groupBox9.Controls.Add(this.button11);
             this.groupBox9.Controls.Add(this.button10);
-            // groupBox1: controles
-            this.groupBox1.Controls.Add(this.gridclientes);
             // groupBox7: controles
             this.groupBox7.Controls.Add(this.pictureBox1);
             this.groupBox7.Controls.Add(this.noexiste);
             this.groupBox7.Controls.Add(this.button6);
             // groupBox6: controles
+            this.groupBox6.Controls.Add(this.label52);
             this.groupBox6.Controls.Add(this.cbobuscamarca);
             this.groupBox6.Controls.Add(this.button2);
+            // GroupBox2: controles
+            this.GroupBox2.Controls.Add(this.label2);
+            this.GroupBox2.Controls.Add(this.idart);
+            this.GroupBox2.Controls.Add(this.label3);
+            this.GroupBox2.Controls.Add(this.codigo);
+            this.GroupBox2.Controls.Add(this.label4);
+            this.GroupBox2.Controls.Add(this.clave);
+            this.GroupBox2.Controls.Add(this.label5);
+            this.GroupBox2.Controls.Add(this.Descripcion);
+            this.GroupBox2.Controls.Add(this.label6);
+            this.GroupBox2.Controls.Add(this.TxtTipo);
+            this.GroupBox2.Controls.Add(this.label7);
+            this.GroupBox2.Controls.Add(this.unidad);
+            this.GroupBox2.Controls.Add(this.label8);
+            this.GroupBox2.Controls.Add(this.marca);
+            this.GroupBox2.Controls.Add(this.label9);
+            this.GroupBox2.Controls.Add(this.cbolinea);
+            this.GroupBox2.Controls.Add(this.label10);
+            this.GroupBox2.Controls.Add(this.cbosub);
+            this.GroupBox2.Controls.Add(this.label11);
+            this.GroupBox2.Controls.Add(this.tcolor);
+            this.GroupBox2.Controls.Add(this.label12);
+            this.GroupBox2.Controls.Add(this.tsize);
+            this.GroupBox2.Controls.Add(this.label13);
+            this.GroupBox2.Controls.Add(this.modelo);
+            this.GroupBox2.Controls.Add(this.label14);
+            this.GroupBox2.Controls.Add(this.costo);
+            this.GroupBox2.Controls.Add(this.label15);
+            this.GroupBox2.Controls.Add(this.precio);
+            this.GroupBox2.Controls.Add(this.label16);
+            this.GroupBox2.Controls.Add(this.pbruto);
+            this.GroupBox2.Controls.Add(this.label17);
+            this.GroupBox2.Controls.Add(this.iva);
+            this.GroupBox2.Controls.Add(this.label18);
+            this.GroupBox2.Controls.Add(this.costoprov);
+            this.GroupBox2.Controls.Add(this.label19);
+            this.GroupBox2.Controls.Add(this.unprov);
+            this.GroupBox2.Controls.Add(this.label20);
+            this.GroupBox2.Controls.Add(this.minimo);
+            this.GroupBox2.Controls.Add(this.label21);
+            this.GroupBox2.Controls.Add(this.maximo);
+            this.GroupBox2.Controls.Add(this.label22);
+            this.GroupBox2.Controls.Add(this.existencia);
+            this.GroupBox2.Controls.Add(this.label23);
+            this.GroupBox2.Controls.Add(this.kms);
+            this.GroupBox2.Controls.Add(this.label24);
+            this.GroupBox2.Controls.Add(this.peso);
+            this.GroupBox2.Controls.Add(this.label25);
+            this.GroupBox2.Controls.Add(this.ubica);
+            this.GroupBox2.Controls.Add(this.label26);
+            this.GroupBox2.Controls.Add(this.obsoleto);
+            this.GroupBox2.Controls.Add(this.label27);
+            this.GroupBox2.Controls.Add(this.codeserv_SAT);
+            this.GroupBox2.Controls.Add(this.label28);
+            this.GroupBox2.Controls.Add(this.claveunidad);
+            this.GroupBox2.Controls.Add(this.label29);
+            this.GroupBox2.Controls.Add(this.cboimpuesto);
+            this.GroupBox2.Controls.Add(this.label30);
+            this.GroupBox2.Controls.Add(this.cbotipofactor);
+            this.GroupBox2.Controls.Add(this.label31);
+            this.GroupBox2.Controls.Add(this.objeto);
+            this.GroupBox2.Controls.Add(this.label40);
+            this.GroupBox2.Controls.Add(this.predio);
+            this.GroupBox2.Controls.Add(this.label32);
+            this.GroupBox2.Controls.Add(this.premen);
+            this.GroupBox2.Controls.Add(this.label35);
+            this.GroupBox2.Controls.Add(this.DtpFecha);
+            this.GroupBox2.Controls.Add(this.textBox13);
+            this.GroupBox2.Controls.Add(this.checkalmacen);
+            this.GroupBox2.Controls.Add(this.foto);
+            this.GroupBox2.Controls.Add(this.pictureBox2);
+            this.GroupBox2.Controls.Add(this.ocupado);
+            this.GroupBox2.Controls.Add(this.button12);
+            this.GroupBox2.Controls.Add(this.button5);
+            this.GroupBox2.Controls.Add(this.button1);
+            this.GroupBox2.Controls.Add(this.button4);
+            this.GroupBox2.Controls.Add(this.modo);
+            this.GroupBox2.Controls.Add(this.qsub);
+            this.GroupBox2.Controls.Add(this.contador);
+            this.GroupBox2.Controls.Add(this.laempresa);
+            this.GroupBox2.Controls.Add(this.director);
+            this.GroupBox2.Controls.Add(this.metodoprecio);
+            // groupBox5: controles
+            this.groupBox5.Controls.Add(this.menuStrip2);
+            this.groupBox5.Controls.Add(this.label36);
+            this.groupBox5.Controls.Add(this.finder);
+            this.groupBox5.Controls.Add(this.label37);
+            this.groupBox5.Controls.Add(this.fechainventario);
+            this.groupBox5.Controls.Add(this.label38);
+            this.groupBox5.Controls.Add(this.fechafinal);
+            this.groupBox5.Controls.Add(this.label39);
+            this.groupBox5.Controls.Add(this.findline);
+            this.groupBox5.Controls.Add(this.label41);
+            this.groupBox5.Controls.Add(this.findsub);
+            this.groupBox5.Controls.Add(this.label42);
+            this.groupBox5.Controls.Add(this.marca2);
+            this.groupBox5.Controls.Add(this.label50);
+            this.groupBox5.Controls.Add(this.pwdinv);
+            this.groupBox5.Controls.Add(this.checkBox1);
+            this.groupBox5.Controls.Add(this.checkBox2);
+            this.groupBox5.Controls.Add(this.checkBox3);
+            this.groupBox5.Controls.Add(this.modoexis);
+            this.groupBox5.Controls.Add(this.modomatriz);
+            this.groupBox5.Controls.Add(this.button13);
+            this.groupBox5.Controls.Add(this.gridalmacen);
+            this.groupBox5.Controls.Add(this.gridinvent);
+            // groupBox1: controles
+            this.groupBox1.Controls.Add(this.gridclientes);
             // groupBox4: controles
-            this.groupBox4.Controls.Add(this.label7);
             this.groupBox4.Controls.Add(this.p1);
-            this.groupBox4.Controls.Add(this.label8);
             this.groupBox4.Controls.Add(this.p2);
-            this.groupBox4.Controls.Add(this.label9);
             this.groupBox4.Controls.Add(this.p3);
-            this.groupBox4.Controls.Add(this.label10);
             this.groupBox4.Controls.Add(this.p4);
-            this.groupBox4.Controls.Add(this.label11);
             this.groupBox4.Controls.Add(this.p5);
-            this.groupBox4.Controls.Add(this.label12);
             this.groupBox4.Controls.Add(this.p6);
-            this.groupBox4.Controls.Add(this.label13);
             this.groupBox4.Controls.Add(this.p7);
-            this.groupBox4.Controls.Add(this.label14);
             this.groupBox4.Controls.Add(this.p8);
-            this.groupBox4.Controls.Add(this.label15);
             this.groupBox4.Controls.Add(this.p9);
-            this.groupBox4.Controls.Add(this.label16);
             this.groupBox4.Controls.Add(this.p10);
-            this.groupBox4.Controls.Add(this.label17);
             this.groupBox4.Controls.Add(this.textBox11);
             this.groupBox4.Controls.Add(this.textBox12);
             this.groupBox4.Controls.Add(this.label33);
@@ -1576,6 +1580,10 @@ namespace test2
             this.groupBox4.Controls.Add(this.contador2);
             this.groupBox4.Controls.Add(this.procesados);
             this.groupBox4.Controls.Add(this.nolocalizados);
+            this.groupBox4.Controls.Add(this.label53);
+            this.groupBox4.Controls.Add(this.label54);
+            this.groupBox4.Controls.Add(this.label55);
+            this.groupBox4.Controls.Add(this.label56);
             // eventos
             this.insertaToolStripMenuItem.Click += new System.EventHandler(this.insertaToolStripMenuItem_Click);
             this.transferenciaEntreArticulosToolStripMenuItem.Click += new System.EventHandler(this.transferenciaEntreArticulosToolStripMenuItem_Click);
@@ -1640,6 +1648,9 @@ namespace test2
             this.findline.SelectedIndexChanged += new System.EventHandler(this.findline_SelectedIndexChanged);
             this.grabarInventairoToolStripMenuItem.Click += new System.EventHandler(this.grabarInventairoToolStripMenuItem_Click);
             this.codigoBarrasToolStripMenuItem1.Click += new System.EventHandler(this.codigoBarrasToolStripMenuItem1_Click);
+            this.descripcionToolStripMenuItem.Click += new System.EventHandler(this.descripcionToolStripMenuItem_Click);
+            this.codigoToolStripMenuItem.Click += new System.EventHandler(this.codigoToolStripMenuItem_Click);
+            this.claveToolStripMenuItem.Click += new System.EventHandler(this.claveToolStripMenuItem_Click);
             this.matrizXLSXToolStripMenuItem.Click += new System.EventHandler(this.matrizXLSXToolStripMenuItem_Click);
             this.button12.Click += new System.EventHandler(this.button12_Click);
             this.articuloEnVideoToolStripMenuItem.Click += new System.EventHandler(this.articuloEnVideoToolStripMenuItem_Click);
@@ -1694,17 +1705,16 @@ namespace test2
             this.emailToolStripMenuItem.Click += new System.EventHandler(this.emailToolStripMenuItem_Click);
             this.transferenciaPersonalToolStripMenuItem.Click += new System.EventHandler(this.transferenciaPersonalToolStripMenuItem_Click);
             // produc
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(1430, 750);
-            this.Controls.Add(this.GroupBox2);
-            this.Controls.Add(this.groupBox5);
             this.Controls.Add(this.groupBox3);
             this.Controls.Add(this.groupBox8);
             this.Controls.Add(this.groupBox9);
-            this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.groupBox7);
             this.Controls.Add(this.groupBox6);
+            this.Controls.Add(this.GroupBox2);
+            this.Controls.Add(this.groupBox5);
+            this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.groupBox4);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
@@ -1717,22 +1727,22 @@ namespace test2
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ocupado)).EndInit();
-            this.GroupBox2.ResumeLayout(false);
-            this.GroupBox2.PerformLayout();
-            this.groupBox5.ResumeLayout(false);
-            this.groupBox5.PerformLayout();
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
             this.groupBox8.ResumeLayout(false);
             this.groupBox8.PerformLayout();
             this.groupBox9.ResumeLayout(false);
             this.groupBox9.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
             this.groupBox7.ResumeLayout(false);
             this.groupBox7.PerformLayout();
             this.groupBox6.ResumeLayout(false);
             this.groupBox6.PerformLayout();
+            this.GroupBox2.ResumeLayout(false);
+            this.GroupBox2.PerformLayout();
+            this.groupBox5.ResumeLayout(false);
+            this.groupBox5.PerformLayout();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
             this.groupBox4.ResumeLayout(false);
             this.groupBox4.PerformLayout();
             this.menuStrip1.ResumeLayout(false);

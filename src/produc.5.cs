@@ -24,7 +24,7 @@ namespace test2
 		{
 			if (this.finder.Text == "")
 			{
-				MessageBox.Show("cuidado selecciona el almacen a generar el reporte de inventario");
+				MessageBox.Show("cuidado selecciona el almacen a generar el reporte de inventario"); return;
 			}
 			Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
 			object obj = Type.Missing;

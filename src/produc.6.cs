@@ -205,7 +205,7 @@ namespace test2
             milibreria.checafechamex(fecha2);
             fecha2 = milibreria.fechamex;
 
-            dt1 = milibreria.readdataset("select * from articul_almacen where almacen='" + finder.Text + "' order by idarticul", "articul_almacen");
+            dt1 = milibreria.readdataset("select * from articul_almacen where almacen='" + finder.Text + "' and usuario='" + milibreria.Usuario + "' order by idarticul", "articul_almacen");
 
             Microsoft.Office.Interop.Excel.Application ap;
             object oMissing;

@@ -73,8 +73,8 @@ namespace test2
                                         contador.Text = "Registro " + rCnt.ToString() + " de " + Rango.Rows.Count.ToString();
                                         contador.Refresh();
                                         ocupado.Refresh();
-                                        largo = Rango.Cells[rCnt, 0].Value2.ToString().Length;
-                                        string codigo = Rango.Cells[rCnt, 0].Value2.ToString().Substring(0, largo);
+                                        largo = Rango.Cells[rCnt, 1].Value2.ToString().Length;
+                                        string codigo = Rango.Cells[rCnt, 1].Value2.ToString().Substring(0, largo);
                                         string descripcion = Rango.Cells[rCnt, 2].Value2.ToString();
                                         string costo = milibreria.retornanumero(Rango.Cells[rCnt, 3].Value2.ToString()).ToString();
                                         string precio = milibreria.retornanumero(Rango.Cells[rCnt, 4].Value2.ToString()).ToString();

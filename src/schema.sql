@@ -424,11 +424,11 @@ CREATE TABLE compras_autorizadas_prn (nofactura bigint, nocliente int, usuario v
 -- (comboseries lee noserie/descripcion; Module1.Consulta prefijo/tipodocumento) y los catalogos del SAT de los combos.
 ALTER TABLE pedidos ADD sline_desc varchar(50);
 CREATE TABLE articul_captura (
-  id int, nopedido int, nofactura int, nocliente int, nombrecliente varchar(244), rfc varchar(15),
-  linea int, slinea int, codigo varchar(30), clave varchar(20), descripcion varchar(1000), descripus varchar(255),
-  unidad varchar(50), cantidad decimal(18,4), costo decimal(18,4), precio1 decimal(18,6), precio2 decimal(18,4),
+  ID int, nopedido int, nofactura int, nocliente int, nombrecliente varchar(244), rfc varchar(15),
+  linea int, slinea int, codigo varchar(30), clave varchar(20), Descripcion varchar(1000), descripus varchar(255),
+  unidad varchar(50), Cantidad decimal(18,4), costo decimal(18,4), Precio1 decimal(18,6), precio2 decimal(18,4),
   precio3 decimal(18,4), margen decimal(18,4), maximo decimal(18,4), minimo decimal(18,4), existencia decimal(18,4),
-  iva decimal(12,4), ivaretenido decimal(18,2), isr decimal(18,2), isrretenido decimal(18,2), cedular decimal(18,4),
+  IVA decimal(12,4), ivaretenido decimal(18,2), isr decimal(18,2), isrretenido decimal(18,2), cedular decimal(18,4),
   impuesto varchar(10), tipofactor varchar(20), pago decimal(18,4), sumpago decimal(18,2), nvomto decimal(18,2),
   paridad decimal(18,4), totparidad decimal(18,4), moneda varchar(50), metodopago varchar(50), formapago varchar(50),
   diascred int, credito decimal(18,4), fechaalta datetime, fechafactura datetime, fechaultmov datetime,
@@ -441,7 +441,7 @@ CREATE TABLE articul_captura (
   centrocosto int, claveoc varchar(12), cuenta varchar(20), segcoment varchar(200), nopoliza int,
   global varchar(2), periocidad varchar(20), mes varchar(20), anio varchar(4), titulo varchar(250), usocfdi varchar(10),
   iva4 decimal(18,4), descuentodiva decimal(18,4), mtoseg decimal(18,2), seglinea varchar(250), line_desc varchar(100),
-  marcanum int, sline_desc varchar(50));
+  marcanum int, pago1 decimal(18,2), pago2 decimal(18,2), metodo2 varchar(10), sline_desc varchar(50));
 CREATE TABLE clientes_admin (nocli int, tipo varchar(20), nombre varchar(250), direccion varchar(150), colonia varchar(100),
   ciudad varchar(100), estado varchar(100), cp varchar(10), rfc varchar(15), usuario varchar(30), RegFiscal varchar(3),
   haysucursal varchar(2), email varchar(100), diascred int, numid varchar(40), telefono varchar(50), credito decimal(18,2), pais varchar(3));
@@ -517,3 +517,97 @@ INSERT INTO metodopago_cxp (id, descripcion) VALUES ('02', 'Cheque nominativo');
 INSERT INTO metodopago_cxp (id, descripcion) VALUES ('03', 'Transferencia electronica');
 CREATE TABLE codigospostales33 (codigopostal varchar(5), estado varchar(5), municipio varchar(5), localidad varchar(5), franja_fronteriza varchar(1));
 CREATE TABLE polhd_EVNOBEX (nopoliza bigint IDENTITY(1,1) NOT NULL, referencia varchar(100), fecha datetime, comentario varchar(200), debe decimal(18,2), haber decimal(18,2), tipo varchar(1), usuario varchar(30), noploperiodo int, remark varchar(200));
+-- pedido (issue 15): cuenta por cobrar de cada factura (generaconsecutivofactura inserta estas columnas)
+CREATE TABLE cobranza (id int IDENTITY(1,1), nick varchar(50), nopedido int, nocliente int, nombrecliente varchar(250), fechafactura datetime,
+  fechaentrega datetime, diascred int, metodopago varchar(50), formapago varchar(50), credito decimal(18,2), moneda varchar(50),
+  ivaretenido decimal(18,2), isrretenido decimal(18,2), montopago decimal(18,2), fechapago datetime, abonado decimal(18,2),
+  saldo decimal(18,2), nofactura int, usuario varchar(30));
+-- ctrlftp (issue 18): la consulta por periodo lee filesxml.blacklist; maketables (ada_CXP2) la agrega despues de "modo", que ya esta
+-- arriba en filesxml, y ese ALTER falla antes de llegar a blacklist
+ALTER TABLE filesxml ADD blacklist varchar(2);
+
+-- nomina (issue 16): conceptos de nomina de la plantilla (usuario PRUEBA) que nomina.checaconceptos copia a la empresa la primera vez
+-- que crea una nomina; la poliza de nomina (toolStripMenuItem1) toma de aqui la cuenta y la naturaleza de cada concepto
+INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (1, 'Sueldos, Salarios Rayas y Jornales', 0, 'N', '6100-0001-000', 'SUELDOS Y SALARIOS', 'Deudora', 'NOMINA', 'N', 'S', '', '001', '001', 'PRUEBA');
+INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (2, 'Subsidio para el empleo', 0, 'N', '1190-0001-000', 'SUBSIDIO AL EMPLEO', 'Deudora', 'NOMINA', 'N', 'S', '', '002', '002', 'PRUEBA');
+INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (3, 'ISR', 0, 'S', '2160-0001-000', 'ISR RETENIDO POR SALARIOS', 'Acreedora', 'NOMINA', 'N', 'S', '', '002', '002', 'PRUEBA');
+INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (4, 'IMSS', 0, 'S', '2170-0001-000', 'CUOTAS IMSS RETENIDAS', 'Acreedora', 'NOMINA', 'N', 'S', '', '001', '001', 'PRUEBA');
+INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (5, 'AGUINALDO', 0, 'N', '6100-0002-000', 'AGUINALDO', 'Deudora', 'NOMINA', 'N', 'S', '', '002', '002', 'PRUEBA');
+
+-- Planeacion, Schedule y Ordenes_Abiertas (issue 19)
+-- planeacion_rutas, dirc_origen_destino y gestion: "Verificar Tablas" (maketables) las crea sin columnas que estos
+-- formularios leen y graban (planeacion_rutas.ein al grabar un servicio; dirc_origen_destino.caseta_van/viaje_van en la
+-- orden de servicio PDF; gestion.id/mensaje/proyecto/fecha_max/modulo en el calendario de tickets). Van aquí con las
+-- columnas de maketables y esas; maketables ve que existen y las deja.
+CREATE TABLE planeacion_rutas (id int IDENTITY(1,1), noruta int, tipounidad varchar(100), servicio datetime, hora varchar(15), solicitante varchar(100), nick varchar(100), noos int, captura datetime, pre_trip datetime, key_pre varchar(40), post_trip datetime, key_post varchar(40), open_close varchar(2), input_output datetime, llave_IO varchar(40), gasautoriza varchar(5), shipment varchar(40), f_programa datetime, status varchar(15), casetas decimal(18,2), comision decimal(18,2), noeconomico varchar(20), fechaautorizado datetime, email_operador varchar(50), remolque varchar(20), kmsalida int, horasalida varchar(15), solicitudsalida datetime, fecha_fac datetime, nofactura varchar(20), fecha_cxc datetime, acusecxc varchar(20), terminoruta datetime, ret_servicio datetime, ret_hora varchar(15), TipoFigura varchar(20), monitoreo varchar(2), kmtermino int, horatermino varchar(15), ein varchar(40));
+CREATE TABLE dirc_origen_destino (id int IDENTITY(1,1), rfc varchar(14), o_name varchar(100), o_dir varchar(100), o_num varchar(10), o_rfc varchar(14), o_colonia varchar(50), o_pais varchar(3), o_cp varchar(6), o_edo varchar(40), o_ciudad varchar(40), o_loc varchar(6), o_muni varchar(6), d_rfc varchar(14), d_name varchar(100), d_dir varchar(100), d_num varchar(10), d_colonia varchar(50), d_pais varchar(3), d_cp varchar(6), d_edo varchar(40), d_ciudad varchar(40), d_loc varchar(6), d_muni varchar(6), nick varchar(40), o_codecol varchar(5), d_codecol varchar(5), distrec varchar(8), distrecret varchar(8), salida datetime, horasalida varchar(12), llegada datetime, horallegada varchar(12), totalmercancia varchar(4), unidadpeso varchar(4), bienes varchar(10), solicitante varchar(100), custodio decimal(18,2), internacional varchar(2), redondo varchar(2), segmento varchar(20), moneda varchar(15), horas varchar(15), ejecutivo varchar(40), comision decimal(18,2), casetas decimal(18,2), tarifa decimal(18,2), fechatarifa datetime, cliente varchar(100), o_numint varchar(30), d_numint varchar(30), concalculo varchar(2), rel_regreso int, ejecutivo2 varchar(4), caseta_van decimal(18,2), viaje_van decimal(18,2));
+CREATE TABLE gestion (consecutivo int IDENTITY(1,1), nick varchar(50), objetivo varchar(255), fecha datetime, atendido varchar(3), nick_destino varchar(50), nombre varchar(200), modo varchar(20), fecha_atencion datetime, tipo_dct varchar(40), nodct varchar(40), usuario varchar(50), hora varchar(10), fecha_termina datetime, titulo varchar(100), key_info varchar(90), telefono varchar(11), sms varchar(30), grupo varchar(40), id int, mensaje varchar(255), proyecto varchar(90), fecha_max datetime, modulo varchar(40));
+-- grupos de trabajo de la empresa (avisos de Planeacion y Ordenes_Abiertas, Proyectos); responsable='S' recibe el WhatsApp
+CREATE TABLE gestion_empresa (email varchar(100), nombre varchar(150), grupo varchar(40), telefono varchar(20), responsable varchar(1));
+-- usuarios de tickets (Schedule, base de tickets: conexion 3); domain_local = base de la empresa del usuario (vacia: la de
+-- quien envia); fototxt = foto JPG en base64 que el calendario pone en el dia del ticket
+CREATE TABLE user_gestion (nick varchar(100), nombre varchar(150), telefono varchar(20), grupo varchar(40), empresa varchar(100), domain_local varchar(250), fototxt text);
+-- respuestas y seguimiento de los tickets; modo P = pendiente, AS/CS = apertura/cierre de soporte por contestar (YAS/YCS contestados)
+CREATE TABLE gestion_seguimiento (consecutivo int IDENTITY(1,1), nick_origen varchar(100), fecha datetime, seguimiento varchar(255), nick_destino varchar(100), nombre varchar(200), key_info varchar(90), modo varchar(5), horastart datetime, tiempofin varchar(20));
+-- aviso de salida a ruta de una orden (Ordenes_Abiertas): modo S = salida, C = concluida
+CREATE TABLE carga_descarga (id int IDENTITY(1,1), noos varchar(20), modo varchar(2), fechamodo datetime, nick_moni varchar(50));
+-- ordenes de trabajo (orden de servicio PDF de Planeacion; cobranza le pone el numero de factura)
+CREATE TABLE ordentrabajo (id int IDENTITY(1,1), nombre_cliente varchar(250), origen varchar(100), destino varchar(100), descripcion varchar(250), email_operador varchar(50), noeconomico varchar(20), custodio varchar(20), modo varchar(1), open_close varchar(2), fechacaptura datetime, fechaautorizado datetime, fechaviaje datetime, km decimal(18,2), precio decimal(18,2), factura int);
+-- consumo de gas del celular por orden de servicio (orden de servicio PDF)
+CREATE TABLE consumogas (id int IDENTITY(1,1), noos int, km decimal(18,2), monto decimal(18,2), fecha datetime);
+-- catalogos del SAT de la carta porte (base central, readdataset2 conexion 2), con unas claves
+CREATE TABLE servicio_postal (cp varchar(5), colonia varchar(100), codigoedo varchar(3), localidad varchar(5), municipio varchar(5));
+CREATE TABLE colonia (c_colonia varchar(5), cp varchar(5), nombre varchar(100));
+CREATE TABLE municipio (clave varchar(5), code_estado varchar(3), descripcion varchar(150));
+CREATE TABLE c_ClaveUnidadPeso (clave varchar(5), nombre varchar(100));
+CREATE TABLE c_ClaveProdServCP (clave varchar(8), descripcion varchar(250));
+INSERT INTO servicio_postal (cp, colonia, codigoedo, localidad, municipio) VALUES ('64000', 'Monterrey Centro', 'NLE', '07', '039');
+INSERT INTO servicio_postal (cp, colonia, codigoedo, localidad, municipio) VALUES ('64000', 'Obispado', 'NLE', '07', '039');
+INSERT INTO colonia (c_colonia, cp, nombre) VALUES ('0001', '64000', 'Monterrey Centro');
+INSERT INTO colonia (c_colonia, cp, nombre) VALUES ('0002', '64000', 'Obispado');
+INSERT INTO municipio (clave, code_estado, descripcion) VALUES ('039', 'NLE', 'Monterrey');
+INSERT INTO c_ClaveUnidadPeso (clave, nombre) VALUES ('KGM', 'Kilogramo');
+INSERT INTO c_ClaveUnidadPeso (clave, nombre) VALUES ('XBX', 'Caja');
+INSERT INTO c_ClaveProdServCP (clave, descripcion) VALUES ('24121500', 'Cajas de empaque');
+INSERT INTO c_ClaveProdServCP (clave, descripcion) VALUES ('31161500', 'Tornillos');
+-- seed: el usuario admin en el grupo PLANEACION (responsable) y un segundo usuario de tickets del mismo grupo
+INSERT INTO gestion_empresa (email, nombre, grupo, telefono, responsable) VALUES ('admin@demo.example', 'ADMINISTRADOR', 'PLANEACION', '8110000000', 'S');
+INSERT INTO gestion_empresa (email, nombre, grupo, telefono, responsable) VALUES ('operaciones@demo.example', 'OPERACIONES', 'PLANEACION', '8110000001', 'N');
+INSERT INTO user_gestion (nick, nombre, telefono, grupo, empresa, domain_local, fototxt) VALUES ('admin@demo.example', 'ADMINISTRADOR', '8110000000', 'PLANEACION', 'DEMO', '', '/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAA0JCgsKCA0LCgsODg0PEyAVExISEyccHhcgLikxMC4pLSwzOko+MzZGNywtQFdBRkxOUlNSMj5aYVpQYEpRUk//2wBDAQ4ODhMREyYVFSZPNS01T09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT0//wAARCAAQABADASIAAhEBAxEB/8QAFQABAQAAAAAAAAAAAAAAAAAAAAX/xAAUEAEAAAAAAAAAAAAAAAAAAAAA/8QAFQEBAQAAAAAAAAAAAAAAAAAABQb/xAAUEQEAAAAAAAAAAAAAAAAAAAAA/9oADAMBAAIRAxEAPwCaAohj/9k=');
+INSERT INTO user_gestion (nick, nombre, telefono, grupo, empresa, domain_local, fototxt) VALUES ('operaciones@demo.example', 'OPERACIONES', '8110000001', 'PLANEACION', 'DEMO', '', '/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAA0JCgsKCA0LCgsODg0PEyAVExISEyccHhcgLikxMC4pLSwzOko+MzZGNywtQFdBRkxOUlNSMj5aYVpQYEpRUk//2wBDAQ4ODhMREyYVFSZPNS01T09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT0//wAARCAAQABADASIAAhEBAxEB/8QAFQABAQAAAAAAAAAAAAAAAAAAAAX/xAAUEAEAAAAAAAAAAAAAAAAAAAAA/8QAFQEBAQAAAAAAAAAAAAAAAAAABQb/xAAUEQEAAAAAAAAAAAAAAAAAAAAA/9oADAMBAAIRAxEAPwCaAohj/9k=');
+-- produc: duplica (Utileria > Duplicar) copia tambien articul.slinea a articul_almacen
+ALTER TABLE articul ADD slinea varchar(50);
+-- Compras3 (issue 11): el pago a proveedores lee de cada factura provisionada sus retenciones e IEPS
+ALTER TABLE poliza_itemIII ADD isrretenido decimal(18,2), ivaretenido decimal(18,2), ieps decimal(18,2), cedular decimal(18,2);
+
+-- Budgets y Proyectos (issue 20)
+-- numero de la orden de compra que Budgets "Generar OC" toma con @@IDENTITY; proveedores del presupuesto de cada empresa
+-- (Budgets lee "prov_" + usuario: aqui la de la empresa sembrada DEMO)
+CREATE TABLE noordencompra (id int IDENTITY(1,1) NOT NULL, nick varchar(30));
+CREATE TABLE prov_DEMO (noprov int, nombre varchar(250), usuario varchar(30), email varchar(100));
+-- proyectos: "Verificar Tablas" (maketables) la crea sin descompactado, que Proyectos lee y graba al desempacar los tickets
+-- de cada proyecto; va aqui con las columnas de maketables y esa, y maketables ve que existe y la deja
+CREATE TABLE proyectos (id int IDENTITY(1,1) NOT NULL, proyecto varchar(50), usuario varchar(60), cuenta varchar(18), subproyecto varchar(50), cliente int, abierto varchar(2), noticket varchar(20), fecha datetime, fechaini datetime, duracion int, presupuesto decimal(20,2), comentario varchar(100), desarrolla varchar(60), grupo varchar(40), seriada varchar(2), telefono varchar(14), descompactado varchar(2));
+-- Compras3 (issue 11): formas de pago de cuentas por pagar; Compras3 las lee de la base central (llenacombo2 conexion 2) y ningun codigo la crea alli (creartablas.make_cp, que nada llama, la crea en la de la empresa con estos renglones)
+CREATE TABLE metodopago_cxp (id int, descripcion varchar(40), clave varchar(2));
+INSERT into metodopago_cxp(id,descripcion,clave) values(1,'Efectivo','01');
+INSERT into metodopago_cxp(id,descripcion,clave) values(2,'Cheque','02');
+INSERT into metodopago_cxp(id,descripcion,clave) values(3,'Transferencia','03');
+INSERT into metodopago_cxp(id,descripcion,clave) values(4,'Tarjetas de Credito','04');
+INSERT into metodopago_cxp(id,descripcion,clave) values(5,'Monederos Electronicos','05');
+INSERT into metodopago_cxp(id,descripcion,clave) values(6,'Dinero Electronico','06');
+INSERT into metodopago_cxp(id,descripcion,clave) values(7,'Tarjetas Digitales','07');
+INSERT into metodopago_cxp(id,descripcion,clave) values(8,'Vales de despensa','08');
+INSERT into metodopago_cxp(id,descripcion,clave) values(9,'Bienes','09');
+INSERT into metodopago_cxp(id,descripcion,clave) values(10,'Servicio','10');
+INSERT into metodopago_cxp(id,descripcion,clave) values(11,'Por cuenta de tercero','11');
+INSERT into metodopago_cxp(id,descripcion,clave) values(12,'Dacion en pago','12');
+INSERT into metodopago_cxp(id,descripcion,clave) values(13,'Pago por Suberogacion','13');
+INSERT into metodopago_cxp(id,descripcion,clave) values(14,'Pago por consignacion','14');
+INSERT into metodopago_cxp(id,descripcion,clave) values(15,'Condonacion','15');
+INSERT into metodopago_cxp(id,descripcion,clave) values(16,'Cancelacion','16');
+INSERT into metodopago_cxp(id,descripcion,clave) values(17,'Compensacion','17');
+INSERT into metodopago_cxp(id,descripcion,clave) values(98,'NA','98');
+INSERT into metodopago_cxp(id,descripcion,clave) values(99,'Otros','99');
+-- ctrlftp (issue 18): las provisiones de facturas web (button21) buscan al proveedor de prov_<usuario> por su rfc
+ALTER TABLE prov_DEMO ADD rfc varchar(50);

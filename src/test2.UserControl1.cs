@@ -674,7 +674,7 @@ namespace test2
         private void articulosToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             DataTable dataTable = new DataTable();
-            dataTable = this.milibreria.readdataset("select * from articul_almacen where almacen='" + this.finder.Text.Replace("'", "''") + "' order by codigo", "articul_almacen");
+            dataTable = this.milibreria.readdataset("select * from articul_almacen where almacen='" + this.finder.Text.Replace("'", "''") + "' and usuario='" + this.milibreria.Usuario + "' order by codigo", "articul_almacen");
             if (dataTable.Rows.Count == 0)
             {
                 MessageBox.Show("no hay informacion disponible...");

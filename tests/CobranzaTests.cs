@@ -15,6 +15,9 @@ public class CobranzaTests
 
     static cobranza Abre()
     {
+        // el proxy de cancelación lee su dirección al cargarse: en el anfitrión de pruebas (Mono), después del primer proxy
+        // (el del timbrado) AppSettings queda vacío; se carga antes, como en el programa donde la configuración sí está
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(test2.SifeiCancelacionCfdi332018Produccion.Cancelacion).TypeHandle);
         if (!tablas)
         {
             MaketablesTests.Verifica("checking", "N", "1", "1", "1", "1", "1").Close();
@@ -29,6 +32,9 @@ public class CobranzaTests
             Programa.Sql("insert into banco(banco,cuenta,usuario,ctacontable,desccontable,saldofin,rfcbanco) values ('BANAMEX','0123456789','DEMO','1102-0001-000','BANCO DEMO',0,'BNM840515VB1')");
             Programa.Sql("insert into clientes_admin(nocli,nombre,direccion,colonia,cp,rfc,usuario,RegFiscal,email,diascred) values (7,'CLIENTE SIETE SA DE CV','CALLE 7','CENTRO','64000','CSI010101AB1','DEMO','601','cliente7@demo.example',30)");
         }
+        object o; while (Programa.Respuestas.TryDequeue(out o)) { }
+        foreach (var v in Application.OpenForms.OfType<cobranza>().ToArray()) { v.Close(); v.Dispose(); }   // la de una prueba anterior que no terminó
+        Application.DoEvents();
         var f = Programa.Entrar();
         Programa.Menu(f, "cuentasXCobrarToolStripMenuItem");
         return Programa.Abierto<cobranza>();
@@ -46,7 +52,35 @@ public class CobranzaTests
     }
 
     static T C<T>(cobranza c, string nombre) => Programa.Campo<T>(c, nombre);
+
+    // responde el OpenFileDialog de Mono que abre la forma con la ruta dada (la escribe y oprime Abrir)
+    static void EligeArchivo(string ruta)
+    {
+        var t = new Timer { Interval = 200 };
+        t.Tick += (s, e) =>
+        {
+            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
+            if (dlg == null) return;
+            t.Stop();
+            t.Dispose();
+            var campo = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var fd = dlg.GetType().GetFields(campo | System.Reflection.BindingFlags.Public).Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
+        };
+        t.Start();
+    }
     static void Menu(cobranza c, string item) { C<ToolStripMenuItem>(c, item).PerformClick(); Application.DoEvents(); }
+    // el usuario abre la pestaña del botón (un botón que no se ve no responde) y lo oprime
+    static void Boton(cobranza c, string boton)
+    {
+        var b = C<Button>(c, boton);
+        for (Control p = b.Parent; p != null; p = p.Parent)
+            if (p is TabPage) C<TabControl>(c, "tabControl1").SelectedTab = (TabPage)p;
+        Application.DoEvents();
+        b.PerformClick();
+        Application.DoEvents();
+    }
     static string[] Mensajes() { lock (Programa.Mensajes) return Programa.Mensajes.ToArray(); }
 
     // elige al cliente, lista sus facturas timbradas y selecciona la factura n (columna Seleccionar)
@@ -65,7 +99,7 @@ public class CobranzaTests
     // captura el pago de lo seleccionado y lo graba (menú Grabar pago)
     static void Paga(cobranza c, string monto)
     {
-        C<Button>(c, "button19").PerformClick();     // revisa el régimen del cliente y muestra los datos del pago
+        Boton(c, "button19");     // revisa el régimen del cliente y muestra los datos del pago
         C<TextBox>(c, "monto").Text = monto;
         C<TextBox>(c, "fecdeposito").Text = DateTime.Today.ToString("dd/MM/yyyy");
         C<ComboBox>(c, "metodo").Text = "TRANSFERENCIA";
@@ -88,7 +122,7 @@ public class CobranzaTests
         var g = C<DataGridView>(c, "gridcobra");
         Assert.Contains(g.Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells["nofactura"].Value.ToString() == n.ToString());
         Assert.Equal("cliente7@demo.example", C<TextBox>(c, "email").Text);
-        c.Show(); Application.DoEvents();
+        for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
         System.Diagnostics.Process.Start("/bin/sh", "-c \"import -window root /tmp/m13-cobranza.png\"").WaitForExit();
         c.Close();
     }
@@ -121,7 +155,7 @@ public class CobranzaTests
         var c = Abre();
         int n = Factura();
         EligeFactura(c, n);
-        C<Button>(c, "button19").PerformClick();
+        Boton(c, "button19");
         C<TextBox>(c, "monto").Text = "100";
         C<TextBox>(c, "fecdeposito").Text = "";
         Menu(c, "toolStripMenuItem1");
@@ -140,7 +174,7 @@ public class CobranzaTests
         C<ComboBox>(c, "comboBox10").SelectedValue = "PPD";
         C<ComboBox>(c, "comboBox11").SelectedValue = "MXN";
         try { Menu(c, "toolStripMenuItem22"); }
-        catch (System.ComponentModel.Win32Exception) { }   // abrir el PDF del complemento: esta máquina no tiene visor
+        catch (System.ComponentModel.Win32Exception) { c.Enabled = true; }   // abrir el PDF del complemento: esta máquina no tiene visor (en Windows se abre y la forma vuelve a habilitarse)
     }
 
     [Fact]
@@ -176,6 +210,223 @@ public class CobranzaTests
         Assert.Equal(comp, Programa.Sql("select pedido from mov_cobros where nofactura=" + n).Rows[0][0].ToString());
         Assert.True(File.Exists(Directorio(c) + "complemento" + Convert.ToInt32(comp).ToString("000000") + ".pdf"));
         Assert.Equal(9, Convert.ToInt32(Programa.Sql("select timbres from empresa where usuario='DEMO'").Rows[0][0]));
+        c.Close();
+    }
+
+    // un pago grabado y timbrado de una factura nueva; regresa el número de complemento
+    static string PagoTimbrado(cobranza c, out int n)
+    {
+        Programa.Sql("update empresa set timbres=10 where usuario='DEMO'");   // la prueba compra sus timbres
+        n = Factura();
+        EligeFactura(c, n);
+        Paga(c, "1160");
+        Timbra(c);
+        return C<TextBox>(c, "consecutivo").Text;
+    }
+
+    [Fact]
+    public void ReimprimirElComplementoPorSuNumero()
+    {
+        var c = Abre();
+        string comp = PagoTimbrado(c, out int n);
+        string pdf = Directorio(c) + "complemento" + Convert.ToInt32(comp).ToString("000000") + ".pdf";
+        File.Delete(pdf);
+        Programa.Respuestas.Enqueue(comp);   // número de complemento
+        try { Menu(c, "testToolStripMenuItem"); }
+        catch (System.ComponentModel.Win32Exception) { }
+        Assert.True(new FileInfo(pdf).Length > 1000);
+        Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+        c.Close();
+    }
+
+    [Fact]
+    public void CancelarElComplementoEnElPacConSuPassword()
+    {
+        var c = Abre();
+        string comp = PagoTimbrado(c, out int n);
+        var g = C<DataGridView>(c, "gridcomplemento");
+        Menu(c, "cancelacionComplementoToolStripMenuItem");
+        Assert.Equal(7, C<TabControl>(c, "tabControl1").SelectedIndex);
+        int r = g.Rows.Cast<DataGridViewRow>().First(x => !x.IsNewRow && x.Cells["mynumero"].Value.ToString() == comp).Index;
+        g.CurrentCell = g.Rows[r].Cells["deletes"];
+        Programa.Llama(c, "gridcomplemento_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["deletes"].Index, r));
+        Programa.Respuestas.Enqueue("otro");
+        Boton(c, "button1");
+        Assert.NotEqual("C", Programa.Sql("select status from complemento_cobranza_cfdi where mynumero=" + comp).Rows[0][0].ToString());   // otro password: no cancela
+        Programa.Respuestas.Enqueue("void");
+        Boton(c, "button1");
+        Assert.True("C" == Programa.Sql("select status from complemento_cobranza_cfdi where mynumero=" + comp).Rows[0][0].ToString(), string.Join("|", Mensajes()));
+        Assert.True(File.Exists(Directorio(c) + "CANCELCOMPL" + Convert.ToInt32(comp).ToString("000000") + ".xml"));
+        Assert.Equal(8, Convert.ToInt32(Programa.Sql("select timbres from empresa where usuario='DEMO'").Rows[0][0]));
+        c.Close();
+    }
+
+    [Fact]
+    public void RegistrarUnComplementoAMano()
+    {
+        var c = Abre();
+        int n = Factura();
+        C<TextBox>(c, "qfactura").Text = n.ToString();
+        C<TextBox>(c, "tcompl").Text = "9000" + n;
+        C<TextBox>(c, "tfact").Text = n.ToString();
+        C<TextBox>(c, "tuuid").Text = "AAAAAAAA-BBBB-CCCC-DDDD-EEEEEEEEEEEE";
+        Boton(c, "button10");
+        var reg = Programa.Sql("select * from complemento_cobranza_cfdi where mynumero=9000" + n);
+        Assert.Equal("AAAAAAAA-BBBB-CCCC-DDDD-EEEEEEEEEEEE", reg.Rows[0]["uuid"].ToString());
+        Assert.Equal("AAAAAAAA-BBBB-CCCC-DDDD-EEEEEEEEEEEE", C<TextBox>(c, "lcomplesel").Text);
+        c.Close();
+    }
+
+    [Fact]
+    public void CancelarElDepositoPonePagoEnCeroYBorraLosCobros()
+    {
+        var c = Abre();
+        int n = Factura();
+        EligeFactura(c, n);
+        Paga(c, "1160");
+        C<CheckBox>(c, "checkBox1").Checked = true;   // también las pagadas
+        EligeFactura(c, n);
+        Programa.Respuestas.Enqueue("void");
+        Menu(c, "cancelarDepositoToolStripMenuItem1");
+        Assert.Equal(0m, Convert.ToDecimal(Programa.Sql("select pago from pedidos where nofactura=" + n).Rows[0][0]));
+        Assert.Equal(0, Programa.Sql("select * from mov_cobros where nofactura=" + n).Rows.Count);
+        Assert.Contains(Programa.Sql("select operacion from LogFile").Rows.Cast<DataRow>(), x => x[0].ToString() == "depo 0:Fac-" + n);
+        c.Close();
+    }
+
+    [Fact]
+    public void CancelarYBorrarLaFacturaSoloEnElPrograma()
+    {
+        var c = Abre();
+        int n = Factura(), m = Factura();
+        C<TextBox>(c, "qfactura").Text = n.ToString();
+        Programa.Respuestas.Enqueue("Cancel");
+        Menu(c, "cancelarFacturaToolStripMenuItem1");
+        Assert.Equal("C", Programa.Sql("select tipo from pedidos where nofactura=" + n).Rows[0][0].ToString());
+        C<TextBox>(c, "qfactura").Text = m.ToString();
+        C<TextBox>(c, "lseriefac").Text = "";
+        Programa.Respuestas.Enqueue("otro");
+        Menu(c, "borrarFacturaToolStripMenuItem");
+        Assert.Equal(1, Programa.Sql("select * from pedidos where nofactura=" + m).Rows.Count);
+        Programa.Respuestas.Enqueue("Erase");
+        Menu(c, "borrarFacturaToolStripMenuItem");
+        Assert.Equal(0, Programa.Sql("select * from pedidos where nofactura=" + m).Rows.Count);
+        c.Close();
+    }
+
+    [Fact]
+    public void CarteraTreintaSesentaNoventa()
+    {
+        var c = Abre();
+        int n = Factura();
+        Programa.Sql("update pedidos set fechafactura='" + DateTime.Today.AddDays(-45).ToString("MM/dd/yyyy") + "' where nofactura=" + n);
+        Programa.Respuestas.Enqueue("SI");
+        Boton(c, "button11");
+        var m = Programa.Sql("select * from cobranza_matriz where nofactura=" + n);
+        Assert.Equal(45, Convert.ToInt32(m.Rows[0]["a60"]));
+        Assert.Equal(1160m, Convert.ToDecimal(m.Rows[0]["m60"]));
+        Assert.Equal(0, Convert.ToInt32(m.Rows[0]["a30"]));
+        Boton(c, "button12");
+        Assert.Contains(C<DataGridView>(c, "gridcal").Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells[1].Value.ToString() == n.ToString());
+        c.Close();
+    }
+
+    [Fact]
+    public void EstadoDeCuentaYCartasDeCobranzaEnPdf()
+    {
+        var c = Abre();
+        int n = Factura();
+        Programa.Sql("insert into parcialidad(nofactura,usuario,nick,monto,fecha,cuantos,de,pago) values (" + n + ",'DEMO','admin',1160,'" + DateTime.Today.ToString("MM/dd/yyyy") + "',1,2,580)");
+        Directory.CreateDirectory(Directorio(c));
+        new System.Drawing.Bitmap(10, 10).Save(Directorio(c) + "logo2.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+        new System.Drawing.Bitmap(10, 10).Save(Directorio(c) + "footer.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+        Menu(c, "toolStripMenuItem2");
+        C<ComboBox>(c, "cbocli").SelectedValue = "CSI010101AB1";
+        try { Menu(c, "statementToolStripMenuItem"); }
+        catch (System.ComponentModel.Win32Exception) { }
+        string st = Directorio(c) + "Statement_CSI010101AB1.pdf";
+        Assert.True(new FileInfo(st).Length > 1000);
+        Assert.StartsWith("%PDF", File.ReadAllText(st).Substring(0, 4));
+        Menu(c, "cobranzaPDFCartaToolStripMenuItem");
+        string carta = Directorio(c) + "cxc" + n.ToString("000000") + "-1.pdf";
+        Assert.True(new FileInfo(carta).Length > 1000);
+        Assert.StartsWith("%PDF", File.ReadAllText(carta).Substring(0, 4));
+        c.Close();
+    }
+
+    [Fact]
+    public void ReporteCsvDeLaCobranzaDelCliente()
+    {
+        var c = Abre();
+        int n = Factura();
+        Menu(c, "toolStripMenuItem2");
+        C<ComboBox>(c, "cbocli").SelectedValue = "CSI010101AB1";
+        Directory.CreateDirectory("c:/galbelix");   // la carpeta de la instalación (en Mono, c:\\galbelix es relativa a la carpeta actual)
+        try { Menu(c, "cSVToolStripMenuItem"); }
+        catch (System.ComponentModel.Win32Exception) { }
+        string csv = File.ReadAllText("c:\\galbelix\\cobranza.csv");
+        Assert.True(csv.Contains("|" + n + "|"), csv);
+        c.Close();
+    }
+
+    [Fact]
+    public void ComprobanteDePagoSubeYBajaPorFtpByteAByte()
+    {
+        var c = Abre();
+        int n = Factura();
+        Programa.Sql("delete from pwd_ftp");
+        Programa.Sql("insert into pwd_ftp(servidor,elpwd) values ('127.0.0.1','x')");
+        Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "portal.example", "wwwroot", "docs"));
+        string origen = Path.Combine(Programa.Datos, "comprobante" + n + ".pdf");
+        var bytes = Enumerable.Range(0, 4096).Select(i => (byte)(i * 7 % 256)).ToArray();   // binario: no es texto
+        File.WriteAllBytes(origen, bytes);
+        C<TextBox>(c, "qfactura").Text = n.ToString();
+        Boton(c, "button24");                  // muestra los comprobantes de pago
+        EligeArchivo(origen);                  // el archivo que elige el usuario
+        Boton(c, "button28");
+        Application.DoEvents();
+        Assert.True(1 == Programa.Sql("select * from archivos where tipo_doc='Comprobante' and id_factura=" + n).Rows.Count, string.Join("|", Mensajes()));
+        Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(Programa.Datos, "ftp", "portal.example", "wwwroot", "docs", "Comprobantes", n.ToString(), "comprobante" + n + ".pdf")));
+        Directory.CreateDirectory("c:/galbelix/facturas/Comprobante/" + n);   // en Mono CreateDirectory no traduce las '\\' del código
+        Boton(c, "button24");
+        try { Boton(c, "button29"); }
+        catch (System.ComponentModel.Win32Exception) { }
+        Assert.Equal(bytes, File.ReadAllBytes("c:\\galbelix\\facturas\\Comprobante\\" + n + "\\comprobante" + n + ".pdf"));
+        c.Close();
+    }
+
+    [Fact]
+    public void DireccionesDeCartaPorte()
+    {
+        var c = Abre();
+        var dtcp = C<DataTable>(c, "dtcp");
+        dtcp.Clear();
+        var r = dtcp.NewRow();
+        foreach (DataColumn col in dtcp.Columns) r[col] = col.ColumnName.ToUpper();
+        r["factura"] = "777"; r["kmorigen"] = "15";
+        dtcp.Rows.Add(r);
+        Boton(c, "button20");
+        var o = Programa.Sql("select * from OyDCartaPorte where factura='777'");
+        Assert.Equal("DIRORIGEN", o.Rows[0]["dirorigen"].ToString());
+        Programa.Respuestas.Enqueue((Convert.ToInt32(o.Rows[0]["id"]) - 1).ToString());
+        Boton(c, "button21");
+        Assert.Equal(1, Programa.Sql("select * from dirc_origen_destino where o_name='DIRORIGEN' and distrec=15").Rows.Count);
+        c.Close();
+    }
+
+    [Fact]
+    public void CopiarFacturasDelSegundoServidor()
+    {
+        var c = Abre();
+        Programa.Sql("insert into pedidos(nopedido,nofactura,nocliente,nombrecliente,fechafactura,iva,pago,usuario,precio2,fechaalta,margen,qserie,serie,minimo,maximo,descripcion) values (88001, 88001, 9, 'CLIENTE DEMO REMOTO', '01/15/2026', 0.16, 0, 'cliente_demo', 580, '01/15/2026', 0, 'A', '0', 0, 0, 'FLETE REMOTO')", "<database>");
+        string antes = milibreria.Usuario;
+        milibreria.Usuario = "usuario_admin";   // sólo ese usuario copia
+        try { Boton(c, "button9"); }
+        finally { milibreria.Usuario = antes; }
+        var p = Programa.Sql("select * from pedidos where nofactura=88001");
+        Assert.True(p.Rows.Count == 1, string.Join("|", Mensajes()));
+        Assert.Equal("CLIENTE DEMO REMOTO", p.Rows[0]["nombrecliente"].ToString());
+        Assert.Equal("cliente_demo", p.Rows[0]["usuario"].ToString());
         c.Close();
     }
 }

@@ -16,7 +16,6 @@ public class Compras3Tests
 
     static bool preparado;
 
-    // Las tablas que "Verificar Tablas" (maketables) y creartablas.make_cp crean, por su propio codigo; un proveedor,
     // las cuentas de compras, un banco con su cuenta contable y los conceptos de compras de la empresa.
     static void Prepara()
     {
@@ -24,17 +23,23 @@ public class Compras3Tests
         preparado = true;
         var mk = new maketables();
         Programa.Llama(mk, "crearproveedor", milibreria.tablaproveedores);
+        Programa.Respuestas.Enqueue("100");
         Programa.Llama(mk, "contador_prov", milibreria.tablacontadorprov);
         Programa.Respuestas.Enqueue("1000");
         Programa.Llama(mk, "contador_poliza", milibreria.contador_poliza);
         Programa.Llama(mk, "modifica_nom_conceptos");
         mk.Dispose();
-        typeof(Form1).Assembly.GetType("test2.creartablas").GetMethod("make_cp").Invoke(null, null);
         Sql("insert into proveedores(noprov,nombre,rfc,cuenta,descuenta,diascred,usuario) values (7,'ACEROS DEL NORTE SA','ANO010101AA1','2100-0001-000','ACEROS DEL NORTE SA',30,'DEMO')");
         Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('5100-0001-000','COMPRAS GENERALES','S','DEMO','','Deudora')");
         Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('1180-0001-000','IVA POR ACREDITAR','S','DEMO','','Deudora')");
         Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('2100-0001-000','ACEROS DEL NORTE SA','S','DEMO','','Acreedora')");
+        foreach (var k in new[] { "2160-0001-000|ISR RETENIDO", "2170-0001-000|IVA RETENIDO", "7000-0001-000|PERDIDA CAMBIARIA", "7100-0001-000|UTILIDAD CAMBIARIA" })
+            Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('" + k.Split('|')[0] + "','" + k.Split('|')[1] + "','S','DEMO','','Acreedora')");
         Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('1120-0001-000','BANCO DEMO 1234','S','DEMO','','Deudora')");
+        foreach (var k in new[] { "PROVEEDORES|2100-0001-000", "COMPRAS|5100-0001-000", "IVA 16%|1180-0001-000", "IVA 16% ACRED|1180-0001-000", "CK|1120-0001-000",
+                                 "ISRHON|2160-0001-000", "IVA HON|1180-0001-000", "IVARETARRE|2170-0001-000", "PC|7000-0001-000", "UC|7100-0001-000" })
+            Sql("insert into nom_conceptos(clave,concepto,cuenta,descripcion,tipo,usuario) values ('" + k.Split('|')[0] + "','" + k.Split('|')[0] + "','" + k.Split('|')[1] + "','" + k.Split('|')[0] + "','COMPRAS','DEMO')");
+        Sql("insert into articulo_proveedor(idart,descripcion,noprov,proveedor,codprov,precio,usuario,rfc,cuenta,desccuenta) values (1,'TORNILLO',7,'ACEROS DEL NORTE SA','31161500',12.5,'DEMO','ANO010101AA1','5100-0001-000','COMPRAS GENERALES')");
         Sql("insert into banco(banco,cuenta,usuario,ctacontable,desccontable,moneda) values ('BANORTE','1234','DEMO','1120-0001-000','BANCO DEMO 1234','MXN')");
     }
 
@@ -44,8 +49,11 @@ public class Compras3Tests
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
         Programa.Iniciar();
+        foreach (var abierta in Application.OpenForms.OfType<Compras3>().ToList()) abierta.Close();
         var f = Programa.Entrar();
         Prepara();
+        // la empresa con contabilidad (empresa.ctaisr = 'Si' en el login): poliza y permisos contables
+        milibreria.accesoacontabilidad = "Si";
         if (modo == null)
         {
             Programa.Menu(f, "cXP32ToolStripMenuItem");
@@ -54,6 +62,7 @@ public class Compras3Tests
         // como ctrlftp: el modo en milibreria.modada_cxp y la forma nueva
         milibreria.modada_cxp = modo;
         var c = new Compras3();
+        milibreria.modada_cxp = "";
         c.Show();
         Application.DoEvents();
         return c;
@@ -63,6 +72,69 @@ public class Compras3Tests
 
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }
 
+
+    // responde el OpenFileDialog que abre la forma con la ruta dada (la escribe y oprime Abrir)
+    static void EligeArchivo(string ruta)
+    {
+        var t = new Timer { Interval = 200 };
+        t.Tick += (s, e) =>
+        {
+            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
+            if (dlg == null) return;
+            t.Stop();
+            t.Dispose();
+            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
+            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
+        };
+        t.Start();
+    }
+
+    static void Menu(Compras3 c, string item)
+    {
+        C<ToolStripMenuItem>(c, item).PerformClick();
+        Application.DoEvents();
+    }
+
+    // un CFDI 4.0 timbrado del proveedor sembrado: 10 piezas a 12.50 con IVA 16% (subtotal 125, total 145)
+    static string Factura(string folio, string tipo = "I", string rfc = "ANO010101AA1")
+    {
+        string archivo = Path.Combine(Programa.Datos, "cxp" + folio + ".xml");
+        File.WriteAllText(archivo, @"<?xml version=""1.0"" encoding=""utf-8""?>
+<cfdi:Comprobante xmlns:cfdi=""http://www.sat.gob.mx/cfd/4"" xmlns:tfd=""http://www.sat.gob.mx/TimbreFiscalDigital"" Version=""4.0"" Serie=""A"" Folio=""" + folio + @""" Fecha=""2026-12-10T10:00:00"" FormaPago=""03"" NoCertificado=""00001000000500000000"" SubTotal=""125.00"" Moneda=""MXN"" Total=""145.00"" TipoDeComprobante=""" + tipo + @""" Exportacion=""01"" MetodoPago=""PPD"" LugarExpedicion=""64000"">
+  <cfdi:Emisor Rfc=""" + rfc + @""" Nombre=""ACEROS DEL NORTE SA"" RegimenFiscal=""601""/>
+  <cfdi:Receptor Rfc=""EDE010101AB1"" Nombre=""EMPRESA DEMO SA DE CV"" DomicilioFiscalReceptor=""64000"" RegimenFiscalReceptor=""601"" UsoCFDI=""G01""/>
+  <cfdi:Conceptos>
+    <cfdi:Concepto ClaveProdServ=""31161500"" NoIdentificacion=""TOR-9" + folio + @""" Cantidad=""10"" ClaveUnidad=""H87"" Unidad=""PZA"" Descripcion=""TORNILLO HEXAGONAL " + folio + @""" ValorUnitario=""12.50"" Importe=""125.00"" ObjetoImp=""02"">
+      <cfdi:Impuestos><cfdi:Traslados><cfdi:Traslado Base=""125.00"" Impuesto=""002"" TipoFactor=""Tasa"" TasaOCuota=""0.160000"" Importe=""20.00""/></cfdi:Traslados></cfdi:Impuestos>
+    </cfdi:Concepto>
+  </cfdi:Conceptos>
+  <cfdi:Impuestos TotalImpuestosTrasladados=""20.00""><cfdi:Traslados><cfdi:Traslado Base=""125.00"" Impuesto=""002"" TipoFactor=""Tasa"" TasaOCuota=""0.160000"" Importe=""20.00""/></cfdi:Traslados></cfdi:Impuestos>
+  <cfdi:Complemento><tfd:TimbreFiscalDigital Version=""1.1"" UUID=""" + Uuid(folio) + @""" FechaTimbrado=""2026-12-10T10:05:00"" RfcProvCertif=""SAT970701NN3"" NoCertificadoSAT=""00001000000500000001""/></cfdi:Complemento>
+</cfdi:Comprobante>");
+        return archivo;
+    }
+
+    static string Uuid(string folio) => "7A2B3C4D-" + folio.PadLeft(4, '0') + "-4222-8333-944455556666";
+
+    static void Guarda(string nombre)
+    {
+        File.WriteAllLines("/tmp/m11/" + nombre + ".txt", Programa.Mensajes.ToArray());
+    }
+
+    // Alta: tipo Provision, el XML elegido en el dialogo; la poliza queda en dataGridView1
+    static Compras3 Provision(string folio)
+    {
+        var c = Abre();
+        C<ComboBox>(c, "comboBox1").SelectedIndex = 0;
+        C<CheckBox>(c, "checkBox1").Checked = true;
+        EligeArchivo(Factura(folio));
+        Menu(c, "altaToolStripMenuItem");
+        return c;
+    }
+
     // ---------------- trabajos ----------------
 
     [Fact]
@@ -71,6 +143,138 @@ public class Compras3Tests
         var c = Abre();
         Assert.True(c.Visible);
         Assert.True(C<ComboBox>(c, "cbometodo").Items.Count > 0);
+        c.Close();
+    }
+
+    // la partida de la poliza de la factura dada con la cuenta dada: "debe/haber"
+    static string Partida(Compras3 c, string folio, string cuenta)
+    {
+        var g = C<DataGridView>(c, "dataGridView1");
+        var r = g.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => x.Cells["UUID"].Value?.ToString() == Uuid(folio) && x.Cells[3].Value?.ToString() == cuenta);
+        return r == null ? "" : Convert.ToDouble(r.Cells["Debe"].Value) + "/" + Convert.ToDouble(r.Cells["Haber"].Value);
+    }
+
+    [Fact]
+    public void AltaArmaLaPolizaDeProvision()
+    {
+        var c = Provision("501");
+        Guarda("alta");
+        File.WriteAllLines("/tmp/m11/alta-grid.txt", C<DataGridView>(c, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(x => x.FormattedValue))));
+        Assert.Equal("0/145", Partida(c, "501", "2100-0001-000"));
+        Assert.Equal("20/0", Partida(c, "501", "1180-0001-000"));
+        Assert.Equal("125/0", Partida(c, "501", "5100-0001-000"));
+        Assert.Equal("145.00", C<TextBox>(c, "tdebe").Text);
+        Assert.Equal("145.00", C<TextBox>(c, "thaber").Text);
+        c.Close();
+    }
+
+    [Fact]
+    public void ConsultaGrabaLaPoliza()
+    {
+        var c = Provision("502");
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Programa.Llama(c, "consultaToolStripMenuItem_Click");
+        Guarda("graba");
+        string poliza = C<Label>(c, "newpoliza").Text;
+        var renglones = Sql("select cuenta,debe,haber,nopoliza from poliza_itemIII where uuid='" + Uuid("502") + "'");
+        Assert.Equal(3, renglones.Rows.Count);
+        Assert.All(renglones.Rows.Cast<DataRow>(), r => Assert.Equal(poliza, r["nopoliza"].ToString()));
+        Assert.Equal(145m, renglones.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["haber"])));
+        c.Close();
+    }
+
+    // el archivo que ctrlftp marca para leer (leido = '9') con la factura dada
+    static void MarcaADA(string folio)
+    {
+        Sql("insert into filesxml(nombrefile,proveedor_cliente,cheque,usuario,factura,ruta,uuid,fechafac,monto,serie,tipo,rfc,tc,moneda,leido,readtype) values ('cxp" + folio + ".xml','ACEROS DEL NORTE SA','9','" +
+            milibreria.MiRFC + "','" + folio + "','" + Factura(folio) + "','" + Uuid(folio) + "','12/10/2026',145,'A','I','ANO010101AA1',1,'MXN','9','LP')");
+    }
+
+    [Fact]
+    public void ModoLPLeeLosArchivosDelADA()
+    {
+        Abre().Close();
+        MarcaADA("503");
+        milibreria.remarkAda_cxp = "ADA 503";
+        // c:\xmltmp: Mono crea la carpeta con el nombre tal cual ("c:\xmltmp") pero copia a "c:/xmltmp" (MONO_IOMAP)
+        Directory.CreateDirectory("c:/xmltmp");
+        var c = Abre("LP");
+        Guarda("lp");
+        Assert.Equal("Provision", C<ComboBox>(c, "comboBox1").Text);
+        Assert.Equal("0/145", Partida(c, "503", "2100-0001-000"));
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Programa.Llama(c, "consultaToolStripMenuItem_Click");
+        Assert.Equal("S", Sql("select leido from filesxml where uuid='" + Uuid("503") + "'").Rows[0][0].ToString());
+        Assert.Equal(3, Sql("select * from poliza_itemIII where uuid='" + Uuid("503") + "'").Rows.Count);
+        c.Close();
+    }
+
+    [Fact]
+    public void ModoLMArmaElFlujoConLosDatosDelPago()
+    {
+        Abre().Close();
+        MarcaADA("504");
+        milibreria.remarkAda_cxp = "TRANSF 504";
+        // lo que ctrlftp (button15) pasa por los campos estaticos: banco destino, cuenta, moneda, banco origen, tipo de cambio...
+        Compras3.ReceptorNombre = "BANORTE";
+        Compras3.EmisorDomicilioCalle = "9876";
+        Compras3.EmisorDomicilioColonia = "MXN";
+        Compras3.EmisorDomicilioMunicipio = "1234";
+        Compras3.EmisorDomicilioEstado = "1";
+        Compras3.cuentaIEPS = "ACEROS DEL NORTE SA";
+        var c = Abre("LM");
+        Guarda("lm");
+        Assert.Equal("Flujo", C<ComboBox>(c, "comboBox1").Text);
+        Assert.Equal("TRANSF 504", C<TextBox>(c, "referencia").Text);
+        Assert.Equal("1234", C<ComboBox>(c, "cbobcoorigen").Text);
+        File.WriteAllLines("/tmp/m11/lm-grid.txt", C<DataGridView>(c, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(x => x.FormattedValue))));
+        Assert.Equal("20/0", Partida(c, "504", "1180-0001-000"));
+        c.Close();
+    }
+
+    // una factura provisionada y grabada (poliza de provision), lista para pagarse
+    static Compras3 Provisionada(string folio)
+    {
+        var c = Provision(folio);
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Programa.Llama(c, "consultaToolStripMenuItem_Click");
+        return c;
+    }
+
+    // pestaña de pagos: el proveedor, sus facturas por pagar (Nueva) y la celda "Seleccionar" de la factura dada
+    static void SeleccionaFactura(Compras3 c, string folio)
+    {
+        C<TabControl>(c, "tabControl1").SelectedIndex = 1;
+        C<ComboBox>(c, "cboprov").SelectedValue = "ANO010101AA1";
+        C<CheckBox>(c, "porpagar").Checked = true;
+        Menu(c, "nuevaServiciosToolStripMenuItem");
+        var g = C<DataGridView>(c, "gridfacturas");
+        int ren = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["factura"].Value?.ToString() == folio).Index;
+        int col = g.Columns["Seleccionar"].Index;
+        g.CurrentCell = g.Rows[ren].Cells[col];
+        Programa.Llama(c, "gridfacturas_CellContentClick", g, new DataGridViewCellEventArgs(col, ren));
+        Application.DoEvents();
+    }
+
+    [Fact]
+    public void PagoAProveedorGrabaLaPolizaDeEgreso()
+    {
+        var c = Provisionada("505");
+        SeleccionaFactura(c, "505");
+        Guarda("pago1");
+        Assert.Equal("505", C<Label>(c, "facxpagar").Text);
+        C<TextBox>(c, "Nocheque").Text = "CH-505";
+        var metodo = C<ComboBox>(c, "cbometodo");
+        metodo.SelectedIndex = metodo.FindStringExact("Cheque");
+        File.WriteAllText("/tmp/m11/dbg.txt", metodo.Items.Count + " " + metodo.SelectedIndex + " " + metodo.SelectedValue + " " + Programa.Sql("select count(*) from metodopago_cxp", "C333417_consolida").Rows[0][0]);
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Menu(c, "aceptarPagoToolStripMenuItem");
+        Guarda("pago");
+        var pago = Sql("select cuenta,debe,haber,nopoliza from poliza_itemIII where nocheque='CH-505'");
+        File.WriteAllLines("/tmp/m11/pago-rows.txt", pago.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+        Assert.Contains(pago.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "1120-0001-000" && Convert.ToDecimal(r["haber"]) == 145m);
+        Assert.Contains(pago.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "2100-0001-000" && Convert.ToDecimal(r["debe"]) == 145m);
+        Assert.Equal(145m, Convert.ToDecimal(Sql("select max(pago) from poliza_itemIII where uuid='" + Uuid("505") + "'").Rows[0][0]));
         c.Close();
     }
 }

@@ -34,6 +34,17 @@ public class CtrlftpTests
 
     static void Clic(ctrlftp a, string item) { C<ToolStripMenuItem>(a, item).PerformClick(); Application.DoEvents(); }
 
+    // oprime un botón como el usuario: primero muestra la pestaña donde está
+    static void Boton(ctrlftp a, string nombre)
+    {
+        var b = C<Button>(a, nombre);
+        for (Control c = b; c != null; c = c.Parent)
+            if (c is TabPage p) ((TabControl)p.Parent).SelectedTab = p;
+        Application.DoEvents();
+        b.PerformClick();
+        Application.DoEvents();
+    }
+
     static void Vacia() { object r; while (Programa.Respuestas.TryDequeue(out r)) { } lock (Programa.Mensajes) Programa.Mensajes.Clear(); }
 
     static string[] Mensajes() { lock (Programa.Mensajes) return Programa.Mensajes.ToArray(); }
@@ -135,6 +146,515 @@ public class CtrlftpTests
         var a = CargaEgreso(archivo);
         Assert.Contains(Mensajes(), m => m.Contains("no es el rfc del receptor"));
         Assert.Equal(0, ((DataTable)C<DataGridView>(a, "Gridxml").DataSource).Rows.Count);
+        a.Close();
+    }
+
+    // un CFDI ya guardado en filesxml (como lo deja Enviar Servidor)
+    static int Siembra(string uuid, string folio, string proveedor, string ruta, string fecha = "12/10/2026", string tipo = "E")
+    {
+        Programa.Sql("insert into filesxml(nombrefile,proveedor_cliente,cheque,usuario,factura,ruta,uuid,fechafac,fechaup,monto,serie,tipo,rfc,tc,moneda,iva,isrret,ivaret,MetodoPago,FormaPago,subtotal,uuidnc,leido) values ('ada" + folio + ".xml','" + proveedor + "','','EDE010101AB1','" + folio + "','" + ruta + "','" + uuid + "','" + fecha + "','" + fecha + "',145,'A','" + tipo + "','ANO010101AA1','1','MXN',20,0,0,'PUE','03',125,'','N')");
+        return Convert.ToInt32(Programa.Sql("select id from filesxml where uuid='" + uuid + "'").Rows[0][0]);
+    }
+
+    static DataGridView PorUuid(ctrlftp a, string uuid)
+    {
+        C<TabControl>(a, "tabControl1").SelectedTab = C<TabPage>(a, "tabPage2");   // la pestaña de la consulta
+        Application.DoEvents();
+        Vacia();
+        Programa.Respuestas.Enqueue(uuid);
+        Clic(a, "porUUIDToolStripMenuItem");
+        return C<DataGridView>(a, "directo");
+    }
+
+    static void Celda(ctrlftp a, string columna, int renglon)
+    {
+        var g = C<DataGridView>(a, "directo");
+        Programa.Llama(a, "directo_CellClick", g, new DataGridViewCellEventArgs(g.Columns[columna].Index, renglon));
+    }
+
+    [Fact]
+    public void ConsultaPorUuidYVeElPdfDelRenglon()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        string xml = Factura(uuid, "7201");
+        Siembra(uuid, "7201", "FERRETERIA ADA 7201", xml);
+        var g = PorUuid(a, uuid);
+        Assert.Equal(2, g.Rows.Count);                    // el renglon y el de captura
+        Assert.Equal("FERRETERIA ADA 7201", g.Rows[0].Cells["proveedor_cliente"].Value);
+        Assert.Equal("1", C<Label>(a, "cuantos").Text);
+        // columna PDF: QR junto al xml y un PDF con los datos del xml (el visor del anfitrion no se abre en Mono)
+        string pdf = xml.Replace(".xml", ".pdf");
+        File.Delete(pdf);
+        try { Celda(a, "PDF", 0); } catch (System.ComponentModel.Win32Exception) { }
+        Assert.True(File.Exists(xml + ".jpg"));
+        var texto = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
+        Assert.StartsWith("%PDF", texto);
+        Assert.Equal(uuid, C<Label>(a, "UUID").Text);
+        a.Close();
+    }
+
+    [Fact]
+    public void ModificaChequeYProveedorDeLosRenglones()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        int id = Siembra(uuid, "7202", "FERRETERIA ADA 7202", "x.xml");
+        var g = PorUuid(a, uuid);
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Boton(a, "button4");
+        Assert.Equal("Modifica", C<Label>(a, "modo").Text);
+        g.Rows[0].Cells["cheque"].Value = "CH-55";
+        g.Rows[0].Cells["proveedor_cliente"].Value = "FERRETERIA O'BRIEN";
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Boton(a, "button5");
+        var r = Programa.Sql("select cheque,proveedor_cliente from filesxml where id=" + id);
+        Assert.Equal("CH-55", r.Rows[0]["cheque"]);
+        Assert.Equal("FERRETERIA O'BRIEN", r.Rows[0]["proveedor_cliente"]);
+        a.Close();
+    }
+
+    [Fact]
+    public void BorraUnRenglonSoloConSuPassword()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        int id = Siembra(uuid, "7203", "FERRETERIA ADA 7203", "x.xml");
+        PorUuid(a, uuid);
+        Celda(a, "Seleccion", 0);
+        Assert.Equal(id.ToString(), C<Label>(a, "noren").Text);
+        Vacia();
+        Programa.Respuestas.Enqueue("deleted");
+        Boton(a, "button16");
+        Assert.Contains("Password incorrecto..", Mensajes());
+        Assert.Equal(1, Programa.Sql("select * from filesxml where id=" + id).Rows.Count);
+        Programa.Respuestas.Enqueue("Deleted");
+        Boton(a, "button16");
+        Assert.Equal(0, Programa.Sql("select * from filesxml where id=" + id).Rows.Count);
+        a.Close();
+    }
+
+    [Fact]
+    public void MarcaCanceladosDesdeElXlsxDelSat()
+    {
+        string uuid = NuevoUuid(), otro = NuevoUuid();
+        var a = Abre();
+        Siembra(uuid, "7204", "FERRETERIA ADA 7204", "x.xml");
+        Siembra(otro, "7205", "FERRETERIA ADA 7205", "x.xml");
+        string xlsx = Path.Combine(Programa.Datos, "cancelados.xlsx");
+        using (var libro = new ClosedXML.Excel.XLWorkbook())
+        {
+            var h = libro.AddWorksheet("Hoja1");
+            h.Cell(1, 1).Value = uuid.ToLower();
+            h.Cell(1, 10).Value = "Ingreso";
+            libro.SaveAs(xlsx);
+        }
+        Vacia();
+        EligeArchivo(xlsx);
+        Clic(a, "canceladosToolStripMenuItem");
+        Assert.Contains("informacion almacenada ", Mensajes());
+        Assert.Equal("C", Programa.Sql("select modo from filesxml where uuid='" + uuid + "'").Rows[0][0]);
+        Assert.NotEqual("C", Programa.Sql("select modo from filesxml where uuid='" + otro + "'").Rows[0][0].ToString());
+        var c = Programa.Sql("select * from auditoria_cancelados");
+        Assert.Equal("Ingreso", c.Rows[0]["tipo"]);
+        a.Close();
+    }
+
+    // la base de Access de la DIOT: un archivo SQLite en la ruta que abre el sustituto de Jet (en Linux, "\" es parte del nombre)
+    const string mdb = "c:\\galbelix\\data.mdb";
+
+    static DataTable Access(string sql)
+    {
+        var tipo = Type.GetType("Mono.Data.Sqlite.SqliteConnection, Mono.Data.Sqlite, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756");
+        using (var cn = (DbConnection)Activator.CreateInstance(tipo, "Data Source=" + mdb))
+        {
+            cn.Open();
+            using (var cmd = cn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                var t = new DataTable();
+                using (var r = cmd.ExecuteReader()) t.Load(r);
+                return t;
+            }
+        }
+    }
+
+    [Fact]
+    public void PasaLosImpuestosDelXmlALaDiotDeAccess()
+    {
+        File.Delete(mdb);
+        Access("CREATE TABLE diot (uuid varchar(50), rfc varchar(20), impuesto varchar(5), tasaocuota varchar(20), importe float, base float, fecha varchar(20), regimen varchar(10), pago varchar(20), fecha_pago varchar(20))");
+        string uuid = NuevoUuid();
+        var a = CargaEgreso(Factura(uuid, "7301"));
+        Vacia();
+        Boton(a, "button22");
+        Assert.Contains("Informacion almacenada...", Mensajes());
+        var d = Access("select * from diot where uuid='" + uuid + "'");
+        Assert.Equal(1, d.Rows.Count);
+        Assert.Equal("ANO010101AA1", d.Rows[0]["rfc"]);
+        Assert.Equal("002", d.Rows[0]["impuesto"]);
+        Assert.Equal(20.0, Convert.ToDouble(d.Rows[0]["importe"]));
+        Assert.Equal(125.0, Convert.ToDouble(d.Rows[0]["base"]));
+        Assert.Equal("10/12/2026", d.Rows[0]["fecha"]);
+        a.Close();
+    }
+
+    [Fact]
+    public void ConsultaLaDiotDelMes()
+    {
+        var a = Abre();
+        string uuid = NuevoUuid();
+        Programa.Sql("insert into diot(uuid,rfc,impuesto,tasaocuota,importe,base,fecha,regimen,pago,fecha_pago) values ('" + uuid + "','ANO010101AA1','002','0.160000',20,125,'11/05/2025','601',0,'01/01/1900')");
+        C<ComboBox>(a, "cbomes").Text = "11";
+        C<ComboBox>(a, "cboanio").Text = "2025";
+        Boton(a, "button29");
+        var t = (DataTable)C<DataGridView>(a, "griddiot").DataSource;
+        Assert.Contains(t.Rows.Cast<DataRow>(), r => r["uuid"].ToString() == uuid);
+        Assert.All(t.Rows.Cast<DataRow>(), r => Assert.Equal(11, ((DateTime)r["fecha"]).Month));
+        a.Close();
+    }
+
+    [Fact]
+    public void ConsultaElEstadoDelCfdiAnteElSatPorElPac()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        string xml = Factura(uuid, "7302");
+        Siembra(uuid, "7302", "FERRETERIA ADA 7302", xml);
+        PorUuid(a, uuid);
+        Celda(a, "Seleccion", 0);
+        Assert.Equal(xml, C<Label>(a, "larchivo").Text);
+        Vacia();
+        Boton(a, "button17");
+        // el PAC no timbro este CFDI: el SAT no lo encuentra
+        var m = Mensajes().Single();
+        Assert.Contains("Estado : No Encontrado", m);
+        Assert.Contains("CodigoEstatus : N - 602", m);
+        a.Close();
+    }
+
+    [Fact]
+    public void ConsultaEgresosPorPeriodoYLosPasaAExcel()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        Siembra(uuid, "7303", "FERRETERIA ADA 7303", "x.xml", "03/15/2025");
+        Programa.Sql("update filesxml set metodopago='PPD', formapago='03' where uuid='" + uuid + "'");
+        C<DateTimePicker>(a, "fechini").Value = new DateTime(2025, 3, 1);
+        C<DateTimePicker>(a, "fechfin").Value = new DateTime(2025, 3, 31);
+        Vacia();
+        Clic(a, "porPeriodoToolStripMenuItem");
+        var g = C<DataGridView>(a, "directo");
+        Espera(a, () => g.DataSource == C<DataTable>(a, "dtjoin") || Mensajes().Length > 0);
+        var join = C<DataTable>(a, "dtjoin");
+        Assert.True(join.Rows.Cast<DataRow>().Any(x => x["uuid"].ToString() == uuid), string.Join("|", Mensajes()) + " filas " + join.Rows.Count + " " + C<DateTimePicker>(a, "fechini").Text);
+        var r = join.Rows.Cast<DataRow>().Single(x => x["uuid"].ToString() == uuid);
+        Assert.Equal("E=PPD sin 99", r["error"]);
+        Assert.Equal(Color(g, uuid), System.Drawing.Color.Orange);
+        // Excel: c:\evsarel\ada.xls con lo que muestra el grid (el libro no se abre: es el Excel del anfitrion)
+        File.Delete("c:/evsarel/ada.xls");
+        Exception visor = null;
+        System.Threading.ThreadExceptionEventHandler anota = (s, e) => visor = e.Exception;
+        Application.ThreadException += anota;
+        try
+        {
+            Clic(a, "excelToolStripMenuItem");
+            Espera(a, () => visor != null);
+        }
+        finally { Application.ThreadException -= anota; }
+        using (var libro = new ClosedXML.Excel.XLWorkbook(File.OpenRead("c:/evsarel/ada.xls")))
+        {
+            var h = libro.Worksheet(1);
+            Assert.Equal("id", h.Cell(1, 1).GetString());
+            Assert.True(h.RangeUsed().RowsUsed().Any(x => x.Cells().Any(c => c.GetString() == uuid)));
+        }
+        a.Close();
+    }
+
+    static System.Drawing.Color Color(DataGridView g, string uuid) =>
+        g.Rows.Cast<DataGridViewRow>().First(x => x.Cells["uuid"].Value?.ToString() == uuid).DefaultCellStyle.BackColor;
+
+    // cierra el formulario modal de tipo T cuando aparece y devuelve lo que se leyó de él
+    static void AlAbrir<T>(Action<T> lee) where T : Form
+    {
+        var t = new Timer { Interval = 200 };
+        t.Tick += (s, e) =>
+        {
+            var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && x.Modal);
+            if (f == null) return;
+            t.Stop();
+            t.Dispose();
+            lee(f);
+            f.Close();
+        };
+        t.Start();
+    }
+
+    [Fact]
+    public void CreaLaProvisionDeLosRenglonesSeleccionadosEnCompras3()
+    {
+        Directory.CreateDirectory("c:/xmltmp");
+        string uuid = NuevoUuid();
+        var a = Abre();
+        string xml = Factura(uuid, "7401");
+        int id = Siembra(uuid, "7401", "FERRETERIA ADA 7401", xml);
+        var g = PorUuid(a, uuid);
+        g.Rows[0].Cells["Seleccion"].Value = "S";
+        string modo = null, referencia = null;
+        AlAbrir<Compras3>(c => { modo = C<ComboBox, Compras3>(c, "comboBox1").Text; referencia = C<TextBox, Compras3>(c, "referencia").Text; });
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Programa.Respuestas.Enqueue("PROV ADA 7401");
+        Boton(a, "button13");
+        Assert.Equal("Provision", modo);
+        Assert.Equal("PROV ADA 7401", referencia);
+        var r = Programa.Sql("select readtype,leido from filesxml where id=" + id);
+        Assert.Equal("LP", r.Rows[0]["readtype"]);
+        a.Close();
+    }
+
+    [Fact]
+    public void CreaLaPolizaDePagoConElMetodoElegido()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        int id = Siembra(uuid, "7402", "FERRETERIA ADA 7402", Factura(uuid, "7402"));
+        Programa.Sql("update filesxml set cheque='9', readtype='LP' where id=" + id);
+        var g = PorUuid(a, uuid);
+        g.Rows[0].Cells["Seleccion"].Value = "S";
+        Boton(a, "button14");
+        Assert.True(C<GroupBox>(a, "groupBox3").Visible);
+        var metodo = C<ComboBox>(a, "comboBox2");
+        metodo.SelectedValue = "03";
+        C<TextBox>(a, "textBox1").Text = "PAGO ADA 7402";
+        C<TextBox>(a, "noos").Text = "77";
+        string modo = null, texto = null, os = null;
+        AlAbrir<Compras3>(c => { modo = C<ComboBox, Compras3>(c, "comboBox1").Text; texto = C<TextBox, Compras3>(c, "textBox1").Text; os = C<TextBox, Compras3>(c, "noos").Text; });
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Boton(a, "button15");
+        Assert.Equal("Flujo", modo);
+        Assert.Equal("PAGO ADA 7402", texto);
+        Assert.Equal("77", os);
+        Assert.Equal("LM", Programa.Sql("select readtype from filesxml where id=" + id).Rows[0][0]);
+        a.Close();
+    }
+
+    static T C<T, F>(F f, string nombre) => Programa.Campo<T>(f, nombre);
+
+    [Fact]
+    public void AbreLaPolizaDelRenglon()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        int id = Siembra(uuid, "7403", "FERRETERIA ADA 7403", "x.xml");
+        Programa.Sql("update filesxml set nopoliza='4711' where id=" + id);
+        var g = PorUuid(a, uuid);
+        g.CurrentCell = g.Rows[0].Cells["uuid"];
+        try
+        {
+            Programa.Llama(a, "directo_DoubleClick");
+            Application.DoEvents();
+            var p = Programa.Abierto<polizas>();
+            Assert.Equal("4711", C<TextBox, polizas>(p, "numpol").Text);
+            p.Close();
+        }
+        finally { milibreria.modada_pol = false; }
+        // un renglon sin poliza no abre nada
+        Programa.Sql("update filesxml set nopoliza='' where id=" + id);
+        g = PorUuid(a, uuid);
+        g.CurrentCell = g.Rows[0].Cells["uuid"];
+        Programa.Llama(a, "directo_DoubleClick");
+        Assert.Contains("Cuidado no seleccionaste un renglon con poliza!.", Mensajes());
+        a.Close();
+    }
+
+    [Fact]
+    public void BajaPorFtpLosXmlDeLaConsulta()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        Programa.Sql("delete from pwd_ftp_xml");
+        Programa.Sql("insert into pwd_ftp_xml(servidor,usuario,elpwd,empresa) values ('127.0.0.1','ada','ada','DEMO')");
+        string remoto = Path.Combine(Programa.Datos, "ftp", "vellerio", "DEMO", "XML", "2026", "12", "10");
+        Directory.CreateDirectory(remoto);
+        File.Copy(Factura(uuid, "7404"), Path.Combine(remoto, "ada7404.xml"), true);
+        Siembra(uuid, "7404", "FERRETERIA ADA 7404", "x.xml");
+        Directory.CreateDirectory("c:/buzon/EDE010101AB1/Recibidas/2026/12");
+        File.Delete("c:/buzon/EDE010101AB1/Recibidas/2026/12/ada7404.xml");
+        PorUuid(a, uuid);
+        Programa.Llama(a, "btndown_Click_1");
+        Assert.Contains(uuid, File.ReadAllText("c:/buzon/EDE010101AB1/Recibidas/2026/12/ada7404.xml"));
+        Assert.Equal("1", C<Label>(a, "ldescarga").Text);
+        a.Close();
+    }
+
+    [Fact]
+    public void SubePorFtpLosXmlElegidosConSuPassword()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        string xml = Factura(uuid, "7405");
+        Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "evsarel.example", "wwwroot", "acero"));   // la carpeta del sitio
+        C<TextBox>(a, "pwd").Text = "upload";
+        Vacia();
+        Boton(a, "button28");
+        Assert.Contains("NO ES EL PASSWORD ...!", string.Join("|", Mensajes()));
+        C<TextBox>(a, "pwd").Text = "UpLoad";
+        Vacia();
+        Programa.Respuestas.Enqueue("12");
+        EligeArchivo(xml);
+        Boton(a, "button28");
+        Assert.Equal(new[] { "informacion almacenada...", "Proceso terminado..." }, Mensajes());
+        string subido = Path.Combine(Programa.Datos, "ftp", "evsarel.example", "wwwroot", "acero", "12", "xml", Path.GetFileName(xml));
+        Assert.Equal(File.ReadAllText(xml), File.ReadAllText(subido));
+        a.Close();
+    }
+
+    [Fact]
+    public void PideAlScrapDelSatLosEmitidosDelPeriodo()
+    {
+        var a = Abre();
+        // sin el programa del SAT en c:\galbelix\scrap2022 no hay scrap
+        string exe = "c:\\galbelix\\scrap2022\\SATCONLIB.exe";
+        System.Diagnostics.Process.Start("/bin/rm", "-f \"" + exe + "\"").WaitForExit();
+        Vacia();
+        Boton(a, "button25");
+        Assert.Contains("Cuidado no tienes permiso para uso del Scrap...", Mensajes());
+        // con el programa (el archivo en la ruta; en Linux "\" es parte del nombre)
+        System.Diagnostics.Process.Start("/usr/bin/touch", "\"" + exe + "\"").WaitForExit();
+        C<DateTimePicker>(a, "scrapini").Value = new DateTime(2026, 12, 1);
+        C<DateTimePicker>(a, "scrapfin").Value = new DateTime(2026, 12, 31);
+        File.Delete("c:/galbelix/scrap.txt");
+        Vacia();
+        Programa.Respuestas.Enqueue("claveSAT");
+        try { Boton(a, "button25"); } catch (System.ComponentModel.Win32Exception) { }   // Mono no arranca el .exe del anfitrion
+        string[] p = File.ReadAllLines("c:/galbelix/scrap.txt")[0].Split('|');
+        Assert.Equal("EDE010101AB1", p[0]);
+        Assert.Equal("claveSAT", p[2]);
+        Assert.Equal("01/12/2026 00:00:00", p[3]);
+        Assert.Equal("31/12/2026 23:59:59", p[4]);
+        Assert.EndsWith("\\PKI\\DEMO\\csd.pfx", p[5]);
+        Assert.Equal("12345678a", p[6]);
+        Assert.Equal(">EMITIDAS<", p[7]);
+        System.Diagnostics.Process.Start("/bin/rm", "-f \"" + exe + "\"").WaitForExit();
+        a.Close();
+    }
+
+    [Fact]
+    public void CopiaLosXmlDelOtroServidor()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        Programa.Sql("insert into filesxml(nombrefile,proveedor_cliente,cheque,usuario,factura,ruta,uuid,fechafac,fechaup,monto,serie,tipo,rfc,tc,moneda) values ('ada7406.xml','FERRETERIA REMOTA','','AAA010101AAA','7406','Server','" + uuid + "','02/03/2025','02/03/2025',145,'A','E','ANO010101AA1','1','MXN')", "contabilidad_2024");
+        C<TextBox>(a, "textBox4").Text = "otra";
+        Vacia();
+        Boton(a, "button20");
+        Assert.Contains("Cuidado no es el password", Mensajes());
+        C<TextBox>(a, "textBox4").Text = "ADMIN_PASSWORD_PLACEHOLDER";
+        Boton(a, "button20");
+        var r = Programa.Sql("select * from filesxml where uuid='" + uuid + "'");
+        Assert.Equal(1, r.Rows.Count);
+        Assert.Equal("EDE010101AB1", r.Rows[0]["usuario"]);
+        Assert.Equal("FERRETERIA REMOTA", r.Rows[0]["proveedor_cliente"]);
+        Assert.Equal(new DateTime(2025, 2, 3), r.Rows[0]["fechafac"]);
+        a.Close();
+    }
+
+    [Fact]
+    public void CorrigeElRfcDesdeElXlsx()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        Siembra(uuid, "7407", "FERRETERIA ADA 7407", "x.xml");
+        string xlsx = Path.Combine(Programa.Datos, "rfcs.xlsx");
+        using (var libro = new ClosedXML.Excel.XLWorkbook())
+        {
+            var h = libro.AddWorksheet("Hoja1");
+            h.Cell(1, 1).Value = "RFC"; h.Cell(1, 8).Value = "UUID";
+            h.Cell(2, 1).Value = "BBB010101BB1"; h.Cell(2, 8).Value = uuid;
+            libro.SaveAs(xlsx);
+        }
+        Vacia();
+        EligeArchivo(xlsx);
+        Boton(a, "button19");
+        Assert.Contains("Proceso terminado", Mensajes());
+        Assert.Equal("BBB010101BB1", Programa.Sql("select rfc from filesxml where uuid='" + uuid + "'").Rows[0][0]);
+        a.Close();
+    }
+
+    [Fact]
+    public void RevisaQueLosXmlCargadosNoSeanDeNomina()
+    {
+        string uuid = NuevoUuid();
+        var a = CargaEgreso(Factura(uuid, "7408"));
+        Programa.Sql("insert into nom_empleados_historia(num_empleado,nombre,uuid,usuario) values (1,'EMPLEADO ADA','" + uuid + "','DEMO')");
+        Boton(a, "button18");
+        var err = C<DataTable>(a, "dtadaerror");
+        Assert.Equal(1, err.Rows.Count);
+        Assert.Equal("7408", err.Rows[0]["uuid"]);          // el programa pone la factura en esa columna
+        a.Close();
+    }
+
+    [Fact]
+    public void CargaIngresosLosGuardaYLosConsultaPorPeriodo()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        string xml = Factura(uuid, "7409", "EDE010101AB1", "2025-04-10");
+        Vacia();
+        EligeArchivo(xml);
+        Clic(a, "ingresosToolStripMenuItem");
+        Espera(a, () => !C<Panel>(a, "panel4").Visible && C<ToolStripMenuItem>(a, "enviarServidorToolStripMenuItem").Enabled);
+        Assert.Equal("I", ((DataTable)C<DataGridView>(a, "Gridxml").DataSource).Rows[0]["tipo"]);
+        Envia(a);
+        Assert.Equal(1, Programa.Sql("select * from filesxml_ingresos where uuid='" + uuid + "'").Rows.Count);
+        Assert.Equal(0, Programa.Sql("select * from filesxml where uuid='" + uuid + "'").Rows.Count);
+        C<DateTimePicker>(a, "fechini").Value = new DateTime(2025, 4, 1);
+        C<DateTimePicker>(a, "fechfin").Value = new DateTime(2025, 4, 30);
+        Vacia();
+        Clic(a, "porPeriodoToolStripMenuItem1");
+        Espera(a, () => C<DataGridView>(a, "directo").DataSource == C<DataTable>(a, "dtjoin") || Mensajes().Length > 0);
+        Assert.Contains(C<DataTable>(a, "dtjoin").Rows.Cast<DataRow>(), x => x["uuid"].ToString() == uuid);
+        a.Close();
+    }
+
+    [Fact]
+    public void CreaLaProvisionDeLasFacturasWeb()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        // proveedores de la empresa (prov_<usuario>)
+        Programa.Sql("insert into prov_DEMO(noprov,nombre,rfc,usuario) values (37,'FERRETERIA WEB 7501','WEB010101AA1','DEMO')");
+        Programa.Sql("insert into nom_conceptos(clave,concepto,cuenta,usuario) values ('Proveedores','Proveedores','2010-0000-000','DEMO')");
+        Programa.Sql("insert into nom_conceptos(clave,concepto,cuenta,usuario) values ('IVA 16%','IVA 16%','1180-0001-000','DEMO')");
+        Programa.Sql("insert into catalogo(cuenta,descripcion,usuario) values ('1180-0001-000','IVA ACREDITABLE','DEMO')");
+        Programa.Sql("insert into catalogo(cuenta,descripcion,usuario) values ('5100-0750-000','COMPRAS WEB','DEMO')");
+        int id = Siembra(uuid, "7501", "FERRETERIA WEB 7501", "Server", "01/15/2021");
+        Programa.Sql("update filesxml set rfc='WEB010101AA1' where id=" + id);
+        Programa.Sql("insert into orden_compra(nopedido,nocliente,usuario,uuid,cuenta,fechaalta) values (75010,37,'DEMO','" + uuid + "','5100-0750-000','01/15/2021')");
+        // el xml de la factura web en c:\Buzon\AAA010101AAA\recibidos\2021\01 (en Linux: el nombre con "\" que revisa el programa y la ruta que lee)
+        string dir = "c:\\Buzon\\AAA010101AAA\\recibidos\\2021\\01";
+        Directory.CreateDirectory("c:/Buzon/AAA010101AAA/recibidos/2021/01");
+        File.Copy(Factura(uuid, "7501", "WEB010101AA1", "2021-01-15"), "c:/Buzon/AAA010101AAA/recibidos/2021/01/" + uuid + ".xml", true);
+        System.Diagnostics.Process.Start("/bin/mkdir", "-p \"" + dir + "\"").WaitForExit();
+        System.Diagnostics.Process.Start("/usr/bin/touch", "\"" + dir + "\\" + uuid + ".xml\"").WaitForExit();
+        C<DateTimePicker>(a, "fechini").Value = new DateTime(2021, 1, 1);
+        C<DateTimePicker>(a, "fechfin").Value = new DateTime(2021, 1, 31);
+        Vacia();
+        Programa.Respuestas.Enqueue("Deleted");
+        Programa.Respuestas.Enqueue("T");
+        Programa.Respuestas.Enqueue("01");
+        Boton(a, "button21");
+        var hd = Programa.Sql("select * from polhd_EVNOBEX where comentario='Prov WEB FAC:7501'");
+        Assert.Equal(1, hd.Rows.Count);
+        Assert.Equal(145m, hd.Rows[0]["debe"]);
+        var p = Programa.Sql("select cuenta,debe,haber,desccta from poliza_itemIII where nopoliza=" + hd.Rows[0]["nopoliza"] + " and referencia='Prov WEB' order by id");
+        Assert.Equal(3, p.Rows.Count);
+        Assert.Equal("2010-0037-000", p.Rows[0]["cuenta"]);   // proveedor: cuenta de Proveedores con su numero
+        Assert.Equal(145m, p.Rows[0]["haber"]);
+        Assert.Equal("1180-0001-000", p.Rows[1]["cuenta"]);
+        Assert.Equal(20m, p.Rows[1]["debe"]);
+        Assert.Equal("5100-0750-000", p.Rows[2]["cuenta"]);    // gasto: la cuenta de la orden de compra
+        Assert.Equal(125m, p.Rows[2]["debe"]);
         a.Close();
     }
 }

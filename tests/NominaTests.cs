@@ -293,8 +293,7 @@ public class NominaTests
         var n = Abre();
         Texto(n, "falta", "01/01/2025");
         Texto(n, "fbaja", "30/06/2026");
-        C<TextBox>(n, "falta").Text = "01/01/2025";
-        Programa.Llama(n, "button40_Click");      // se llama como lo hace el boton: fija sdglobal/umaglobal y abre la forma
+        Boton(n, "button40");                     // fija sdglobal/umaglobal y abre la forma
         var f = Programa.Abierto<finiquito>();
         Programa.Campo<TextBox>(f, "salario").Text = "500";
         Programa.Campo<TextBox>(f, "falta").Text = "01/01/2025";
@@ -320,6 +319,7 @@ public class NominaTests
         Texto(n, "perinical", "01/12/2026");
         Texto(n, "perfin", "15/12/2026");
         Texto(n, "nodias", "15");
+        Programa.Respuestas.Enqueue("Si");                         // ¿creas aguinaldo en el periodo?
         Menu(n, "leerEmpleadosToolStripMenuItem");                 // empleados a la tabla del aguinaldo
         Menu(n, "grabarCambiosGridToolStripMenuItem1");            // graba los dias y fechas del grid
         Programa.Respuestas.Enqueue("Si");                         // ¿crear la incidencia en base a los cambios de LEY?
@@ -327,6 +327,60 @@ public class NominaTests
         var c = Programa.Sql("select * from nom_empleados_calc where num_empleado=" + num);
         Assert.True(c.Rows.Count == 1, string.Join("|", Programa.Mensajes));
         Assert.True(Convert.ToDouble(c.Rows[0]["sdn"]) > 0, string.Join("|", Programa.Mensajes));
+        C<TabControl>(n, "tabControl1").SelectedIndex = 4;     // pestaña Aguinaldo
+        Application.DoEvents();
+        Programa.Respuestas.Enqueue(DialogResult.Yes);          // ¿grabar? cierra el aguinaldo
+        Boton(n, "button28");
+        var h = Programa.Sql("select * from nom_historia_aguinaldo where num_empleado=" + num);
+        Assert.Equal(1, h.Rows.Count);
+        // 15 dias a 600 = 9,000; exento hasta 30 UMA (30 x 117.31 = 3,519.30), el resto gravado
+        Assert.Equal(9000.0, Convert.ToDouble(h.Rows[0]["sdn"]));
+        Assert.Equal(3519.30, Convert.ToDouble(h.Rows[0]["invalidez"]), 2);
+        Assert.Equal(5480.70, Convert.ToDouble(h.Rows[0]["cesentia"]), 2);
+        Assert.True(Convert.ToDouble(h.Rows[0]["cisr"]) > 0);
+        n.Close();
+    }
+
+    [Fact]
+    public void PolizaDelPeriodoTimbrado()
+    {
+        Programa.Sql("update empresa set timbres=10 where usuario='DEMO'");
+        SoloNuevos();
+        var n = Abre();
+        var p = PeriodoGrabado(n, "MARTA POLIZA", 820);
+        Timbra(n, p.Item2);
+        var h = Programa.Sql("select * from nom_empleados_historia where num_empleado=" + p.Item1).Rows[0];
+        Texto(n, "perinical", p.Item2);
+        C<TabControl>(n, "tabControl1").SelectedIndex = 7;       // pestaña Poliza
+        Texto(n, "referencia", "NOMINA " + p.Item2);
+        Programa.Respuestas.Enqueue(DialogResult.Yes);            // ¿generar la poliza?
+        Menu(n, "toolStripMenuItem1");
+        var r = Programa.Sql("select * from poliza_item_temp where usuario='DEMO' order by id");
+        DataRow Linea(string desc) => r.Rows.Cast<DataRow>().First(x => x["desccta"].ToString() == desc);
+        Assert.Equal(Convert.ToDouble(h["cisr"]), Convert.ToDouble(Linea("ISR")["haber"]), 2);
+        Assert.Equal(Convert.ToDouble(h["cimss"]), Convert.ToDouble(Linea("IMSS")["haber"]), 2);
+        Assert.Equal("2160-0001-000", Linea("ISR")["cuenta"].ToString());
+        var emp = r.Rows.Cast<DataRow>().First(x => x["uuid"].ToString() == h["uuid"].ToString());   // el sueldo del empleado con su UUID
+        Assert.Equal(Convert.ToDouble(h["sdn"]), Convert.ToDouble(emp["debe"]), 2);
+        n.Close();
+    }
+
+    [Fact]
+    public void CopiarEmpleadosALaBaseDeNominaDeLaOtraEmpresa()
+    {
+        SoloNuevos();
+        var n = Abre();
+        string rfc = AltaEmpleado(n, "TOMAS TRANSFERIDO", 550);
+        Programa.Sql("update nom_empleados set fecha_desactivado='12/31/2099' where fecha_desactivado is null");   // las altas de otras partes
+        Programa.Sql("update nom_empleados set fecha_alta='01/01/2025' where fecha_alta is null");
+        Programa.Respuestas.Enqueue("otra clave");
+        Menu(n, "transferDataToolStripMenuItem");
+        Assert.Equal(0, Programa.Sql("select * from nom_empleados where rfc='" + rfc + "'", "payroll_db").Rows.Count);
+        Programa.Respuestas.Enqueue("<data-transfer-password>");
+        Menu(n, "transferDataToolStripMenuItem");      // base payroll_db del ajuste "payroll_db" de App.config
+        var e = Programa.Sql("select * from nom_empleados where rfc='" + rfc + "'", "payroll_db");
+        Assert.Equal(1, e.Rows.Count);
+        Assert.Equal("TOMAS TRANSFERIDO", e.Rows[0]["nombre"].ToString());
         n.Close();
     }
 }

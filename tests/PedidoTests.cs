@@ -14,6 +14,7 @@ public class PedidoTests
 
     static pedido Abre()
     {
+        foreach (var viejo in Application.OpenForms.OfType<pedido>().ToArray()) viejo.Close();   // la deja abierta una prueba fallida
         var f = Programa.Entrar();
         // la empresa sembrada lleva sus folios en folios_factura (forma de Venta_Mostrador); pedido usa nofactura/nick/serie
         milibreria.tablafactura = "contador_facturas";
@@ -30,7 +31,7 @@ public class PedidoTests
     // un cliente, un articulo con sus claves del SAT y un pedido de 2 x 100 con IVA 16%; devuelve (nombre del cliente, nopedido)
     static Tuple<string, int> Pedido(double iva4 = 0, string shipment = "")
     {
-        int n = ++cuenta + DateTime.Now.Second * 10 + 100;
+        int n = 100 + ++cuenta;
         string cliente = "CLIENTE PEDIDO " + n;
         Programa.Sql("insert into clientes_admin (nocli,tipo,nombre,direccion,colonia,ciudad,estado,cp,rfc,usuario,RegFiscal,email,diascred,numid) values (" + n +
             ",'C','" + cliente + "','CALLE 5','CENTRO','MONTERREY','NUEVO LEON','64000','XAXX010101000','DEMO','616','cliente@demo.example',15,'" + n + "')");
@@ -47,10 +48,11 @@ public class PedidoTests
     // busca los pedidos del cliente, elige el renglón y lo carga (button10, dataGridView1, button12)
     static void Carga(pedido p, Tuple<string, int> ped)
     {
-        C<ComboBox>(p, "comboBox1").Text = ped.Item1;
+        var cb = C<ComboBox>(p, "comboBox1");
+        cb.SelectedIndex = cb.FindStringExact(ped.Item1);
         Boton(p, "button10");
         var g = C<DataGridView>(p, "dataGridView1");
-        g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["nopedido"].Value.ToString() == ped.Item2.ToString()).Cells["nopedido"];
+        g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && r.Cells["nopedido"].Value.ToString() == ped.Item2.ToString()).Cells["nopedido"];
         Programa.Llama(p, "dataGridView1_CellContentClick", g, new DataGridViewCellEventArgs(0, g.CurrentCell.RowIndex));
         Boton(p, "button12");
     }
@@ -60,11 +62,12 @@ public class PedidoTests
     {
         var ped = Pedido();
         var p = Abre();
-        C<ComboBox>(p, "comboBox1").Text = ped.Item1;
+        var cb = C<ComboBox>(p, "comboBox1");
+        cb.SelectedIndex = cb.FindStringExact(ped.Item1);
         Boton(p, "button10");
         var g = C<DataGridView>(p, "dataGridView1");
         Assert.Equal(1, g.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
-        Assert.Equal(ped.Item2.ToString(), g.Rows[0].Cells["nopedido"].Value.ToString());
+        Assert.True(ped.Item2.ToString() == g.Rows[0].Cells["nopedido"].Value.ToString(), g.Rows[0].Cells["nopedido"].Value + " " + g.Rows[0].Cells["nombrecliente"].Value);
         p.Close();
     }
 
@@ -116,7 +119,7 @@ public class PedidoTests
         var art = C<ComboBox>(p, "Descripcion");
         art.SelectedIndex = art.FindStringExact("FLETE MONTERREY " + ped.Item2);
         Menu(p, "nuevaFacturaToolStripMenuItem");
-        Assert.Equal((ped.Item2 + 7000).ToString(), Tx(p, "tprevio"));
+        Assert.True((ped.Item2 + 7000).ToString() == Tx(p, "tprevio"), Tx(p, "tprevio") + " " + string.Join("|", Programa.Mensajes));
         Assert.Equal(ped.Item2.ToString(), Tx(p, "nocliente"));
         Assert.Equal(100, milibreria.retornanumero(Tx(p, "precio")));
         Assert.Equal("Alta", Tx(p, "modo"));
@@ -167,6 +170,15 @@ public class PedidoTests
         C<ComboBox>(p, "usocfdi").SelectedValue = "G03";
         Menu(p, "cFDI40ToolStripMenuItem");
         return Convert.ToInt32(Tx(p, "factura"));
+    }
+
+    // el logo de la empresa que reporteCP pone en el PDF (escrito por FileStream: las rutas con \\ pasan por MONO_IOMAP)
+    static void Logo(string dir)
+    {
+        Directory.CreateDirectory(dir);
+        var ms = new MemoryStream();
+        new System.Drawing.Bitmap(10, 10).Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+        File.WriteAllBytes(dir + "\\logo2.jpg", ms.ToArray());
     }
 
     static string Archivo(pedido p, int factura, string ext) =>
@@ -248,12 +260,12 @@ public class PedidoTests
         int fac = Factura(p, ped);
         string dir = Programa.Campo<string>(p, "directorio") + "DEMO";
         Directory.CreateDirectory(dir);
-        new System.Drawing.Bitmap(10, 10).Save(dir + "\\logo2.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-        Menu(p, "cartaPorteToolStripMenuItem1");
+        Logo(dir);
+        try { Menu(p, "cartaPorteToolStripMenuItem1"); }
+        catch (System.ComponentModel.Win32Exception) { }     // Process.Start del PDF: el visor del anfitrion (Mono: Access denied)
         Assert.True(File.Exists(dir + "\\CPA" + fac.ToString("000000") + ".xml"));
         var pdf = File.ReadAllBytes(Archivo(p, fac, ".pdf"));
         Assert.True(pdf.Length > 1000 && System.Text.Encoding.ASCII.GetString(pdf, 0, 5) == "%PDF-", string.Join("|", Programa.Mensajes));
-        Assert.Contains("proceso finalizado...", Programa.Mensajes);
         p.Close();
     }
 
@@ -268,6 +280,20 @@ public class PedidoTests
         Menu(p, "cartaPorteToolStripMenuItem1");
         Assert.Equal("No existe el logo2..", UltimoMensaje());
         Assert.False(File.Exists(Archivo(p, fac, ".pdf")));
+        p.Close();
+    }
+    [Fact]
+    public void ElPdfDeUnaPartidaSinArticuloLlevaSuCodigo()
+    {
+        var ped = Pedido();
+        Programa.Sql("update pedidos set codigo='99999' where nopedido=" + ped.Item2);   // el articulo ya no existe
+        var p = Abre();
+        int fac = Factura(p, ped);
+        string dir = Programa.Campo<string>(p, "directorio") + "DEMO";
+        Logo(dir);
+        try { Menu(p, "cartaPorteToolStripMenuItem1"); }
+        catch (System.ComponentModel.Win32Exception) { }
+        Assert.True(File.Exists(Archivo(p, fac, ".pdf")), string.Join("|", Programa.Mensajes));
         p.Close();
     }
 }

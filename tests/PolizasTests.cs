@@ -11,7 +11,7 @@ public class PolizasTests
 {
     static bool sembrado;
 
-    static polizas Abre()
+    static void Prepara()
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
         if (!sembrado)
@@ -25,9 +25,14 @@ public class PolizasTests
                 "'401-0001-000','VENTAS','Acreedora','VENTAS'", "'501-0001-000','GASTOS GENERALES','Deudora',''" })
                 Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,esventas,capturable,usuario) values (" + c + ",'S','DEMO')");
             Programa.Sql("insert into banco(banco,cuenta,usuario) values ('BANAMEX','0123456789','DEMO')");
-            Directory.CreateDirectory("c:/galbelix/DEMO");
+            Directory.CreateDirectory(@"c:\galbelix\DEMO");
             sembrado = true;
         }
+    }
+
+    static polizas Abre()
+    {
+        Prepara();
         var f = Programa.Entrar();
         Programa.Menu(f, "polizasToolStripMenuItem");
         return Programa.Abierto<polizas>();
@@ -48,6 +53,7 @@ public class PolizasTests
     // una poliza escrita en la base (encabezado y partidas), como la deja la captura
     static int Siembra(DateTime fecha, string tipo, string referencia, params (string cuenta, string desc, double debe, double haber, string uuid)[] partidas)
     {
+        Prepara();
         int no = Convert.ToInt32(Programa.Sql("select max(nopoliza) from poliza_Contador_DEMO").Rows[0][0]) + 1;
         string f = fecha.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
         double suma = partidas.Sum(x => x.debe);
@@ -206,10 +212,10 @@ public class PolizasTests
         int no = Siembra(new DateTime(2023, 9, 10), "D", "Para imprimir", ("501-0001-000", "GASTOS GENERALES", 12.5, 0, ""), ("101-0001-000", "CAJA", 0, 12.5, ""));
         var p = Abre();
         Escoge(p, new DateTime(2023, 9, 1), new DateTime(2023, 9, 30), no);
-        File.Delete("c:/galbelix/DEMO/poliza.pdf");
+        File.Delete(@"c:\galbelix\DEMO\poliza.pdf");
         // el PDF se abre con el visor del anfitrion (Process.Start), que bajo Mono no existe
         try { Clic(p, "individualToolStripMenuItem"); } catch (System.ComponentModel.Win32Exception) { }
-        var pdf = File.ReadAllBytes("c:/galbelix/DEMO/poliza.pdf");
+        var pdf = File.ReadAllBytes(@"c:\galbelix\DEMO\poliza.pdf");
         Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
         p.Close();
     }
@@ -220,14 +226,14 @@ public class PolizasTests
         // el cuadro del periodo propone el año 2014
         int no = Siembra(new DateTime(2014, 4, 3), "I", "Cobro 2014", ("102-0001-000", "BANCOS", 116, 0, "UUID-XML-1"), ("105-0001-000", "CLIENTES", 0, 116, "UUID-XML-1"));
         var p = Abre();
-        Directory.CreateDirectory("c:/galbelix/DEMO");
-        File.Delete("c:/galbelix/DEMO/polizas.xml");
+        Directory.CreateDirectory(@"c:\galbelix\DEMO");
+        File.Delete(@"c:\galbelix\DEMO\polizas.xml");
         Vacia();
         Programa.Respuestas.Enqueue("04");
         Clic(p, "crearXMLToolStripMenuItem");
         Assert.Contains("terminado el proceso", Mensajes());
         var x = new System.Xml.XmlDocument();
-        x.Load("c:/galbelix/DEMO/polizas.xml");
+        x.Load(@"c:\galbelix\DEMO\polizas.xml");
         var pol = x.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().Single(e => e.GetAttribute("Num") == no.ToString());
         Assert.Equal("1", pol.GetAttribute("Tipo"));
         var t = pol.ChildNodes.OfType<System.Xml.XmlElement>().Where(e => e.LocalName == "Transaccion").ToArray();
@@ -245,7 +251,7 @@ public class PolizasTests
         C<DateTimePicker>(p, "lFecha").Value = new DateTime(2022, 11, 1);
         C<DateTimePicker>(p, "lFecha2").Value = new DateTime(2022, 11, 30);
         Clic(p, "porPeriodoToolStripMenuItem");
-        var lineas = File.ReadAllLines("c:/galbelix/polizas.cvs");
+        var lineas = File.ReadAllLines(@"c:\galbelix\polizas.cvs");
         Assert.StartsWith("LIBRO DIARIO DE MOVIMIENTOS del 11/01/2022 al 11/30/2022", lineas[0]);
         Assert.Contains(lineas, l => l.StartsWith(no + ",Diario,"));
         Assert.Contains(",,Diario,501-0001-000,GASTOS GENERALES,33,0", lineas);
@@ -295,6 +301,24 @@ public class PolizasTests
         Assert.Equal(-380.0, Saldo("301-0001-000"));
         Assert.Equal(0.0, Saldo("401-0001-000"));
         Assert.Equal(0.0, Saldo("501-0001-000"));
+        p.Close();
+    }
+
+    [Fact]
+    public void CierreAnualConPerdidaLaCargaALaCuentaDeResultados()
+    {
+        Siembra(new DateTime(2017, 3, 1), "I", "Venta 2017", ("101-0001-000", "CAJA", 100, 0, ""), ("401-0001-000", "VENTAS", 0, 100, ""));
+        Siembra(new DateTime(2017, 4, 1), "E", "Gasto 2017", ("501-0001-000", "GASTOS GENERALES", 250, 0, ""), ("102-0001-000", "BANCOS", 0, 250, ""));
+        var p = Abre();
+        C<DateTimePicker>(p, "lfecha4").Value = new DateTime(2017, 12, 31);
+        Clic(p, "cierreAnualToolStripMenuItem");
+        Assert.Equal("150", C<Label>(p, "elcargo").Text);
+        Assert.Equal("0", C<Label>(p, "elhabono").Text);
+        C<ComboBox>(p, "comboBox6").SelectedValue = "301-0001-000";
+        Clic(p, "toolStripMenuItem6");
+        var r = Programa.Sql("select debe,balance from auxiliar_DEMO132017 where cuenta='301-0001-000'").Rows[0];
+        Assert.Equal(150.0, Convert.ToDouble(r["debe"]));
+        Assert.Equal(150.0, Convert.ToDouble(r["balance"]));
         p.Close();
     }
 
@@ -357,6 +381,54 @@ public class PolizasTests
         Clic(p, "transferirToolStripMenuItem");
         Assert.Contains("Terminado....", Mensajes());
         Assert.Equal(2, Partidas(no).Rows.Count);
+        p.Close();
+    }
+
+    [Fact]
+    public void CambiaElNumeroDeFacturaDeLasPartidas()
+    {
+        int no = Siembra(new DateTime(2023, 11, 10), "E", "Factura", ("501-0001-000", "GASTOS GENERALES", 20, 0, ""), ("102-0001-000", "BANCOS", 0, 20, ""));
+        var p = Abre();
+        Escoge(p, new DateTime(2023, 11, 1), new DateTime(2023, 11, 30), no);
+        C<TextBox>(p, "numpol").Text = "4521";
+        Clic(p, "camboNoFacturaToolStripMenuItem");
+        Assert.All(Partidas(no).Rows.Cast<DataRow>(), r => { Assert.Equal("4521", r["nofactura"].ToString()); Assert.Equal("4521", r["beneficiario"].ToString()); });
+        p.Close();
+    }
+
+    [Fact]
+    public void AbiertaDesdeAdaMuestraLaPolizaDelRenglon()
+    {
+        int no = Siembra(new DateTime(2023, 12, 1), "D", "Desde ADA", ("501-0001-000", "GASTOS GENERALES", 5, 0, ""), ("101-0001-000", "CAJA", 0, 5, ""));
+        var f = Programa.Entrar();
+        // ctrlftp.directo_DoubleClick deja la poliza del renglon en milibreria y abre polizas
+        milibreria.modada_pol = true;
+        milibreria.remarkAda_pol = no.ToString();
+        try
+        {
+            var p = new polizas();
+            p.Show();
+            Application.DoEvents();
+            var g = C<DataGridView>(p, "gridpoliza");
+            Assert.Equal("Desde ADA", g.Rows[0].Cells["referencia"].Value.ToString());
+            Assert.Equal(1, C<TabControl>(p, "tabControl1").SelectedIndex);
+            p.Close();
+        }
+        finally { milibreria.modada_pol = false; }
+    }
+
+    [Fact]
+    public void RecorrerPolizasConSuClaveLasCopiaConNumeroNuevo()
+    {
+        Prepara();
+        Programa.Sql("delete from poliza_Contador_DEMO where nopoliza=128 or nopoliza=17983");
+        Programa.Sql("insert into poliza_Contador_DEMO(nopoliza,referencia,fecha,comentario,debe,haber,tipo,nick,nopolant) values (128,'Recorrer','03/03/2022','a recorrer',7,7,'D','admin',0)");
+        Programa.Sql("insert into poliza_itemIII(nopoliza,cuenta,desccta,debe,haber,fecha,usuario) values (128,'501-0001-000','GASTOS GENERALES',7,0,'03/03/2022','DEMO')");
+        var p = Abre();
+        Programa.Respuestas.Enqueue("Fortran");
+        Clic(p, "recorrerPolizasToolStripMenuItem");
+        Assert.Equal("Recorrer", Programa.Sql("select referencia from poliza_Contador_DEMO where nopoliza=17983").Rows[0][0].ToString());
+        Assert.Equal(1, Partidas(17983).Rows.Count);
         p.Close();
     }
 }

@@ -30,8 +30,9 @@ public class ProducTests : IDisposable
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
         var f = Programa.Entrar();
-        // la carpeta de trabajo del usuario (c:\galbelix en su equipo): archivos CSV, QR y bitacoras de las cargas
-        Directory.CreateDirectory("c:\\galbelix");
+        // las carpetas del equipo del usuario (c:\galbelix: archivos CSV, QR y bitacoras de las cargas); en Linux, Mono escribe
+        // el archivo de nombre "c:\galbelix\x" en la carpeta de trabajo
+        Directory.CreateDirectory(@"c:\galbelix");
         Programa.Menu(f, "articulosToolStripMenuItem");
         return Programa.Abierto<produc>();
     }
@@ -123,9 +124,9 @@ public class ProducTests : IDisposable
     [Fact]
     public void ModificaArticuloDesdeLaLista()
     {
+        var p = Abre();
         string codigo = Nuevo("MOD");
         int id = Siembra(codigo, "ACME", 3, "CENTRAL");
-        var p = Abre();
         // Consulta Articulos: la lista (traeart) y un clic en el renglon carga el articulo
         Menu(p, "modificarServiciosToolStripMenuItem");
         var g = C<DataGridView>(p, "gridclientes");
@@ -148,15 +149,536 @@ public class ProducTests : IDisposable
     [Fact]
     public void BuscaArticulosPorMarca()
     {
+        var p = Abre();
         string marca = Nuevo("MARCA");
         string codigo = Nuevo("BUS");
         Siembra(codigo, marca, 1);
         Siembra(Nuevo("OTRA"), "OTRA" + marca, 1);
-        var p = Abre();
         Programa.Respuestas.Enqueue(marca);
         Menu(p, "marcaToolStripMenuItem");
         var g = C<DataGridView>(p, "gridclientes");
         Assert.True(C<GroupBox>(p, "groupBox1").Visible);
-        Assert.Equal(new[] { codigo }, g.Rows.Cast<DataGridViewRow>().Select(x => x.Cells["codigo"].Value.ToString()).ToArray());
+        Assert.Equal(new[] { codigo }, g.Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).Select(x => x.Cells["codigo"].Value.ToString()).ToArray());
+    }
+    [Fact]
+    public void BuscaArticulosPorDescripcion()
+    {
+        var p = Abre();
+        string codigo = Nuevo("DES");
+        Siembra(codigo, "ACME", 1);
+        Programa.Respuestas.Enqueue("ULO " + codigo);
+        Menu(p, "descripcionToolStripMenuItem");
+        var g = C<DataGridView>(p, "gridclientes");
+        Assert.Equal(new[] { codigo }, g.Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).Select(x => x.Cells["codigo"].Value.ToString()).ToArray());
+    }
+
+    [Fact]
+    public void ExistenciaPorAlmacenBuscaPorCodigo()
+    {
+        var p = Abre();
+        string codigo = Nuevo("EXI");
+        Siembra(codigo, "ACME", 12, "CENTRAL");
+        Almacen(p, "CENTRAL");
+        Assert.True(C<GroupBox>(p, "groupBox5").Visible);
+        Programa.Respuestas.Enqueue(codigo);
+        Menu(p, "buscarXCodigoToolStripMenuItem");
+        var g = C<DataGridView>(p, "gridalmacen");
+        Assert.Equal(1, g.Rows.Cast<DataGridViewRow>().Count(x => !x.IsNewRow));
+        Assert.Equal(12.0, Convert.ToDouble(g.Rows[0].Cells["existencia"].Value));
+    }
+
+    [Fact]
+    public void TransferenciaEntreAlmacenes()
+    {
+        var p = Abre();
+        string codigo = Nuevo("TRA");
+        int id = Siembra(codigo, "ACME", 10, "CENTRAL", "SUC1");
+        Almacen(p, "CENTRAL");
+        Menu(p, "toolStripMenuItem2");
+        Assert.True(C<GroupBox>(p, "groupBox3").Visible);
+        Captura(p, codigo, "4");
+        C<ComboBox>(p, "almacenentrada").Text = "SUC1";
+        // Grabar Transferencia: sale de CENTRAL, entra a SUC1 y se imprime el comprobante (print)
+        SinVisor(() => C<Button>(p, "button3").PerformClick());
+        Assert.Equal(6.0, Existencia(id, "CENTRAL"));
+        Assert.Equal(14.0, Existencia(id, "SUC1"));
+        var m = Programa.Sql("select movi,almacen,cantidad from movimiento_articul where idarticul=" + id + " order by consecutivo");
+        Assert.Equal(new[] { "S CENTRAL 4", "E SUC1 4" }, m.Rows.Cast<DataRow>().Select(r => r["movi"] + " " + r["almacen"] + " " + Convert.ToDouble(r["cantidad"])).ToArray());
+        var pdf = new DirectoryInfo(Path.GetDirectoryName(Application.StartupPath)).GetFiles().Where(f => f.Name.StartsWith(Path.GetFileName(Application.StartupPath) + @"\ARTICULOS\transferencia")).OrderBy(f => f.LastWriteTime).Last();
+        Assert.StartsWith("%PDF", File.ReadAllText(pdf.FullName).Substring(0, 4));
+    }
+
+    [Fact]
+    public void TransferenciaAPersonal()
+    {
+        var p = Abre();
+        string codigo = Nuevo("PER");
+        int id = Siembra(codigo, "ACME", 10, "CENTRAL");
+        Programa.Sql("insert into nom_empleados(nombre,usuario,departamento) values ('EMPLEADO " + codigo + "','" + U + "','TALLER')");
+        string num = Programa.Sql("select num_empleado from nom_empleados where nombre='EMPLEADO " + codigo + "'").Rows[0][0].ToString();
+        Almacen(p, "CENTRAL");
+        Menu(p, "transferenciaToolStripMenuItem");
+        Assert.True(C<GroupBox>(p, "groupBox8").Visible);
+        C<ComboBox>(p, "combopersonal").SelectedValue = Convert.ToInt32(num);
+        Captura(p, codigo, "3");
+        C<Button>(p, "button9").PerformClick();
+        Application.DoEvents();
+        Assert.Equal(7.0, Existencia(id, "CENTRAL"));
+        var m = Programa.Sql("select movi,provocliente,cantidad from movimiento_articul where idarticul=" + id + " and almacen='CENTRAL'");
+        Assert.Equal("S", m.Rows[0]["movi"].ToString());
+        Assert.Equal(num, m.Rows[0]["provocliente"].ToString());
+    }
+
+    [Fact]
+    public void TransferenciaEntreArticulos()
+    {
+        var p = Abre();
+        string sale = Nuevo("TRO"), entra = Nuevo("TRI");
+        int a = Siembra(sale, "ACME", 10, "CENTRAL");
+        int b = Siembra(entra, "ACME", 1, "CENTRAL");
+        Almacen(p, "CENTRAL");
+        Menu(p, "transferenciaEntreArticulosToolStripMenuItem");
+        Assert.True(C<GroupBox>(p, "groupBox9").Visible);
+        C<TextBox>(p, "textBox1").Text = sale;
+        C<TextBox>(p, "textBox2").Text = entra;
+        C<TextBox>(p, "textBox3").Text = "2";
+        C<Button>(p, "button11").PerformClick();
+        Assert.Equal(8.0, Existencia(a, "CENTRAL"));
+        Assert.Equal(3.0, Existencia(b, "CENTRAL"));
+        Assert.Equal("TRO", Programa.Sql("select movi from movimiento_articul where idarticul=" + a).Rows[0][0].ToString());
+        Assert.Equal("TRI", Programa.Sql("select movi from movimiento_articul where idarticul=" + b).Rows[0][0].ToString());
+    }
+
+    [Fact]
+    public void InventarioFisicoSeGrabaComoExistenciaYMovimientoINV()
+    {
+        var p = Abre();
+        string codigo = Nuevo("FIS");
+        int id = Siembra(codigo, "ACME", 10, "FISICO");
+        Almacen(p, "FISICO");
+        C<TextBox>(p, "pwdinv").Text = "Inventory";
+        Menu(p, "inventarioFisicoMatrizTodosArticulosAlmacenToolStripMenuItem");
+        Assert.Equal("Fisico", C<Label>(p, "modoexis").Text);
+        Captura(p, codigo, "7");
+        Menu(p, "grabarInventairoToolStripMenuItem");
+        Assert.Equal(7.0, Existencia(id, "FISICO"));
+        var m = Programa.Sql("select movi,cantidad,existencia from movimiento_articul where idarticul=" + id);
+        Assert.Equal("INV", m.Rows[0]["movi"].ToString());
+        Assert.Equal(7.0, Convert.ToDouble(m.Rows[0]["existencia"]));
+    }
+
+    [Fact]
+    public void AjusteSumaALaExistencia()
+    {
+        var p = Abre();
+        string marca = Nuevo("MAJ"), codigo = Nuevo("AJU");
+        Programa.Sql("insert into catalogo_marcas(marca,usuario) values ('" + marca + "','" + U + "')");
+        Programa.Sql("insert into line(description,usuario) values ('LINEA " + marca + "','" + U + "')");
+        int id = Siembra(codigo, marca, 10, "AJUSTES");
+        Almacen(p, "AJUSTES");
+        Programa.Llama(p, "produc_Load");
+        C<ComboBox>(p, "marca2").Text = marca;
+        C<ComboBox>(p, "findline").Text = "LINEA " + marca;
+        C<TextBox>(p, "pwdinv").Text = "Ajuste";
+        Menu(p, "ajusteInventarioToolStripMenuItem");
+        Captura(p, codigo, "-3");
+        Menu(p, "grabarInventairoToolStripMenuItem");
+        Assert.Equal(7.0, Existencia(id, "AJUSTES"));
+        Assert.Equal("AJUSTE", Programa.Sql("select movi from movimiento_articul where idarticul=" + id).Rows[0][0].ToString());
+    }
+
+    [Fact]
+    public void PreciosYDescuentosPorAlmacen()
+    {
+        var p = Abre();
+        string marca = Nuevo("MPR"), codigo = Nuevo("PRE");
+        int id = Siembra(codigo, marca, 10, "PRECIOS");
+        Almacen(p, "PRECIOS");
+        C<ComboBox>(p, "marca2").Text = marca;
+        Menu(p, "preciosToolStripMenuItem");
+        Captura(p, codigo, "99.5");
+        Menu(p, "grabarInventairoToolStripMenuItem");
+        Menu(p, "descuentosPorAlmacenProcuctosToolStripMenuItem");
+        Captura(p, codigo, "15");
+        Menu(p, "grabarInventairoToolStripMenuItem");
+        var r = Programa.Sql("select precio1,descuento,existencia from articul_almacen where idarticul=" + id).Rows[0];
+        Assert.Equal(99.5, Convert.ToDouble(r["precio1"]));
+        Assert.Equal(15.0, Convert.ToDouble(r["descuento"]));
+        Assert.Equal(10.0, Convert.ToDouble(r["existencia"]));
+    }
+
+    [Fact]
+    public void CapturaConPasswordIncorrectoNoSeAbre()
+    {
+        var p = Abre();
+        Almacen(p, "CENTRAL");
+        C<TextBox>(p, "pwdinv").Text = "otro";
+        Menu(p, "inventarioFisicoMatrizTodosArticulosAlmacenToolStripMenuItem");
+        Assert.Equal("Password Incorrecto!", UltimoMensaje());
+        Assert.NotEqual("Fisico", C<Label>(p, "modoexis").Text);
+    }
+
+    [Fact]
+    public void GrabarSinCapturaAbiertaNoCambiaNada()
+    {
+        var p = Abre();
+        string codigo = Nuevo("SIN");
+        int id = Siembra(codigo, "ACME", 10, "CENTRAL");
+        Almacen(p, "CENTRAL");
+        Programa.Respuestas.Enqueue(codigo);
+        Menu(p, "buscarXCodigoToolStripMenuItem");
+        milibreria.llenargrid(C<DataGridView>(p, "gridinvent"), "select idarticul,codigo,descripcion,almacen from articul_almacen where idarticul=" + id);
+        Captura(p, codigo, "1");
+        Menu(p, "grabarInventairoToolStripMenuItem");
+        Assert.StartsWith("Abre primero una captura", UltimoMensaje());
+        Assert.Equal(10.0, Existencia(id, "CENTRAL"));
+    }
+
+    // movimientos de un articulo en un almacen con la fecha de hoy (fechamex), para los kardex
+    static int Kardex(string codigo, string almacen)
+    {
+        int id = Siembra(codigo, "ACME", 5, almacen);
+        milibreria.checafechamex(DateTime.Today.ToString("dd/MM/yyyy"));
+        foreach (var m in new[] { "INV,10,10", "S,3,7", "AJUSTE,-2,5" })
+        {
+            var v = m.Split(',');
+            Programa.Sql("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values (" + id +
+                ",'ARTICULO " + codigo + "'," + v[1] + ",'" + almacen + "','" + milibreria.fechamex + "','" + v[0] + "','" + U + "'," + v[2] + ",10)");
+        }
+        return id;
+    }
+
+    [Fact]
+    public void KardexEnPdf()
+    {
+        var p = Abre();
+        string almacen = Nuevo("KPDF");
+        Kardex(Nuevo("KAR"), almacen);
+        Almacen(p, almacen);
+        string pdf = Application.StartupPath + @"\ARTICULOS\" + "Kardex009999.pdf";
+        if (File.Exists(pdf)) File.Delete(pdf);
+        SinVisor(() => Menu(p, "pDFToolStripMenuItem1"));
+        Assert.True(File.Exists(pdf));
+        Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+    }
+
+    [Fact]
+    public void KardexEnCsv()
+    {
+        var p = Abre();
+        string almacen = Nuevo("KCSV"), codigo = Nuevo("KCS");
+        Kardex(codigo, almacen);
+        Almacen(p, almacen);
+        SinVisor(() => Menu(p, "cSVToolStripMenuItem"));
+        string csv = File.ReadAllText(@"c:\galbelix\kardexuni.csv");
+        Assert.Contains(codigo, csv);
+    }
+
+    [Fact]
+    public void KardexEnExcel()
+    {
+        var p = Abre();
+        string almacen = Nuevo("KXLS"), codigo = Nuevo("KXL");
+        Kardex(codigo, almacen);
+        Almacen(p, almacen);
+        var antes = DateTime.Now.AddSeconds(-1);
+        Menu(p, "xLSXToolStripMenuItem");
+        // Excel queda abierto para el usuario: su sustituto guarda el libro como LibroN.xlsx al segundo del ultimo cambio
+        FileInfo libro = null;
+        for (int i = 0; i < 50 && libro == null; i++)
+        {
+            System.Threading.Thread.Sleep(100);
+            Application.DoEvents();
+            libro = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).GetFiles("Libro*.xlsx").Where(f => f.LastWriteTime >= antes).OrderBy(f => f.LastWriteTime).LastOrDefault();
+        }
+        using (var flujo = File.OpenRead(libro.FullName))
+        using (var x = new ClosedXML.Excel.XLWorkbook(flujo))
+        {
+            var celdas = x.Worksheets.SelectMany(h => h.CellsUsed()).Select(c => c.GetString()).ToList();
+            Assert.Contains("Kardex de Articulos para Inventarios. " + milibreria.Usuario, celdas);
+            Assert.Contains(codigo, celdas);
+        }
+    }
+
+    [Fact]
+    public void ReporteDeMinimosEnPdf()
+    {
+        var p = Abre();
+        string almacen = Nuevo("MIN");
+        Siembra(Nuevo("BAJO"), "ACME", 2, almacen);   // minimo 5
+        Almacen(p, almacen);
+        string pdf = Application.StartupPath + @"\ARTICULOS\" + "Kardex001000.pdf";
+        if (File.Exists(pdf)) File.Delete(pdf);
+        SinVisor(() => Menu(p, "pDFToolStripMenuItem3"));
+        Assert.True(File.Exists(pdf));
+    }
+
+    [Fact]
+    public void ReporteDeMinimosSoloConArticulosDelUsuario()
+    {
+        var p = Abre();
+        string almacen = Nuevo("OTRO");
+        Programa.Sql("insert into articul_almacen(idarticul,codigo,existencia,minimo,almacen,usuario) values (999999,'AJENO',1,5,'" + almacen + "','OTRAEMPRESA')");
+        Almacen(p, almacen);
+        Menu(p, "pDFToolStripMenuItem3");
+        Assert.Equal("no hay informacion disponible...", UltimoMensaje());
+    }
+
+    [Fact]
+    public void InventarioFisicoEnExcelPideElAlmacen()
+    {
+        var p = Abre();
+        var antes = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).GetFiles("Libro*.xlsx").Length;
+        Menu(p, "invFisicoXAlmacenToolStripMenuItem");
+        Assert.Equal("cuidado selecciona el almacen a generar el reporte de inventario", UltimoMensaje());
+        Assert.Equal(antes, new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).GetFiles("Libro*.xlsx").Length);
+    }
+
+    [Fact]
+    public void CargaDeExistenciasDesdeProductCsv()
+    {
+        var p = Abre();
+        string codigo = Nuevo("CSV");
+        int id = Siembra(codigo, "ACME", 1, "CENTRAL");
+        // el formato de catalogoGeneralXML: dos renglones de encabezado (el primero se salta, el segundo no tiene articulo)
+        File.WriteAllText(@"c:\galbelix\product.csv", ",,,,,,Catalogo de Articulos. \n" +
+            "ID,CODIGO,DESCRIPCION,COSTO,PRECIO,IVA,TIPO,MARCA,LINEA,SUBLINEA,COLOR,TAMAÑO,INVENTARIO,ALMACEN,PRECIO MAYOREO,PRECIO MENUDEO,CLAVE,MINIMO,MAXIMO,UM,UMSAT,PRODSAT,FACTOR,IMPUESTO,UBICACION,OBSOLETO,OBJETO IMP\n" +
+            id + "," + codigo + ",ARTICULO " + codigo + ",12.5,30,0.16,PRODUCTO,ACME,,,,,25,NUEVO,0,0," + codigo + ",2,20,PZA,H87,25174004,Tasa,002,,NO,02\n");
+        Programa.Respuestas.Enqueue("si");
+        Menu(p, "porIDCSVSubiraWelrarenproductcsvToolStripMenuItem");
+        var r = Programa.Sql("select existencia,precio1,costo from articul_almacen where idarticul=" + id + " and almacen='NUEVO'").Rows[0];
+        Assert.Equal(25.0, Convert.ToDouble(r["existencia"]));
+        Assert.Equal(30.0, Convert.ToDouble(r["precio1"]));
+        Assert.Equal("INV", Programa.Sql("select movi from movimiento_articul where idarticul=" + id + " and almacen='NUEVO'").Rows[0][0].ToString());
+    }
+
+    [Fact]
+    public void CargaDeArticulosDesdeXlsx()
+    {
+        var p = Abre();
+        string codigo = Nuevo("XLS");
+        string archivo = Path.Combine(Programa.Datos, codigo + ".xlsx");
+        using (var x = new ClosedXML.Excel.XLWorkbook())
+        {
+            x.AddWorksheet("Sheet1");
+            var h = x.AddWorksheet("Sheet2");
+            foreach (var (c, t) in new[] { (1, "CODIGO"), (2, "X"), (3, "PRECIO"), (4, "EXISTENCIA"), (5, "DESCRIPCION"), (6, "ALMACEN") }) h.Cell(1, c).Value = t;
+            h.Cell(2, 1).Value = codigo; h.Cell(2, 3).Value = 50; h.Cell(2, 4).Value = 8; h.Cell(2, 5).Value = "TORNILLO " + codigo; h.Cell(2, 6).Value = "CENTRAL";
+            x.SaveAs(archivo);
+        }
+        Programa.Respuestas.Enqueue("CHANGE_ME");
+        EligeArchivo(archivo);
+        SinVisor(() => Menu(p, "formatoGralToolStripMenuItem"));
+        var a = Programa.Sql("select id,descripcion from articul where codigo='" + codigo + "'");
+        Assert.Equal("TORNILLO " + codigo, a.Rows[0]["descripcion"].ToString());
+        Assert.Equal(8.0, Convert.ToDouble(Programa.Sql("select existencia from articul_almacen where idarticul=" + a.Rows[0]["id"]).Rows[0][0]));
+    }
+
+    [Fact]
+    public void CargaDeArticulosPorExcel()
+    {
+        var p = Abre();
+        string codigo = Nuevo("XLI");
+        string archivo = Path.Combine(Programa.Datos, codigo + ".xlsx");
+        var valores = new object[] { "U" + codigo, codigo, "BALERO " + codigo, 10, 12, "0.16", "PRODUCTO", "SKF", "RODAMIENTOS " + codigo, "BOLA", "NEGRO", "CHICO", 1, null, 1, 9, codigo, 45, 0.16, "X", "H87", "31171504", "PZA", "002", "A1", "02" };
+        using (var x = new ClosedXML.Excel.XLWorkbook())
+        {
+            var h = x.AddWorksheet("Articulos");
+            for (int c = 1; c <= valores.Length; c++)
+            {
+                h.Cell(1, c).Value = "C" + c;
+                if (valores[c - 1] != null) h.Cell(2, c).Value = ClosedXML.Excel.XLCellValue.FromObject(valores[c - 1]);
+            }
+            x.SaveAs(archivo);
+        }
+        // Upload > Articulos XLSX: Excel (su sustituto) abre el libro y cada renglon da de alta articulo, linea, sublinea y existencia
+        Programa.Respuestas.Enqueue("fortran77");
+        EligeArchivo(archivo);
+        Menu(p, "articulosToolStripMenuItem");
+        // el precio de venta sale de la columna 5 (costo USD), la existencia de la hoja queda en vta2; el almacen CENTRAL empieza en 0
+        var a = Programa.Sql("select id,descripcion,precio1,costo,vta2,line_desc from articul where codigo='" + codigo + "'");
+        Assert.Equal("BALERO " + codigo, a.Rows[0]["descripcion"].ToString());
+        Assert.Equal(12.0, Convert.ToDouble(a.Rows[0]["precio1"]));
+        Assert.Equal(10.0, Convert.ToDouble(a.Rows[0]["costo"]));
+        Assert.Equal(9.0, Convert.ToDouble(a.Rows[0]["vta2"]));
+        Assert.Equal(1, Programa.Sql("select * from line where description='RODAMIENTOS " + codigo + "'").Rows.Count);
+        Assert.Equal("CENTRAL", Programa.Sql("select almacen from articul_almacen where idarticul=" + a.Rows[0]["id"]).Rows[0][0].ToString());
+    }
+
+    [Fact]
+    public void CargaDesdeXlsxConPasswordIncorrecto()
+    {
+        var p = Abre();
+        Programa.Respuestas.Enqueue("otro");
+        Menu(p, "formatoGralToolStripMenuItem");
+        Assert.Equal("no es el password para cambiar los codigos", UltimoMensaje());
+    }
+
+    // responde el OpenFileDialog de Mono que abre la forma: escribe la ruta y oprime Abrir
+    static void EligeArchivo(string ruta)
+    {
+        var t = new Timer { Interval = 200 };
+        t.Tick += (s, e) =>
+        {
+            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
+            if (dlg == null) return;
+            t.Stop();
+            t.Dispose();
+            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
+            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
+        };
+        t.Start();
+    }
+
+    [Fact]
+    public void DuplicaUnArticuloAOtroAlmacen()
+    {
+        var p = Abre();
+        string codigo = Nuevo("DUP"), almacen = Nuevo("ALM");
+        int id = Siembra(codigo, "ACME", 1, "CENTRAL");
+        // Utileria > Duplicar > Solo un Articulo: registro, password y almacen destino
+        Programa.Respuestas.Enqueue(id.ToString());
+        Programa.Respuestas.Enqueue("algol");
+        Programa.Respuestas.Enqueue(almacen);
+        Menu(p, "soloUnArticuloToolStripMenuItem");
+        var r = Programa.Sql("select codigo,precio1 from articul_almacen where idarticul=" + id + " and almacen='" + almacen + "'");
+        Assert.Equal(codigo, r.Rows[0]["codigo"].ToString());
+        Assert.Equal(20.0, Convert.ToDouble(r.Rows[0]["precio1"]));
+    }
+
+    [Fact]
+    public void CatalogoGeneralACsv()
+    {
+        var p = Abre();
+        string codigo = Nuevo("CAT");
+        Siembra(codigo, "ACME", 1);
+        Menu(p, "modificarServiciosToolStripMenuItem");
+        SinVisor(() => Menu(p, "catalogoGeneralXMLToolStripMenuItem"));
+        var renglon = File.ReadAllLines(@"c:\galbelix\product.csv").First(x => x.Contains("," + codigo + ","));
+        Assert.StartsWith(Programa.Sql("select id from articul where codigo='" + codigo + "'").Rows[0][0] + "," + codigo + ",ARTICULO " + codigo, renglon);
+    }
+
+    [Fact]
+    public void RecalculoDeExistenciasDelKardex()
+    {
+        var p = Abre();
+        string almacen = Nuevo("REC");
+        int id = Kardex(Nuevo("RCL"), almacen);
+        Programa.Sql("update movimiento_articul set existencia=0 where idarticul=" + id);
+        Almacen(p, almacen);
+        Programa.Respuestas.Enqueue("PASSWORD_PLACEHOLDER");
+        Menu(p, "todosToolStripMenuItem");
+        var m = Programa.Sql("select movi,existencia from movimiento_articul where idarticul=" + id + " order by consecutivo");
+        Assert.Equal(new[] { "INV 10", "S 7", "AJUSTE 5" }, m.Rows.Cast<DataRow>().Select(r => r["movi"] + " " + Convert.ToDouble(r["existencia"])).ToArray());
+    }
+
+    [Fact]
+    public void ImagenDelArticulo()
+    {
+        var p = Abre();
+        int id = Siembra(Nuevo("IMG"), "ACME", 1);
+        string jpg = Path.Combine(Programa.Datos, "foto" + id + ".jpg");
+        using (var b = new System.Drawing.Bitmap(40, 30)) b.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
+        C<TextBox>(p, "idart").Text = id.ToString();
+        EligeArchivo(jpg);
+        C<Button>(p, "button12").PerformClick();
+        Application.DoEvents();
+        Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(jpg)), Programa.Sql("select figura from imagen_articul where noid=" + id).Rows[0][0].ToString());
+        C<Button>(p, "button5").PerformClick();
+        Assert.Equal(40, C<PictureBox>(p, "pictureBox2").Image.Width);
+    }
+
+    [Fact]
+    public void PruebaDeQr()
+    {
+        var p = Abre();
+        if (File.Exists(@"c:\galbelix\codigo.jpg")) File.Delete(@"c:\galbelix\codigo.jpg");
+        C<Button>(p, "button1").PerformClick();
+        using (var b = new System.Drawing.Bitmap(@"c:\galbelix\codigo.jpg")) Assert.True(b.Width > 50);
+    }
+
+    // CodigoBarras desde Articulos > Utileria > Codigo Barras, con una marca y una linea y un articulo de ellas
+    static CodigoBarras Etiquetas(out string codigo)
+    {
+        var p = Abre();
+        string marca = Nuevo("ETQ");
+        codigo = Nuevo("CB");
+        Programa.Sql("insert into catalogo_marcas(marca,usuario) values ('" + marca + "','" + U + "')");
+        string idm = Programa.Sql("select id from catalogo_marcas where marca='" + marca + "'").Rows[0][0].ToString();
+        Programa.Sql("insert into line(description,usuario) values ('L" + marca + "','" + U + "')");
+        string idl = Programa.Sql("select id from line where description='L" + marca + "'").Rows[0][0].ToString();
+        int id = Siembra(codigo, marca, 1);
+        Programa.Sql("update articul set marcanum='" + idm + "',inv_linea=" + idl + ",line_desc='L" + marca + "' where id=" + id);
+        Menu(p, "codigoBarrasToolStripMenuItem1");
+        var cb = Programa.Abierto<CodigoBarras>();
+        C<ComboBox>(cb, "marca").SelectedValue = Convert.ToInt32(idm);
+        Programa.Llama(cb, "marca_Leave");
+        C<ComboBox>(cb, "cbolinea").SelectedValue = Convert.ToInt32(idl);
+        Menu(cb, "buscarToolStripMenuItem");
+        var g = C<DataGridView>(cb, "gridinvent");
+        Assert.Equal(codigo, g.Rows[0].Cells["codigo"].Value.ToString());
+        g.Rows[0].Cells[0].Value = "2";
+        return cb;
+    }
+
+    [Fact]
+    public void EtiquetasQrEnPdf()
+    {
+        string codigo;
+        var cb = Etiquetas(out codigo);
+        string pdf = Application.StartupPath + @"\codigo.pdf";
+        if (File.Exists(pdf)) File.Delete(pdf);
+        SinVisor(() => Menu(cb, "individualALoSeleccionadoToolStripMenuItem"));
+        Assert.True(File.Exists(pdf));
+        Assert.True(File.Exists(Application.StartupPath + @"\" + codigo + ".jpg"));
+    }
+
+    [Fact]
+    public void EtiquetasCode128EnPdf()
+    {
+        string codigo;
+        var cb = Etiquetas(out codigo);
+        string pdf = Application.StartupPath + @"\codigo.pdf";
+        if (File.Exists(pdf)) File.Delete(pdf);
+        SinVisor(() => Menu(cb, "uPSCodeBarToolStripMenuItem"));
+        Assert.True(File.Exists(pdf));
+        Assert.True(File.Exists(@"c:\images\" + codigo + ".gif"));
+    }
+
+    [Fact]
+    public void ExportacionBrotherSoft()
+    {
+        string codigo;
+        var cb = Etiquetas(out codigo);
+        // la base de BrotherSoft en el equipo del usuario: aqui su sustituto SQLite en la ruta que el programa escribe
+        // (stubs/OleDb abre el archivo SQLite de esa ruta tal cual)
+        string mdb = "C:\\softtec\\softtec_exporta.MDB";
+        if (File.Exists(mdb)) File.Delete(mdb);
+        using (var cn = Sqlite(mdb))
+        {
+            var cmd = cn.CreateCommand();
+            cmd.CommandText = "create table codebar_prn (codigo text, descripcion text); insert into codebar_prn values ('VIEJO','VIEJO')";
+            cmd.ExecuteNonQuery();
+        }
+        Menu(cb, "brotherSoftToolStripMenuItem");
+        using (var cn = Sqlite(mdb))
+        {
+            var cmd = cn.CreateCommand();
+            cmd.CommandText = "select codigo from codebar_prn";
+            var t = new DataTable();
+            t.Load(cmd.ExecuteReader());
+            Assert.Equal(new[] { codigo, codigo }, t.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
+        }
+    }
+
+    // una conexion abierta al archivo SQLite (Mono.Data.Sqlite, el que usa el sustituto de OleDb)
+    static System.Data.Common.DbConnection Sqlite(string archivo)
+    {
+        var cn = (System.Data.Common.DbConnection)Activator.CreateInstance(Type.GetType("Mono.Data.Sqlite.SqliteConnection, Mono.Data.Sqlite"), "Data Source=" + archivo);
+        cn.Open();
+        return cn;
     }
 }

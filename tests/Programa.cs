@@ -44,14 +44,14 @@ public static class Programa
         if (Escucha(1433) || Escucha(8733)) throw new Exception("Los puertos 1433 u 8733 ya están ocupados: detenga ./start u otra corrida de pruebas");
         Arranca("/usr/bin/mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sqlserver", "SqlServer.exe"),
             "1433", Path.Combine(Datos, "sql"), Path.Combine(Raiz, "src", "schema.sql"));
-        // el programa busca sus hojas de la cadena original (SAT*) y su CSD (PKI) junto a su ejecutable: aquí, el del anfitrión de pruebas
+        // el CSD de prueba y las hojas de la cadena original donde el programa las busca: junto al ejecutable del anfitrión de pruebas
         foreach (var dir in Directory.GetDirectories(AppDomain.CurrentDomain.BaseDirectory, "SAT*"))
             foreach (var archivo in Directory.GetFiles(dir))
             {
                 Directory.CreateDirectory(Path.Combine(Application.StartupPath, Path.GetFileName(dir)));
                 File.Copy(archivo, Path.Combine(Application.StartupPath, Path.GetFileName(dir), Path.GetFileName(archivo)), true);
             }
-        Process.Start("/bin/bash", "\"" + Path.Combine(Raiz, "stubs", "Pac", "csd.sh") + "\" \"" + Path.Combine(Application.StartupPath, "PKI") + "\" DEMO").WaitForExit();
+        Process.Start("/bin/bash", "\"" + Path.Combine(Raiz, "stubs", "Pac", "csd.sh") + "\" \"" + Application.StartupPath + "\" DEMO").WaitForExit();
         Arranca("/usr/bin/mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pac", "Pac.exe"), "8733", Path.Combine(Datos, "pac"), "9000", "EDE010101AB1");
         foreach (var sitio in new[] { "portal.example", "evsarel.example" })
             Directory.CreateDirectory(Path.Combine(Datos, "ftp", sitio, "wwwroot", "lema", "DRIVERS"));

@@ -13,6 +13,14 @@ public class Venta_MostradorTests : IDisposable
     static int cuenta;
     readonly System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
 
+    // Bajo el anfitrion de las pruebas, Mono deja AppSettings vacio despues del primer constructor de SoapHttpClientProtocol:
+    // las direcciones de los proxies de FactureHoy (timbrado y cancelacion) se leen antes (sus campos estaticos)
+    static Venta_MostradorTests()
+    {
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(test2.FactureHoyVer33.WsEmisionTimbrado33).TypeHandle);
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(test2.FactureHoyNT.WsEmisionTimbradoService).TypeHandle);
+    }
+
     public void Dispose()
     {
         foreach (var v in Application.OpenForms.OfType<Venta_Mostrador>().ToArray()) v.Dispose();
@@ -21,7 +29,7 @@ public class Venta_MostradorTests : IDisposable
 
     static string Nuevo(string prefijo) => prefijo + DateTime.Now.ToString("HHmmss") + (++cuenta);
 
-    static string Carpeta => Path.Combine(Application.StartupPath, "FACTURAS\\DEMO");
+    static string Carpeta => Path.Combine(Application.StartupPath, "FACTURAS", "DEMO");
 
     // el programa abierto como el usuario: login, menu "Venta Mostrador"
     static Venta_Mostrador Abre()
@@ -45,6 +53,20 @@ public class Venta_MostradorTests : IDisposable
     {
         Programa.Campo<ToolStripMenuItem>(v, item).PerformClick();
         Application.DoEvents();
+    }
+
+    // el programa abre cada PDF con el visor del equipo (Process.Start): bajo Mono eso da "Access denied"; la prueba revisa el archivo
+    static void Abriendo(Action accion)
+    {
+        try { accion(); }
+        catch (System.ComponentModel.Win32Exception) { }
+    }
+
+    // cuenta de CAJA del catalogo contable: el timbrado la revisa con la contabilidad encendida (empresa.ctaisr)
+    static void CuentaDeCaja()
+    {
+        if (Programa.Sql("select * from catalogo where esventas='CAJA' and usuario='DEMO'").Rows.Count == 0)
+            Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,nivel,capturable,esventas,usuario) values ('1101-0001-000','CAJA','Deudora',3,'Si','CAJA','DEMO')");
     }
 
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }
@@ -75,13 +97,17 @@ public class Venta_MostradorTests : IDisposable
     // cobra en efectivo y graba la venta; regresa el numero de factura
     static string Vende(Venta_Mostrador v, string efectivo)
     {
-        C<ComboBox>(v, "metodo").SelectedValue = "01";
+        Programa.Llama(v, "button15_Click");
+        Application.DoEvents();
+        C<ComboBox>(v, "metodo").Text = "Efectivo";
         Programa.Llama(v, "metodo_Leave");
         C<TextBox>(v, "efectivo").Text = efectivo;
         Programa.Llama(v, "pago2_Leave");
         Programa.Llama(v, "button6_Click");
         Application.DoEvents();
-        return C<TextBox>(v, "factura").Text;
+        string factura = C<TextBox>(v, "factura").Text;
+        Assert.True(Programa.Sql("select * from pedidos where nofactura=" + milibreria.retornaentero(factura)).Rows.Count > 0, "venta no grabada: " + string.Join("|", Programa.Mensajes));
+        return factura;
     }
 
     [Fact]
@@ -119,7 +145,7 @@ public class Venta_MostradorTests : IDisposable
         string factura = Vende(v, "100");
         Assert.True(milibreria.retornanumero(factura) > 0, UltimoMensaje());
         var p = Programa.Sql("select * from pedidos where nofactura=" + factura + " and usuario='DEMO'");
-        Assert.Single(p.Rows);
+        Assert.True(p.Rows.Count == 1, string.Join("|", Programa.Mensajes));
         Assert.Equal("PUE", p.Rows[0]["metodopago"].ToString());
         Assert.Equal("01", p.Rows[0]["formapago"].ToString());
         Assert.Equal(50.0, Convert.ToDouble(p.Rows[0]["precio2"]));
@@ -127,5 +153,212 @@ public class Venta_MostradorTests : IDisposable
         Assert.Single(Programa.Sql("select * from movimiento_articul where movi='PTOV' and pedido=" + factura).Rows);
         var fp = Programa.Sql("select * from formapago_ptovta where nopedido=" + p.Rows[0]["nopedido"]);
         Assert.Equal(100.0, Convert.ToDouble(fp.Rows[0]["efectivo"]));
+    }
+
+    // una venta grabada de un articulo nuevo (2 piezas de 25)
+    static string VentaGrabada(Venta_Mostrador v, out string codigo)
+    {
+        codigo = Articulo(10, 25);
+        Captura(v, "2*" + codigo);
+        return Vende(v, "100");
+    }
+
+    [Fact]
+    public void TimbrarSinTimbresSeNiega()
+    {
+        Programa.Sql("update empresa set timbres=0 where dirdata='DEMO'");
+        var v = Abre();
+        string factura = VentaGrabada(v, out _);
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Menu(v, "timbrarToolStripMenuItem");
+        Assert.Contains("se agotaron tus timbres", UltimoMensaje());
+        Assert.Equal("", Programa.Sql("select uuid from pedidos where nofactura=" + factura).Rows[0][0].ToString());
+    }
+
+    [Fact]
+    public void TimbraConElPacYGuardaUuidPdfYTimbres()
+    {
+        // la prueba compra sus timbres: el saldo sembrado es 0
+        Programa.Sql("update empresa set timbres=5 where dirdata='DEMO'");
+        var v = Abre();
+        string factura = VentaGrabada(v, out _);
+        CuentaDeCaja();
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Abriendo(() => Menu(v, "timbrarToolStripMenuItem"));
+        var p = Programa.Sql("select uuid,timbrado,metodopago,formapago from pedidos where nofactura=" + factura).Rows[0];
+        Assert.True(p["uuid"].ToString().Length == 36, string.Join("|", Programa.Mensajes));
+        Assert.Equal("S", p["timbrado"].ToString());
+        Assert.Equal("PUE", p["metodopago"].ToString());
+        Assert.Equal("01", p["formapago"].ToString());
+        Assert.Equal(4, Convert.ToInt32(Programa.Sql("select timbres from empresa where dirdata='DEMO'").Rows[0][0]));
+        Assert.Single(Programa.Sql("select * from movimiento_timbres where no_fac_nom='" + factura + "'").Rows);
+        string nombre = "A" + string.Format("{0:000000}", Convert.ToInt32(factura));
+        Assert.Contains("TimbreFiscalDigital", File.ReadAllText(Path.Combine(Carpeta, nombre + ".xml")));
+        Assert.True(File.Exists(Path.Combine(Carpeta, nombre + ".pdf")));
+        Assert.Equal(p["uuid"].ToString(), C<Label>(v, "UUID").Text);
+    }
+
+    [Fact]
+    public void CancelaVentaSinTimbrarRegresaExistencia()
+    {
+        var v = Abre();
+        string codigo;
+        string factura = VentaGrabada(v, out codigo);
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Menu(v, "cancelarFacturaToolStripMenuItem1");
+        Assert.Equal("C", Programa.Sql("select tipo from pedidos where nofactura=" + factura).Rows[0][0].ToString());
+        Assert.Equal(10.0, Convert.ToDouble(Programa.Sql("select existencia from articul_almacen where codigo='" + codigo + "'").Rows[0][0]));
+        Assert.Single(Programa.Sql("select * from movimiento_articul m join articul_almacen a on a.idarticul=m.idarticul where m.movi='CAN' and a.codigo='" + codigo + "'").Rows);
+    }
+
+    [Fact]
+    public void CancelaCfdiTimbradoConElPac()
+    {
+        Programa.Sql("update empresa set timbres=5 where dirdata='DEMO'");
+        var v = Abre();
+        string factura = VentaGrabada(v, out _);
+        CuentaDeCaja();
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Abriendo(() => Menu(v, "timbrarToolStripMenuItem"));
+        Programa.Respuestas.Enqueue("<CANCEL_PASSWORD>");
+        Menu(v, "cancelarTimbreToolStripMenuItem");
+        Assert.True(C<GroupBox>(v, "groupBox1").Visible);
+        Programa.Llama(v, "button1_Click");
+        Assert.Contains("Cancelacion exitosa", string.Join("|", Programa.Mensajes));
+        Assert.Equal("C", Programa.Sql("select timbrado from pedidos where nofactura=" + factura).Rows[0][0].ToString());
+        Assert.Equal(3, Convert.ToInt32(Programa.Sql("select timbres from empresa where dirdata='DEMO'").Rows[0][0]));
+        Assert.True(File.Exists(Path.Combine(Carpeta, "AAcuseCancelacion" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".txt")));
+    }
+
+    [Fact]
+    public void ImprimeRemisionYReportes()
+    {
+        var v = Abre();
+        string factura = VentaGrabada(v, out _);
+        Abriendo(() => Menu(v, "remisionToolStripMenuItem2"));
+        Assert.True(File.Exists(Path.Combine(Carpeta, "A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf")));
+        File.Delete(Path.Combine(Carpeta, "vtadia.pdf"));
+        Abriendo(() => Menu(v, "sucursalToolStripMenuItem1"));
+        Assert.True(File.Exists(Path.Combine(Carpeta, "vtadia.pdf")));
+        File.Delete(Path.Combine(Carpeta, "relacion.pdf"));
+        Abriendo(() => Menu(v, "generalToolStripMenuItem"));
+        Assert.True(File.Exists(Path.Combine(Carpeta, "relacion.pdf")));
+    }
+
+    [Fact]
+    public void RecargaUnaVenta()
+    {
+        var v = Abre();
+        string factura = VentaGrabada(v, out _);
+        string pedido = Programa.Sql("select nopedido from pedidos where nofactura=" + factura).Rows[0][0].ToString();
+        Menu(v, "refrescarToolStripMenuItem");
+        Assert.Equal("0", C<TextBox>(v, "factura").Text);
+        C<Label>(v, "label56").Text = pedido;
+        Programa.Llama(v, "button12_Click");
+        Assert.Equal(factura, C<TextBox>(v, "factura").Text);
+        Assert.Equal("Modifica", C<Label>(v, "modo").Text);
+        Assert.Equal(50.0, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
+    }
+
+    [Fact]
+    public void BasculaDaLaCantidad()
+    {
+        var v = Abre();
+        string archivo = Path.Combine(Programa.Datos, "bascula" + (++cuenta));
+        var p = System.Diagnostics.Process.Start("/usr/bin/python3", "\"" + Path.Combine(Programa.Raiz, "stubs", "Bascula", "bascula.py") + "\" \"" + archivo + "\" 2.345");
+        try
+        {
+            for (int i = 0; i < 50 && !File.Exists(archivo); i++) System.Threading.Thread.Sleep(100);
+            milibreria.UsoBascula = "Si";
+            Programa.Respuestas.Enqueue(File.ReadAllText(archivo));
+            Menu(v, "basculaToolStripMenuItem");
+            var cantidad = C<TextBox>(v, "cantidad");
+            for (int i = 0; i < 50 && cantidad.Text != "2.345"; i++) { System.Threading.Thread.Sleep(100); Application.DoEvents(); }
+            Assert.Equal("2.345", cantidad.Text);
+        }
+        finally
+        {
+            C<System.IO.Ports.SerialPort>(v, "PuertoSerie").Close();
+            p.Kill();
+        }
+    }
+
+    [Fact]
+    public void BuscadorDePreciosCambiaElPrecio()
+    {
+        var v = Abre();
+        string codigo = Articulo(5, 40);
+        Menu(v, "buscadorPreciosToolStripMenuItem");
+        C<TextBox>(v, "qcode").Text = codigo;
+        Programa.Llama(v, "qcode_Leave");
+        Assert.Equal("40", C<Label>(v, "label87").Text);
+        C<TextBox>(v, "newprice").Text = "42.5";
+        Programa.Llama(v, "button17_Click");
+        Assert.Equal(42.5, Convert.ToDouble(Programa.Sql("select precio1 from articul_almacen where codigo='" + codigo + "'").Rows[0][0]));
+    }
+
+    [Fact]
+    public void ConfiguracionDelPuntoDeVentaConSupervisor()
+    {
+        var v = Abre();
+        C<TextBox>(v, "textBox3").Text = "admin";
+        C<TextBox>(v, "textBox2").Text = "mala";
+        Programa.Llama(v, "button11_Click");
+        Assert.False(C<Panel>(v, "panel3").Enabled);
+        C<TextBox>(v, "textBox2").Text = "admin";
+        Programa.Llama(v, "button11_Click");
+        Assert.True(C<Panel>(v, "panel3").Enabled);
+        C<TextBox>(v, "tsubt").Text = "Gracias por su compra";
+        Programa.Llama(v, "button13_Click");
+        Assert.Equal("Gracias por su compra", Programa.Sql("select comentaticket from accesos where nick='admin'", "C333417_consolida").Rows[0][0].ToString());
+    }
+
+    [Fact]
+    public void NuevoClienteSeGrabaYQuedaEnElCombo()
+    {
+        var v = Abre();
+        string nombre = Nuevo("CLIENTE ");
+        var t = new Timer { Interval = 200 };
+        t.Tick += (s, e) =>
+        {
+            var c = Application.OpenForms.OfType<clientes>().FirstOrDefault();
+            if (c == null) return;
+            t.Stop();
+            Programa.Campo<TextBox>(c, "nombre").Text = nombre;
+            Programa.Campo<TextBox>(c, "rfc").Text = "XAXX010101000";
+            Programa.Campo<TextBox>(c, "cp").Text = "64000";
+            Programa.Llama(c, "button1_Click");
+        };
+        t.Start();
+        Menu(v, "nvoClienteToolStripMenuItem");
+        var r = Programa.Sql("select nocli from clientes_admin where nombre='" + nombre + "'");
+        Assert.Single(r.Rows);
+        var combo = C<ComboBox>(v, "cbocliente");
+        combo.Text = nombre;
+        Assert.Equal(r.Rows[0][0].ToString(), combo.SelectedValue?.ToString());
+    }
+
+    [Fact]
+    public void CorteDelDiaSeGrabaYCierraElPuntoDeVenta()
+    {
+        var v = Abre();
+        var t = new Timer { Interval = 200 };
+        t.Tick += (s, e) =>
+        {
+            var c = Application.OpenForms.OfType<Corte>().FirstOrDefault();
+            if (c == null) return;
+            t.Stop();
+            Programa.Campo<TextBox>(c, "mil").Text = "2";
+            Programa.Campo<TextBox>(c, "cien").Text = "3";
+            Programa.Campo<TextBox>(c, "moneda").Text = "15.5";
+            Programa.Respuestas.Enqueue(DialogResult.Yes);
+            Programa.Llama(c, "grabarFacturaToolStripMenuItem_Click");
+        };
+        t.Start();
+        Menu(v, "corteDiaToolStripMenuItem1");
+        var r = Programa.Sql("select * from corte where nick='admin' order by id desc");
+        Assert.Equal(2, Convert.ToInt32(r.Rows[0]["mil"]));
+        Assert.Equal(15.5, Convert.ToDouble(r.Rows[0]["monedas"]));
+        Assert.True(v.IsDisposed || !v.Visible);
     }
 }

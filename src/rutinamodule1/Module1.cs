@@ -453,6 +453,7 @@ namespace rutinamodule1
                             TotalGeneral = TotalGeneral + PrecioUnitario;
                             ivaxml = System.Math.Round(System.Convert.ToDouble(drPartidas["iva"]), 6) * PrecioUnitario;
                             ivaxml = System.Math.Round(ivaxml, 6);
+                            TotivaXML.Add(ivaxml);
                             iva4 = iva4 + ivaxml;
                             IvaFactura = IvaFactura + ivaxml;
                             importeiva3 = importeiva3 + ivaxml;
