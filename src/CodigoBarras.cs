@@ -291,7 +291,7 @@ namespace test2
           contcb++;
           imagen(gridinvent.Rows[i].Cells["codigo"].Value.ToString(), primeracolumna,gridinvent.Rows[i].Cells["descripcion"].Value.ToString());
           direccionimagen = image1 + codigobarra + ".jpg";
-          iTextSharp.text.Image im = iTextSharp.text.Image.GetInstance(direccionimagen);
+          iTextSharp.text.Image im = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(direccionimagen));
           im.ScaleToFit(610f, 74.3f);
           primeracolumna++;
           if (primeracolumna > 3)
@@ -411,7 +411,7 @@ namespace test2
       int cuantoscb = 1;
       Bitmap bb=new Bitmap(this.logo2.Image);
       string direccionimagenupc = midirectorio + "\\test.jpg";
-      iTextSharp.text.Image im = iTextSharp.text.Image.GetInstance(direccionimagenupc);
+      iTextSharp.text.Image im = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(direccionimagenupc));
       int cuantosesta = 1;
       string nombredescrip = "";
       bool ajustupd=false;
@@ -438,7 +438,7 @@ namespace test2
           imagenUPC(codigobarra, midirectorio, primeracolumna, nombredescrip);
           primeracolumna++;
           direccionimagenupc = midirectorio + "\\test.jpg";
-          im = iTextSharp.text.Image.GetInstance(direccionimagenupc);
+          im = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(direccionimagenupc));
           im.ScaleToFit(610f, 74.4f);
           if (primeracolumna > 3)
           {

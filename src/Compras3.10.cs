@@ -60,7 +60,7 @@ namespace test2
                 }
                 string nuevo;
                 string ruta = dataGridView1.Rows[e.RowIndex].Cells["ruta"].FormattedValue.ToString();
-                nuevo = ruta.ToUpper().Replace(".PDF", "." + salida.ToString());
+                nuevo = System.IO.Path.ChangeExtension(ruta, salida.ToLower());
                 if (ruta == "?")
                 {
                     MessageBox.Show("Selecciona una partida antes para ver su xml");

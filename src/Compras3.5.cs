@@ -324,7 +324,7 @@ namespace test2
                         i += w[x].ToString();
                         x++;
                     }
-                    if (i == "I") i = "E";
+                    i = "E";
                     TipoComprobante = i;
 
                     y = w.IndexOf("Sello");

@@ -393,7 +393,7 @@ namespace test2
                     Directory.CreateDirectory(finalpath1);
                 }
                 else {
-                    DirectoryInfo di = new DirectoryInfo("c:\\\\xmltmp");
+                    DirectoryInfo di = new DirectoryInfo("c:\\xmltmp");
                     foreach (FileInfo file in di.GetFiles()) {
                         File.Delete(@"c:\xmltmp\" + file.Name);
                     }

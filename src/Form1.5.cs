@@ -71,6 +71,8 @@ namespace test2
             milibreria.NickUser = dt.Rows[0]["nick"].ToString();
             milibreria.SerieEmpresa = dt.Rows[0]["serie"].ToString();
             milibreria.NickAlmacen = dt.Rows[0]["almacen"].ToString();
+            milibreria.Myemail = dt.Rows[0]["emailuser"].ToString();
+            milibreria.NombreNick = dt.Rows[0]["nombre"].ToString();
             permisosusuario(dt.Rows[0]["permisos"].ToString());
             dt.Dispose();
 

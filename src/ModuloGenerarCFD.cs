@@ -195,7 +195,7 @@ public class ModuloGenerarCFD
         else
         {
             System.Xml.XmlTextReader reader = null;
-            reader = new XmlTextReader(elxml);
+            reader = new XmlTextReader(new StringReader(File.ReadAllText(elxml)));
             reader.XmlResolver = null;
             reader.WhitespaceHandling = WhitespaceHandling.None;
             while (reader.Read())

@@ -514,7 +514,7 @@ public class ModuloGenerarCFD4
         string nombreArchivoXML = elxml;
 
         XmlTextReader myTextReader = null;
-        myTextReader = new XmlTextReader(nombreArchivoXML);
+        myTextReader = new XmlTextReader(new System.IO.StringReader(System.IO.File.ReadAllText(nombreArchivoXML)));
         myTextReader.WhitespaceHandling = System.Xml.WhitespaceHandling.None;
         myTextReader.XmlResolver = null;
         // Procesar solo los flujos presentes

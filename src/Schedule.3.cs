@@ -262,7 +262,8 @@ namespace test2
         private string[] usuarios = new string[200];
         private string elgrupo = "";
         private string laempresa = "";
-        private string directorio = Application.StartupPath + "\\GESTION\\";
+        // carpeta de las fotos (el separador del sistema: la foto la guarda System.Drawing, que no traduce "\\" fuera de Windows)
+        private string directorio = Path.Combine(Application.StartupPath, "GESTION") + Path.DirectorySeparatorChar;
         private string elpwdftp = "";
         private string elservidor = "";
         private DateTime hinicia = DateTime.Now;

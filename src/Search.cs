@@ -74,6 +74,7 @@ namespace test2
             Name = "Search";
             StartPosition = FormStartPosition.CenterParent;
             Text = "Search";
+            FormClosing += Search_FormClosing;
             ((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();
             ResumeLayout(false);
             PerformLayout();
@@ -88,10 +89,20 @@ namespace test2
 
         private void acepta()
         {
-            if (dataGridView1.CurrentRow == null)
-                return;
-            varf2 = dataGridView1.CurrentRow.Cells["codigo"].Value.ToString();
             DialogResult = DialogResult.OK;
+        }
+
+        // al aceptar toma el codigo del renglon seleccionado de la lista
+        private void Search_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (DialogResult != DialogResult.OK)
+                return;
+            if (dataGridView1.CurrentRow == null)
+            {
+                DialogResult = DialogResult.Cancel;
+                return;
+            }
+            varf2 = dataGridView1.CurrentRow.Cells["codigo"].Value.ToString();
         }
 
         private void textBox1_TextChanged(object sender, EventArgs e)

@@ -20,6 +20,8 @@ namespace test2
         bool keybreak = false;
         bool cambioprecio = false;
         bool cambioprecencantidad = false;
+        // revisa el puerto de la bascula (ver InitializeComponent)
+        private System.Windows.Forms.Timer relojBascula;
 
         // datos del cliente escogido en cbocliente
         private void findcustomer()

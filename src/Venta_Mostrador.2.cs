@@ -243,7 +243,7 @@ namespace test2
             tableTop.LockedWidth = true;
 
 
-            iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(logo);
+            iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(logo));
             gif.ScaleToFit(400f, 260f);
             gif.SpacingBefore = 330f;
             gif.SpacingAfter = 1f;

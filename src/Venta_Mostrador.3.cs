@@ -241,7 +241,7 @@ namespace test2
         private void LeerDatos(string cadena)
         {
             XmlTextReader reader = null;
-            reader = new XmlTextReader(cadena);
+            reader = new XmlTextReader(new StringReader(File.ReadAllText(cadena)));
             reader.WhitespaceHandling = WhitespaceHandling.None;
             while (reader.Read())
             {
@@ -342,7 +342,7 @@ namespace test2
             }
 
             XmlTextReader reader = null;
-            reader = new XmlTextReader(elxml);
+            reader = new XmlTextReader(new StringReader(File.ReadAllText(elxml)));
             reader.WhitespaceHandling = WhitespaceHandling.None;
             while (reader.Read())
             {

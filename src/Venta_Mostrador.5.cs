@@ -63,7 +63,7 @@ namespace test2
                   impresionlogo = "SI";
                   if(impresionlogo=="SI")
                   {
-                      iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(archivologo);
+                      iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(archivologo));
                       img.SetAbsolutePosition(10,700);
                       img.ScaleAbsoluteWidth(140); 
                       img.ScaleAbsoluteHeight(90);
@@ -71,7 +71,7 @@ namespace test2
                   }                  
                  
                   if(vfactura!="") {
-                       iTextSharp.text.Image img2 = iTextSharp.text.Image.GetInstance(archivoqr);
+                       iTextSharp.text.Image img2 = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(archivoqr));
                        img2.SetAbsolutePosition(420,590);
                        img2.ScaleAbsoluteWidth(100); 
                        img2.ScaleAbsoluteHeight(70);

@@ -86,7 +86,7 @@ namespace test2
                 string jpgfilename;
                 iTextSharp.text.Image jpg=null;
                 jpgfilename=rutalogo;
-                jpg = iTextSharp.text.Image.GetInstance(jpgfilename);
+                jpg = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(jpgfilename));
                 jpg.ScaleToFit(400, 260);
                 jpg.SpacingBefore = 330f; jpg.SpacingAfter = 1f; jpg.Alignment = 1;
                 document.Add(jpg);
@@ -375,7 +375,7 @@ namespace test2
                 iTextSharp.text.Image rpng = null;
                 string rpngfilename;
                 rpngfilename = rutaqr;
-                rpng = iTextSharp.text.Image.GetInstance(rpngfilename);
+                rpng = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(rpngfilename));
                 rpng.ScaleToFit(148, 84);
                 rpng.SpacingBefore = 30f;
                 rpng.SpacingAfter = 1f;

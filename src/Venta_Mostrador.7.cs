@@ -227,7 +227,7 @@ namespace test2
 
             // timbrado
             XmlDocument letssee = new XmlDocument();
-            letssee.Load(sdirxml);
+            letssee.LoadXml(File.ReadAllText(sdirxml));
 
             FacturaInteligente.FI_TFDSoapClient clsobj = new FacturaInteligente.FI_TFDSoapClient();
             FacturaInteligente.ArrayOfString the_cfdi = new FacturaInteligente.ArrayOfString();

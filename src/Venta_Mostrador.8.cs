@@ -19,7 +19,7 @@ namespace test2
         {
 
             XmlTextReader reader1 = null;
-            reader1 = new XmlTextReader(archivo);
+            reader1 = new XmlTextReader(new StringReader(File.ReadAllText(archivo)));
             reader1.WhitespaceHandling = WhitespaceHandling.None;
 
             while (reader1.Read())
@@ -144,7 +144,7 @@ namespace test2
             string base64;
             base64 = System.Convert.ToBase64String(bytes);
             rutaXML = new XmlDocument();
-            rutaXML.Load(cPath);
+            rutaXML.LoadXml(File.ReadAllText(cPath));
 
             /* -------------------------Deserializa y Lee la llaveEncriptada------------------------- */
             Chilkat.PrivateKey privKey = new Chilkat.PrivateKey();

@@ -98,7 +98,7 @@ namespace test2
 
 
                 doc.Open();
-                iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(logotipo);
+                iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(logotipo));
                 gif.ScaleToFit(380, 260);
 
                 gif.SpacingBefore = 330f;

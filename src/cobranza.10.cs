@@ -67,7 +67,7 @@ namespace test2
                             tblprueba.TotalWidth = 550f;
                             tblprueba.LockedWidth = true;
 
-                            iTextSharp.text.Image imglogo = iTextSharp.text.Image.GetInstance(filelogo);
+                            iTextSharp.text.Image imglogo = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(filelogo));
                             imglogo.SetAbsolutePosition(10, 700);
                             imglogo.ScaleAbsoluteWidth(140);
                             imglogo.ScaleAbsoluteHeight(90);
@@ -302,14 +302,14 @@ namespace test2
                                 tblprueba.LockedWidth = true;
 
                                 iTextSharp.text.Image imglogo;
-                                imglogo = iTextSharp.text.Image.GetInstance(file1);
+                                imglogo = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(file1));
                                 imglogo.SetAbsolutePosition(10, 700);
                                 imglogo.ScaleAbsoluteWidth(140);
                                 imglogo.ScaleAbsoluteHeight(90);
                                 document.Add(imglogo);
 
                                 iTextSharp.text.Image imgfooter;
-                                imgfooter = iTextSharp.text.Image.GetInstance(file2);
+                                imgfooter = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(file2));
                                 imgfooter.SetAbsolutePosition(150, 90);
                                 imgfooter.ScaleAbsoluteWidth(270);
                                 imgfooter.ScaleAbsoluteHeight(180);

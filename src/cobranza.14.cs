@@ -61,7 +61,7 @@ namespace test2
             if (!File.Exists(archivoxml))
                 return;
             XmlDocument doc = new XmlDocument();
-            doc.Load(archivoxml);
+            doc.LoadXml(File.ReadAllText(archivoxml));
             XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
             ns.AddNamespace("cfdi", "http://www.sat.gob.mx/cfd/4");
             ns.AddNamespace("tfd", "http://www.sat.gob.mx/TimbreFiscalDigital");
@@ -127,9 +127,9 @@ namespace test2
             rutinamodule1.Module1.REGIMENFISCAL = fe.Rows[0]["regimenfcode"].ToString();
             rutinamodule1.Module1.LugarDeExpedicion = fe.Rows[0]["lugardeexpedicion"].ToString();
             rutinamodule1.Module1.NumRegIdTrib = null;
-            // la carpeta de los XML y PDF de la empresa (con el separador del sistema: en Mono CreateDirectory no traduce '\\')
+            // la carpeta de los XML y PDF de la empresa
             if (!Directory.Exists(directorio + milibreria.DirDatos))
-                Directory.CreateDirectory((directorio + milibreria.DirDatos).Replace('\\', Path.DirectorySeparatorChar));
+                Directory.CreateDirectory(directorio + milibreria.DirDatos);
             emp.Dispose();
             fe.Dispose();
             return true;
@@ -211,7 +211,7 @@ namespace test2
             ModuloGenerarCFD4.LeerDatosdelxml(archivoxml);
             ModuloGenerarCFD.LeerDatosdelxml(archivoxml);
             XmlDocument doc = new XmlDocument();
-            doc.Load(archivoxml);
+            doc.LoadXml(File.ReadAllText(archivoxml));
             XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
             ns.AddNamespace("cfdi", "http://www.sat.gob.mx/cfd/4");
             ns.AddNamespace("pago20", "http://www.sat.gob.mx/Pagos20");

@@ -126,7 +126,7 @@ namespace test2
             XmlDocument xDoc2 = new XmlDocument();
 
             //Cargamos el texto del XML.
-            xDoc2.Load(nn);
+            xDoc2.LoadXml(System.IO.File.ReadAllText(nn));
             milibreria.PAC = "Sifei";
             bool dotimbre = false;
             if (milibreria.PAC == "Sifei")

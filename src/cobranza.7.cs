@@ -66,7 +66,7 @@ namespace test2
             tblPrueba.TotalWidth = 550f;
             tblPrueba.LockedWidth = true;
             //Logo
-            iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(Logo);
+            iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(Logo));
             logo.SetAbsolutePosition(10, 700);
             logo.ScaleAbsoluteWidth(140);
             logo.ScaleAbsoluteHeight(90);
@@ -176,7 +176,7 @@ namespace test2
             doc.Add(tblPrueba);
             if (!test)
             {
-                logo = iTextSharp.text.Image.GetInstance(Logo2);
+                logo = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(Logo2));
                 logo.SetAbsolutePosition(450, 600);
                 logo.ScaleAbsoluteWidth(100);
                 logo.ScaleAbsoluteHeight(70);

@@ -58,9 +58,9 @@ namespace test2
 			{
 
 				//Read file to stream in ASCII text format
-				FtpStream = new StreamReader(clsStream, Encoding.ASCII);
+				FtpStream = new StreamReader(clsStream, Encoding.UTF8);
 
-				MyStream = new StreamWriter(localfile + "/" + nombredestino, false, Encoding.ASCII);
+				MyStream = new StreamWriter(localfile + "/" + nombredestino, false, Encoding.UTF8);
 
 				//Save File
 				MyStream.Write(FtpStream.ReadToEnd());

@@ -343,7 +343,7 @@ namespace test2
             this.Ltipocomprobante.Name = "Ltipocomprobante";
             this.Ltipocomprobante.Location = new System.Drawing.Point(10, 30);
             this.Ltipocomprobante.Size = new System.Drawing.Size(150, 20);
-            this.Ltipocomprobante.Text = "Ltipocomprobante";
+            this.Ltipocomprobante.Text = "";
             // label59
             this.label59.Name = "label59";
             this.label59.Location = new System.Drawing.Point(170, 30);
@@ -353,7 +353,7 @@ namespace test2
             this.contador.Name = "contador";
             this.contador.Location = new System.Drawing.Point(280, 30);
             this.contador.Size = new System.Drawing.Size(80, 20);
-            this.contador.Text = "Contador";
+            this.contador.Text = "";
             // label27
             this.label27.Name = "label27";
             this.label27.Location = new System.Drawing.Point(370, 30);
@@ -505,27 +505,27 @@ namespace test2
             this.modo.Name = "modo";
             this.modo.Location = new System.Drawing.Point(430, 65);
             this.modo.Size = new System.Drawing.Size(80, 20);
-            this.modo.Text = "Modo";
+            this.modo.Text = "";
             // mensaje
             this.mensaje.Name = "mensaje";
             this.mensaje.Location = new System.Drawing.Point(520, 65);
             this.mensaje.Size = new System.Drawing.Size(250, 20);
-            this.mensaje.Text = "Mensaje";
+            this.mensaje.Text = "";
             // noren
             this.noren.Name = "noren";
             this.noren.Location = new System.Drawing.Point(780, 65);
             this.noren.Size = new System.Drawing.Size(60, 20);
-            this.noren.Text = "Noren";
+            this.noren.Text = "";
             // larchivo
             this.larchivo.Name = "larchivo";
             this.larchivo.Location = new System.Drawing.Point(850, 65);
             this.larchivo.Size = new System.Drawing.Size(300, 20);
-            this.larchivo.Text = "Larchivo";
+            this.larchivo.Text = "";
             // UUID
             this.UUID.Name = "UUID";
             this.UUID.Location = new System.Drawing.Point(1160, 65);
             this.UUID.Size = new System.Drawing.Size(290, 20);
-            this.UUID.Text = "UUID";
+            this.UUID.Text = "";
             // panel2
             this.panel2.Name = "panel2";
             this.panel2.Location = new System.Drawing.Point(10, 112);
@@ -606,7 +606,7 @@ namespace test2
             this.lingresos.Name = "lingresos";
             this.lingresos.Location = new System.Drawing.Point(5, 25);
             this.lingresos.Size = new System.Drawing.Size(125, 18);
-            this.lingresos.Text = "Lingresos";
+            this.lingresos.Text = "";
             // label55
             this.label55.Name = "label55";
             this.label55.Location = new System.Drawing.Point(135, 5);
@@ -616,7 +616,7 @@ namespace test2
             this.legresos.Name = "legresos";
             this.legresos.Location = new System.Drawing.Point(135, 25);
             this.legresos.Size = new System.Drawing.Size(125, 18);
-            this.legresos.Text = "Legresos";
+            this.legresos.Text = "";
             // label23
             this.label23.Name = "label23";
             this.label23.Location = new System.Drawing.Point(265, 5);
@@ -626,7 +626,7 @@ namespace test2
             this.procesados.Name = "procesados";
             this.procesados.Location = new System.Drawing.Point(265, 25);
             this.procesados.Size = new System.Drawing.Size(125, 18);
-            this.procesados.Text = "Procesados";
+            this.procesados.Text = "";
             // label8
             this.label8.Name = "label8";
             this.label8.Location = new System.Drawing.Point(395, 5);
@@ -636,7 +636,7 @@ namespace test2
             this.cancelados.Name = "cancelados";
             this.cancelados.Location = new System.Drawing.Point(395, 25);
             this.cancelados.Size = new System.Drawing.Size(125, 18);
-            this.cancelados.Text = "Cancelados";
+            this.cancelados.Text = "";
             // label10
             this.label10.Name = "label10";
             this.label10.Location = new System.Drawing.Point(525, 5);
@@ -646,7 +646,7 @@ namespace test2
             this.cancelemi.Name = "cancelemi";
             this.cancelemi.Location = new System.Drawing.Point(525, 25);
             this.cancelemi.Size = new System.Drawing.Size(125, 18);
-            this.cancelemi.Text = "Cancelemi";
+            this.cancelemi.Text = "";
             // label12
             this.label12.Name = "label12";
             this.label12.Location = new System.Drawing.Point(655, 5);
@@ -656,7 +656,7 @@ namespace test2
             this.lnomina.Name = "lnomina";
             this.lnomina.Location = new System.Drawing.Point(655, 25);
             this.lnomina.Size = new System.Drawing.Size(125, 18);
-            this.lnomina.Text = "Lnomina";
+            this.lnomina.Text = "";
             // label24
             this.label24.Name = "label24";
             this.label24.Location = new System.Drawing.Point(785, 5);
@@ -666,7 +666,7 @@ namespace test2
             this.lcomplemento.Name = "lcomplemento";
             this.lcomplemento.Location = new System.Drawing.Point(785, 25);
             this.lcomplemento.Size = new System.Drawing.Size(125, 18);
-            this.lcomplemento.Text = "Lcomplemento";
+            this.lcomplemento.Text = "";
             // label5
             this.label5.Name = "label5";
             this.label5.Location = new System.Drawing.Point(915, 5);
@@ -676,7 +676,7 @@ namespace test2
             this.mcomplementos.Name = "mcomplementos";
             this.mcomplementos.Location = new System.Drawing.Point(915, 25);
             this.mcomplementos.Size = new System.Drawing.Size(125, 18);
-            this.mcomplementos.Text = "Mcomplementos";
+            this.mcomplementos.Text = "";
             // label2
             this.label2.Name = "label2";
             this.label2.Location = new System.Drawing.Point(1045, 5);
@@ -686,7 +686,7 @@ namespace test2
             this.lblacklist.Name = "lblacklist";
             this.lblacklist.Location = new System.Drawing.Point(1045, 25);
             this.lblacklist.Size = new System.Drawing.Size(125, 18);
-            this.lblacklist.Text = "Lblacklist";
+            this.lblacklist.Text = "";
             // label61
             this.label61.Name = "label61";
             this.label61.Location = new System.Drawing.Point(1175, 5);
@@ -696,7 +696,7 @@ namespace test2
             this.fcompl.Name = "fcompl";
             this.fcompl.Location = new System.Drawing.Point(1175, 25);
             this.fcompl.Size = new System.Drawing.Size(125, 18);
-            this.fcompl.Text = "Fcompl";
+            this.fcompl.Text = "";
             // label62
             this.label62.Name = "label62";
             this.label62.Location = new System.Drawing.Point(1305, 5);
@@ -706,7 +706,7 @@ namespace test2
             this.errmet_form.Name = "errmet_form";
             this.errmet_form.Location = new System.Drawing.Point(1305, 25);
             this.errmet_form.Size = new System.Drawing.Size(125, 18);
-            this.errmet_form.Text = "Errmet_form";
+            this.errmet_form.Text = "";
             // label9
             this.label9.Name = "label9";
             this.label9.Location = new System.Drawing.Point(5, 55);
@@ -716,27 +716,27 @@ namespace test2
             this.cuantos.Name = "cuantos";
             this.cuantos.Location = new System.Drawing.Point(110, 55);
             this.cuantos.Size = new System.Drawing.Size(100, 18);
-            this.cuantos.Text = "Cuantos";
+            this.cuantos.Text = "";
             // lini2
             this.lini2.Name = "lini2";
             this.lini2.Location = new System.Drawing.Point(220, 55);
             this.lini2.Size = new System.Drawing.Size(80, 18);
-            this.lini2.Text = "Lini2";
+            this.lini2.Text = "";
             // lfin2
             this.lfin2.Name = "lfin2";
             this.lfin2.Location = new System.Drawing.Point(310, 55);
             this.lfin2.Size = new System.Drawing.Size(80, 18);
-            this.lfin2.Text = "Lfin2";
+            this.lfin2.Text = "";
             // linicio
             this.linicio.Name = "linicio";
             this.linicio.Location = new System.Drawing.Point(400, 55);
             this.linicio.Size = new System.Drawing.Size(80, 18);
-            this.linicio.Text = "Linicio";
+            this.linicio.Text = "";
             // lfin
             this.lfin.Name = "lfin";
             this.lfin.Location = new System.Drawing.Point(490, 55);
             this.lfin.Size = new System.Drawing.Size(80, 18);
-            this.lfin.Text = "Lfin";
+            this.lfin.Text = "";
             // button4
             this.button4.Name = "button4";
             this.button4.Location = new System.Drawing.Point(10, 18);
@@ -775,7 +775,7 @@ namespace test2
             this.ldescarga.Name = "ldescarga";
             this.ldescarga.Location = new System.Drawing.Point(100, 40);
             this.ldescarga.Size = new System.Drawing.Size(60, 20);
-            this.ldescarga.Text = "Ldescarga";
+            this.ldescarga.Text = "";
             // label52
             this.label52.Name = "label52";
             this.label52.Location = new System.Drawing.Point(170, 40);
@@ -785,7 +785,7 @@ namespace test2
             this.lcantidad.Name = "lcantidad";
             this.lcantidad.Location = new System.Drawing.Point(200, 40);
             this.lcantidad.Size = new System.Drawing.Size(60, 20);
-            this.lcantidad.Text = "Lcantidad";
+            this.lcantidad.Text = "";
             // label14
             this.label14.Name = "label14";
             this.label14.Location = new System.Drawing.Point(10, 20);
@@ -1004,7 +1004,7 @@ namespace test2
             this.noxml.Name = "noxml";
             this.noxml.Location = new System.Drawing.Point(160, 5);
             this.noxml.Size = new System.Drawing.Size(150, 18);
-            this.noxml.Text = "Noxml";
+            this.noxml.Text = "";
             // label48
             this.label48.Name = "label48";
             this.label48.Location = new System.Drawing.Point(5, 27);
@@ -1014,7 +1014,7 @@ namespace test2
             this.noreg.Name = "noreg";
             this.noreg.Location = new System.Drawing.Point(160, 27);
             this.noreg.Size = new System.Drawing.Size(150, 18);
-            this.noreg.Text = "Noreg";
+            this.noreg.Text = "";
             // label31
             this.label31.Name = "label31";
             this.label31.Location = new System.Drawing.Point(5, 49);
@@ -1024,7 +1024,7 @@ namespace test2
             this.totalsat.Name = "totalsat";
             this.totalsat.Location = new System.Drawing.Point(160, 49);
             this.totalsat.Size = new System.Drawing.Size(150, 18);
-            this.totalsat.Text = "Totalsat";
+            this.totalsat.Text = "";
             // label33
             this.label33.Name = "label33";
             this.label33.Location = new System.Drawing.Point(5, 71);
@@ -1034,7 +1034,7 @@ namespace test2
             this.totalno.Name = "totalno";
             this.totalno.Location = new System.Drawing.Point(160, 71);
             this.totalno.Size = new System.Drawing.Size(150, 18);
-            this.totalno.Text = "Totalno";
+            this.totalno.Text = "";
             // label34
             this.label34.Name = "label34";
             this.label34.Location = new System.Drawing.Point(5, 93);
@@ -1044,7 +1044,7 @@ namespace test2
             this.totalsoft.Name = "totalsoft";
             this.totalsoft.Location = new System.Drawing.Point(160, 93);
             this.totalsoft.Size = new System.Drawing.Size(150, 18);
-            this.totalsoft.Text = "Totalsoft";
+            this.totalsoft.Text = "";
             // label35
             this.label35.Name = "label35";
             this.label35.Location = new System.Drawing.Point(5, 115);
@@ -1054,7 +1054,7 @@ namespace test2
             this.totalloc.Name = "totalloc";
             this.totalloc.Location = new System.Drawing.Point(160, 115);
             this.totalloc.Size = new System.Drawing.Size(150, 18);
-            this.totalloc.Text = "Totalloc";
+            this.totalloc.Text = "";
             // label36
             this.label36.Name = "label36";
             this.label36.Location = new System.Drawing.Point(5, 137);
@@ -1064,7 +1064,7 @@ namespace test2
             this.global.Name = "global";
             this.global.Location = new System.Drawing.Point(160, 137);
             this.global.Size = new System.Drawing.Size(150, 18);
-            this.global.Text = "Global";
+            this.global.Text = "";
             // label37
             this.label37.Name = "label37";
             this.label37.Location = new System.Drawing.Point(5, 159);
@@ -1074,7 +1074,7 @@ namespace test2
             this.totsucarcos.Name = "totsucarcos";
             this.totsucarcos.Location = new System.Drawing.Point(160, 159);
             this.totsucarcos.Size = new System.Drawing.Size(150, 18);
-            this.totsucarcos.Text = "Totsucarcos";
+            this.totsucarcos.Text = "";
             // label38
             this.label38.Name = "label38";
             this.label38.Location = new System.Drawing.Point(5, 181);
@@ -1084,7 +1084,7 @@ namespace test2
             this.arcosxml.Name = "arcosxml";
             this.arcosxml.Location = new System.Drawing.Point(160, 181);
             this.arcosxml.Size = new System.Drawing.Size(150, 18);
-            this.arcosxml.Text = "Arcosxml";
+            this.arcosxml.Text = "";
             // label39
             this.label39.Name = "label39";
             this.label39.Location = new System.Drawing.Point(5, 203);
@@ -1094,7 +1094,7 @@ namespace test2
             this.circxml.Name = "circxml";
             this.circxml.Location = new System.Drawing.Point(160, 203);
             this.circxml.Size = new System.Drawing.Size(150, 18);
-            this.circxml.Text = "Circxml";
+            this.circxml.Text = "";
             // label41
             this.label41.Name = "label41";
             this.label41.Location = new System.Drawing.Point(5, 225);
@@ -1104,7 +1104,7 @@ namespace test2
             this.berxml.Name = "berxml";
             this.berxml.Location = new System.Drawing.Point(160, 225);
             this.berxml.Size = new System.Drawing.Size(150, 18);
-            this.berxml.Text = "Berxml";
+            this.berxml.Text = "";
             // label42
             this.label42.Name = "label42";
             this.label42.Location = new System.Drawing.Point(5, 247);
@@ -1114,7 +1114,7 @@ namespace test2
             this.satarcos.Name = "satarcos";
             this.satarcos.Location = new System.Drawing.Point(160, 247);
             this.satarcos.Size = new System.Drawing.Size(150, 18);
-            this.satarcos.Text = "Satarcos";
+            this.satarcos.Text = "";
             // label43
             this.label43.Name = "label43";
             this.label43.Location = new System.Drawing.Point(5, 269);
@@ -1124,7 +1124,7 @@ namespace test2
             this.xmlanticipos.Name = "xmlanticipos";
             this.xmlanticipos.Location = new System.Drawing.Point(160, 269);
             this.xmlanticipos.Size = new System.Drawing.Size(150, 18);
-            this.xmlanticipos.Text = "Xmlanticipos";
+            this.xmlanticipos.Text = "";
             // label44
             this.label44.Name = "label44";
             this.label44.Location = new System.Drawing.Point(5, 291);
@@ -1134,7 +1134,7 @@ namespace test2
             this.xtarcos.Name = "xtarcos";
             this.xtarcos.Location = new System.Drawing.Point(160, 291);
             this.xtarcos.Size = new System.Drawing.Size(150, 18);
-            this.xtarcos.Text = "Xtarcos";
+            this.xtarcos.Text = "";
             // label45
             this.label45.Name = "label45";
             this.label45.Location = new System.Drawing.Point(5, 313);
@@ -1144,7 +1144,7 @@ namespace test2
             this.satcir.Name = "satcir";
             this.satcir.Location = new System.Drawing.Point(160, 313);
             this.satcir.Size = new System.Drawing.Size(150, 18);
-            this.satcir.Text = "Satcir";
+            this.satcir.Text = "";
             // label46
             this.label46.Name = "label46";
             this.label46.Location = new System.Drawing.Point(5, 335);
@@ -1154,7 +1154,7 @@ namespace test2
             this.satber.Name = "satber";
             this.satber.Location = new System.Drawing.Point(160, 335);
             this.satber.Size = new System.Drawing.Size(150, 18);
-            this.satber.Text = "Satber";
+            this.satber.Text = "";
             // label47
             this.label47.Name = "label47";
             this.label47.Location = new System.Drawing.Point(5, 357);
@@ -1164,7 +1164,7 @@ namespace test2
             this.xtimcir.Name = "xtimcir";
             this.xtimcir.Location = new System.Drawing.Point(160, 357);
             this.xtimcir.Size = new System.Drawing.Size(150, 18);
-            this.xtimcir.Text = "Xtimcir";
+            this.xtimcir.Text = "";
             // label49
             this.label49.Name = "label49";
             this.label49.Location = new System.Drawing.Point(5, 379);
@@ -1174,37 +1174,37 @@ namespace test2
             this.xtimber.Name = "xtimber";
             this.xtimber.Location = new System.Drawing.Point(160, 379);
             this.xtimber.Size = new System.Drawing.Size(150, 18);
-            this.xtimber.Text = "Xtimber";
+            this.xtimber.Text = "";
             // label32
             this.label32.Name = "label32";
             this.label32.Location = new System.Drawing.Point(320, 5);
             this.label32.Size = new System.Drawing.Size(100, 18);
-            this.label32.Text = "0";
+            this.label32.Text = "";
             // totsucber
             this.totsucber.Name = "totsucber";
             this.totsucber.Location = new System.Drawing.Point(320, 30);
             this.totsucber.Size = new System.Drawing.Size(100, 18);
-            this.totsucber.Text = "Totsucber";
+            this.totsucber.Text = "";
             // totsuccirc
             this.totsuccirc.Name = "totsuccirc";
             this.totsuccirc.Location = new System.Drawing.Point(320, 55);
             this.totsuccirc.Size = new System.Drawing.Size(100, 18);
-            this.totsuccirc.Text = "Totsuccirc";
+            this.totsuccirc.Text = "";
             // xtsatarcos
             this.xtsatarcos.Name = "xtsatarcos";
             this.xtsatarcos.Location = new System.Drawing.Point(320, 80);
             this.xtsatarcos.Size = new System.Drawing.Size(100, 18);
-            this.xtsatarcos.Text = "Xtsatarcos";
+            this.xtsatarcos.Text = "";
             // xtsatcirc
             this.xtsatcirc.Name = "xtsatcirc";
             this.xtsatcirc.Location = new System.Drawing.Point(320, 105);
             this.xtsatcirc.Size = new System.Drawing.Size(100, 18);
-            this.xtsatcirc.Text = "Xtsatcirc";
+            this.xtsatcirc.Text = "";
             // xtsatber
             this.xtsatber.Name = "xtsatber";
             this.xtsatber.Location = new System.Drawing.Point(320, 130);
             this.xtsatber.Size = new System.Drawing.Size(100, 18);
-            this.xtsatber.Text = "Xtsatber";
+            this.xtsatber.Text = "";
             // label63
             this.label63.Name = "label63";
             this.label63.Location = new System.Drawing.Point(10, 5);

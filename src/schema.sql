@@ -442,9 +442,14 @@ CREATE TABLE articul_captura (
   global varchar(2), periocidad varchar(20), mes varchar(20), anio varchar(4), titulo varchar(250), usocfdi varchar(10),
   iva4 decimal(18,4), descuentodiva decimal(18,4), mtoseg decimal(18,2), seglinea varchar(250), line_desc varchar(100),
   marcanum int, pago1 decimal(18,2), pago2 decimal(18,2), metodo2 varchar(10), sline_desc varchar(50));
-CREATE TABLE clientes_admin (nocli int, tipo varchar(20), nombre varchar(250), direccion varchar(150), colonia varchar(100),
-  ciudad varchar(100), estado varchar(100), cp varchar(10), rfc varchar(15), usuario varchar(30), RegFiscal varchar(3),
-  haysucursal varchar(2), email varchar(100), diascred int, numid varchar(40), telefono varchar(50), credito decimal(18,2), pais varchar(3));
+CREATE TABLE clientes_admin (nocli int, tipo nvarchar(7), codigo nvarchar(40), nombre nvarchar(200), direccion nvarchar(120),
+  colonia nvarchar(80), ciudad nvarchar(80), estado nvarchar(60), cp nvarchar(7), rfc nvarchar(15), curp nvarchar(25), dob datetime,
+  edad int, edocivil nvarchar(15), telefono nvarchar(20), cel nvarchar(14), email varchar(150), falta datetime,
+  nacionalidad nvarchar(50), sexo nvarchar(10), nick nvarchar(30), tipoid nvarchar(20), numid nvarchar(50), banco nvarchar(50),
+  numcuenta nvarchar(20), clabe nvarchar(20), aba nvarchar(20), routing nvarchar(20), tipocuenta nvarchar(25),
+  paisorigen nvarchar(50), credito float, diascred float, usuario nvarchar(30), descp decimal(18,2), password varchar(10),
+  codigocte varchar(150), cambiopwd varchar(2), creddisponible decimal(18,2), diascredito varchar(2), RegFiscal varchar(3),
+  haysucursal varchar(2), pais varchar(3));
 CREATE TABLE clientes_ex (id int IDENTITY(1,1), nocli int, direccion varchar(150), colonia varchar(100), ciudad varchar(100),
   estado varchar(100), cp varchar(10), usuario varchar(30));
 CREATE TABLE uuidrel (usuario varchar(30), nofactura int, uuid varchar(50), tiporelacion varchar(5));
@@ -479,7 +484,6 @@ CREATE TABLE contador_facturas (nofactura int, nick varchar(50), serie varchar(1
 INSERT INTO contador_facturas (nofactura, nick, serie) VALUES (0, 'admin', 'A');
 -- Venta_Mostrador (issue 14): el punto de venta lee del cliente paisorigen (tickets y factura) y descp (descuento, button12);
 -- abre con el cliente "A VENTA DE MOSTRADOR" (el codigo lo pone en cbocliente y graba su numero en cada venta)
-ALTER TABLE clientes_admin ADD paisorigen varchar(50), descp decimal(12,2);
 INSERT INTO clientes_admin (nocli, tipo, nombre, direccion, colonia, ciudad, estado, cp, rfc, usuario, RegFiscal, email, diascred, credito, pais, paisorigen, descp)
 VALUES (1, 'Fisica', 'A VENTA DE MOSTRADOR', 'AV. REFORMA 100', 'CENTRO', 'MONTERREY', 'NUEVO LEON', '64000', 'XAXX010101000', 'DEMO', '616', '', 0, 0, 'MEX', 'MEX', 0);
 -- clientes (issue 14): numero siguiente de cliente (contadores.generaconsecutivocliente: noid, nick)
@@ -505,16 +509,11 @@ CREATE TABLE bancos_rfc (rfc varchar(15), nombre varchar(100));
 ALTER TABLE banco ADD rfcbanco varchar(15);
 -- ctrlftp (issue 18, ADA): CFDI de ingresos guardados (enviarServidor con tipo I; maketables solo les agrega FormaPago/MetodoPago/subtotal),
 -- la DIOT por mes (button29), los datos FTP de los xml (btndown), los UUID cancelados del xlsx del SAT (Leer Excel > Cancelados),
--- los metodos de pago de la poliza de pago (combo de la base central: 01 efectivo, 02 cheque, 03 transferencia, como los lee comboBox2_Leave),
 -- los codigos postales de la franja fronteriza (base central) y el encabezado de poliza de las provisiones web (findcxp escribe polhd_EVNOBEX)
 CREATE TABLE filesxml_ingresos (id int IDENTITY(1,1), nombrefile varchar(250), proveedor_cliente varchar(250), cheque varchar(50), usuario varchar(30), factura varchar(40), ruta varchar(500), uuid varchar(50), fechafac datetime, fechaup datetime, monto decimal(18,2), serie varchar(25), tipo varchar(5), rfc varchar(20), tc decimal(18,4), moneda varchar(10), iva decimal(18,2), isrret decimal(18,2), ivaret decimal(18,2), leido varchar(1), nopoliza varchar(20), depositos decimal(18,2), readtype varchar(5), receptor varchar(250), cuentabanco varchar(30), modo varchar(2), blacklist varchar(2));
 CREATE TABLE diot (uuid varchar(50), rfc varchar(20), impuesto varchar(5), tasaocuota varchar(20), importe decimal(18,2), base decimal(18,2), fecha datetime, regimen varchar(10), pago decimal(18,2), fecha_pago datetime);
 CREATE TABLE pwd_ftp_xml (servidor varchar(100), usuario varchar(50), elpwd varchar(50), empresa varchar(100));
 CREATE TABLE auditoria_cancelados (uuid varchar(50), cancelado varchar(20), tipo varchar(50));
-CREATE TABLE metodopago_cxp (id varchar(2), descripcion varchar(50));
-INSERT INTO metodopago_cxp (id, descripcion) VALUES ('01', 'Efectivo');
-INSERT INTO metodopago_cxp (id, descripcion) VALUES ('02', 'Cheque nominativo');
-INSERT INTO metodopago_cxp (id, descripcion) VALUES ('03', 'Transferencia electronica');
 CREATE TABLE codigospostales33 (codigopostal varchar(5), estado varchar(5), municipio varchar(5), localidad varchar(5), franja_fronteriza varchar(1));
 CREATE TABLE polhd_EVNOBEX (nopoliza bigint IDENTITY(1,1) NOT NULL, referencia varchar(100), fecha datetime, comentario varchar(200), debe decimal(18,2), haber decimal(18,2), tipo varchar(1), usuario varchar(30), noploperiodo int, remark varchar(200));
 -- pedido (issue 15): cuenta por cobrar de cada factura (generaconsecutivofactura inserta estas columnas)

@@ -247,7 +247,8 @@ public class BudgetsTests
         b.Close();
     }
 
-    static string Carpeta() => Application.StartupPath + "/COMPRAS/" + milibreria.Usuario;
+    // la carpeta como la arma el programa (Application.StartupPath + "\\COMPRAS\\" + Usuario): en Linux, nombres de archivo con barras invertidas
+    static string Carpeta() => Application.StartupPath + "\\COMPRAS\\" + milibreria.Usuario;
 
     // corre un reporte: el PDF se escribe y luego el programa lo abre con el visor del sistema (que aqui no hay)
     static void Reporte(Budgets b, string manejador)
@@ -266,8 +267,8 @@ public class BudgetsTests
         string noreq = Requisicion(b);
         Directory.CreateDirectory(Carpeta());
         using (var bmp = new System.Drawing.Bitmap(120, 40))
-            bmp.Save(Carpeta() + "/logo.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-        string pdf = Carpeta() + "/P" + Convert.ToInt32(noreq).ToString("000000") + ".pdf";
+            bmp.Save(Carpeta() + "\\logo.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+        string pdf = Carpeta() + "\\P" + Convert.ToInt32(noreq).ToString("000000") + ".pdf";
         Reporte(b, "requisicionToolStripMenuItem_Click");
         Assert.True(File.Exists(pdf));
         Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));

@@ -164,11 +164,11 @@ public class CobranzaTests
         c.Close();
     }
 
-    static string Directorio(cobranza c) => C<string>(c, "directorio").Replace('\\', '/') + "DEMO/";
+    // las rutas de Windows del programa son nombres de archivo literales en Mono (con sus '\\')
+    static string Directorio(cobranza c) => C<string>(c, "directorio") + "DEMO\\";
 
     static void Timbra(cobranza c)
     {
-        Directory.CreateDirectory(Directorio(c));
         new System.Drawing.Bitmap(10, 10).Save(Directorio(c) + "logo2.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
         C<ComboBox>(c, "comboBox9").SelectedValue = "03";
         C<ComboBox>(c, "comboBox10").SelectedValue = "PPD";
@@ -203,7 +203,7 @@ public class CobranzaTests
         string comp = C<TextBox>(c, "consecutivo").Text;
         Assert.True(comp.Length > 0, string.Join("|", Mensajes()));
         string xml = File.ReadAllText(Directorio(c) + "Complemento" + Convert.ToInt32(comp).ToString("000000") + ".xml");
-        Assert.Contains("tfd:TimbreFiscalDigital", xml);
+        Assert.True(xml.Contains("tfd:TimbreFiscalDigital"), string.Join("|", Mensajes()));
         Assert.Contains("pago20:DoctoRelacionado", xml);
         var reg = Programa.Sql("select * from complemento_cobranza_cfdi where mynumero=" + comp);
         Assert.Equal(36, reg.Rows[0]["uuid"].ToString().Length);
@@ -328,6 +328,11 @@ public class CobranzaTests
         Assert.Equal(0, Convert.ToInt32(m.Rows[0]["a30"]));
         Boton(c, "button12");
         Assert.Contains(C<DataGridView>(c, "gridcal").Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells[1].Value.ToString() == n.ToString());
+        // la cartera a Excel (el sustituto de Excel guarda un .xlsx real en el archivo que elige el usuario)
+        string libro = Path.Combine(Programa.Datos, "cartera" + n + ".xls");
+        EligeArchivo(libro);
+        Boton(c, "button13");
+        Assert.Equal("PK", File.ReadAllText(libro).Substring(0, 2));
         c.Close();
     }
 
@@ -337,7 +342,6 @@ public class CobranzaTests
         var c = Abre();
         int n = Factura();
         Programa.Sql("insert into parcialidad(nofactura,usuario,nick,monto,fecha,cuantos,de,pago) values (" + n + ",'DEMO','admin',1160,'" + DateTime.Today.ToString("MM/dd/yyyy") + "',1,2,580)");
-        Directory.CreateDirectory(Directorio(c));
         new System.Drawing.Bitmap(10, 10).Save(Directorio(c) + "logo2.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
         new System.Drawing.Bitmap(10, 10).Save(Directorio(c) + "footer.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
         Menu(c, "toolStripMenuItem2");
@@ -361,7 +365,6 @@ public class CobranzaTests
         int n = Factura();
         Menu(c, "toolStripMenuItem2");
         C<ComboBox>(c, "cbocli").SelectedValue = "CSI010101AB1";
-        Directory.CreateDirectory("c:/galbelix");   // la carpeta de la instalación (en Mono, c:\\galbelix es relativa a la carpeta actual)
         try { Menu(c, "cSVToolStripMenuItem"); }
         catch (System.ComponentModel.Win32Exception) { }
         string csv = File.ReadAllText("c:\\galbelix\\cobranza.csv");
@@ -387,7 +390,6 @@ public class CobranzaTests
         Application.DoEvents();
         Assert.True(1 == Programa.Sql("select * from archivos where tipo_doc='Comprobante' and id_factura=" + n).Rows.Count, string.Join("|", Mensajes()));
         Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(Programa.Datos, "ftp", "portal.example", "wwwroot", "docs", "Comprobantes", n.ToString(), "comprobante" + n + ".pdf")));
-        Directory.CreateDirectory("c:/galbelix/facturas/Comprobante/" + n);   // en Mono CreateDirectory no traduce las '\\' del código
         Boton(c, "button24");
         try { Boton(c, "button29"); }
         catch (System.ComponentModel.Win32Exception) { }
@@ -427,6 +429,106 @@ public class CobranzaTests
         Assert.True(p.Rows.Count == 1, string.Join("|", Mensajes()));
         Assert.Equal("CLIENTE DEMO REMOTO", p.Rows[0]["nombrecliente"].ToString());
         Assert.Equal("cliente_demo", p.Rows[0]["usuario"].ToString());
+        c.Close();
+    }
+
+    [Fact]
+    public void DescargarElXmlDelComplementoPorSuUuidYEnviarloPorCorreo()
+    {
+        var c = Abre();
+        string comp = PagoTimbrado(c, out int n);
+        string xml = Directorio(c) + "Complemento" + Convert.ToInt32(comp).ToString("000000") + ".xml";
+        string uuid = Programa.Sql("select uuid from complemento_cobranza_cfdi where mynumero=" + comp).Rows[0][0].ToString();
+        File.Delete(xml);
+        C<Label>(c, "label19").Text = uuid;
+        C<TextBox>(c, "lcomplemento").Text = comp;
+        // el timbrado deja la validación del código (sin errores de cadena); en el anfitrión de pruebas la cadena del certificado de
+        // prueba del sustituto (sat.sifei.com.mx) no se valida como en un programa Mono aparte: la prueba la quita
+        System.Net.ServicePointManager.ServerCertificateValidationCallback = null;
+        Boton(c, "button18");
+        Assert.Contains(uuid, File.ReadAllText(xml));
+        // el correo del complemento (PDF y XML) al email del cliente, por el SMTP de la empresa
+        Programa.Sql("update empresa set Myhost='127.0.0.1', compraivafavor='25' where usuario='DEMO'");
+        int antes = Directory.GetFiles(Path.Combine(Programa.Datos, "correo")).Length;
+        Programa.Llama(c, "otroemail");
+        Assert.Contains("email enviado a cliente7@demo.example", Mensajes());
+        var nuevos = Directory.GetFiles(Path.Combine(Programa.Datos, "correo")).OrderBy(File.GetLastWriteTime).Skip(antes).ToArray();
+        Assert.Contains(nuevos, f => File.ReadAllText(f).Contains("cliente7@demo.example") && File.ReadAllText(f).Contains("Complemento" + Convert.ToInt32(comp).ToString("000000") + ".xml"));
+        c.Close();
+    }
+
+    [Fact]
+    public void AplicarUnAnticipoALaFactura()
+    {
+        var c = Abre();
+        int n = Factura();
+        Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario,esventas) values ('2060-0001-000','ANTICIPO DE CLIENTES','Acreedora','S','DEMO','ANTICIPO')");
+        foreach (var e in new[] { "CLIENTES|1105-0000-000", "IVA POR PAGAR|2080-0002-000", "IVA TRASLADADO|2080-0001-000" })
+            Programa.Sql("update catalogo set esventas='" + e.Split('|')[0] + "' where cuenta='" + e.Split('|')[1] + "' and usuario='DEMO'");
+        Programa.Sql("insert into anticipos(proveedor,fecha,monto,montoaplicado,aplicado,banco,usuario) values ('7','" + DateTime.Today.ToString("MM/dd/yyyy") + "',580,0,'N','0123456789','DEMO')");
+        string id = Programa.Sql("select max(id) from anticipos").Rows[0][0].ToString();
+        C<TextBox>(c, "IDAnt").Text = id;
+        C<TextBox>(c, "antmonto").Text = "580";
+        C<TextBox>(c, "mtoiva").Text = "80";
+        C<TextBox>(c, "factant").Text = n.ToString();
+        C<TextBox>(c, "serieant").Text = "";
+        Boton(c, "button22");
+        Assert.Equal(580m, Convert.ToDecimal(Programa.Sql("select pago from pedidos where nofactura=" + n).Rows[0][0]));
+        Assert.Equal("S", Programa.Sql("select aplicado from anticipos where id=" + id).Rows[0][0].ToString());
+        Assert.Equal("Anticipo", Programa.Sql("select formapago from mov_cobros where nofactura=" + n).Rows[0][0].ToString());
+        Assert.Equal(4, Programa.Sql("select * from poliza_itemIII where nofactura=" + n + " and descripcion='Apl. Anticipo'").Rows.Count);
+        c.Close();
+    }
+
+    [Fact]
+    public void PedidosDelClientePorFechasYSuPdf()
+    {
+        var c = Abre();
+        int n = Factura();
+        Programa.Sql("update pedidos set tipo='P' where nofactura=" + n);   // pendiente de facturar
+        C<ComboBox>(c, "combocliente").SelectedValue = 7;
+        C<ComboBox>(c, "comboBox1").Text = "Pendiente";
+        Boton(c, "button8");
+        Assert.Contains(C<DataGridView>(c, "gridpedido").Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells[3].Value.ToString() == n.ToString());
+        try { Boton(c, "button5"); }
+        catch (System.ComponentModel.Win32Exception) { }
+        string pdf = C<string>(c, "directorio") + "DEMO\\cobranza.pdf";
+        Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+        c.Close();
+    }
+
+    [Fact]
+    public void PolizaDeVentasDesdeLosXmlDeLasFacturas()
+    {
+        var c = Abre();
+        int k = 0;
+        foreach (var clave in new[] { "CXCTA3ROS", "CAJA", "TARJETA", "ivaret", "ivat", "isr10", "VENTAS" })
+        {
+            string cta = "40" + (++k).ToString("00") + "-0001-000";
+            if (Programa.Sql("select * from nom_conceptos where clave='" + clave + "' and tipo='VENTAS'").Rows.Count == 0)
+            {
+                Programa.Sql("insert into nom_conceptos(concepto,cuenta,tipo,clave,origen,usuario) values ('" + clave + "','" + cta + "','VENTAS','" + clave + "','Acreedora','DEMO')");
+                Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario) values ('" + cta + "','CUENTA " + clave + "','Acreedora','S','DEMO')");
+            }
+        }
+        int n = ++folio;
+        string uuid = Guid.NewGuid().ToString().ToUpper();
+        string xml = Path.Combine(Programa.Datos, "F" + n + ".xml");
+        File.WriteAllText(xml, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" +
+            "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" xmlns:tfd=\"http://www.sat.gob.mx/TimbreFiscalDigital\" Version=\"4.0\" Serie=\"A\" Folio=\"" + n + "\" Fecha=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "T10:00:00\" FormaPago=\"03\" SubTotal=\"1000.00\" Moneda=\"MXN\" Total=\"1160.00\" TipoDeComprobante=\"I\" MetodoPago=\"PUE\" LugarExpedicion=\"64000\" Exportacion=\"01\">" +
+            "<cfdi:Emisor Rfc=\"EDE010101AB1\" Nombre=\"EMPRESA DEMO SA DE CV\" RegimenFiscal=\"601\"/>" +
+            "<cfdi:Receptor Rfc=\"CSI010101AB1\" Nombre=\"CLIENTE SIETE SA DE CV\" DomicilioFiscalReceptor=\"64000\" RegimenFiscalReceptor=\"601\" UsoCFDI=\"G03\"/>" +
+            "<cfdi:Conceptos><cfdi:Concepto ClaveProdServ=\"78101800\" Cantidad=\"1\" ClaveUnidad=\"E48\" Unidad=\"SERVICIO\" Descripcion=\"FLETE\" ValorUnitario=\"1000.00\" Importe=\"1000.00\" ObjetoImp=\"02\">" +
+            "<cfdi:Impuestos><cfdi:Traslados><cfdi:Traslado Base=\"1000.00\" Impuesto=\"002\" TipoFactor=\"Tasa\" TasaOCuota=\"0.160000\" Importe=\"160.00\"/></cfdi:Traslados></cfdi:Impuestos></cfdi:Concepto></cfdi:Conceptos>" +
+            "<cfdi:Impuestos TotalImpuestosTrasladados=\"160.00\"><cfdi:Traslados><cfdi:Traslado Base=\"1000.00\" Impuesto=\"002\" TipoFactor=\"Tasa\" TasaOCuota=\"0.160000\" Importe=\"160.00\"/></cfdi:Traslados></cfdi:Impuestos>" +
+            "<cfdi:Complemento><tfd:TimbreFiscalDigital Version=\"1.1\" UUID=\"" + uuid + "\" FechaTimbrado=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "T10:00:05\" RfcProvCertif=\"PST010101AA1\" SelloCFD=\"x\" NoCertificadoSAT=\"1\" SelloSAT=\"x\"/></cfdi:Complemento></cfdi:Comprobante>");
+        C<ComboBox>(c, "cbopartidas").Text = "No";
+        EligeArchivo(xml);
+        Menu(c, "altaToolStripMenuItem");
+        Assert.Contains(",A,,1160,160,", C<TextBox>(c, "procesados").Text);   // serie, venta e IVA del XML leído
+        var g = C<DataGridView>(c, "gridcompra");
+        Assert.True(g.Rows.Count > 2, g.Rows.Count + "|" + C<TextBox>(c, "leidos").Text + "|" + string.Join("|", Mensajes()));
+        Assert.Equal("1,160.00", C<TextBox>(c, "thaber").Text);   // venta e IVA al haber de la póliza
         c.Close();
     }
 }

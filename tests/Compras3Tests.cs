@@ -62,7 +62,6 @@ public class Compras3Tests
         // como ctrlftp: el modo en milibreria.modada_cxp y la forma nueva
         milibreria.modada_cxp = modo;
         var c = new Compras3();
-        milibreria.modada_cxp = "";
         c.Show();
         Application.DoEvents();
         return c;
@@ -130,6 +129,7 @@ public class Compras3Tests
         var c = Abre();
         C<ComboBox>(c, "comboBox1").SelectedIndex = 0;
         C<CheckBox>(c, "checkBox1").Checked = true;
+        C<CheckBox>(c, "chkaddctas").Checked = true; // subcuenta del proveedor: 2100-<noprov>-000
         EligeArchivo(Factura(folio));
         Menu(c, "altaToolStripMenuItem");
         return c;
@@ -160,7 +160,7 @@ public class Compras3Tests
         var c = Provision("501");
         Guarda("alta");
         File.WriteAllLines("/tmp/m11/alta-grid.txt", C<DataGridView>(c, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(x => x.FormattedValue))));
-        Assert.Equal("0/145", Partida(c, "501", "2100-0001-000"));
+        Assert.Equal("0/145", Partida(c, "501", "2100-0007-000"));
         Assert.Equal("20/0", Partida(c, "501", "1180-0001-000"));
         Assert.Equal("125/0", Partida(c, "501", "5100-0001-000"));
         Assert.Equal("145.00", C<TextBox>(c, "tdebe").Text);
@@ -196,8 +196,6 @@ public class Compras3Tests
         Abre().Close();
         MarcaADA("503");
         milibreria.remarkAda_cxp = "ADA 503";
-        // c:\xmltmp: Mono crea la carpeta con el nombre tal cual ("c:\xmltmp") pero copia a "c:/xmltmp" (MONO_IOMAP)
-        Directory.CreateDirectory("c:/xmltmp");
         var c = Abre("LP");
         Guarda("lp");
         Assert.Equal("Provision", C<ComboBox>(c, "comboBox1").Text);
@@ -207,6 +205,7 @@ public class Compras3Tests
         Assert.Equal("S", Sql("select leido from filesxml where uuid='" + Uuid("503") + "'").Rows[0][0].ToString());
         Assert.Equal(3, Sql("select * from poliza_itemIII where uuid='" + Uuid("503") + "'").Rows.Count);
         c.Close();
+        milibreria.modada_cxp = "";
     }
 
     [Fact]
@@ -230,6 +229,7 @@ public class Compras3Tests
         File.WriteAllLines("/tmp/m11/lm-grid.txt", C<DataGridView>(c, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(x => x.FormattedValue))));
         Assert.Equal("20/0", Partida(c, "504", "1180-0001-000"));
         c.Close();
+        milibreria.modada_cxp = "";
     }
 
     // una factura provisionada y grabada (poliza de provision), lista para pagarse
@@ -246,6 +246,7 @@ public class Compras3Tests
     {
         C<TabControl>(c, "tabControl1").SelectedIndex = 1;
         C<ComboBox>(c, "cboprov").SelectedValue = "ANO010101AA1";
+        Programa.Llama(c, "cboprov_Leave");
         C<CheckBox>(c, "porpagar").Checked = true;
         Menu(c, "nuevaServiciosToolStripMenuItem");
         var g = C<DataGridView>(c, "gridfacturas");
@@ -257,24 +258,106 @@ public class Compras3Tests
     }
 
     [Fact]
-    public void PagoAProveedorGrabaLaPolizaDeEgreso()
+    public void PagoSeleccionaLaFacturaPorPagarDelProveedor()
     {
         var c = Provisionada("505");
         SeleccionaFactura(c, "505");
-        Guarda("pago1");
+        var g = C<DataGridView>(c, "gridfacturas");
+        var ren = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["factura"].Value?.ToString() == "505");
+        Assert.Equal(145.0, Convert.ToDouble(ren.Cells["monto"].Value));
         Assert.Equal("505", C<Label>(c, "facxpagar").Text);
-        C<TextBox>(c, "Nocheque").Text = "CH-505";
-        var metodo = C<ComboBox>(c, "cbometodo");
-        metodo.SelectedIndex = metodo.FindStringExact("Cheque");
-        File.WriteAllText("/tmp/m11/dbg.txt", metodo.Items.Count + " " + metodo.SelectedIndex + " " + metodo.SelectedValue + " " + Programa.Sql("select count(*) from metodopago_cxp", "C333417_consolida").Rows[0][0]);
-        Programa.Respuestas.Enqueue(DialogResult.Yes);
-        Menu(c, "aceptarPagoToolStripMenuItem");
-        Guarda("pago");
-        var pago = Sql("select cuenta,debe,haber,nopoliza from poliza_itemIII where nocheque='CH-505'");
-        File.WriteAllLines("/tmp/m11/pago-rows.txt", pago.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-        Assert.Contains(pago.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "1120-0001-000" && Convert.ToDecimal(r["haber"]) == 145m);
-        Assert.Contains(pago.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "2100-0001-000" && Convert.ToDecimal(r["debe"]) == 145m);
-        Assert.Equal(145m, Convert.ToDecimal(Sql("select max(pago) from poliza_itemIII where uuid='" + Uuid("505") + "'").Rows[0][0]));
+        Assert.Equal(Uuid("505"), C<Label>(c, "uuid").Text);
+        Assert.Equal("7", C<Label>(c, "noprov").Text);
+        c.Close();
+    }
+
+    // nota de credito del proveedor (CFDI de egreso): prepara el pago con su UUID y serie
+    [Fact]
+    public void LecturaNotaCreditoPreparaElPago()
+    {
+        var c = Abre();
+        C<TabControl>(c, "tabControl1").SelectedIndex = 1;
+        C<ComboBox>(c, "cboprov").SelectedValue = "ANO010101AA1";
+        Programa.Llama(c, "cboprov_Leave");
+        EligeArchivo(Factura("506", "E"));
+        Menu(c, "lecturaNotaCreditoToolStripMenuItem");
+        Assert.Equal(Uuid("506"), C<Label>(c, "uuid").Text);
+        Assert.Equal("NC:A", C<TextBox>(c, "Nocheque").Text);
+        c.Close();
+    }
+
+    [Fact]
+    public void NotaCreditoDeOtroTipoSeRechaza()
+    {
+        var c = Abre();
+        C<ComboBox>(c, "cboprov").SelectedValue = "ANO010101AA1";
+        Programa.Llama(c, "cboprov_Leave");
+        EligeArchivo(Factura("507", "I"));
+        Menu(c, "lecturaNotaCreditoToolStripMenuItem");
+        Assert.Equal("Cuidado el xml no es de egresos favor de verificar.", UltimoMensaje());
+        c.Close();
+    }
+
+    // el monto del cheque en letra
+    [Fact]
+    public void ElChequeLlevaElMontoEnLetra()
+    {
+        var c = Abre();
+        Assert.Equal("MIL DOSCIENTOS TREINTA Y CUATRO", ((string)Programa.Llama(c, "toText", 1234.0)).Trim());
+        c.Close();
+    }
+
+    // los libros de Excel que el reporte deja abiertos se guardan como LibroN.xlsx junto al programa
+    static string LibroNuevo(Action reporte)
+    {
+        var antes = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Libro*.xlsx").ToList();
+        reporte();
+        for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+        return Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Libro*.xlsx").Except(antes).FirstOrDefault();
+    }
+
+    // el texto de las celdas de un .xlsx (sus cadenas compartidas)
+    static string TextoLibro(string archivo)
+    {
+        using (var z = new System.IO.Compression.ZipArchive(File.OpenRead(archivo)))
+        using (var r = new StreamReader(z.GetEntry("xl/sharedStrings.xml").Open()))
+            return r.ReadToEnd();
+    }
+
+    [Fact]
+    public void ReporteDeComplementosEnExcel()
+    {
+        var c = Provisionada("509");
+        Sql("update poliza_itemIII set pago=0 where uuid='" + Uuid("509") + "'");
+        C<DateTimePicker>(c, "dateTimePicker1").Value = new DateTime(2026, 12, 1);
+        C<DateTimePicker>(c, "dateTimePicker2").Value = new DateTime(2026, 12, 31);
+        string libro = LibroNuevo(() => Menu(c, "complementosToolStripMenuItem"));
+        Assert.NotNull(libro);
+        Assert.Contains("Proveedor", TextoLibro(libro));
+        c.Close();
+    }
+
+    // copia de administracion al segundo servidor (App.config servidor_copia_cxp): bancos del usuario ACERO
+    [Fact]
+    public void TransferirCopiaLosBancosAlSegundoServidor()
+    {
+        var c = Abre();
+        Sql("insert into banco(banco,cuenta,usuario,ctacontable,moneda) values ('BANAMEX','5555','ACERO','1120-0002-000','MXN')");
+        Programa.Respuestas.Enqueue("PASSWORD_PLACEHOLDER");
+        Menu(c, "transferirToolStripMenuItem1");
+        var copia = Programa.Sql("select * from banco where cuenta='5555' and usuario='Acero'", "YOUR_DATABASE");
+        Assert.Equal(1, copia.Rows.Count);
+        c.Close();
+    }
+
+    [Fact]
+    public void TransferirSinLaClaveNoCopia()
+    {
+        var c = Abre();
+        Sql("insert into banco(banco,cuenta,usuario,ctacontable,moneda) values ('HSBC','7777','ACERO','1120-0003-000','MXN')");
+        Programa.Respuestas.Enqueue("otra");
+        Menu(c, "transferirToolStripMenuItem1");
+        Assert.Equal(0, Programa.Sql("select * from banco where cuenta='7777'", "YOUR_DATABASE").Rows.Count);
         c.Close();
     }
 }

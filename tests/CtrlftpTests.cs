@@ -424,7 +424,7 @@ public class CtrlftpTests
         Boton(a, "button14");
         Assert.True(C<GroupBox>(a, "groupBox3").Visible);
         var metodo = C<ComboBox>(a, "comboBox2");
-        metodo.SelectedValue = "03";
+        metodo.SelectedValue = 3;
         C<TextBox>(a, "textBox1").Text = "PAGO ADA 7402";
         C<TextBox>(a, "noos").Text = "77";
         string modo = null, texto = null, os = null;
@@ -476,13 +476,17 @@ public class CtrlftpTests
         Programa.Sql("insert into pwd_ftp_xml(servidor,usuario,elpwd,empresa) values ('127.0.0.1','ada','ada','DEMO')");
         string remoto = Path.Combine(Programa.Datos, "ftp", "vellerio", "DEMO", "XML", "2026", "12", "10");
         Directory.CreateDirectory(remoto);
-        File.Copy(Factura(uuid, "7404"), Path.Combine(remoto, "ada7404.xml"), true);
+        string xml = Factura(uuid, "7404");
+        File.WriteAllText(xml, File.ReadAllText(xml).Replace("TORNILLO HEXAGONAL", "TORNILLO AÑO ÚNICO"));
+        File.Copy(xml, Path.Combine(remoto, "ada7404.xml"), true);
         Siembra(uuid, "7404", "FERRETERIA ADA 7404", "x.xml");
+        // la ruta que arma el programa; leida con la misma cadena, MONO_IOMAP la resuelve igual que al escribirla
+        string bajado = "c:\\buzon\\EDE010101AB1\\Recibidas\\2026\\12" + "/" + "ada7404.xml";
         Directory.CreateDirectory("c:/buzon/EDE010101AB1/Recibidas/2026/12");
-        File.Delete("c:/buzon/EDE010101AB1/Recibidas/2026/12/ada7404.xml");
+        File.Delete(bajado);
         PorUuid(a, uuid);
         Programa.Llama(a, "btndown_Click_1");
-        Assert.Contains(uuid, File.ReadAllText("c:/buzon/EDE010101AB1/Recibidas/2026/12/ada7404.xml"));
+        Assert.Equal(File.ReadAllText(xml), File.ReadAllText(bajado));   // con sus acentos
         Assert.Equal("1", C<Label>(a, "ldescarga").Text);
         a.Close();
     }
@@ -515,19 +519,21 @@ public class CtrlftpTests
         var a = Abre();
         // sin el programa del SAT en c:\galbelix\scrap2022 no hay scrap
         string exe = "c:\\galbelix\\scrap2022\\SATCONLIB.exe";
-        System.Diagnostics.Process.Start("/bin/rm", "-f \"" + exe + "\"").WaitForExit();
+        File.Delete(exe);
         Vacia();
         Boton(a, "button25");
         Assert.Contains("Cuidado no tienes permiso para uso del Scrap...", Mensajes());
         // con el programa (el archivo en la ruta; en Linux "\" es parte del nombre)
-        System.Diagnostics.Process.Start("/usr/bin/touch", "\"" + exe + "\"").WaitForExit();
+        string programa = Path.Combine(Programa.Datos, "SATCONLIB.exe");
+        File.WriteAllBytes(programa, new byte[0]);
+        Literal(programa, exe);
         C<DateTimePicker>(a, "scrapini").Value = new DateTime(2026, 12, 1);
         C<DateTimePicker>(a, "scrapfin").Value = new DateTime(2026, 12, 31);
-        File.Delete("c:/galbelix/scrap.txt");
+        File.Delete("c:\\galbelix\\scrap.txt");
         Vacia();
         Programa.Respuestas.Enqueue("claveSAT");
         try { Boton(a, "button25"); } catch (System.ComponentModel.Win32Exception) { }   // Mono no arranca el .exe del anfitrion
-        string[] p = File.ReadAllLines("c:/galbelix/scrap.txt")[0].Split('|');
+        string[] p = File.ReadAllLines("c:\\galbelix\\scrap.txt")[0].Split('|');   // la ruta como la escribe el programa
         Assert.Equal("EDE010101AB1", p[0]);
         Assert.Equal("claveSAT", p[2]);
         Assert.Equal("01/12/2026 00:00:00", p[3]);
@@ -535,7 +541,7 @@ public class CtrlftpTests
         Assert.EndsWith("\\PKI\\DEMO\\csd.pfx", p[5]);
         Assert.Equal("12345678a", p[6]);
         Assert.Equal(">EMITIDAS<", p[7]);
-        System.Diagnostics.Process.Start("/bin/rm", "-f \"" + exe + "\"").WaitForExit();
+        File.Delete(exe);
         a.Close();
     }
 
@@ -631,12 +637,13 @@ public class CtrlftpTests
         int id = Siembra(uuid, "7501", "FERRETERIA WEB 7501", "Server", "01/15/2021");
         Programa.Sql("update filesxml set rfc='WEB010101AA1' where id=" + id);
         Programa.Sql("insert into orden_compra(nopedido,nocliente,usuario,uuid,cuenta,fechaalta) values (75010,37,'DEMO','" + uuid + "','5100-0750-000','01/15/2021')");
-        // el xml de la factura web en c:\Buzon\AAA010101AAA\recibidos\2021\01 (en Linux: el nombre con "\" que revisa el programa y la ruta que lee)
+        // el xml de la factura web en c:\Buzon\AAA010101AAA\recibidos\2021\01 (en Linux, "\" es parte del nombre)
         string dir = "c:\\Buzon\\AAA010101AAA\\recibidos\\2021\\01";
-        Directory.CreateDirectory("c:/Buzon/AAA010101AAA/recibidos/2021/01");
-        File.Copy(Factura(uuid, "7501", "WEB010101AA1", "2021-01-15"), "c:/Buzon/AAA010101AAA/recibidos/2021/01/" + uuid + ".xml", true);
-        System.Diagnostics.Process.Start("/bin/mkdir", "-p \"" + dir + "\"").WaitForExit();
-        System.Diagnostics.Process.Start("/usr/bin/touch", "\"" + dir + "\\" + uuid + ".xml\"").WaitForExit();
+        string xml = Factura(uuid, "7501", "WEB010101AA1", "2021-01-15");
+        Literal(null, dir);
+        Literal(xml, dir + "\\" + uuid + ".xml");                                   // el que revisa File.Exists
+        Directory.CreateDirectory("c:/Buzon/AAA010101AAA/recibidos/2021/01");         // el que lee XmlTextReader (por su Uri, con "/")
+        File.Copy(xml, "c:/Buzon/AAA010101AAA/recibidos/2021/01/" + uuid + ".xml", true);
         C<DateTimePicker>(a, "fechini").Value = new DateTime(2021, 1, 1);
         C<DateTimePicker>(a, "fechfin").Value = new DateTime(2021, 1, 31);
         Vacia();
@@ -655,6 +662,124 @@ public class CtrlftpTests
         Assert.Equal(20m, p.Rows[1]["debe"]);
         Assert.Equal("5100-0750-000", p.Rows[2]["cuenta"]);    // gasto: la cuenta de la orden de compra
         Assert.Equal(125m, p.Rows[2]["debe"]);
+        a.Close();
+    }
+
+    // crea un archivo (copia de origen) o una carpeta (origen null) cuyo nombre lleva "\": la ruta de Windows que File.Exists y
+    // Directory.Exists revisan tal cual (al abrir, leer y listar, MONO_IOMAP cambia "\" por "/"); con las llamadas de libc
+    [System.Runtime.InteropServices.DllImport("libc", SetLastError = true)] static extern int mkdir(string ruta, uint modo);
+    [System.Runtime.InteropServices.DllImport("libc", SetLastError = true)] static extern int rename(string de, string a);
+
+    static void Literal(string origen, string destino)
+    {
+        if (origen == null) { mkdir(destino, Convert.ToUInt32("755", 8)); return; }
+        string temporal = Path.Combine(Programa.Datos, Guid.NewGuid().ToString("N"));
+        File.Copy(origen, temporal);
+        Assert.Equal(0, rename(temporal, destino));
+    }
+
+    [Fact]
+    public void Compara_LosXmlBajadosDelSatConLosDelAda()
+    {
+        string enAmbos = NuevoUuid(), soloAda = NuevoUuid(), soloSat = NuevoUuid();
+        var a = Abre();
+        Siembra(enAmbos, "7601", "FERRETERIA ADA 7601", "x.xml", "06/10/2019");
+        Siembra(soloAda, "7602", "FERRETERIA ADA 7602", "x.xml", "06/11/2019");
+        Programa.Sql("insert into poliza_itemIII(nopoliza,uuid,haber,cxp,usuario) values (1,'" + enAmbos + "',145,1,'DEMO')");
+        // lo que dejo el scrap en C:\buzon\<rfc>\recibidas\2019\6\auditoria\ (en Linux, "\" es parte del nombre)
+        string carpeta = "C:\\buzon\\EDE010101AB1\\recibidas\\2019\\6\\auditoria\\";
+        Literal(null, carpeta);                                                        // la que revisa Directory.Exists
+        Directory.CreateDirectory("c:/buzon/EDE010101AB1/recibidas/2019/6/auditoria");   // la que listan GetFiles y XmlTextReader
+        foreach (var u in new[] { enAmbos, soloSat })
+            File.Copy(Factura(u, "76" + u.Substring(0, 2), "ANO010101AA1", "2019-06-10"), "c:/buzon/EDE010101AB1/recibidas/2019/6/auditoria/" + u + ".xml", true);
+        C<DateTimePicker>(a, "scrapini").Value = new DateTime(2019, 6, 1);
+        C<DateTimePicker>(a, "scrapfin").Value = new DateTime(2019, 6, 30);
+        Vacia();
+        Programa.Respuestas.Enqueue("");
+        Boton(a, "button34");
+        var ok = C<PictureBox>(a, "pok").Image;
+        var ada = C<DataTable>(a, "dtauditADA").Rows.Cast<DataRow>().ToList();
+        var sat = C<DataTable>(a, "dtaudit").Rows.Cast<DataRow>().ToList();
+        Assert.Same(ok, ada.Single(r => r["UUID"].ToString() == enAmbos)["status"]);
+        Assert.NotSame(ok, ada.Single(r => r["UUID"].ToString() == soloAda)["status"]);
+        Assert.Equal(145.0, (double)ada.Single(r => r["UUID"].ToString() == enAmbos)["pago"]);
+        Assert.Same(ok, sat.Single(r => r["UUID"].ToString() == enAmbos)["status"]);
+        Assert.NotSame(ok, sat.Single(r => r["UUID"].ToString() == soloSat)["status"]);
+        a.Close();
+    }
+
+    [Fact]
+    public void CargaRecibosDeNominaEmitidosPorLaEmpresa()
+    {
+        string uuid = NuevoUuid();
+        string xml = Factura(uuid, "7701", "EDE010101AB1", "2026-11-30");
+        File.WriteAllText(xml, File.ReadAllText(xml).Replace(@"TipoDeComprobante=""I""", @"TipoDeComprobante=""N""").Replace(@"Descripcion=""TORNILLO HEXAGONAL""", @"Descripcion=""Pago de nómina""")
+            .Replace(@"Receptor Rfc=""EDE010101AB1""", @"Receptor Rfc=""PEGJ800101AB1"""));
+        var a = Abre();
+        Vacia();
+        EligeArchivo(xml);
+        Clic(a, "nominaToolStripMenuItem");
+        Espera(a, () => !C<Panel>(a, "panel4").Visible && C<ToolStripMenuItem>(a, "enviarServidorToolStripMenuItem").Enabled);
+        Assert.Equal("Nomina", C<Label>(a, "Ltipocomprobante").Text);
+        var desc = (DataTable)C<DataGridView>(a, "griddescuentos").DataSource;
+        Assert.Equal("NOMINA", C<DataGridView>(a, "griddescuentos").Columns["descuento"].HeaderText);
+        Assert.Equal(uuid, desc.Rows[0]["UUID"]);
+        Assert.Equal(125L, desc.Rows[0]["descuento"]);             // el importe del concepto
+        Assert.Equal("PEGJ800101AB1", desc.Rows[0]["rfc"]);         // el empleado que recibe
+        a.Close();
+    }
+
+    static string[] Uuids(DataGridView g) =>
+        g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["uuid"].Value.ToString()).ToArray();
+
+    [Fact]
+    public void ConsultaLasEmitidasDelPeriodo()
+    {
+        string emitida = NuevoUuid(), recibida = NuevoUuid(), fuera = NuevoUuid();
+        var a = Abre();
+        int id = Siembra(emitida, "7801", "CLIENTE ADA 7801", "x.xml", "05/10/2018", "I");
+        Programa.Sql("update filesxml set nombrefile='Emitida7801.xml', rfc='EDE010101AB1' where id=" + id);
+        Siembra(recibida, "7802", "FERRETERIA ADA 7802", "x.xml", "05/11/2018");
+        id = Siembra(fuera, "7803", "CLIENTE ADA 7803", "x.xml", "06/10/2018", "I");
+        Programa.Sql("update filesxml set nombrefile='Emitida7803.xml' where id=" + id);
+        C<DateTimePicker>(a, "fechini").Value = new DateTime(2018, 5, 1);
+        C<DateTimePicker>(a, "fechfin").Value = new DateTime(2018, 5, 31);
+        Boton(a, "button6");
+        Assert.Equal(new[] { emitida }, Uuids(C<DataGridView>(a, "directo")));
+        Assert.Equal("145.00", C<Label>(a, "lingresos").Text);   // ingreso de la empresa: tipo I con su RFC
+        a.Close();
+    }
+
+    [Fact]
+    public void ConsultaPorProveedorEnElPeriodo()
+    {
+        string uno = NuevoUuid(), otro = NuevoUuid();
+        var a = Abre();
+        Siembra(uno, "7804", "TORNILLERIA DEL VALLE 7804", "x.xml", "05/12/2018");
+        Siembra(otro, "7805", "PINTURAS DEL NORTE 7805", "x.xml", "05/12/2018");
+        C<DateTimePicker>(a, "fechini").Value = new DateTime(2018, 5, 1);
+        C<DateTimePicker>(a, "fechfin").Value = new DateTime(2018, 5, 31);
+        C<TabControl>(a, "tabControl1").SelectedTab = C<TabPage>(a, "tabPage2");
+        Vacia();
+        Programa.Respuestas.Enqueue("DEL VALLE 7804");
+        Clic(a, "porProveedorToolStripMenuItem");
+        Assert.Equal(new[] { uno }, Uuids(C<DataGridView>(a, "directo")));
+        Assert.True(C<Button>(a, "button13").Visible);   // ya se puede provisionar
+        a.Close();
+    }
+
+    [Fact]
+    public void ConsultaPorCheque()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        int id = Siembra(uuid, "7806", "FERRETERIA ADA 7806", "x.xml");
+        Programa.Sql("update filesxml set cheque='TR-7806' where id=" + id);
+        C<TabControl>(a, "tabControl1").SelectedTab = C<TabPage>(a, "tabPage2");
+        Vacia();
+        Programa.Respuestas.Enqueue("TR-7806");
+        Clic(a, "porFacturaToolStripMenuItem");
+        Assert.Equal(new[] { uuid }, Uuids(C<DataGridView>(a, "directo")));
         a.Close();
     }
 }

@@ -41,8 +41,8 @@ public class EmpresaTests
     // un usuario que reporta a admin, escrito directamente en la base central
     static void Siembra(string nick, string permisos)
     {
-        Programa.Sql("insert into accesos(nick,pwd,nombre,status,nickreporta,dirdata,dominio,permisos,serie,sucursal,departamento,tipolectura) values ('" +
-            nick + "','p1','USUARIO " + nick + "','Activo','admin','DEMO','" + milibreria.strCadConexion + "','" + permisos + "','A','MATRIZ','Ventas','PA')", Central);
+        Programa.Sql("insert into accesos(nick,pwd,nombre,status,nickreporta,dirdata,dominio,permisos,serie,sucursal,departamento,tipolectura,emailuser) values ('" +
+            nick + "','p1','USUARIO " + nick + "','Activo','admin','DEMO','" + milibreria.strCadConexion + "','" + permisos + "','A','MATRIZ','Ventas','PA','" + nick + "@demo.example')", Central);
     }
 
     static DataTable Usuario(string nick) => Programa.Sql("select * from accesos where nick='" + nick + "'", Central);

@@ -383,4 +383,36 @@ public class NominaTests
         Assert.Equal("TOMAS TRANSFERIDO", e.Rows[0]["nombre"].ToString());
         n.Close();
     }
+
+    [Fact]
+    public void IncidenciaDelPeriodoEntraAlCalculo()
+    {
+        SoloNuevos();
+        var n = Abre();
+        string rfc = AltaEmpleado(n, "PABLO INCIDENCIA", 500);
+        string num = Empleado(rfc).Rows[0]["num_empleado"].ToString();
+        EligePeriodo(n);                                          // el periodo de la incidencia y del calculo
+        C<TabControl>(n, "tabControl1").SelectedIndex = 3;        // pestaña Incidencias
+        Application.DoEvents();
+        C<Label>(n, "noempleado").Text = num;
+        Texto(n, "nombre", "PABLO INCIDENCIA");
+        C<ComboBox>(n, "cboconcepto").Text = "Bono Productividad";
+        Texto(n, "monto", "100");
+        Texto(n, "nocant", "3");
+        Programa.Llama(n, "nocant_LostFocus");                   // calcula el importe al salir de la cantidad
+        Assert.Equal("300", C<Label>(n, "lgravado").Text);
+        Texto(n, "fincidencia", C<TextBox>(n, "perinical").Text);
+        Menu(n, "toolStripMenuItem3");                            // grabar la incidencia
+        Assert.Equal("Excepcion almacenado ...", UltimoMensaje());
+        var ex = Programa.Sql("select * from nom_excepciones where num_empleado=" + num);
+        Assert.Equal("Bono Productividad", ex.Rows[0]["excep1nom"].ToString());
+        C<TabControl>(n, "tabControl1").SelectedIndex = 2;
+        Application.DoEvents();
+        Boton(n, "button6");
+        Boton(n, "button7");
+        var c = Programa.Sql("select * from nom_empleados_calc where num_empleado=" + num).Rows[0];
+        Assert.Equal("Bono Productividad", c["excep1nom"].ToString());
+        Assert.Equal(300.0, Convert.ToDouble(c["excep1num"]), 2);
+        n.Close();
+    }
 }

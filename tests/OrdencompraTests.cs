@@ -50,7 +50,7 @@ public class OrdencompraTests
         catch (System.Data.SqlClient.SqlException) { } // ya existe (schema.sql u otra prueba)
     }
 
-    static int cuenta = 5000;
+    static int cuenta = 705000;   // numeros de orden propios: otras pruebas (Budgets) hacen ordenes desde 1
 
     // una orden de compra escrita en la base (un renglon: 10 TORNILLO a 12.50 con IVA 16%) con el tipo dado
     static string Siembra(string tipo, string claveoc = "")

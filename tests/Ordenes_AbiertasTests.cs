@@ -137,10 +137,11 @@ public class Ordenes_AbiertasTests : IDisposable
         string shipment = Nuevo("SH");
         int id = Siembra(shipment, Nuevo("T"));
         var o = Detalle(shipment);
-        string dir = Path.Combine(Application.StartupPath, "FACTURAS", milibreria.DirDatos);
+        // las rutas como las arma el programa (Application.StartupPath + "\\FACTURAS\\" + DirDatos + "\\...")
+        string dir = Application.StartupPath + "\\FACTURAS\\" + milibreria.DirDatos;
         Directory.CreateDirectory(dir);
-        using (var b = new System.Drawing.Bitmap(60, 30)) b.Save(Path.Combine(dir, "logo2.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
-        string pdf = Path.Combine(dir, "complemento" + id.ToString("000000") + ".pdf");
+        File.WriteAllBytes(dir + "\\logo2.jpg", PlaneacionTests.Jpg());
+        string pdf = dir + "\\complemento" + id.ToString("000000") + ".pdf";
         if (File.Exists(pdf)) File.Delete(pdf);
         try { Menu(o, opcion); } catch (Win32Exception) { } // Mono no abre el PDF con un visor
         Assert.True(File.Exists(pdf));

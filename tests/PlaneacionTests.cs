@@ -212,6 +212,16 @@ public class PlaneacionTests : IDisposable
         t.Start();
     }
 
+    internal static byte[] Jpg()
+    {
+        using (var b = new System.Drawing.Bitmap(60, 30))
+        using (var m = new MemoryStream())
+        {
+            b.Save(m, System.Drawing.Imaging.ImageFormat.Jpeg);
+            return m.ToArray();
+        }
+    }
+
     [Fact]
     public void OrdenDeServicioEnPdf()
     {
@@ -221,13 +231,14 @@ public class PlaneacionTests : IDisposable
             r.Cliente + "','APODACA','QUERETARO','FLETE CAJA SECA','" + r.Operador + "','" + r.Eco + "','NO','S','Si','12/18/2026','12/19/2026','12/20/2026',750,18500)");
         int os = Convert.ToInt32(Sql("select max(id) from ordentrabajo").Rows[0][0]);
         var p = Abre();
-        string dir = Path.Combine(Application.StartupPath, "OS", milibreria.DirDatos, "Operacion");
+        // las rutas como las arma el programa (Application.StartupPath + "\\OS\\" + DirDatos + "\\Operacion\\...")
+        string dir = Application.StartupPath + "\\OS\\" + milibreria.DirDatos + "\\Operacion";
         Directory.CreateDirectory(dir);
-        using (var b = new System.Drawing.Bitmap(60, 30)) b.Save(Path.Combine(dir, "logo2.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+        File.WriteAllBytes(dir + "\\logo2.jpg", Jpg());
         C<TextBox>(p, "noruta").Text = r.Id.ToString();
         C<TextBox>(p, "noprog").Text = id.ToString();
         C<TextBox>(p, "noos").Text = os.ToString();
-        string pdf = Path.Combine(dir, string.Format("{0:000000}", r.Id) + ".pdf");
+        string pdf = dir + "\\" + string.Format("{0:000000}", r.Id) + ".pdf";
         if (File.Exists(pdf)) File.Delete(pdf);
         try { Menu(p, "imprimirToolStripMenuItem"); } catch (Win32Exception) { } // Mono no abre el PDF con un visor
         Assert.True(File.Exists(pdf));
@@ -240,7 +251,7 @@ public class PlaneacionTests : IDisposable
     public void OrdenDeServicioSinLogoAvisa()
     {
         var p = Abre();
-        string logo = Path.Combine(Application.StartupPath, "OS", milibreria.DirDatos, "Operacion", "logo2.jpg");
+        string logo = Application.StartupPath + "\\OS\\" + milibreria.DirDatos + "\\Operacion\\logo2.jpg";
         if (File.Exists(logo)) File.Delete(logo);
         C<TextBox>(p, "noruta").Text = "1";
         Menu(p, "imprimirToolStripMenuItem");

@@ -355,7 +355,7 @@ public class ProducTests : IDisposable
         string almacen = Nuevo("KPDF");
         Kardex(Nuevo("KAR"), almacen);
         Almacen(p, almacen);
-        string pdf = Application.StartupPath + @"\ARTICULOS\" + "Kardex009999.pdf";
+        string pdf = Application.StartupPath + @"\ARTICULOS\\" + "Kardex009999.pdf";
         if (File.Exists(pdf)) File.Delete(pdf);
         SinVisor(() => Menu(p, "pDFToolStripMenuItem1"));
         Assert.True(File.Exists(pdf));
@@ -407,7 +407,7 @@ public class ProducTests : IDisposable
         string almacen = Nuevo("MIN");
         Siembra(Nuevo("BAJO"), "ACME", 2, almacen);   // minimo 5
         Almacen(p, almacen);
-        string pdf = Application.StartupPath + @"\ARTICULOS\" + "Kardex001000.pdf";
+        string pdf = Application.StartupPath + @"\ARTICULOS\\" + "Kardex001000.pdf";
         if (File.Exists(pdf)) File.Delete(pdf);
         SinVisor(() => Menu(p, "pDFToolStripMenuItem3"));
         Assert.True(File.Exists(pdf));

@@ -56,6 +56,7 @@ public static class Programa
         foreach (var sitio in new[] { "portal.example", "evsarel.example" })
             Directory.CreateDirectory(Path.Combine(Datos, "ftp", sitio, "wwwroot", "lema", "DRIVERS"));
         Directory.CreateDirectory(Path.Combine(Datos, "ftp", "evsarel.example", "wwwroot", "nortex"));
+        Directory.CreateDirectory(Path.Combine(Datos, "ftp", "evsarel.net", "wwwroot", "GESTION"));
         if (!Escucha(21)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Ftp", "ftp.py"), Path.Combine(Datos, "ftp"), "21");
         if (!Escucha(80)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Web", "web.py"), Path.Combine(Datos, "ftp"), "80");
         if (!Escucha(25)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Correo", "smtp.py"), Path.Combine(Datos, "correo"), "25", "587");

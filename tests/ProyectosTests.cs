@@ -280,6 +280,8 @@ public class ProyectosTests
         var g = Programa.Abierto<Graphic>();
         g.WindowState = FormWindowState.Normal;
         g.Bounds = new Rectangle(0, 0, 1200, 400);
+        g.BringToFront();
+        g.Activate();
         Application.DoEvents();
         System.Threading.Thread.Sleep(300);
         Application.DoEvents();

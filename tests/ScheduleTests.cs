@@ -137,11 +137,14 @@ public class ScheduleTests : IDisposable
         Destinatario(s, "operaciones@demo.example");
         C<TextBox>(s, "textBox1").Text = "ya se envio la tarifa";
         Programa.Llama(s, "button4_Click");
-        var t = Sql("select * from gestion_seguimiento where key_info='" + clave + "'");
-        Assert.Single(t.Rows);
-        Assert.Equal("ya se envio la tarifa", t.Rows[0]["seguimiento"].ToString());
-        Assert.Equal("operaciones@demo.example", t.Rows[0]["nick_destino"].ToString());
-        Assert.Equal("P", t.Rows[0]["modo"].ToString());
+        // la respuesta al destinatario marcado (en su base: domain_local vacio = la de la empresa) y la copia del primer
+        // usuario no marcado en la base de la empresa
+        var t = Sql("select * from gestion_seguimiento where key_info='" + clave + "'").Rows.Cast<DataRow>().ToArray();
+        Assert.Equal(2, t.Length);
+        Assert.All(t, x => Assert.Equal("ya se envio la tarifa", x["seguimiento"].ToString()));
+        Assert.All(t, x => Assert.Equal("P", x["modo"].ToString()));
+        Assert.Contains(t, x => x["nick_destino"].ToString() == "operaciones@demo.example");
+        Assert.Contains(t, x => x["nick_destino"].ToString() == "admin@demo.example");
     }
 
     [Fact]

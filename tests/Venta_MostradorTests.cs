@@ -29,7 +29,9 @@ public class Venta_MostradorTests : IDisposable
 
     static string Nuevo(string prefijo) => prefijo + DateTime.Now.ToString("HHmmss") + (++cuenta);
 
-    static string Carpeta => Path.Combine(Application.StartupPath, "FACTURAS", "DEMO");
+    // la carpeta de la empresa como el programa la escribe (directorio): bajo Mono, un nombre con diagonales invertidas
+    static string Carpeta => Application.StartupPath + "\\FACTURAS\\DEMO";
+    static string Archivo(string nombre) => Carpeta + "\\" + nombre;
 
     // el programa abierto como el usuario: login, menu "Venta Mostrador"
     static Venta_Mostrador Abre()
@@ -39,10 +41,9 @@ public class Venta_MostradorTests : IDisposable
         // existencias por almacen encendidas (milibreria.fexis: valor de la sesion que el login aun no llena)
         milibreria.fexis = true;
         // logotipos de la empresa que los reportes ponen en sus PDF (logo.jpg en tickets, logo2.jpg en la factura)
-        Directory.CreateDirectory(Carpeta);
         foreach (var logo in new[] { "logo.jpg", "logo2.jpg" })
-            if (!File.Exists(Path.Combine(Carpeta, logo)))
-                using (var b = new Bitmap(60, 30)) { using (var g = Graphics.FromImage(b)) g.Clear(Color.Navy); b.Save(Path.Combine(Carpeta, logo), System.Drawing.Imaging.ImageFormat.Jpeg); }
+            if (!File.Exists(Archivo(logo)))
+                using (var b = new Bitmap(60, 30)) { using (var g = Graphics.FromImage(b)) g.Clear(Color.Navy); b.Save(Archivo(logo), System.Drawing.Imaging.ImageFormat.Jpeg); }
         Programa.Menu(f, "ventaMostradorToolStripMenuItem");
         return Programa.Abierto<Venta_Mostrador>();
     }
@@ -193,8 +194,8 @@ public class Venta_MostradorTests : IDisposable
         Assert.Equal(4, Convert.ToInt32(Programa.Sql("select timbres from empresa where dirdata='DEMO'").Rows[0][0]));
         Assert.Single(Programa.Sql("select * from movimiento_timbres where no_fac_nom='" + factura + "'").Rows);
         string nombre = "A" + string.Format("{0:000000}", Convert.ToInt32(factura));
-        Assert.Contains("TimbreFiscalDigital", File.ReadAllText(Path.Combine(Carpeta, nombre + ".xml")));
-        Assert.True(File.Exists(Path.Combine(Carpeta, nombre + ".pdf")));
+        Assert.Contains("UUID=\"" + p["uuid"] + "\"", File.ReadAllText(Archivo(nombre + ".xml")));
+        Assert.True(File.Exists(Archivo(nombre + ".pdf")));
         Assert.Equal(p["uuid"].ToString(), C<Label>(v, "UUID").Text);
     }
 
@@ -224,10 +225,10 @@ public class Venta_MostradorTests : IDisposable
         Menu(v, "cancelarTimbreToolStripMenuItem");
         Assert.True(C<GroupBox>(v, "groupBox1").Visible);
         Programa.Llama(v, "button1_Click");
-        Assert.Contains("Cancelacion exitosa", string.Join("|", Programa.Mensajes));
+        Assert.True(string.Join("|", Programa.Mensajes).Contains("Cancelacion exitosa"), string.Join("|", Programa.Mensajes));
         Assert.Equal("C", Programa.Sql("select timbrado from pedidos where nofactura=" + factura).Rows[0][0].ToString());
         Assert.Equal(3, Convert.ToInt32(Programa.Sql("select timbres from empresa where dirdata='DEMO'").Rows[0][0]));
-        Assert.True(File.Exists(Path.Combine(Carpeta, "AAcuseCancelacion" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".txt")));
+        Assert.True(File.Exists(Archivo("AAcuseCancelacion" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".txt")));
     }
 
     [Fact]
@@ -236,13 +237,13 @@ public class Venta_MostradorTests : IDisposable
         var v = Abre();
         string factura = VentaGrabada(v, out _);
         Abriendo(() => Menu(v, "remisionToolStripMenuItem2"));
-        Assert.True(File.Exists(Path.Combine(Carpeta, "A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf")));
-        File.Delete(Path.Combine(Carpeta, "vtadia.pdf"));
+        Assert.True(File.Exists(Archivo("A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf")));
+        File.Delete(Archivo("vtadia.pdf"));
         Abriendo(() => Menu(v, "sucursalToolStripMenuItem1"));
-        Assert.True(File.Exists(Path.Combine(Carpeta, "vtadia.pdf")));
-        File.Delete(Path.Combine(Carpeta, "relacion.pdf"));
+        Assert.True(File.Exists(Archivo("vtadia.pdf")));
+        File.Delete(Archivo("relacion.pdf"));
         Abriendo(() => Menu(v, "generalToolStripMenuItem"));
-        Assert.True(File.Exists(Path.Combine(Carpeta, "relacion.pdf")));
+        Assert.True(File.Exists(Archivo("relacion.pdf")));
     }
 
     [Fact]
@@ -263,6 +264,9 @@ public class Venta_MostradorTests : IDisposable
     [Fact]
     public void BasculaDaLaCantidad()
     {
+        // Mono abre un SerialPort solo si puede poner las lineas DTR/RTS: en el pseudoterminal de la bascula eso lo contesta
+        // stubs/Bascula/lineas.so, cargada con LD_PRELOAD en el proceso de las pruebas (README)
+        Assert.Contains("lineas.so", Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "");
         var v = Abre();
         string archivo = Path.Combine(Programa.Datos, "bascula" + (++cuenta));
         var p = System.Diagnostics.Process.Start("/usr/bin/python3", "\"" + Path.Combine(Programa.Raiz, "stubs", "Bascula", "bascula.py") + "\" \"" + archivo + "\" 2.345");
@@ -360,5 +364,47 @@ public class Venta_MostradorTests : IDisposable
         Assert.Equal(2, Convert.ToInt32(r.Rows[0]["mil"]));
         Assert.Equal(15.5, Convert.ToDouble(r.Rows[0]["monedas"]));
         Assert.True(v.IsDisposed || !v.Visible);
+    }
+
+    [Fact]
+    public void BuscaConComodinYCapturaElArticulo()
+    {
+        var v = Abre();
+        string codigo = Articulo(4, 12);
+        Programa.Respuestas.Enqueue("TORNILLO " + codigo);
+        Menu(v, "buscaWildCardToolStripMenuItem");
+        Assert.Equal("TORNILLO " + codigo, C<ComboBox>(v, "Descripcion").Text);
+        Assert.Equal(12.0, milibreria.retornanumero(C<TextBox>(v, "precio").Text));
+    }
+
+    [Fact]
+    public void PagoMenorAlTotalNoGraba()
+    {
+        var v = Abre();
+        string codigo = Articulo(10, 25);
+        Captura(v, "2*" + codigo);
+        Programa.Llama(v, "button15_Click");
+        C<ComboBox>(v, "metodo").Text = "Efectivo";
+        C<TextBox>(v, "efectivo").Text = "30";
+        Programa.Llama(v, "pago2_Leave");
+        Assert.Equal(20.0, milibreria.retornanumero(C<TextBox>(v, "cambio").Text));
+        Programa.Llama(v, "button6_Click");
+        Assert.Contains("mayor o igual al total", UltimoMensaje());
+        Assert.Equal("0", C<TextBox>(v, "factura").Text);
+        Assert.Equal(10.0, Convert.ToDouble(Programa.Sql("select existencia from articul_almacen where codigo='" + codigo + "'").Rows[0][0]));
+    }
+
+    [Fact]
+    public void VentaTimbradaNoSeCancelaComoVentaSinTimbrar()
+    {
+        Programa.Sql("update empresa set timbres=5 where dirdata='DEMO'");
+        var v = Abre();
+        string factura = VentaGrabada(v, out _);
+        CuentaDeCaja();
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Abriendo(() => Menu(v, "timbrarToolStripMenuItem"));
+        Menu(v, "cancelarFacturaToolStripMenuItem1");
+        Assert.Contains("no se puede cancelar una factura timbrada", UltimoMensaje());
+        Assert.Equal("F", Programa.Sql("select tipo from pedidos where nofactura=" + factura).Rows[0][0].ToString());
     }
 }
