@@ -22,7 +22,7 @@ namespace test2
             // obtenemos el folio de factura
             bool result;
             string folio = "";
-            string consecutivopedidos = "Insert into " + milibreria.tablafactura + " Values('PTOVTA')";
+            string consecutivopedidos = "Insert into " + milibreria.tablafactura + " (nick) Values('PTOVTA')";
             SqlConnection cnn;
             cnn = new SqlConnection(milibreria.strCadConexion);
             try

@@ -30,11 +30,11 @@ CREATE TABLE empresa (
   userpacs varchar(250), clavepacs varchar(250), servicepacs varchar(250));
 
 -- invoice folios: Venta_Mostrador inserts ('PTOVTA') into empresa.tablafactura and reads @@IDENTITY
-CREATE TABLE folios_factura (folio int IDENTITY(1,1) NOT NULL, origen varchar(20));
+CREATE TABLE folios_factura (nofactura int IDENTITY(1,1) NOT NULL, nick varchar(30));
 
 -- orders and invoices, one row per item (Form1 dashboard, Venta_Mostrador, pedido, Module1)
 CREATE TABLE pedidos (
-  id int IDENTITY(1,1) NOT NULL, nopedido int, nofactura int, nocliente int, nombrecliente varchar(244), rfc varchar(15),
+  id int, nopedido int, nofactura int, nocliente int, nombrecliente varchar(244), rfc varchar(15),
   linea int, slinea int, codigo varchar(30), clave varchar(20), descripcion varchar(1000), descripus varchar(255),
   unidad varchar(50), cantidad decimal(18,4), costo decimal(18,4), precio1 decimal(18,6), precio2 decimal(18,4),
   precio3 decimal(18,4), margen decimal(18,4), maximo decimal(18,4), minimo decimal(18,4), existencia decimal(18,4),

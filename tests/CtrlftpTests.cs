@@ -1,6 +1,5 @@
 // Pruebas de ctrlftp (ADA, administrador de archivos CFDI), abierto desde el menú de Form1 (aDAAdminsitradorDeArchivos…, permiso fada).
-// Las rutas c:\... del programa son, en Linux con MONO_IOMAP, la carpeta "c:" de la carpeta de trabajo: las carpetas que el usuario
-// tiene en su equipo (c:\galbelix, c:\evsarel, c:\buzon) se crean aquí antes.
+// Las rutas c:\... del programa son, en Linux, nombres de archivo con "\" dentro en la carpeta de trabajo (README).
 using System;
 using System.Data;
 using System.Data.Common;
@@ -22,7 +21,6 @@ public class CtrlftpTests
         {
             // complementos, xmlcxc y las columnas de filesxml (modo, blacklist, pago...) los crea "Verificar Tablas"
             MaketablesTests.Verifica("checking", "N", "1", "1", "1", "1", "1").Close();
-            foreach (var d in new[] { "c:/galbelix/XMLFILES/DEMO", "c:/evsarel", "c:/galbelix/scrap2022" }) Directory.CreateDirectory(d);
             sembrado = true;
         }
         var f = Programa.Entrar();
@@ -122,7 +120,7 @@ public class CtrlftpTests
         var ada = (DataTable)C<DataGridView>(a, "Gridxml").DataSource;
         Assert.Equal(1, ada.Rows.Count);
         Assert.Equal("FERRETERIA ADA 7101", ada.Rows[0]["proveedor_cliente"]);
-        Assert.True(File.Exists("c:/galbelix/XMLFILES/DEMO/" + uuid + ".xml"));
+        Assert.True(File.Exists("c:\\galbelix\\XMLFILES\\DEMO\\" + uuid + ".xml"));
         // impuestos del xml para la DIOT
         var imp = (DataTable)C<DataGridView>(a, "gridauditoria").DataSource;
         Assert.Equal("002", imp.Rows[0]["impuesto"]);
@@ -352,7 +350,7 @@ public class CtrlftpTests
         Assert.Equal("E=PPD sin 99", r["error"]);
         Assert.Equal(Color(g, uuid), System.Drawing.Color.Orange);
         // Excel: c:\evsarel\ada.xls con lo que muestra el grid (el libro no se abre: es el Excel del anfitrion)
-        File.Delete("c:/evsarel/ada.xls");
+        File.Delete("c:\\evsarel\\ada.xls");
         Exception visor = null;
         System.Threading.ThreadExceptionEventHandler anota = (s, e) => visor = e.Exception;
         Application.ThreadException += anota;
@@ -362,7 +360,7 @@ public class CtrlftpTests
             Espera(a, () => visor != null);
         }
         finally { Application.ThreadException -= anota; }
-        using (var libro = new ClosedXML.Excel.XLWorkbook(File.OpenRead("c:/evsarel/ada.xls")))
+        using (var libro = new ClosedXML.Excel.XLWorkbook(File.OpenRead("c:\\evsarel\\ada.xls")))
         {
             var h = libro.Worksheet(1);
             Assert.Equal("id", h.Cell(1, 1).GetString());
@@ -393,7 +391,6 @@ public class CtrlftpTests
     [Fact]
     public void CreaLaProvisionDeLosRenglonesSeleccionadosEnCompras3()
     {
-        Directory.CreateDirectory("c:/xmltmp");
         string uuid = NuevoUuid();
         var a = Abre();
         string xml = Factura(uuid, "7401");
@@ -480,10 +477,9 @@ public class CtrlftpTests
         File.WriteAllText(xml, File.ReadAllText(xml).Replace("TORNILLO HEXAGONAL", "TORNILLO AÑO ÚNICO"));
         File.Copy(xml, Path.Combine(remoto, "ada7404.xml"), true);
         Siembra(uuid, "7404", "FERRETERIA ADA 7404", "x.xml");
-        // la ruta que arma el programa; leida con la misma cadena, MONO_IOMAP la resuelve igual que al escribirla
+        // la ruta que arma el programa: la carpeta "c:\buzon\...\12" y el archivo en ella
         string bajado = "c:\\buzon\\EDE010101AB1\\Recibidas\\2026\\12" + "/" + "ada7404.xml";
-        Directory.CreateDirectory("c:/buzon/EDE010101AB1/Recibidas/2026/12");
-        File.Delete(bajado);
+        if (File.Exists(bajado)) File.Delete(bajado);
         PorUuid(a, uuid);
         Programa.Llama(a, "btndown_Click_1");
         Assert.Equal(File.ReadAllText(xml), File.ReadAllText(bajado));   // con sus acentos
@@ -524,9 +520,7 @@ public class CtrlftpTests
         Boton(a, "button25");
         Assert.Contains("Cuidado no tienes permiso para uso del Scrap...", Mensajes());
         // con el programa (el archivo en la ruta; en Linux "\" es parte del nombre)
-        string programa = Path.Combine(Programa.Datos, "SATCONLIB.exe");
-        File.WriteAllBytes(programa, new byte[0]);
-        Literal(programa, exe);
+        File.WriteAllBytes(exe, new byte[0]);
         C<DateTimePicker>(a, "scrapini").Value = new DateTime(2026, 12, 1);
         C<DateTimePicker>(a, "scrapfin").Value = new DateTime(2026, 12, 31);
         File.Delete("c:\\galbelix\\scrap.txt");
@@ -640,10 +634,8 @@ public class CtrlftpTests
         // el xml de la factura web en c:\Buzon\AAA010101AAA\recibidos\2021\01 (en Linux, "\" es parte del nombre)
         string dir = "c:\\Buzon\\AAA010101AAA\\recibidos\\2021\\01";
         string xml = Factura(uuid, "7501", "WEB010101AA1", "2021-01-15");
-        Literal(null, dir);
-        Literal(xml, dir + "\\" + uuid + ".xml");                                   // el que revisa File.Exists
-        Directory.CreateDirectory("c:/Buzon/AAA010101AAA/recibidos/2021/01");         // el que lee XmlTextReader (por su Uri, con "/")
-        File.Copy(xml, "c:/Buzon/AAA010101AAA/recibidos/2021/01/" + uuid + ".xml", true);
+        Directory.CreateDirectory(dir);
+        File.Copy(xml, dir + "\\" + uuid + ".xml", true);
         C<DateTimePicker>(a, "fechini").Value = new DateTime(2021, 1, 1);
         C<DateTimePicker>(a, "fechfin").Value = new DateTime(2021, 1, 31);
         Vacia();
@@ -665,19 +657,6 @@ public class CtrlftpTests
         a.Close();
     }
 
-    // crea un archivo (copia de origen) o una carpeta (origen null) cuyo nombre lleva "\": la ruta de Windows que File.Exists y
-    // Directory.Exists revisan tal cual (al abrir, leer y listar, MONO_IOMAP cambia "\" por "/"); con las llamadas de libc
-    [System.Runtime.InteropServices.DllImport("libc", SetLastError = true)] static extern int mkdir(string ruta, uint modo);
-    [System.Runtime.InteropServices.DllImport("libc", SetLastError = true)] static extern int rename(string de, string a);
-
-    static void Literal(string origen, string destino)
-    {
-        if (origen == null) { mkdir(destino, Convert.ToUInt32("755", 8)); return; }
-        string temporal = Path.Combine(Programa.Datos, Guid.NewGuid().ToString("N"));
-        File.Copy(origen, temporal);
-        Assert.Equal(0, rename(temporal, destino));
-    }
-
     [Fact]
     public void Compara_LosXmlBajadosDelSatConLosDelAda()
     {
@@ -688,10 +667,14 @@ public class CtrlftpTests
         Programa.Sql("insert into poliza_itemIII(nopoliza,uuid,haber,cxp,usuario) values (1,'" + enAmbos + "',145,1,'DEMO')");
         // lo que dejo el scrap en C:\buzon\<rfc>\recibidas\2019\6\auditoria\ (en Linux, "\" es parte del nombre)
         string carpeta = "C:\\buzon\\EDE010101AB1\\recibidas\\2019\\6\\auditoria\\";
-        Literal(null, carpeta);                                                        // la que revisa Directory.Exists
-        Directory.CreateDirectory("c:/buzon/EDE010101AB1/recibidas/2019/6/auditoria");   // la que listan GetFiles y XmlTextReader
+        // (la carpeta que el programa revisa y lista, y la ruta que arma con cada nombre y lee)
+        Directory.CreateDirectory(carpeta);
         foreach (var u in new[] { enAmbos, soloSat })
-            File.Copy(Factura(u, "76" + u.Substring(0, 2), "ANO010101AA1", "2019-06-10"), "c:/buzon/EDE010101AB1/recibidas/2019/6/auditoria/" + u + ".xml", true);
+        {
+            string xml = Factura(u, "76" + u.Substring(0, 2), "ANO010101AA1", "2019-06-10");
+            File.Copy(xml, carpeta + "/" + u + ".xml", true);
+            File.Copy(xml, carpeta + u + ".xml", true);
+        }
         C<DateTimePicker>(a, "scrapini").Value = new DateTime(2019, 6, 1);
         C<DateTimePicker>(a, "scrapfin").Value = new DateTime(2019, 6, 30);
         Vacia();

@@ -216,7 +216,7 @@ public class EmpresaTests
     public void ReiniciarFolioConLaPalabraCambiaElSiguienteNumero()
     {
         var e = Abre();
-        var maximo = Programa.Sql("select max(folio) from folios_factura").Rows[0][0];
+        var maximo = Programa.Sql("select max(nofactura) from folios_factura").Rows[0][0];
         long original = maximo == DBNull.Value ? 0 : Convert.ToInt64(maximo);
         try
         {
@@ -225,12 +225,12 @@ public class EmpresaTests
             Programa.Respuestas.Enqueue("7000");
             Boton(e, "button16");
             Assert.Equal("termino", UltimoMensaje());
-            Programa.Sql("insert into folios_factura(origen) values ('PRUEBA-EMPRESA')");
-            Assert.Equal(7001L, Convert.ToInt64(Programa.Sql("select folio from folios_factura where origen='PRUEBA-EMPRESA'").Rows[0][0]));
+            Programa.Sql("insert into folios_factura(nick) values ('PRUEBA-EMPRESA')");
+            Assert.Equal(7001L, Convert.ToInt64(Programa.Sql("select nofactura from folios_factura where nick='PRUEBA-EMPRESA'").Rows[0][0]));
         }
         finally
         {
-            Programa.Sql("delete from folios_factura where origen='PRUEBA-EMPRESA'");
+            Programa.Sql("delete from folios_factura where nick='PRUEBA-EMPRESA'");
             Programa.Sql("DBCC CHECKIDENT (folios_factura, RESEED, " + original + ")");
             e.Close();
         }

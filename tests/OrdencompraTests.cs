@@ -35,8 +35,10 @@ public class OrdencompraTests
         Programa.Sql("insert into proveedores(noprov,nombre,rfc,email,telefonos,direccion,colonia,ciudad,estado,cp,usuario) values (7,'ACEROS DEL NORTE SA','ANO010101AA1','ventas@aceros.example','8112345678','CALLE 1','CENTRO','MONTERREY','NL','64000','DEMO')");
         Programa.Sql("insert into contador_oc(noid,nick) values (100,'inicial')");
         Programa.Sql("insert into centrocostos(centro,usuario,cuenta) values ('PLANTA','DEMO','5100')");
-        Programa.Sql("insert into articul(codigo,clave,descripcion,unidad,costo,iva,umprov,vta3,usuario) values ('TOR-001','CB001','TORNILLO HEXAGONAL 1/2','PZA',10,0.16,1,12.5,'DEMO')");
-        Programa.Sql("insert into articul(codigo,clave,descripcion,unidad,costo,iva,umprov,vta3,usuario) values ('TUE-002','CB002','TUERCA 1/2','PZA',2,0.16,1,3,'DEMO')");
+        // los articulos 1 y 2 de las ordenes sembradas (otras pruebas pudieron dar ya esos numeros a otros articulos)
+        Programa.Sql("delete from articul where id in (1,2)");
+        Programa.Sql("insert into articul(id,codigo,clave,descripcion,unidad,costo,iva,umprov,vta3,usuario) values (1,'TOR-001','CB001','TORNILLO HEXAGONAL 1/2','PZA',10,0.16,1,12.5,'DEMO')");
+        Programa.Sql("insert into articul(id,codigo,clave,descripcion,unidad,costo,iva,umprov,vta3,usuario) values (2,'TUE-002','CB002','TUERCA 1/2','PZA',2,0.16,1,3,'DEMO')");
         Programa.Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('5100-0001-000','COMPRAS GENERALES','S','DEMO','','Deudora')");
         Programa.Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('1150-0001-000','ALMACEN','S','DEMO','ALMACEN','Deudora')");
         Programa.Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('1180-0001-000','IVA POR ACREDITAR','S','DEMO','IVA POR ACREDITAR','Deudora')");

@@ -60,6 +60,13 @@ public static class Programa
         if (!Escucha(21)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Ftp", "ftp.py"), Path.Combine(Datos, "ftp"), "21");
         if (!Escucha(80)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Web", "web.py"), Path.Combine(Datos, "ftp"), "80");
         if (!Escucha(25)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Correo", "smtp.py"), Path.Combine(Datos, "correo"), "25", "587");
+        // En el anfitrión de pruebas, Mono cambia la configuración por la del ejecutable del anfitrión al crear el primer
+        // cliente SOAP: se crea uno aquí y se vuelven a poner las claves del App.config del programa.
+        var claves = System.Configuration.ConfigurationManager.AppSettings.AllKeys.ToDictionary(k => k, k => System.Configuration.ConfigurationManager.AppSettings[k]);
+        new ClienteSoap();
+        var ajustes = System.Configuration.ConfigurationManager.AppSettings;
+        typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ajustes, false);
+        foreach (var c in claves) ajustes[c.Key] = c.Value;
         var vigia = new Thread(CierraModales) { IsBackground = true };
         vigia.Start();
     }
@@ -196,3 +203,6 @@ public static class Programa
         }
     }
 }
+
+[System.Web.Services.WebServiceBinding(Name = "Arranque")]
+class ClienteSoap : System.Web.Services.Protocols.SoapHttpClientProtocol { }

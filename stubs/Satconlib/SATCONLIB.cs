@@ -1,8 +1,9 @@
 // Sustituto de SATCONLIB.exe, el programa del anfitrión (no se recompila) que ctrlftp corre para bajar del portal del SAT los
 // CFDI emitidos o recibidos (botones Scrap de la pestaña SAT). Aquí no hay portal del SAT: lee la petición que el programa deja en
 // c:\galbelix\scrap.txt (RFC|empresa|contraseña SAT|desde|hasta|archivo PFX|contraseña PFX|>EMITIDAS< o >RECIBIDAS<[Auditoria&]),
-// crea la carpeta donde el programa busca los XML (c:\buzon\<RFC>\<emitidas|recibidas>\<año>\<mes>[\auditoria]) y anota la petición
-// en c:\galbelix\scrap2022\scrap.log. No baja ningún XML. Se compila con: mcs -out:SATCONLIB.exe SATCONLIB.cs
+// crea la carpeta donde el programa busca los XML (C:\buzon\<RFC>\<emitidas|recibidas>\<año>\<mes>\[auditoria\]) y anota la petición
+// en c:\galbelix\scrap2022\scrap.log. No baja ningún XML. Las rutas son las del programa (en Linux, nombres con "\" en la
+// carpeta de trabajo). Se compila con: mcs -out:SATCONLIB.exe SATCONLIB.cs y va en c:\galbelix\scrap2022\SATCONLIB.exe.
 using System;
 using System.IO;
 
@@ -25,8 +26,9 @@ class SATCONLIB
         }
         DateTime desde = DateTime.ParseExact(partes[3].Substring(0, 10), "dd/MM/yyyy", null);
         string tipo = partes[7].Contains("EMITIDAS") ? "emitidas" : "recibidas";
-        string carpeta = "c:\\buzon\\" + partes[0] + "\\" + tipo + "\\" + desde.Year + "\\" + desde.Month + (partes[7].Contains("Auditoria") ? "\\auditoria" : "");
-        Directory.CreateDirectory(carpeta.Replace('\\', Path.DirectorySeparatorChar == '/' ? '/' : '\\'));
+        // como la arman los botones que leen lo bajado (button24, button27, button34): "C:\buzon\...\<mes>\[auditoria\]"
+        string carpeta = "C:\\buzon\\" + partes[0] + "\\" + tipo + "\\" + desde.Year + "\\" + desde.Month + "\\" + (partes[7].Contains("Auditoria") ? "auditoria\\" : "");
+        Directory.CreateDirectory(carpeta);
         File.AppendAllText("c:\\galbelix\\scrap2022\\scrap.log", DateTime.Now.ToString("s") + " " + partes[0] + " " + tipo + " " + partes[3] + " - " + partes[4] + " -> " + carpeta + Environment.NewLine);
         return 0;
     }
