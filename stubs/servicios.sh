@@ -7,7 +7,7 @@ grep -v '^#' "$RAIZ/stubs/hosts" | while read -r ip nombres; do
   for n in $nombres; do grep -qE "[[:space:]]$n([[:space:]]|\$)" /etc/hosts || echo "$ip $n" >> /etc/hosts; done
 done
 export LANG=es_MX.UTF-8; unset LC_ALL  # cultura es-MX del programa (Mono la toma de LANG)
-if [ -z "$DISPLAY" ]; then
+if [ -z "${DISPLAY:-}" ]; then
   Xvfb :99 -screen 0 1600x1000x24 >/dev/null 2>&1 &
   export DISPLAY=:99
   sleep 1
