@@ -221,6 +221,8 @@ public class EmpresaTests
         try
         {
             C<TextBox>(e, "tablafac").Text = "folios_factura";
+            object sobra;
+            while (Programa.Respuestas.TryDequeue(out sobra)) { }   // respuestas que otra prueba no uso
             Programa.Respuestas.Enqueue("Change");
             Programa.Respuestas.Enqueue("7000");
             Boton(e, "button16");

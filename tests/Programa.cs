@@ -41,6 +41,8 @@ public static class Programa
         Raiz = typeof(Programa).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "Raiz").Value;
         Datos = Path.Combine(Path.GetTempPath(), "test2-pruebas-" + Process.GetCurrentProcess().Id);
         Directory.CreateDirectory(Datos);
+        // los servidores de una corrida anterior terminan un segundo después que ella
+        for (int i = 0; i < 40 && new[] { 1433, 8733, 9000, 21, 25, 80 }.Any(Escucha); i++) Thread.Sleep(500);
         if (Escucha(1433) || Escucha(8733)) throw new Exception("Los puertos 1433 u 8733 ya están ocupados: detenga ./start u otra corrida de pruebas");
         Arranca("/usr/bin/mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sqlserver", "SqlServer.exe"),
             "1433", Path.Combine(Datos, "sql"), Path.Combine(Raiz, "src", "schema.sql"));
@@ -123,6 +125,7 @@ public static class Programa
                             if (caja != null) caja.Text = (string)r;
                             f.DialogResult = DialogResult.OK;
                         }
+                        else if ((DateTime.Now - Visto(f)).TotalSeconds > 20) f.DialogResult = DialogResult.Cancel;   // nadie lo contesta
                         else f.Tag = null;
                     }));
                 }
@@ -130,6 +133,9 @@ public static class Programa
             }
         }
     }
+
+    static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Form, object> vistos = new System.Runtime.CompilerServices.ConditionalWeakTable<Form, object>();
+    static DateTime Visto(Form f) => (DateTime)vistos.GetValue(f, x => DateTime.Now);
 
     static string TextoDe(Form f)
     {
