@@ -186,6 +186,8 @@ public class CtrlftpTests
         File.Delete(pdf);
         try { Celda(a, "PDF", 0); } catch (System.ComponentModel.Win32Exception) { }
         Assert.True(File.Exists(xml + ".jpg"));
+        using (var qr = new System.Drawing.Bitmap(xml + ".jpg"))   // el QR se lee: lleva el UUID del CFDI
+            Assert.EndsWith("&id=" + uuid, new ZXing.BarcodeReader().Decode(qr)?.Text);
         var texto = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
         Assert.StartsWith("%PDF", texto);
         Assert.Equal(uuid, C<Label>(a, "UUID").Text);

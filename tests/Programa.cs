@@ -40,6 +40,7 @@ public static class Programa
     {
         Raiz = typeof(Programa).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "Raiz").Value;
         Datos = Path.Combine(Path.GetTempPath(), "test2-pruebas-" + Process.GetCurrentProcess().Id);
+        if (Directory.Exists(Datos)) Directory.Delete(Datos, true);   // la de una corrida anterior con el mismo número de proceso
         Directory.CreateDirectory(Datos);
         // los servidores de una corrida anterior terminan un segundo después que ella
         for (int i = 0; i < 40 && new[] { 1433, 8733, 9000, 21, 25, 80 }.Any(Escucha); i++) Thread.Sleep(500);
