@@ -1130,6 +1130,7 @@ namespace test2
                     return;
                 if (TipoComprobante == "I" && checkBox4.Checked)
                 {
+                    sumaDebe += TotalFactura;   // el cargo al cliente (caja, tarjeta) de la factura: una partida por factura
                     if (!milibreria.fexis)
                     {
                         tversionxml.Text = VersionXMl;

@@ -311,6 +311,13 @@ public class CobranzaTests
         Programa.Respuestas.Enqueue("Erase");
         Menu(c, "borrarFacturaToolStripMenuItem");
         Assert.Equal(0, Programa.Sql("select * from pedidos where nofactura=" + m).Rows.Count);
+        // el comentario de la factura
+        C<TextBox>(c, "qfactura").Text = n.ToString();
+        Menu(c, "modificarComentarioFacturaToolStripMenuItem");
+        C<TextBox>(c, "qcomenta").Text = "ENTREGA PARCIAL";
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Boton(c, "button2");
+        Assert.Equal("ENTREGA PARCIAL", Programa.Sql("select concatena from pedidos where nofactura=" + n).Rows[0][0].ToString());
         c.Close();
     }
 
@@ -394,6 +401,16 @@ public class CobranzaTests
         try { Boton(c, "button29"); }
         catch (System.ComponentModel.Win32Exception) { }
         Assert.Equal(bytes, File.ReadAllBytes("c:\\galbelix\\facturas\\Comprobante\\" + n + "\\comprobante" + n + ".pdf"));
+        // las fechas en que se subió y se autorizó
+        Boton(c, "button24");
+        C<TextBox>(c, "fechaup").Text = "05/03/2026";
+        Boton(c, "button26");
+        Boton(c, "button24");
+        C<TextBox>(c, "fecha_autoriza").Text = "06/03/2026";
+        Boton(c, "button27");
+        var p = Programa.Sql("select fecha_upload,fecha_autorizada from pedidos where nofactura=" + n);
+        Assert.Equal(new DateTime(2026, 3, 5), Convert.ToDateTime(p.Rows[0][0]));
+        Assert.Equal(new DateTime(2026, 3, 6), Convert.ToDateTime(p.Rows[0][1]));
         c.Close();
     }
 
@@ -497,10 +514,9 @@ public class CobranzaTests
         c.Close();
     }
 
-    [Fact]
-    public void PolizaDeVentasDesdeLosXmlDeLasFacturas()
+    // las cuentas de la póliza de ventas (nom_conceptos tipo VENTAS) y un CFDI 4.0 timbrado (1000 + IVA) del cliente 7
+    static string XmlFactura(int n, string tipo = "I")
     {
-        var c = Abre();
         int k = 0;
         foreach (var clave in new[] { "CXCTA3ROS", "CAJA", "TARJETA", "ivaret", "ivat", "isr10", "VENTAS" })
         {
@@ -511,24 +527,165 @@ public class CobranzaTests
                 Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario) values ('" + cta + "','CUENTA " + clave + "','Acreedora','S','DEMO')");
             }
         }
-        int n = ++folio;
-        string uuid = Guid.NewGuid().ToString().ToUpper();
         string xml = Path.Combine(Programa.Datos, "F" + n + ".xml");
         File.WriteAllText(xml, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" +
-            "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" xmlns:tfd=\"http://www.sat.gob.mx/TimbreFiscalDigital\" Version=\"4.0\" Serie=\"A\" Folio=\"" + n + "\" Fecha=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "T10:00:00\" FormaPago=\"03\" SubTotal=\"1000.00\" Moneda=\"MXN\" Total=\"1160.00\" TipoDeComprobante=\"I\" MetodoPago=\"PUE\" LugarExpedicion=\"64000\" Exportacion=\"01\">" +
+            "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" xmlns:tfd=\"http://www.sat.gob.mx/TimbreFiscalDigital\" Version=\"4.0\" Serie=\"A\" Folio=\"" + n + "\" Fecha=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "T10:00:00\" FormaPago=\"03\" SubTotal=\"1000.00\" Moneda=\"MXN\" Total=\"1160.00\" TipoDeComprobante=\"" + tipo + "\" MetodoPago=\"PUE\" LugarExpedicion=\"64000\" Exportacion=\"01\">" +
             "<cfdi:Emisor Rfc=\"EDE010101AB1\" Nombre=\"EMPRESA DEMO SA DE CV\" RegimenFiscal=\"601\"/>" +
             "<cfdi:Receptor Rfc=\"CSI010101AB1\" Nombre=\"CLIENTE SIETE SA DE CV\" DomicilioFiscalReceptor=\"64000\" RegimenFiscalReceptor=\"601\" UsoCFDI=\"G03\"/>" +
             "<cfdi:Conceptos><cfdi:Concepto ClaveProdServ=\"78101800\" Cantidad=\"1\" ClaveUnidad=\"E48\" Unidad=\"SERVICIO\" Descripcion=\"FLETE\" ValorUnitario=\"1000.00\" Importe=\"1000.00\" ObjetoImp=\"02\">" +
             "<cfdi:Impuestos><cfdi:Traslados><cfdi:Traslado Base=\"1000.00\" Impuesto=\"002\" TipoFactor=\"Tasa\" TasaOCuota=\"0.160000\" Importe=\"160.00\"/></cfdi:Traslados></cfdi:Impuestos></cfdi:Concepto></cfdi:Conceptos>" +
             "<cfdi:Impuestos TotalImpuestosTrasladados=\"160.00\"><cfdi:Traslados><cfdi:Traslado Base=\"1000.00\" Impuesto=\"002\" TipoFactor=\"Tasa\" TasaOCuota=\"0.160000\" Importe=\"160.00\"/></cfdi:Traslados></cfdi:Impuestos>" +
-            "<cfdi:Complemento><tfd:TimbreFiscalDigital Version=\"1.1\" UUID=\"" + uuid + "\" FechaTimbrado=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "T10:00:05\" RfcProvCertif=\"PST010101AA1\" SelloCFD=\"x\" NoCertificadoSAT=\"1\" SelloSAT=\"x\"/></cfdi:Complemento></cfdi:Comprobante>");
+            "<cfdi:Complemento><tfd:TimbreFiscalDigital Version=\"1.1\" UUID=\"" + Guid.NewGuid().ToString().ToUpper() + "\" FechaTimbrado=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "T10:00:05\" RfcProvCertif=\"PST010101AA1\" SelloCFD=\"x\" NoCertificadoSAT=\"1\" SelloSAT=\"x\"/></cfdi:Complemento></cfdi:Comprobante>");
+        return xml;
+    }
+
+    [Fact]
+    public void PolizaDeVentasDesdeLosXmlDeLasFacturasCuadraYSeGraba()
+    {
+        var c = Abre();
+        int n = ++folio;
+        string xml = XmlFactura(n);
         C<ComboBox>(c, "cbopartidas").Text = "No";
+        C<CheckBox>(c, "checkBox4").Checked = true;   // con el cargo al cliente
         EligeArchivo(xml);
         Menu(c, "altaToolStripMenuItem");
-        Assert.Contains(",A,,1160,160,", C<TextBox>(c, "procesados").Text);   // serie, venta e IVA del XML leído
+        string leido = C<TextBox>(c, "procesados").Text;
+        Assert.Contains(",A,,1160,160,", leido);   // serie, venta e IVA del XML leído
+        Assert.DoesNotContain("Diferencia", leido);
+        Assert.Equal("1,160.00", C<TextBox>(c, "thaber").Text);   // venta e IVA al haber
+        Assert.Equal("1,160.00", C<TextBox>(c, "tdebe").Text);    // el total al debe
+        // el usuario asigna la cuenta del cargo (columna Descripcion) y graba la póliza
         var g = C<DataGridView>(c, "gridcompra");
-        Assert.True(g.Rows.Count > 2, g.Rows.Count + "|" + C<TextBox>(c, "leidos").Text + "|" + string.Join("|", Mensajes()));
-        Assert.Equal("1,160.00", C<TextBox>(c, "thaber").Text);   // venta e IVA al haber de la póliza
+        var cargo = g.Rows.Cast<DataGridViewRow>().First(x => !x.IsNewRow && Convert.ToDouble(x.Cells["Debe"].Value) == 1160);
+        cargo.Cells["Descripcion"].Value = "1105-0000-000";
+        C<TextBox>(c, "fpoliza").Text = DateTime.Today.ToString("dd/MM/yyyy");
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Menu(c, "consultaToolStripMenuItem");
+        Assert.True(Mensajes().Contains("poliza almacenada ..."), string.Join("|", Mensajes()));
+        Assert.Equal("A", Programa.Sql("select seriefac from pedidos where nofactura=" + n).Rows[0][0].ToString());
+        var pol = Programa.Sql("select cuenta,debe,haber from poliza_itemiii where usuario='DEMO' and nopoliza=" + C<TextBox>(c, "newpoliza").Text);
+        Assert.Equal(1160m, pol.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["debe"])));
+        Assert.Equal(1160m, pol.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["haber"])));
+        Assert.Contains(pol.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "1105-0000-000" && Convert.ToDecimal(r["debe"]) == 1160m);
+        // lo leído a un archivo de texto
+        try { Menu(c, "generarTXTDelXMLLeidoToolStripMenuItem"); }
+        catch (System.ComponentModel.Win32Exception) { }
+        Assert.Contains(",A,,1160,160,", File.ReadAllText("c:\\galbelix\\procesados.csv"));
+        c.Close();
+    }
+
+    [Fact]
+    public void XmlDeFacturasYaRegistradasSeListanYSeCancelanEnElPrograma()
+    {
+        var c = Abre();
+        int n = Factura();
+        Programa.Sql("update pedidos set seriefac='A' where nofactura=" + n);
+        string xml = XmlFactura(n);
+        EligeArchivo(xml);
+        Menu(c, "lecturaXMLCanceladasToolStripMenuItem");
+        Assert.Contains(C<DataTable>(c, "dtcancela").Rows.Cast<DataRow>(), r => r["factura"].ToString() == n.ToString() && r["Estado"].ToString() == "Activa");
+        EligeArchivo(xml);
+        Menu(c, "altaToolStripMenuItem");
+        Assert.Contains("Existen cancelaciones!!", Mensajes());
+        var g = C<DataGridView>(c, "gridcancelados");
+        int r0 = g.Rows.Cast<DataGridViewRow>().First(x => !x.IsNewRow && x.Cells["factura"].Value.ToString() == n.ToString()).Index;
+        g.CurrentCell = g.Rows[r0].Cells["factura"];
+        Programa.Respuestas.Enqueue("si");
+        Programa.Llama(c, "gridcancelados_CellClick", g, new DataGridViewCellEventArgs(0, r0));
+        Assert.Equal("B", Programa.Sql("select tipo from pedidos where nofactura=" + n).Rows[0][0].ToString());
+        c.Close();
+    }
+
+    [Fact]
+    public void NotaDeCreditoDelClienteSeLeeDeSuXml()
+    {
+        var c = Abre();
+        int n = Factura();
+        EligeFactura(c, n);
+        int nc = ++folio;
+        string xml = XmlFactura(nc, "E");
+        EligeArchivo(xml);
+        Menu(c, "notaCreditoToolStripMenuItem1");
+        Assert.Equal("NC=" + nc, C<TextBox>(c, "refer").Text);
+        Assert.Equal(36, C<TextBox>(c, "uuid").Text.Length);
+        Assert.Equal("1160", C<TextBox>(c, "elmonto").Text);
+        c.Close();
+    }
+
+    [Fact]
+    public void CobranzaDelClienteEnCsvYLoPorCobrarEnExcel()
+    {
+        var c = Abre();
+        int n = Factura();
+        Programa.Sql("update pedidos set pago=500 where nofactura=" + n);
+        Programa.Sql("insert into mov_cobros(nofactura,fecha,cobro,formapago,referencia,nopoliza,usuario,serie) values (" + n + ",'" + DateTime.Today.ToString("MM/dd/yyyy") + "',500,'TRANSFERENCIA','DEP-" + n + "',0,'DEMO','')");
+        Menu(c, "toolStripMenuItem2");
+        C<ComboBox>(c, "cbocli").SelectedValue = "CSI010101AB1";
+        C<TextBox>(c, "findini").Text = DateTime.Today.AddDays(-1).ToString("dd/MM/yyyy");
+        C<TextBox>(c, "findfin").Text = DateTime.Today.AddDays(1).ToString("dd/MM/yyyy");
+        try { Menu(c, "reporteCobranzaPorClienteToolStripMenuItem"); }
+        catch (System.ComponentModel.Win32Exception) { c.Enabled = true; }   // abrir el CSV: esta máquina no tiene visor
+        string csv = File.ReadAllText("c:\\galbelix\\cobranza.csv");
+        Assert.Contains(",CLIENTE SIETE SA DE CV," + n + ",", csv);
+        Assert.Contains(",TRANSFERENCIA,DEP-" + n, csv);   // su cobro
+        // lo por cobrar queda abierto en Excel: el sustituto lo guarda como LibroN.xlsx junto al programa
+        var antes = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Libro*.xlsx");
+        Menu(c, "porCobrarToolStripMenuItem");
+        for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+        string libro = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Libro*.xlsx").Except(antes).Single();
+        using (var z = Ionic.Zip.ZipFile.Read(libro))
+        using (var m = new MemoryStream())
+        {
+            z["xl/sharedStrings.xml"].Extract(m);
+            Assert.Contains("CLIENTE SIETE SA DE CV", System.Text.Encoding.UTF8.GetString(m.ToArray()));
+        }
+        c.Close();
+    }
+
+    [Fact]
+    public void AyudaYSalir()
+    {
+        var c = Abre();
+        Menu(c, "ayudaToolStripMenuItem");
+        Assert.Equal("Enter your Name", C<HelpProvider>(c, "helpProvider1").GetHelpString(C<TextBox>(c, "textBox1")));
+        Menu(c, "salirToolStripMenuItem");
+        Assert.True(c.IsDisposed);
+    }
+
+    [Fact]
+    public void DescargaMasivaDeEvidenciasYFacturasPorFtp()
+    {
+        var c = Abre();
+        int n = ++folio;
+        string hoy = DateTime.Today.ToString("MM/dd/yyyy");
+        // un cliente propio con una sola factura, su evidencia y el zip de la factura en el servidor FTP
+        Programa.Sql("insert into clientes_admin(nocli,nombre,rfc,usuario,email) values (8,'CLIENTE OCHO','COC010101AB8','DEMO','c8@demo.example')");
+        Programa.Sql("insert into pedidos(nopedido,nofactura,nocliente,nombrecliente,rfc,codigo,descripcion,cantidad,precio1,precio2,iva,pago,paridad,moneda,metodopago,formapago,fechaalta,fechafactura,tipo,seriefac,uuid,timbrado,usuario,nopoliza) values (" +
+            n + "," + n + ",8,'CLIENTE OCHO','COC010101AB8','1','FLETE',1,100,116,0.16,0,1,'MXN','PPD','99','" + hoy + "','" + hoy + "','F','','" + Guid.NewGuid().ToString().ToUpper() + "','S','DEMO',0)");
+        Programa.Sql("insert into archivos(vinnumber,tipo_doc,name_file,nick,id_factura) values ('VIN" + n + "','Evidencia','evi" + n + ".jpg','admin'," + n + ")");
+        var bytes = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7 % 256)).ToArray();   // binario: no es texto
+        string ftp = Path.Combine(Programa.Datos, "ftp", "evsarel.net", "wwwroot", "lema");
+        Directory.CreateDirectory(Path.Combine(ftp, "VIN" + n, "evidencia"));
+        Directory.CreateDirectory(Path.Combine(ftp, "facturas"));
+        File.WriteAllBytes(Path.Combine(ftp, "VIN" + n, "evidencia", "evi" + n + ".jpg"), bytes);
+        string zip = milibreria.SerieEmpresa + n.ToString("000000") + ".zip";
+        File.WriteAllBytes(Path.Combine(ftp, "facturas", zip), bytes);
+        Menu(c, "toolStripMenuItem2");
+        C<ComboBox>(c, "cbocli").SelectedValue = "COC010101AB8";
+        Menu(c, "facturasTimbradasToolStripMenuItem");
+        milibreria.upxml = "SI";   // la empresa guarda sus archivos en el servidor
+        try
+        {
+            Programa.Respuestas.Enqueue("SI");   // descarga las evidencias
+            Programa.Respuestas.Enqueue("SI");   // y las facturas
+            Menu(c, "descargarFacturasPorFechaYClienteToolStripMenuItem");
+            Func<string, bool> bajado = f => File.Exists(f) && new FileInfo(f).Length == bytes.Length;
+            for (int i = 0; i < 60 && !(bajado("c:\\Galbelix\\" + n + "\\evi" + n + ".jpg") && bajado("c:\\Galbelix\\facturas\\DEMO\\" + zip)); i++)
+            { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+        }
+        finally { milibreria.upxml = ""; }
+        Assert.Equal(bytes, File.ReadAllBytes("c:\\Galbelix\\" + n + "\\evi" + n + ".jpg"));
+        Assert.Equal(bytes, File.ReadAllBytes("c:\\Galbelix\\facturas\\DEMO\\" + zip));
         c.Close();
     }
 }

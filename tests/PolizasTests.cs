@@ -54,7 +54,9 @@ public class PolizasTests
     static int Siembra(DateTime fecha, string tipo, string referencia, params (string cuenta, string desc, double debe, double haber, string uuid)[] partidas)
     {
         Prepara();
-        int no = Convert.ToInt32(Programa.Sql("select max(nopoliza) from poliza_Contador_DEMO").Rows[0][0]) + 1;
+        // un número que no tenga encabezado ni partidas de otra prueba (las polizas de otros formularios dejan partidas en poliza_itemIII)
+        int no = Math.Max(Convert.ToInt32(Programa.Sql("select max(nopoliza) from poliza_Contador_DEMO").Rows[0][0]),
+                          Convert.ToInt32("0" + Programa.Sql("select max(nopoliza) from poliza_itemIII").Rows[0][0])) + 1;
         string f = fecha.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
         double suma = partidas.Sum(x => x.debe);
         Programa.Sql("insert into poliza_Contador_DEMO(nopoliza,referencia,fecha,comentario,debe,haber,tipo,nick,nopolant) values (" + no + ",'" + referencia + "','" + f + "','comentario " + referencia + "'," + suma + "," + suma + ",'" + tipo + "','admin',0)");

@@ -1,7 +1,7 @@
 // Sustituto de los PAC: el REST getXML de SIFEI por HTTPS, porque el código lo llama con la dirección escrita
 // https://sat.sifei.com.mx:9000/wsutils/rest/getXML (el nombre apunta a 127.0.0.1 por stubs/hosts). Un servidor TLS mínimo
-// (TcpListener + SslStream) que atiende GET con un certificado de prueba para sat.sifei.com.mx: si falta en la carpeta de
-// datos lo hace con openssl, y en cada arranque lo pone entre los certificados de confianza de Mono del usuario
+// (TcpListener + SslStream) que atiende GET con un certificado de prueba para sat.sifei.com.mx: si falta en ~/.config/.mono
+// lo hace con openssl (uno para todas las corridas), y en cada arranque lo pone entre los certificados de confianza de Mono del usuario
 // (~/.config/.mono/new-certs/Trust/<hash del sujeto>.0, el almacén que lee el TLS de Mono).
 using System;
 using System.Collections.Specialized;
@@ -26,6 +26,8 @@ namespace Pac
 
         public static void Iniciar(int puerto, string datos, ConsultaXml consulta)
         {
+            datos = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".config", ".mono");   // uno para todas las corridas: la confianza de Mono es del usuario
+            Directory.CreateDirectory(datos);
             string pfx = Path.Combine(datos, "sifei-tls.pfx"), crt = Path.Combine(datos, "sifei-tls.crt");
             if (!File.Exists(pfx))
             {
