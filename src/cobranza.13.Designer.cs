@@ -2182,6 +2182,7 @@ namespace test2
             this.monto.TextChanged += new EventHandler(this.monto_TextChanged);
             this.notaCreditoToolStripMenuItem.Click += new EventHandler(this.notaCreditoToolStripMenuItem_Click);
             this.notaCreditoToolStripMenuItem1.Click += new EventHandler(this.notaCreditoToolStripMenuItem1_Click);
+            this.comboBox8.Leave += new EventHandler(this.comboBox8_Leave);
             this.ordenesCompraToolStripMenuItem.Click += new EventHandler(this.ordenesCompraToolStripMenuItem_Click);
             this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem.Click += new EventHandler(this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem_Click);
             this.panel4.Paint += new PaintEventHandler(this.panel4_Paint);
@@ -2223,6 +2224,13 @@ namespace test2
             this.Text = "cobranza";
             this.ResumeLayout(false);
             this.PerformLayout();
+        }
+
+        // la cuenta de la nota de credito escogida (cobranza.4.cs la pide antes de grabar un pago con NC), como comboBox3_Leave de compras33.cs
+        private void comboBox8_Leave(object sender, EventArgs e)
+        {
+            if (comboBox8.SelectedValue != null)
+                label39.Text = comboBox8.Text;
         }
     }
 

@@ -349,6 +349,7 @@ namespace test2
             refer.Text = "NC=" + NumeroFactura;
             label41.Text = "NC";
             groupBox10.Visible = true;
+            milibreria.llenacombo(comboBox8, "select cuenta,descripcion from catalogo where usuario='" + milibreria.Usuario + "' and capturable='S' and esventas='NOTA CREDITO' order by descripcion", "catalogo", "cuenta", "descripcion", 2);
         }
         private string toText(double value)
         {

@@ -599,6 +599,8 @@ public class CobranzaTests
     [Fact]
     public void NotaDeCreditoDelClienteSeLeeDeSuXml()
     {
+        Programa.Sql("delete from catalogo where cuenta='4103-0001-000'");
+        Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario,esventas) values ('4103-0001-000','DEVOLUCIONES SOBRE VENTAS','Deudora','S','DEMO','NOTA CREDITO')");
         var c = Abre();
         int n = Factura();
         EligeFactura(c, n);
@@ -609,6 +611,17 @@ public class CobranzaTests
         Assert.Equal("NC=" + nc, C<TextBox>(c, "refer").Text);
         Assert.Equal(36, C<TextBox>(c, "uuid").Text.Length);
         Assert.Equal("1160", C<TextBox>(c, "elmonto").Text);
+        // el pago con la nota: pide su cuenta (esventas NOTA CREDITO) y la carga en la poliza
+        Boton(c, "button19");
+        C<TextBox>(c, "monto").Text = "1160";
+        C<TextBox>(c, "fecdeposito").Text = DateTime.Today.ToString("dd/MM/yyyy");
+        C<ComboBox>(c, "cbobanco").SelectedValue = "0123456789";
+        C<ComboBox>(c, "metodo").Text = "NOTA CREDITO";
+        C<ComboBox>(c, "comboBox8").SelectedValue = "4103-0001-000";
+        Programa.Llama(c, "comboBox8_Leave", null, EventArgs.Empty);
+        Menu(c, "toolStripMenuItem1");
+        Assert.True(Programa.Sql("select * from mov_cobros where nofactura=" + n).Rows.Count == 1, string.Join("|", Mensajes()));
+        Assert.Equal(1, Programa.Sql("select * from poliza_itemIII where cuenta='4103-0001-000' and nofactura=" + n).Rows.Count);
         c.Close();
     }
 
