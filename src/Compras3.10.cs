@@ -20,7 +20,7 @@ namespace test2
                     string fact = dataGridView1.Rows[e.RowIndex].Cells["factura"].FormattedValue.ToString();
                     if (milibreria.InputBox("Tipo Cambio", "Escribe el tipo de Cambio de esta factura", ref kl, false) == System.Windows.Forms.DialogResult.OK)
                     {
-                        for (int i = 0; i < dataGridView1.Rows.Count; i++)
+                        for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
                         { //lo recorremos hasta encontrar la partida y el monto
 
                             if (dataGridView1.Rows[i].Cells["factura"].FormattedValue.ToString() == fact)
@@ -462,7 +462,7 @@ namespace test2
             DataTable borrarr = new DataTable();
             borrarr = dt_pagobk;
             rows = dt_pagobk.Select("rfcprov='" + sqltexto(cboprov.SelectedValue.ToString()) + "'");
-            gridtodas.DataSource = borrarr;
+            gridtodas.DataSource = new DataView(borrarr); // una vista nueva: el DataGridView de Mono pierde el primer renglon agregado a la tabla ya ligada
             gridtodas.Refresh();
             double tsaldo = 0;
             double tpago = 0;

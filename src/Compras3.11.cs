@@ -107,7 +107,7 @@ namespace test2
 				}
 			}
 			dataTable2.Dispose();
-			gridfacturas.DataSource = dtcxp;
+			gridfacturas.DataSource = new DataView(dtcxp); // vista nueva: Mono pierde un renglon agregado a la tabla ya ligada (segunda consulta)
 			gridfacturas.Refresh();
 			if (gridfacturas.Rows.Count == 0)
 			{
@@ -603,7 +603,7 @@ namespace test2
 			{
 				WebClient webClient = new WebClient();
 				string address2 = "http://www.galbelix.example/images/manual/" + s;
-				string text2 = Path.Combine("c:\\galbelix\\", s);
+				string text2 = "c:\\galbelix\\" + s;
 				Application.DoEvents();
 				webClient.DownloadFile(address2, text2);
 				Process.Start(text2);

@@ -485,7 +485,6 @@ namespace test2
                         }
                     }
                     stImpuestoT = i;
-                    milibreria.SerieXML = i;
                     gg = w.IndexOf("TipoFactor");
                     z++;
                     z = gg + "TipoFactor".Length;
@@ -810,7 +809,7 @@ namespace test2
                 {
                 }
             }
-            taxs.DataSource = dtconcepto; taxs.Refresh();
+            taxs.DataSource = new DataView(dtconcepto); taxs.Refresh(); // vista nueva: Mono no muestra el primer renglon agregado a la tabla ya ligada
             bool y = false;
             DataTable uii = new DataTable();
             uii = milibreria.readdataset("select * from poliza_itemIII where uuid='" + sqltexto(EmisorUUID) + "' and usuario='" + sqltexto(milibreria.Usuario) + "'", "poliza_itemIII");

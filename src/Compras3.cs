@@ -535,7 +535,7 @@ namespace test2
             {
                 reader = new StreamReader(responseStream, Encoding.Default);
 
-                path = path + "/" + nombredestino;
+                path = path + "\\" + nombredestino;
                 sw = new StreamWriter(path, false, Encoding.Default);
 
                 sw.Write(reader.ReadToEnd());

@@ -12,6 +12,11 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:99
   sleep 1
 fi
+# impresora de esta maquina (cheques de Compras3 por PrintDocument): CUPS con la impresora PDF de cups-pdf (~/PDF)
+if command -v cupsd >/dev/null; then
+  pgrep -x cupsd >/dev/null || { cupsd; sleep 1; }
+  lpstat -p PDF >/dev/null 2>&1 || { lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null; lpadmin -d PDF; }
+fi
 [ "$1" = "-" ] && return 0
 DATOS="$(mkdir -p "$1" && cd "$1" && pwd)"
 espera() { for _ in $(seq 1 100); do grep -q listo "$1" 2>/dev/null && return 0; sleep 0.2; done; echo "no arrancó: $1" >&2; cat "$1" >&2; return 1; }

@@ -16,31 +16,35 @@ public class Compras3Tests
 
     static bool preparado;
 
-    // las cuentas de compras, un banco con su cuenta contable y los conceptos de compras de la empresa.
+    // claves propias de este grupo (no chocan con las de ordencompra y ctrlftp): proveedor 31, sus cuentas xxxx-0031-000,
+    // el articulo 3101 y un banco con su cuenta contable, y los conceptos de compras de la empresa.
+    const string Rfc = "FCX031101AA3", Nombre = "FERRETERA CXP TREINTA Y UNO SA", CtaProv = "2100-0031-000", CtaCompras = "5100-0031-000",
+        CtaIva = "1180-0031-000", CtaIvaPagado = "1190-0031-000", CtaBanco = "1120-0031-000", Banco = "0031003100";
+
     static void Prepara()
     {
         if (preparado) return;
         preparado = true;
         var mk = new maketables();
         Programa.Llama(mk, "crearproveedor", milibreria.tablaproveedores);
-        Programa.Respuestas.Enqueue("100");
-        Programa.Llama(mk, "contador_prov", milibreria.tablacontadorprov);
-        Programa.Respuestas.Enqueue("1000");
-        Programa.Llama(mk, "contador_poliza", milibreria.contador_poliza);
+        foreach (var t in new[] { milibreria.tablacontadorprov + "|contador_prov|100", milibreria.contador_poliza + "|contador_poliza|1000" })
+        {
+            var k = t.Split('|');
+            if (milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + k[0] + "'", k[0]).Rows.Count == 0) Programa.Respuestas.Enqueue(k[2]);
+            Programa.Llama(mk, k[1], k[0]);
+        }
         Programa.Llama(mk, "modifica_nom_conceptos");
         mk.Dispose();
-        Sql("insert into proveedores(noprov,nombre,rfc,cuenta,descuenta,diascred,usuario) values (7,'ACEROS DEL NORTE SA','ANO010101AA1','2100-0001-000','ACEROS DEL NORTE SA',30,'DEMO')");
-        Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('5100-0001-000','COMPRAS GENERALES','S','DEMO','','Deudora')");
-        Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('1180-0001-000','IVA POR ACREDITAR','S','DEMO','','Deudora')");
-        Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('2100-0001-000','ACEROS DEL NORTE SA','S','DEMO','','Acreedora')");
-        foreach (var k in new[] { "2160-0001-000|ISR RETENIDO", "2170-0001-000|IVA RETENIDO", "7000-0001-000|PERDIDA CAMBIARIA", "7100-0001-000|UTILIDAD CAMBIARIA" })
-            Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('" + k.Split('|')[0] + "','" + k.Split('|')[1] + "','S','DEMO','','Acreedora')");
-        Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('1120-0001-000','BANCO DEMO 1234','S','DEMO','','Deudora')");
-        foreach (var k in new[] { "PROVEEDORES|2100-0001-000", "COMPRAS|5100-0001-000", "IVA 16%|1180-0001-000", "IVA 16% ACRED|1180-0001-000", "CK|1120-0001-000",
-                                 "ISRHON|2160-0001-000", "IVA HON|1180-0001-000", "IVARETARRE|2170-0001-000", "PC|7000-0001-000", "UC|7100-0001-000" })
+        Sql("insert into proveedores(noprov,nombre,rfc,cuenta,descuenta,diascred,usuario) values (31,'" + Nombre + "','" + Rfc + "','" + CtaProv + "','" + Nombre + "',30,'DEMO')");
+        foreach (var k in new[] { CtaCompras + "|COMPRAS GENERALES|Deudora", CtaIva + "|IVA POR ACREDITAR|Deudora", CtaProv + "|" + Nombre + "|Acreedora", CtaBanco + "|BANCO DEMO 0031|Deudora",
+                                 "2160-0031-000|ISR RETENIDO|Acreedora", "2170-0031-000|IVA RETENIDO|Acreedora", "7000-0031-000|PERDIDA CAMBIARIA|Deudora", "7100-0031-000|UTILIDAD CAMBIARIA|Acreedora",
+                                 CtaIvaPagado + "|IVA PAGADO|Deudora" })
+            Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('" + k.Split('|')[0] + "','" + k.Split('|')[1] + "','S','DEMO','','" + k.Split('|')[2] + "')");
+        foreach (var k in new[] { "PROVEEDORES|" + CtaProv, "COMPRAS|" + CtaCompras, "IVA 16%|" + CtaIva, "IVA 16% ACRED|" + CtaIvaPagado, "CK|" + CtaBanco,
+                                 "ISRHON|2160-0031-000", "ISRHONNOP|2160-0031-000", "IVA HON|" + CtaIva, "IVA HONNOP|" + CtaIvaPagado, "IVARETARRE|2170-0031-000", "PC|7000-0031-000", "UC|7100-0031-000" })
             Sql("insert into nom_conceptos(clave,concepto,cuenta,descripcion,tipo,usuario) values ('" + k.Split('|')[0] + "','" + k.Split('|')[0] + "','" + k.Split('|')[1] + "','" + k.Split('|')[0] + "','COMPRAS','DEMO')");
-        Sql("insert into articulo_proveedor(idart,descripcion,noprov,proveedor,codprov,precio,usuario,rfc,cuenta,desccuenta) values (1,'TORNILLO',7,'ACEROS DEL NORTE SA','31161500',12.5,'DEMO','ANO010101AA1','5100-0001-000','COMPRAS GENERALES')");
-        Sql("insert into banco(banco,cuenta,usuario,ctacontable,desccontable,moneda) values ('BANORTE','1234','DEMO','1120-0001-000','BANCO DEMO 1234','MXN')");
+        Sql("insert into articulo_proveedor(idart,descripcion,noprov,proveedor,codprov,precio,usuario,rfc,cuenta,desccuenta) values (3101,'TORNILLO',31,'" + Nombre + "','31161500',12.5,'DEMO','" + Rfc + "','" + CtaCompras + "','COMPRAS GENERALES')");
+        Sql("insert into banco(banco,cuenta,usuario,ctacontable,desccontable,moneda) values ('BANORTE','" + Banco + "','DEMO','" + CtaBanco + "','BANCO DEMO 0031','MXN')");
     }
 
     static DataTable Sql(string sql) => Programa.Sql(sql);
@@ -98,12 +102,12 @@ public class Compras3Tests
     }
 
     // un CFDI 4.0 timbrado del proveedor sembrado: 10 piezas a 12.50 con IVA 16% (subtotal 125, total 145)
-    static string Factura(string folio, string tipo = "I", string rfc = "ANO010101AA1")
+    static string Factura(string folio, string tipo = "I", string rfc = Rfc)
     {
         string archivo = Path.Combine(Programa.Datos, "cxp" + folio + ".xml");
         File.WriteAllText(archivo, @"<?xml version=""1.0"" encoding=""utf-8""?>
 <cfdi:Comprobante xmlns:cfdi=""http://www.sat.gob.mx/cfd/4"" xmlns:tfd=""http://www.sat.gob.mx/TimbreFiscalDigital"" Version=""4.0"" Serie=""A"" Folio=""" + folio + @""" Fecha=""2026-12-10T10:00:00"" FormaPago=""03"" NoCertificado=""00001000000500000000"" SubTotal=""125.00"" Moneda=""MXN"" Total=""145.00"" TipoDeComprobante=""" + tipo + @""" Exportacion=""01"" MetodoPago=""PPD"" LugarExpedicion=""64000"">
-  <cfdi:Emisor Rfc=""" + rfc + @""" Nombre=""ACEROS DEL NORTE SA"" RegimenFiscal=""601""/>
+  <cfdi:Emisor Rfc=""" + rfc + @""" Nombre=""" + Nombre + @""" RegimenFiscal=""601""/>
   <cfdi:Receptor Rfc=""EDE010101AB1"" Nombre=""EMPRESA DEMO SA DE CV"" DomicilioFiscalReceptor=""64000"" RegimenFiscalReceptor=""601"" UsoCFDI=""G01""/>
   <cfdi:Conceptos>
     <cfdi:Concepto ClaveProdServ=""31161500"" NoIdentificacion=""TOR-9" + folio + @""" Cantidad=""10"" ClaveUnidad=""H87"" Unidad=""PZA"" Descripcion=""TORNILLO HEXAGONAL " + folio + @""" ValorUnitario=""12.50"" Importe=""125.00"" ObjetoImp=""02"">
@@ -117,11 +121,6 @@ public class Compras3Tests
     }
 
     static string Uuid(string folio) => "7A2B3C4D-" + folio.PadLeft(4, '0') + "-4222-8333-944455556666";
-
-    static void Guarda(string nombre)
-    {
-        File.WriteAllLines("/tmp/m11/" + nombre + ".txt", Programa.Mensajes.ToArray());
-    }
 
     // Alta: tipo Provision, el XML elegido en el dialogo; la poliza queda en dataGridView1
     static Compras3 Provision(string folio)
@@ -158,27 +157,24 @@ public class Compras3Tests
     public void AltaArmaLaPolizaDeProvision()
     {
         var c = Provision("501");
-        Guarda("alta");
-        File.WriteAllLines("/tmp/m11/alta-grid.txt", C<DataGridView>(c, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(x => x.FormattedValue))));
-        Assert.Equal("0/145", Partida(c, "501", "2100-0007-000"));
-        Assert.Equal("20/0", Partida(c, "501", "1180-0001-000"));
-        Assert.Equal("125/0", Partida(c, "501", "5100-0001-000"));
+        Assert.Equal("0/145", Partida(c, "501", CtaProv));
+        Assert.Equal("20/0", Partida(c, "501", CtaIva));
+        Assert.Equal("125/0", Partida(c, "501", CtaCompras));
         Assert.Equal("145.00", C<TextBox>(c, "tdebe").Text);
         Assert.Equal("145.00", C<TextBox>(c, "thaber").Text);
         c.Close();
     }
 
-    [Fact(Skip = "pasa sola; falla en la corrida completa por datos de otras pruebas (por revisar)")]
+    [Fact]
     public void ConsultaGrabaLaPoliza()
     {
         var c = Provision("502");
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Programa.Llama(c, "consultaToolStripMenuItem_Click");
-        Guarda("graba");
         string poliza = C<Label>(c, "newpoliza").Text;
-        var renglones = Sql("select cuenta,debe,haber,nopoliza from poliza_itemIII where uuid='" + Uuid("502") + "'");
+        var renglones = Sql("select cuenta,debe,haber,nopoliza,serie from poliza_itemIII where uuid='" + Uuid("502") + "'");
         Assert.Equal(3, renglones.Rows.Count);
-        Assert.All(renglones.Rows.Cast<DataRow>(), r => Assert.Equal(poliza, r["nopoliza"].ToString()));
+        Assert.All(renglones.Rows.Cast<DataRow>(), r => Assert.Equal(poliza + " A", r["nopoliza"] + " " + r["serie"]));
         Assert.Equal(145m, renglones.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["haber"])));
         c.Close();
     }
@@ -186,20 +182,19 @@ public class Compras3Tests
     // el archivo que ctrlftp marca para leer (leido = '9') con la factura dada
     static void MarcaADA(string folio)
     {
-        Sql("insert into filesxml(nombrefile,proveedor_cliente,cheque,usuario,factura,ruta,uuid,fechafac,monto,serie,tipo,rfc,tc,moneda,leido,readtype) values ('cxp" + folio + ".xml','ACEROS DEL NORTE SA','9','" +
-            milibreria.MiRFC + "','" + folio + "','" + Factura(folio) + "','" + Uuid(folio) + "','12/10/2026',145,'A','I','ANO010101AA1',1,'MXN','9','LP')");
+        Sql("insert into filesxml(nombrefile,proveedor_cliente,cheque,usuario,factura,ruta,uuid,fechafac,monto,serie,tipo,rfc,tc,moneda,leido,readtype) values ('cxp" + folio + ".xml','" + Nombre + "','9','" +
+            milibreria.MiRFC + "','" + folio + "','" + Factura(folio) + "','" + Uuid(folio) + "','12/10/2026',145,'A','I','" + Rfc + "',1,'MXN','9','LP')");
     }
 
-    [Fact(Skip = "pasa sola; falla en la corrida completa por datos de otras pruebas (por revisar)")]
+    [Fact]
     public void ModoLPLeeLosArchivosDelADA()
     {
         Abre().Close();
         MarcaADA("503");
         milibreria.remarkAda_cxp = "ADA 503";
         var c = Abre("LP");
-        Guarda("lp");
         Assert.Equal("Provision", C<ComboBox>(c, "comboBox1").Text);
-        Assert.Equal("0/145", Partida(c, "503", "2100-0001-000"));
+        Assert.Equal("0/145", Partida(c, "503", CtaProv));
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Programa.Llama(c, "consultaToolStripMenuItem_Click");
         Assert.Equal("S", Sql("select leido from filesxml where uuid='" + Uuid("503") + "'").Rows[0][0].ToString());
@@ -218,16 +213,14 @@ public class Compras3Tests
         Compras3.ReceptorNombre = "BANORTE";
         Compras3.EmisorDomicilioCalle = "9876";
         Compras3.EmisorDomicilioColonia = "MXN";
-        Compras3.EmisorDomicilioMunicipio = "1234";
+        Compras3.EmisorDomicilioMunicipio = Banco;
         Compras3.EmisorDomicilioEstado = "1";
-        Compras3.cuentaIEPS = "ACEROS DEL NORTE SA";
+        Compras3.cuentaIEPS = Nombre;
         var c = Abre("LM");
-        Guarda("lm");
         Assert.Equal("Flujo", C<ComboBox>(c, "comboBox1").Text);
         Assert.Equal("TRANSF 504", C<TextBox>(c, "referencia").Text);
-        Assert.Equal("1234", C<ComboBox>(c, "cbobcoorigen").Text);
-        File.WriteAllLines("/tmp/m11/lm-grid.txt", C<DataGridView>(c, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(x => x.FormattedValue))));
-        Assert.Equal("20/0", Partida(c, "504", "1180-0001-000"));
+        Assert.Equal(Banco, C<ComboBox>(c, "cbobcoorigen").Text);
+        Assert.Equal("20/0", Partida(c, "504", CtaIvaPagado));
         c.Close();
         milibreria.modada_cxp = "";
     }
@@ -245,7 +238,7 @@ public class Compras3Tests
     static void SeleccionaFactura(Compras3 c, string folio)
     {
         C<TabControl>(c, "tabControl1").SelectedIndex = 1;
-        C<ComboBox>(c, "cboprov").SelectedValue = "ANO010101AA1";
+        C<ComboBox>(c, "cboprov").SelectedValue = Rfc;
         Programa.Llama(c, "cboprov_Leave");
         C<CheckBox>(c, "porpagar").Checked = true;
         Menu(c, "nuevaServiciosToolStripMenuItem");
@@ -257,17 +250,212 @@ public class Compras3Tests
         Application.DoEvents();
     }
 
-    [Fact(Skip = "pasa sola; falla en la corrida completa por datos de otras pruebas (por revisar)")]
-    public void PagoSeleccionaLaFacturaPorPagarDelProveedor()
+    // Pago: la factura por pagar seleccionada, cheque del banco sembrado y Aceptar Pago: poliza de egreso y el pago en la provision
+    [Fact]
+    public void AceptarPagoGrabaLaPolizaDeEgreso()
     {
         var c = Provisionada("505");
         SeleccionaFactura(c, "505");
-        var g = C<DataGridView>(c, "gridfacturas");
-        var ren = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["factura"].Value?.ToString() == "505");
-        Assert.Equal(145.0, Convert.ToDouble(ren.Cells["monto"].Value));
-        Assert.Equal("505", C<Label>(c, "facxpagar").Text);
-        Assert.Equal(Uuid("505"), C<Label>(c, "uuid").Text);
-        Assert.Equal("7", C<Label>(c, "noprov").Text);
+        Assert.Equal("145", C<TextBox>(c, "monto").Text);
+        C<TextBox>(c, "Nocheque").Text = "CH505";
+        C<ComboBox>(c, "cbometodo").Text = "Cheque";
+        C<DateTimePicker>(c, "fechapago").Value = new DateTime(2026, 12, 15);
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Menu(c, "aceptarPagoToolStripMenuItem");
+        Assert.Equal("Informacion almacenada", UltimoMensaje());
+        var pago = Sql("select cuenta,debe,haber from poliza_itemIII where uuid='" + Uuid("505") + "' and referencia like 'CH505%' order by cuenta");
+        Assert.Equal(145m, pago.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == CtaProv).Sum(r => Convert.ToDecimal(r["debe"])));
+        Assert.Equal(145m, pago.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == CtaBanco).Sum(r => Convert.ToDecimal(r["haber"])));
+        Assert.All(Sql("select pago from poliza_itemIII where uuid='" + Uuid("505") + "' and referencia not like 'CH505%'").Rows.Cast<DataRow>(), r => Assert.Equal(145m, Convert.ToDecimal(r["pago"])));
+        c.Close();
+    }
+
+    // deshacer un pago (por movimiento existente: resta lo pagado) y ajustar la cantidad pagada de la factura seleccionada
+    [Fact]
+    public void DeshacerYAjustarElPago()
+    {
+        var c = Provisionada("512");
+        Sql("update poliza_itemIII set pago=50 where uuid='" + Uuid("512") + "'");
+        SeleccionaFactura(c, "512");
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Menu(c, "porMovExistenteToolStripMenuItem");
+        Assert.All(Sql("select pago from poliza_itemIII where uuid='" + Uuid("512") + "'").Rows.Cast<DataRow>(), r => Assert.Equal(0m, Convert.ToDecimal(r["pago"])));
+        Programa.Respuestas.Enqueue("20");
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Menu(c, "ajustarCantidadToolStripMenuItem");
+        Assert.All(Sql("select pago from poliza_itemIII where uuid='" + Uuid("512") + "'").Rows.Cast<DataRow>(), r => Assert.Equal(20m, Convert.ToDecimal(r["pago"])));
+        c.Close();
+    }
+
+    // cierra con el resultado dado el cuadro modal (no MessageBox) cuyo tipo se nombra, cuando aparece
+    static void Contesta(string tipo, DialogResult r, Action<Form> antes = null)
+    {
+        var t = new Timer { Interval = 300 };
+        t.Tick += (s, e) =>
+        {
+            var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name.Contains(tipo) && x.Visible);
+            if (f == null) return;
+            t.Stop();
+            t.Dispose();
+            antes?.Invoke(f);
+            f.DialogResult = r;
+        };
+        t.Start();
+    }
+
+    // cheque: la forma del banco (cheque_forma), el dialogo de impresion y la vista previa, que dibuja el cheque
+    [Fact]
+    public void CrearChequeMuestraLaVistaPrevia()
+    {
+        var c = Provisionada("517");
+        Sql("insert into cheque_forma(cuenta,fechax,fechay,benefex,benefey,montox,montoy,textox,textoy,usuario) values ('" + Banco + "',60,2,10,5,60,5,5,7,'DEMO')");
+        SeleccionaFactura(c, "517");
+        int paginas = 0;
+        Contesta("DialogForm", DialogResult.OK);   // PrintDialog: la impresora de esta maquina (CUPS)
+        Contesta("PrintPreviewDialog", DialogResult.OK, f =>
+        {
+            // las paginas que la vista previa dibuja con pdoc_PrintPage3
+            var doc = ((PrintPreviewDialog)f).Document;
+            var vista = new System.Drawing.Printing.PreviewPrintController();
+            doc.PrintController = vista;
+            doc.Print();
+            paginas = vista.GetPreviewPageInfo().Length;
+            doc.PrintController = new System.Drawing.Printing.StandardPrintController();
+        });
+        Menu(c, "crearChequeToolStripMenuItem");
+        Assert.Equal("CIENTO CUARENTA Y CINCO PESOS 00/100 M.N.", C<string>(c, "cadenanum").Trim());
+        Assert.Equal(1, paginas);
+        c.Close();
+    }
+
+    // editar la poliza: la celda Cuenta pide el tipo de cambio de la factura y multiplica sus cargos y abonos
+    [Fact]
+    public void CeldaCuentaAplicaElTipoDeCambio()
+    {
+        var c = Provision("516");
+        var g = C<DataGridView>(c, "dataGridView1");
+        int ren = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["UUID"].Value?.ToString() == Uuid("516")).Index;
+        Programa.Respuestas.Enqueue("2");
+        Programa.Llama(c, "dataGridView1_CellClick", g, new DataGridViewCellEventArgs(g.Columns["Cuenta"].Index, ren));
+        Assert.Equal("0/290", Partida(c, "516", CtaProv));
+        Assert.Equal("250/0", Partida(c, "516", CtaCompras));
+        // copiar renglon: los datos de la factura (UUID en adelante) van al primer renglon libre
+        g.CurrentCell = g.Rows[ren].Cells["Debe"];
+        Menu(c, "copiarRenglonToolStripMenuItem");
+        Assert.Equal(4, g.Rows.Cast<DataGridViewRow>().Count(r => r.Cells["UUID"].Value?.ToString() == Uuid("516")));
+        c.Close();
+    }
+
+    // complemento de pago (CFDI P) del proveedor por la factura provisionada: se lee y Aceptar Datos lo liga a la poliza
+    [Fact]
+    public void ComplementoDePagoSeLigaALaPoliza()
+    {
+        var c = Provisionada("513");
+        string archivo = Path.Combine(Programa.Datos, "cxpP513.xml");
+        File.WriteAllText(archivo, @"<?xml version=""1.0"" encoding=""utf-8""?>
+<cfdi:Comprobante xmlns:cfdi=""http://www.sat.gob.mx/cfd/4"" xmlns:pago20=""http://www.sat.gob.mx/Pagos20"" xmlns:tfd=""http://www.sat.gob.mx/TimbreFiscalDigital"" Version=""4.0"" Serie=""P"" Folio=""9513"" Fecha=""2026-12-20T10:00:00"" SubTotal=""0"" Moneda=""XXX"" Total=""0"" TipoDeComprobante=""P"" Exportacion=""01"" LugarExpedicion=""64000"">
+  <cfdi:Emisor Rfc=""" + Rfc + @""" Nombre=""" + Nombre + @""" RegimenFiscal=""601""/>
+  <cfdi:Receptor Rfc=""EDE010101AB1"" Nombre=""EMPRESA DEMO SA DE CV"" DomicilioFiscalReceptor=""64000"" RegimenFiscalReceptor=""601"" UsoCFDI=""CP01""/>
+  <cfdi:Conceptos><cfdi:Concepto ClaveProdServ=""84111506"" Cantidad=""1"" ClaveUnidad=""ACT"" Descripcion=""Pago"" ValorUnitario=""0"" Importe=""0"" ObjetoImp=""01""/></cfdi:Conceptos>
+  <cfdi:Complemento>
+    <pago20:Pagos Version=""2.0""><pago20:Totales MontoTotalPagos=""145.00""/>
+      <pago20:Pago FechaPago=""2026-12-15T00:00:00"" FormaDePagoP=""03"" MonedaP=""MXN"" TipoCambioP=""1"" Monto=""145.00"">
+        <pago20:DoctoRelacionado IdDocumento=""" + Uuid("513") + @""" Serie=""A"" Folio=""513"" MonedaDR=""MXN"" EquivalenciaDR=""1"" NumParcialidad=""1"" ImpSaldoAnt=""145.00"" ImpPagado=""145.00"" ImpSaldoInsoluto=""0.00"" ObjetoImpDR=""01""/>
+      </pago20:Pago>
+    </pago20:Pagos>
+    <tfd:TimbreFiscalDigital Version=""1.1"" UUID=""" + Uuid("9513") + @""" FechaTimbrado=""2026-12-20T10:05:00"" RfcProvCertif=""SAT970701NN3"" NoCertificadoSAT=""00001000000500000001""/>
+  </cfdi:Complemento>
+</cfdi:Comprobante>");
+        EligeArchivo(archivo);
+        Menu(c, "lecturaComplementoToolStripMenuItem");
+        Assert.Equal("145.00", C<Label>(c, "eltotal").Text);
+        Menu(c, "aceptarDatosToolStripMenuItem");
+        Assert.Equal("el proceso termino!, favor de verificarlo!.", UltimoMensaje());
+        Assert.All(Sql("select uuid2 from poliza_itemIII where uuid='" + Uuid("513") + "'").Rows.Cast<DataRow>(), r => Assert.Equal(Uuid("9513"), r["uuid2"].ToString()));
+        c.Close();
+    }
+
+    // CEP de una transferencia SPEI: sus datos (clave de rastreo, monto, cuentas) quedan en la forma
+    [Fact]
+    public void LecturaCEPLlenaLosDatosDeLaTransferencia()
+    {
+        var c = Abre();
+        string archivo = Path.Combine(Programa.Datos, "cep514.xml");
+        File.WriteAllText(archivo, @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<SPEI_Tercero FechaOperacion=""2026-12-15"" Hora=""10:15:00"" ClaveSPEI=""40072"" sello=""c2VsbG8="" numeroCertificado=""00001000000400000514"" cadenaCDA=""||1|15122026|15122026|101500|40072|EMPRESA DEMO||"" claveRastreo=""MBAN01002612150514"">
+  <Beneficiario BancoReceptor=""BANORTE"" Nombre=""" + Nombre + @""" TipoCuenta=""40"" Cuenta=""072580000031000514"" RFC=""" + Rfc + @""" Concepto=""PAGO 514"" IVA=""0.00"" MontoPago=""145.00""/>
+  <Ordenante BancoEmisor=""BBVA MEXICO"" Nombre=""EMPRESA DEMO SA DE CV"" TipoCuenta=""40"" Cuenta=""012580000031000999"" RFC=""EDE010101AB1""/>
+</SPEI_Tercero>");
+        EligeArchivo(archivo);
+        Menu(c, "lecturaCEPToolStripMenuItem");
+        Assert.Equal("MBAN01002612150514", C<TextBox>(c, "claverastreo").Text);
+        Assert.Equal("145.00", C<TextBox>(c, "mtopago").Text);
+        Assert.Equal("072580000031000514", C<TextBox>(c, "cuentasrecep").Text);
+        Assert.Equal("012580000031000999", C<TextBox>(c, "ctasemisor").Text);
+        c.Close();
+    }
+
+    // anticipos sin aplicar del usuario
+    [Fact]
+    public void AplicacionAnticipoListaLosNoAplicados()
+    {
+        var c = Abre();
+        Sql("insert into anticipos(proveedor,fecha,monto,montoaplicado,aplicado,banco,usuario) values ('" + Rfc + "','12/01/2026',3100,0,'N','BANCO ANT 31','DEMO')");
+        Sql("insert into anticipos(proveedor,fecha,monto,montoaplicado,aplicado,banco,usuario) values ('" + Rfc + "','12/02/2026',3200,3200,'S','BANCO APL 31','DEMO')");
+        Menu(c, "aplicacionAnticipoToolStripMenuItem");
+        var bancos = C<DataGridView>(c, "Gridanticipos").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["banco"].Value?.ToString()).ToList();
+        Assert.Contains("BANCO ANT 31", bancos);
+        Assert.DoesNotContain("BANCO APL 31", bancos);
+        c.Close();
+    }
+
+    // articulos nuevos con los conceptos del XML leido (clave SAT, codigo del proveedor, costo)
+    [Fact]
+    public void AgregarArticulosDeLosConceptosDelXml()
+    {
+        var c = Provision("515");
+        Menu(c, "agregarArticulosToolStripMenuItem");
+        var a = Sql("select clave,descripcion,costo from articul where codigo='TOR-9515'");
+        Assert.Equal(1, a.Rows.Count);
+        Assert.Equal("31161500", a.Rows[0]["clave"].ToString());
+        Assert.Equal("TORNILLO HEXAGONAL 515", a.Rows[0]["descripcion"].ToString());
+        c.Close();
+    }
+
+    // CxP de las ordenes de compra recibidas (usuario OPERADOR1, clave MagicWord): el XML de la OC se baja por FTP y se provisiona
+    [Fact]
+    public void LecturaWebProvisionaLasOrdenesRecibidas()
+    {
+        var c = Abre();
+        string nick = milibreria.NickUser;
+        milibreria.NickUser = "OPERADOR1";
+        Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "docs.example", "XML", Rfc));
+        File.Copy(Factura("518"), Path.Combine(Programa.Datos, "ftp", "docs.example", "XML", Rfc, "cxp518.xml"), true);
+        Sql("insert into filesxml(nombrefile,proveedor_cliente,usuario,factura,ruta,uuid,monto,serie,tipo,rfc,moneda) values ('cxp518.xml','" + Nombre + "','" + milibreria.MiRFC + "','518','Server','" + Uuid("518") + "',145,'A','I','" + Rfc + "','MXN')");
+        Sql("insert into orden_compra(nopedido,nofactura,uuid,qserie,fechafactura,fechaalta,precio2,rfc,nombrecliente,nocliente,paridad,iva,cuenta,obsoleto,tipo,usuario) values (3118,'518','" + Uuid("518") + "','A','12/10/2026','12/09/2026',145,'" + Rfc + "','" + Nombre + "',31,1,20,'" + CtaCompras + "','Ya','A','DEMO')");
+        Programa.Respuestas.Enqueue("MagicWord");
+        try { Menu(c, "lecturaWebToolStripMenuItem"); }
+        catch (Win32Exception) { }   // el rastro c:\galbelix\poliza_trans.txt se abre con su programa: aqui no hay visor
+        milibreria.NickUser = nick;
+        var p = Sql("select cuenta,debe,haber from poliza_itemIII where uuid='" + Uuid("518") + "'");
+        Assert.Equal(145m, p.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == CtaProv).Sum(r => Convert.ToDecimal(r["haber"])));
+        Assert.Equal(125m, p.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == CtaCompras).Sum(r => Convert.ToDecimal(r["debe"])));
+        Assert.Equal("OK", Sql("select obsoleto from orden_compra where nopedido=3118").Rows[0][0].ToString());
+        c.Close();
+    }
+
+    // ayuda: el manual ayudacxp.pdf se baja del sitio web a c:\galbelix\ y se abre
+    [Fact]
+    public void AyudaBajaElManual()
+    {
+        var c = Abre();
+        string sitio = Path.Combine(Programa.Datos, "ftp", "galbelix.example", "wwwroot", "images", "manual");
+        Directory.CreateDirectory(sitio);
+        File.WriteAllText(Path.Combine(sitio, "ayudacxp.pdf"), "%PDF-1.4 manual cxp");
+        File.Delete("c:\\galbelix\\ayudacxp.pdf");
+        try { Programa.Llama(c, "button8_Click_1"); }
+        catch (Win32Exception) { }   // Mono no abre el PDF con su visor
+        Assert.Equal("%PDF-1.4 manual cxp", File.ReadAllText("c:\\galbelix\\ayudacxp.pdf"));
         c.Close();
     }
 
@@ -277,7 +465,7 @@ public class Compras3Tests
     {
         var c = Abre();
         C<TabControl>(c, "tabControl1").SelectedIndex = 1;
-        C<ComboBox>(c, "cboprov").SelectedValue = "ANO010101AA1";
+        C<ComboBox>(c, "cboprov").SelectedValue = Rfc;
         Programa.Llama(c, "cboprov_Leave");
         EligeArchivo(Factura("506", "E"));
         Menu(c, "lecturaNotaCreditoToolStripMenuItem");
@@ -290,20 +478,11 @@ public class Compras3Tests
     public void NotaCreditoDeOtroTipoSeRechaza()
     {
         var c = Abre();
-        C<ComboBox>(c, "cboprov").SelectedValue = "ANO010101AA1";
+        C<ComboBox>(c, "cboprov").SelectedValue = Rfc;
         Programa.Llama(c, "cboprov_Leave");
         EligeArchivo(Factura("507", "I"));
         Menu(c, "lecturaNotaCreditoToolStripMenuItem");
         Assert.Equal("Cuidado el xml no es de egresos favor de verificar.", UltimoMensaje());
-        c.Close();
-    }
-
-    // el monto del cheque en letra
-    [Fact]
-    public void ElChequeLlevaElMontoEnLetra()
-    {
-        var c = Abre();
-        Assert.Equal("MIL DOSCIENTOS TREINTA Y CUATRO", ((string)Programa.Llama(c, "toText", 1234.0)).Trim());
         c.Close();
     }
 
@@ -327,21 +506,33 @@ public class Compras3Tests
         }
     }
 
+    // los tres reportes de Excel: complementos de pago, CxP detallado de todos los proveedores y antiguedad de las facturas por pagar
     [Fact]
-    public void ReporteDeComplementosEnExcel()
+    public void ReportesDeCxPEnExcel()
     {
         var c = Provisionada("509");
         Sql("update poliza_itemIII set pago=0 where uuid='" + Uuid("509") + "'");
         C<DateTimePicker>(c, "dateTimePicker1").Value = new DateTime(2026, 12, 1);
         C<DateTimePicker>(c, "dateTimePicker2").Value = new DateTime(2026, 12, 31);
         string libro = LibroNuevo(() => Menu(c, "complementosToolStripMenuItem"));
-        Assert.NotNull(libro);
         Assert.Contains("Proveedor", TextoLibro(libro));
+        Programa.Respuestas.Enqueue("S");
+        libro = LibroNuevo(() => Menu(c, "porGroupToolStripMenuItem"));
+        Assert.Contains("DOCUMENTOS DE PROV. POR CXP Detallado x Pagar", TextoLibro(libro));
+        Assert.Contains(Nombre, TextoLibro(libro));
+        C<TabControl>(c, "tabControl1").SelectedIndex = 1;
+        C<ComboBox>(c, "cboprov").SelectedValue = Rfc;
+        C<CheckBox>(c, "porpagar").Checked = true;
+        Menu(c, "nuevaServiciosToolStripMenuItem");
+        Programa.Respuestas.Enqueue("N");
+        libro = LibroNuevo(() => Menu(c, "linealToolStripMenuItem"));
+        Assert.Contains("Fecha Para Pago", TextoLibro(libro));
+        Assert.Contains(Nombre, TextoLibro(libro));
         c.Close();
     }
 
     // copia de administracion al segundo servidor (App.config servidor_copia_cxp): bancos del usuario ACERO
-    [Fact(Skip = "pasa sola; falla en la corrida completa por datos de otras pruebas (por revisar)")]
+    [Fact]
     public void TransferirCopiaLosBancosAlSegundoServidor()
     {
         var c = Abre();
