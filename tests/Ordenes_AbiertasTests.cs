@@ -56,6 +56,8 @@ public class Ordenes_AbiertasTests : IDisposable
     static Ordenes_Abiertas Abre()
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
+        // una respuesta que dejo otra prueba contestaria el cuadro de guardar el Excel antes que la prueba
+        object r; while (Programa.Respuestas.TryDequeue(out r)) { }
         var f = Programa.Entrar();
         // el login no llena el correo del usuario (accesos.emailuser): los avisos se lo copian
         milibreria.Myemail = "admin@demo.example";
@@ -100,6 +102,10 @@ public class Ordenes_AbiertasTests : IDisposable
         Assert.Equal("8119990000", C<Label>(o, "telefono").Text);
         Assert.Single(((DataTable)C<DataGridView>(o, "gridcombus").DataSource).Rows);
         Assert.Single(((DataTable)C<DataGridView>(o, "gridrecursos").DataSource).Rows);
+        // la lista de abiertas sin facturar: sale mientras no tenga factura
+        Menu(o, "oSAbiertasSinFacturaToolStripMenuItem");
+        Assert.Equal("registros planeados aun Abiertos sin facturar", C<Label>(o, "label2").Text);
+        Assert.Contains(C<DataGridView>(o, "dataot").Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells["shipment"].Value.ToString() == shipment);
     }
 
     [Fact]

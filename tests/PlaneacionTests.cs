@@ -73,6 +73,8 @@ public class PlaneacionTests : IDisposable
     static Planeacion Abre()
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
+        // una respuesta que dejo otra prueba contestaria el cuadro de guardar el Excel antes que GuardaComo
+        object r; while (Programa.Respuestas.TryDequeue(out r)) { }
         var f = Programa.Entrar();
         Prepara();
         // el login no llena el correo del usuario (accesos.emailuser): Planeacion lo usa para sus rutas y su grupo
@@ -182,6 +184,17 @@ public class PlaneacionTests : IDisposable
         Menu(p, "planeacionToolStripMenuItem");
         Assert.Equal("registros planeados aun no creados sus OS", C<Label>(p, "label2").Text);
         Assert.Contains(dataot.Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells["shipment"].Value.ToString() == shipment);
+        // ya con su OS y su pre-trip: sale en la programacion, en verde
+        Sql("update planeacion_rutas set noos=" + id + ",pre_trip='12/19/2026' where id=" + id);
+        Menu(p, "programacionToolStripMenuItem");
+        Assert.Equal("registros planeados ya creados sus OS", C<Label>(p, "label2").Text);
+        Assert.Equal(System.Drawing.Color.Green, dataot.Rows[Renglon(dataot, "shipment", shipment)].DefaultCellStyle.BackColor);
+        // cartas porte elaboradas con la factura de su pedido (pedidos.marca = shipment)
+        Sql("insert into cartaporte(shipment,rfc,noos) values ('" + shipment + "','" + r.Rfc + "'," + id + ")");
+        Sql("insert into pedidos(nopedido,nofactura,marca) values (" + id + ",4321,'" + shipment + "')");
+        Menu(p, "cartaPorteToolStripMenuItem1");
+        Assert.Equal("Carta Porte", C<Label>(p, "modo").Text);
+        Assert.Equal("4321", dataot.Rows[Renglon(dataot, "shipment", shipment)].Cells["nofactura"].Value.ToString());
         Menu(p, "ordenesAbiertasToolStripMenuItem");
         Assert.Equal("Abiertos", C<Label>(p, "modo").Text);
         Assert.Contains(dataot.Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells["shipment"].Value.ToString() == shipment);

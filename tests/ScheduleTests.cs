@@ -31,6 +31,8 @@ public class ScheduleTests : IDisposable
     static Schedule Abre()
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
+        // una respuesta que dejo otra prueba (un DialogResult delante) dejaria sin contestar los InputBox de la revision
+        object r; while (Programa.Respuestas.TryDequeue(out r)) { }
         var f = Programa.Entrar();
         // el login no llena el correo del usuario (accesos.emailuser): es su nick de tickets
         milibreria.Myemail = "admin@demo.example";
@@ -208,7 +210,7 @@ public class ScheduleTests : IDisposable
         t.Start();
     }
 
-    [Fact(Skip = "bloquea el anfitrion de pruebas en la corrida completa (por revisar)")]
+    [Fact]
     public void RevisionDeCadaDosMinutos()
     {
         string abre = Nuevo("A"), cierra = Nuevo("C");
