@@ -32,13 +32,8 @@ public class OrdencompraTests
         Crea("CREATE TABLE nom_conceptos (clave varchar(50), cuenta varchar(20), descripcion varchar(100), usuario varchar(30))");
         Crea("CREATE TABLE articul_almacen (linea int, fechaultmov datetime, costo decimal(18,4), descripcion varchar(1000), unidad varchar(50), codigo varchar(50), idarticul int, existencia decimal(18,4), almacen varchar(50), usuario varchar(30))");
         Crea("CREATE TABLE movimiento_articul (consecutivo int IDENTITY(1,1) NOT NULL, idarticul varchar(30), descripcion varchar(1000), cantidad decimal(18,4), almacen varchar(50), fecha datetime, movi varchar(30), usuario varchar(30), existencia decimal(18,4), costprom decimal(18,4))");
-        Programa.Sql("insert into proveedores(noprov,nombre,rfc,email,telefonos,direccion,colonia,ciudad,estado,cp,usuario) values (7,'ACEROS DEL NORTE SA','ANO010101AA1','ventas@aceros.example','8112345678','CALLE 1','CENTRO','MONTERREY','NL','64000','DEMO')");
         Programa.Sql("insert into contador_oc(noid,nick) values (100,'inicial')");
         Programa.Sql("insert into centrocostos(centro,usuario,cuenta) values ('PLANTA','DEMO','5100')");
-        // los articulos 1 y 2 de las ordenes sembradas (otras pruebas pudieron dar ya esos numeros a otros articulos)
-        Programa.Sql("delete from articul where id in (1,2)");
-        Programa.Sql("insert into articul(id,codigo,clave,descripcion,unidad,costo,iva,umprov,vta3,usuario) values (1,'TOR-001','CB001','TORNILLO HEXAGONAL 1/2','PZA',10,0.16,1,12.5,'DEMO')");
-        Programa.Sql("insert into articul(id,codigo,clave,descripcion,unidad,costo,iva,umprov,vta3,usuario) values (2,'TUE-002','CB002','TUERCA 1/2','PZA',2,0.16,1,3,'DEMO')");
         Programa.Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('5100-0001-000','COMPRAS GENERALES','S','DEMO','','Deudora')");
         Programa.Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('1150-0001-000','ALMACEN','S','DEMO','ALMACEN','Deudora')");
         Programa.Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('1180-0001-000','IVA POR ACREDITAR','S','DEMO','IVA POR ACREDITAR','Deudora')");
@@ -54,12 +49,45 @@ public class OrdencompraTests
 
     static int cuenta = 705000;   // numeros de orden propios: otras pruebas (Budgets) hacen ordenes desde 1
 
+    // proveedor y articulo propios de cada orden sembrada (otras pruebas siembran proveedores y articulos con sus numeros y RFC)
+    static string prov, rfcprov, art;
+
+    // un proveedor nuevo (noprov de 4 digitos: la cuenta del proveedor es 2100-<noprov>-000) con su RFC
+    static void Proveedor()
+    {
+        prov = (cuenta % 10000).ToString();
+        rfcprov = "ANO01" + prov + "AA1";
+        Programa.Sql("insert into proveedores(noprov,nombre,rfc,email,telefonos,direccion,colonia,ciudad,estado,cp,usuario) values (" + prov + ",'ACEROS DEL NORTE SA','" + rfcprov + "','ventas@aceros.example','8112345678','CALLE 1','CENTRO','MONTERREY','NL','64000','DEMO')");
+    }
+
+    // un articulo nuevo; su id queda en art
+    static void Articulo(string descripcion, string costo)
+    {
+        Programa.Sql("insert into articul(codigo,clave,descripcion,unidad,costo,iva,umprov,vta3,usuario) values ('OC-" + cuenta + "','CB" + cuenta + "','" + descripcion + "','PZA'," + costo + ",0.16,1,12.5,'DEMO')");
+        art = Sql("select max(id) from articul").Rows[0][0].ToString();
+    }
+
+    // Nueva y, en la lista, un proveedor nuevo
+    static void Nueva(ordencompra o)
+    {
+        ++cuenta;
+        Proveedor();
+        Menu(o, "nuevaServiciosToolStripMenuItem");
+        var gp = C<DataGridView>(o, "gridproveedores");
+        int ren = gp.Rows.Cast<DataGridViewRow>().First(r => r.Cells["noprov"].Value?.ToString() == prov).Index;
+        gp.CurrentCell = gp.Rows[ren].Cells["nombre"];
+        Programa.Llama(o, "gridproveedores_CellClick", gp, new DataGridViewCellEventArgs(gp.Columns["Seleccion"].Index, ren));
+    }
+
     // una orden de compra escrita en la base (un renglon: 10 TORNILLO a 12.50 con IVA 16%) con el tipo dado
     static string Siembra(string tipo, string claveoc = "")
     {
+        Prepara();
         string no = (++cuenta).ToString();
+        Proveedor();
+        Articulo("TORNILLO HEXAGONAL 1/2", "12.5");
         Programa.Sql("insert into orden_compra(nopedido,rfc,nombrecliente,nocliente,tipo,fechaalta,fechaentrega,usuario,nick,segcoment,precio2,diascred,credito,almacen,moneda,paridad,codigo,id,claveoc,descripcion,precio1,iva,cantidad,unidad,cantcliente,costo,cuenta,centrocosto,entregada) values (" +
-            no + ",'ANO010101AA1','ACEROS DEL NORTE SA',7,'" + tipo + "','12/01/2026','12/05/2026','DEMO','admin','',145,30,1000,'MATRIZ','PESOS',1,'1',1,'" + claveoc + "','TORNILLO HEXAGONAL 1/2',12.5,0.16,10,'PZA',10,12.5,'5100-0001-000',1,0)");
+            no + ",'" + rfcprov + "','ACEROS DEL NORTE SA'," + prov + ",'" + tipo + "','12/01/2026','12/05/2026','DEMO','admin','',145,30,1000,'MATRIZ','PESOS',1,'" + art + "',1,'" + claveoc + "','TORNILLO HEXAGONAL 1/2',12.5,0.16,10,'PZA',10,12.5,'5100-0001-000',1,0)");
         return no;
     }
 
@@ -190,7 +218,7 @@ public class OrdencompraTests
         string archivo = Path.Combine(Programa.Datos, "factura" + folio + ".xml");
         File.WriteAllText(archivo, @"<?xml version=""1.0"" encoding=""utf-8""?>
 <cfdi:Comprobante xmlns:cfdi=""http://www.sat.gob.mx/cfd/4"" xmlns:tfd=""http://www.sat.gob.mx/TimbreFiscalDigital"" Version=""4.0"" Serie=""A"" Folio=""" + folio + @""" Fecha=""2026-12-10T10:00:00"" FormaPago=""03"" NoCertificado=""00001000000500000000"" SubTotal=""125.00"" Moneda=""MXN"" Total=""145.00"" TipoDeComprobante=""I"" Exportacion=""01"" MetodoPago=""PUE"" LugarExpedicion=""64000"">
-  <cfdi:Emisor Rfc=""ANO010101AA1"" Nombre=""" + nombreEmisor + @""" RegimenFiscal=""601""/>
+  <cfdi:Emisor Rfc=""" + rfcprov + @""" Nombre=""" + nombreEmisor + @""" RegimenFiscal=""601""/>
   <cfdi:Receptor Rfc=""EDE010101AB1"" Nombre=""EMPRESA DEMO SA DE CV"" DomicilioFiscalReceptor=""64000"" RegimenFiscalReceptor=""601"" UsoCFDI=""G01""/>
   <cfdi:Conceptos>
     <cfdi:Concepto ClaveProdServ=""31161500"" Cantidad=""10"" ClaveUnidad=""H87"" Descripcion=""TORNILLO HEXAGONAL 1/2"" ValorUnitario=""12.50"" Importe=""125.00"" ObjetoImp=""02"">
@@ -209,16 +237,13 @@ public class OrdencompraTests
     public void NuevaOrdenConArticuloBuscadoSeGrabaConSuNumero()
     {
         var o = Abre();
-        Menu(o, "nuevaServiciosToolStripMenuItem");
-        var gp = C<DataGridView>(o, "gridproveedores");
-        int ren = gp.Rows.Cast<DataGridViewRow>().First(r => r.Cells["nombre"].Value?.ToString() == "ACEROS DEL NORTE SA").Index;
-        gp.CurrentCell = gp.Rows[ren].Cells["nombre"];
-        Programa.Llama(o, "gridproveedores_CellClick", gp, new DataGridViewCellEventArgs(gp.Columns["Seleccion"].Index, ren));
-        Assert.Equal("7", C<Label>(o, "nocliente").Text);
+        Nueva(o);
+        Articulo("TORNILLO ALLEN " + cuenta, "10");
+        Assert.Equal(prov, C<Label>(o, "nocliente").Text);
         // Busqueda Articulos > Descripcion: el dialogo Buscar_Articulo filtra por lo escrito y regresa el articulo
-        Programa.Respuestas.Enqueue("TORNILLO");
+        Programa.Respuestas.Enqueue("ALLEN " + cuenta);
         Menu(o, "descripcionToolStripMenuItem");
-        Assert.Equal("TORNILLO HEXAGONAL 1/2", C<ComboBox>(o, "Descripcion").Text);
+        Assert.Equal("TORNILLO ALLEN " + cuenta, C<ComboBox>(o, "Descripcion").Text);
         Assert.Equal("12.5", C<TextBox>(o, "costprov").Text);
         C<TextBox>(o, "cantidad").Text = "10";
         Programa.Llama(o, "cantidad_Leave");
@@ -237,8 +262,8 @@ public class OrdencompraTests
         var r = Sql("select * from orden_compra where nopedido=" + no);
         Assert.Equal(1, r.Rows.Count);
         Assert.Equal("P", r.Rows[0]["tipo"].ToString());
-        Assert.Equal("ANO010101AA1", r.Rows[0]["rfc"].ToString());
-        Assert.Equal("1", r.Rows[0]["codigo"].ToString());
+        Assert.Equal(rfcprov, r.Rows[0]["rfc"].ToString());
+        Assert.Equal(art, r.Rows[0]["codigo"].ToString());
         Assert.Equal(10m, Convert.ToDecimal(r.Rows[0]["cantidad"]));
         Assert.Equal(12.5m, Convert.ToDecimal(r.Rows[0]["precio1"]));
         Assert.Equal(145m, Convert.ToDecimal(r.Rows[0]["precio2"]));
@@ -290,8 +315,9 @@ public class OrdencompraTests
         Assert.Equal("125", C<TextBox>(o, "stot").Text);
         Assert.Equal("20", C<TextBox>(o, "siva").Text);
         Assert.Equal("145", C<TextBox>(o, "qmonto").Text);
-        Assert.Equal("2100-0007-000", C<Control>(o, "ctacont").Text);
-        Assert.Equal(1, Sql("select * from catalogo where cuenta='2100-0007-000' and descripcion='ACEROS DEL NORTE SA'").Rows.Count);
+        string cta = "2100-" + prov + "-000";
+        Assert.Equal(cta, C<Control>(o, "ctacont").Text);
+        Assert.Equal(1, Sql("select * from catalogo where cuenta='" + cta + "' and descripcion='ACEROS DEL NORTE SA'").Rows.Count);
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         C<Button>(o, "button2").PerformClick();
         Application.DoEvents();
@@ -306,7 +332,7 @@ public class OrdencompraTests
         Assert.Equal(125m, Convert.ToDecimal(items.Rows[0]["debe"]));
         Assert.Equal("1180-0001-000", items.Rows[1]["cuenta"].ToString());
         Assert.Equal(20m, Convert.ToDecimal(items.Rows[1]["debe"]));
-        Assert.Equal("2100-0007-000", items.Rows[2]["cuenta"].ToString());
+        Assert.Equal(cta, items.Rows[2]["cuenta"].ToString());
         Assert.Equal(145m, Convert.ToDecimal(items.Rows[2]["haber"]));
         var cxp = Sql("select * from compras_autorizadas where nopedido=" + no).Rows[0];
         Assert.Equal(5501, Convert.ToInt32(cxp["nofactura"]));
@@ -317,13 +343,11 @@ public class OrdencompraTests
         o.Close();
     }
 
-    [Fact(Skip = "pasa sola; falla en la corrida completa por el proveedor 7 que otras pruebas siembran (por revisar)")]
+    [Fact]
     public void EntradaAlAlmacenSubeExistenciaCostoYKardex()
     {
         string no = Siembra("B", "");
-        Sql("delete from articul_almacen where idarticul=2");
-        Sql("delete from movimiento_articul where idarticul='2'");
-        Sql("update orden_compra set codigo='2', descripcion='TUERCA 1/2', precio1=3 where nopedido=" + no);
+        Sql("update orden_compra set precio1=3 where nopedido=" + no);
         var o = Abre();
         SeleccionaEntrada(o, no, "Compra Autorizada");
         Assert.Equal(no + "-12", C<TextBox>(o, "claveoc").Text); // numero y mes de la fecha de entrega
@@ -336,42 +360,42 @@ public class OrdencompraTests
         Assert.Equal("A", oc["tipo"].ToString());
         Assert.Equal(10m, Convert.ToDecimal(oc["entregada"]));
         Assert.Equal(0m, Convert.ToDecimal(oc["backorder"]));
-        // la existencia queda en el articulo comprado (id 2), no en el numero de renglon de la orden
-        var alm = Sql("select * from articul_almacen where idarticul=2 and almacen='MATRIZ'");
+        // la existencia queda en el articulo comprado, no en el numero de renglon de la orden (1)
+        var alm = Sql("select * from articul_almacen where idarticul=" + art + " and almacen='MATRIZ'");
         Assert.Equal(1, alm.Rows.Count);
         Assert.Equal(10m, Convert.ToDecimal(alm.Rows[0]["existencia"]));
         Assert.Equal(3m, Convert.ToDecimal(alm.Rows[0]["costo"]));
-        var mov = Sql("select * from movimiento_articul where idarticul='2' and movi='OC" + no + "'").Rows[0];
+        var mov = Sql("select * from movimiento_articul where idarticul='" + art + "' and movi='OC" + no + "'").Rows[0];
         Assert.Equal(10m, Convert.ToDecimal(mov["existencia"]));
         Assert.Equal(3m, Convert.ToDecimal(mov["costprom"]));
-        Assert.Equal(3m, Convert.ToDecimal(Sql("select precio from articulo_proveedor where idart=2 and rfc='ANO010101AA1'").Rows[0][0]));
+        Assert.Equal(3m, Convert.ToDecimal(Sql("select precio from articulo_proveedor where idart=" + art + " and rfc='" + rfcprov + "'").Rows[0][0]));
         o.Close();
     }
 
-    [Fact(Skip = "pasa sola; falla en la corrida completa por el proveedor 7 que otras pruebas siembran (por revisar)")]
+    [Fact]
     public void UndoDeUnaOrdenConEntradaRegresaLaExistencia()
     {
         string no = Siembra("A", "U-1");
         Sql("update orden_compra set entregada=10 where nopedido=" + no);
-        Sql("delete from articul_almacen where idarticul=1");
-        Sql("insert into articul_almacen(linea,costo,descripcion,unidad,codigo,idarticul,existencia,almacen,usuario) values (99999,12.5,'TORNILLO HEXAGONAL 1/2','PZA','',1,25,'MATRIZ','DEMO')");
+        Sql("insert into articul_almacen(linea,costo,descripcion,unidad,codigo,idarticul,existencia,almacen,usuario) values (99999,12.5,'TORNILLO HEXAGONAL 1/2','PZA',''," + art + ",25,'MATRIZ','DEMO')");
         var o = Abre();
         SeleccionaEntrada(o, no, "Autorizadas Entradas");
         Programa.Respuestas.Enqueue("Logos");
         Menu(o, "undoOCToolStripMenuItem");
         Assert.Equal("Informacion Recuperada.... ", UltimoMensaje());
         Assert.Equal("U", Sql("select tipo from orden_compra where nopedido=" + no).Rows[0][0].ToString());
-        Assert.Equal(15m, Convert.ToDecimal(Sql("select existencia from articul_almacen where idarticul=1 and almacen='MATRIZ'").Rows[0][0]));
-        Assert.Equal(1, Sql("select * from movimiento_articul where idarticul='1' and movi='OU" + no + "' and existencia=15").Rows.Count);
+        Assert.Equal(15m, Convert.ToDecimal(Sql("select existencia from articul_almacen where idarticul=" + art + " and almacen='MATRIZ'").Rows[0][0]));
+        Assert.Equal(1, Sql("select * from movimiento_articul where idarticul='" + art + "' and movi='OU" + no + "' and existencia=15").Rows.Count);
         o.Close();
     }
 
-    [Fact(Skip = "pasa sola; falla en la corrida completa por el proveedor 7 que otras pruebas siembran (por revisar)")]
+    [Fact]
     public void ImprimirLaOrdenHaceElPdfEnSusDosFormatos()
     {
         string no = Siembra("B");
         Logos();
         string pdf = Carpeta() + "/P" + no.PadLeft(6, '0') + ".pdf";
+        File.Delete(pdf);   // el de una corrida anterior (la carpeta queda junto al ejecutable)
         var o = Abre();
         Selecciona(o, no);
         MenuQueAbre(o, "formato2ToolStripMenuItem");
@@ -440,12 +464,15 @@ public class OrdencompraTests
     public void ReportesCsvPorCentroDeCostosYPorProducto()
     {
         string no = Siembra("B");
+        Sql("insert into centrocostos(centro,usuario,cuenta) values ('PLANTA " + no + "','DEMO','5100')");   // su centro de costos
+        Sql("update orden_compra set centrocosto=(select max(id) from centrocostos) where nopedido=" + no);
         var o = Abre();
-        C<ComboBox>(o, "cc").SelectedIndex = 0;
+        var combo = C<ComboBox>(o, "cc");
+        combo.SelectedIndex = combo.FindStringExact("PLANTA " + no);
         MenuQueAbre(o, "consumosCentroCostosToolStripMenuItem");
         string cc = File.ReadAllText(Carpeta() + "/porcentrocostos.csv");
         Assert.StartsWith("Reporte por Centro de Costos", cc);
-        Assert.Contains("1,TORNILLO HEXAGONAL 1/2,01/12/2026,", cc);
+        Assert.Contains(art + ",TORNILLO HEXAGONAL 1/2,01/12/2026,", cc);
         Assert.Contains("," + no + ",125,ACEROS DEL NORTE SA,", cc);
         Menu(o, "oCPorProductoToolStripMenuItem");
         C<DateTimePicker>(o, "fecini").Value = new DateTime(2026, 11, 30);
@@ -453,7 +480,7 @@ public class OrdencompraTests
         MenuQueAbre(o, "toolStripMenuItem7");
         string prod = File.ReadAllText(Carpeta() + "/poproveedor.csv");
         Assert.StartsWith("Reporte OC por Productor", prod);
-        Assert.Contains(",1,TORNILLO HEXAGONAL 1/2,12.500000,10.00,0.16," + no + ",", prod);
+        Assert.Contains("," + art + ",TORNILLO HEXAGONAL 1/2,12.500000,10.00,0.16," + no + ",", prod);
         o.Close();
     }
 
@@ -540,7 +567,7 @@ public class OrdencompraTests
         o.Close();
     }
 
-    [Fact(Skip = "el sustituto de SQL Server aun no entiende el esquema remoto_admin de remoto_admin.orden_compra")]
+    [Fact]
     public void UploadBackupTraeFacturaYUuidDelServidorRemoto()
     {
         string no = Siembra("A");
@@ -555,7 +582,7 @@ public class OrdencompraTests
         o.Close();
     }
 
-    [Fact(Skip = "pasa sola; falla en la corrida completa por el proveedor 7 que otras pruebas siembran (por revisar)")]
+    [Fact]
     public void WhatsappArmaElAvisoDelProveedor()
     {
         string no = Siembra("B");
@@ -603,10 +630,7 @@ public class OrdencompraTests
     public void GrabarSinAlmacenNoGrabaLaOrden()
     {
         var o = Abre();
-        Menu(o, "nuevaServiciosToolStripMenuItem");
-        var gp = C<DataGridView>(o, "gridproveedores");
-        gp.CurrentCell = gp.Rows[0].Cells["nombre"];
-        Programa.Llama(o, "gridproveedores_CellClick", gp, new DataGridViewCellEventArgs(gp.Columns["Seleccion"].Index, 0));
+        Nueva(o);
         int antes = Sql("select * from orden_compra").Rows.Count;
         C<ComboBox>(o, "finder").Text = "";
         Menu(o, "grabarToolStripMenuItem");
@@ -619,11 +643,9 @@ public class OrdencompraTests
     public void AgregarSinCantidadNoAgregaElRenglon()
     {
         var o = Abre();
-        Menu(o, "nuevaServiciosToolStripMenuItem");
-        var gp = C<DataGridView>(o, "gridproveedores");
-        gp.CurrentCell = gp.Rows[0].Cells["nombre"];
-        Programa.Llama(o, "gridproveedores_CellClick", gp, new DataGridViewCellEventArgs(gp.Columns["Seleccion"].Index, 0));
-        Programa.Respuestas.Enqueue("TUERCA");
+        Nueva(o);
+        Articulo("TUERCA " + cuenta, "2");
+        Programa.Respuestas.Enqueue("TUERCA " + cuenta);
         Menu(o, "descripcionToolStripMenuItem");
         C<TextBox>(o, "cantidad").Text = "0";
         Menu(o, "toolStripMenuItem1");
@@ -698,13 +720,14 @@ public class OrdencompraTests
         o.Close();
     }
 
-    [Fact(Skip = "pasa sola; en la corrida de su grupo otro formulario deja el logo (por revisar)")]
+    [Fact]
     public void ImprimirSinLogoAvisaYNoHacePdf()
     {
         string no = Siembra("B");
         Directory.CreateDirectory(Carpeta());
         File.Delete(Carpeta() + "/logo.jpg");
         string pdf = Carpeta() + "/P" + no.PadLeft(6, '0') + ".pdf";
+        File.Delete(pdf);   // el de una corrida anterior (la carpeta queda junto al ejecutable)
         var o = Abre();
         Selecciona(o, no);
         Menu(o, "formato1ToolStripMenuItem");

@@ -347,6 +347,8 @@ namespace SqlServer
                     if (i + 2 < ts.Count && ts[i + 2].Sim(".")) { i += 2; continue; }                          // db..tabla
                     if (i + 3 < ts.Count && ts[i + 2].EsNombre && string.Equals(ts[i + 2].T, "dbo", StringComparison.OrdinalIgnoreCase) && ts[i + 3].Sim("."))
                     { i += 3; continue; }                                                                        // db.dbo.tabla
+                    if (i > 0 && (ts[i - 1].Es("FROM") || ts[i - 1].Es("JOIN") || ts[i - 1].Es("INTO") || ts[i - 1].Es("UPDATE")) && i + 2 < ts.Count && ts[i + 2].EsNombre && !string.Equals(t.T, "INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase))
+                    { i++; continue; }                                          // esquema.tabla: one schema per database here, as dbo
                 }
                 r.Add(t);
             }
