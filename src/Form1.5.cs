@@ -74,6 +74,14 @@ namespace test2
             milibreria.Myemail = dt.Rows[0]["emailuser"].ToString();
             milibreria.NombreNick = dt.Rows[0]["nombre"].ToString();
             permisosusuario(dt.Rows[0]["permisos"].ToString());
+            // opciones del punto de venta del usuario, como las graban su configuracion (Venta_Mostrador button13) y sus datos en empresa ("Descuento Almacen")
+            milibreria.cambioprecio_gral = dt.Rows[0]["cambioprecios"].ToString();
+            milibreria.botonptovta = dt.Rows[0]["botonptovta"].ToString().ToUpper() == "NO";
+            milibreria.noalta_despuesgrabar = dt.Rows[0]["despuesventa_altaauto"].ToString();
+            milibreria.fexis = dt.Rows[0]["descxptovta"].ToString().ToUpper() == "SI";
+            // equipo de esta caja, que ninguna tabla del programa guarda: bascula en puerto serie e impresora de tickets (App.config)
+            milibreria.UsoBascula = System.Configuration.ConfigurationManager.AppSettings["UsoBascula"] ?? "";
+            milibreria.impresionptovta = System.Configuration.ConfigurationManager.AppSettings["impresionptovta"] ?? "";
             dt.Dispose();
 
             traeempresa();
@@ -150,6 +158,7 @@ namespace test2
                 milibreria.sistemaprueba = dt.Rows[0]["ctaivapp"].ToString();
                 tester.Text = dt.Rows[0]["ctaivapp"].ToString();
                 milibreria.ZonaMG = dt.Rows[0]["zonasmg"].ToString();
+                milibreria.vver_vacaciones = dt.Rows[0]["ctachassale"].ToString();   // nomina: ¿preguntar por la tabla de vacaciones al abrir?
                 milibreria.tablafactura = dt.Rows[0]["tablafactura"].ToString();
                 if (milibreria.retornanumero(dt.Rows[0]["compraivafavor"].ToString()) == 0) milibreria.puertoSMTP = "25"; else milibreria.puertoSMTP = dt.Rows[0]["compraivafavor"].ToString();
                 // cuenta de correo y usuario del PAC de la empresa (el programa los lee y ninguna parte los asigna)

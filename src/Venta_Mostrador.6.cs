@@ -54,7 +54,7 @@ namespace test2
 
 
             string newFile = directorio + "\\" + milibreria.SerieEmpresa + string.Format("{0:000000}", Convert.ToInt32(factura.Text)) + ".pdf";
-            string rutalogo = directorio + milibreria.Usuario+"\\logo.jpg";
+            string rutalogo = directorio + "\\logo.jpg";
             string rutaqr = directorio + "\\" + milibreria.SerieEmpresa + string.Format("{0:000000}", Convert.ToInt32(factura.Text)) + ".jpg";
 
 

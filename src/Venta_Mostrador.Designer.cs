@@ -869,6 +869,7 @@ namespace test2
             this.diascred.Name = "diascred";
             this.diascred.Location = new Point(104, 150);
             this.diascred.Size = new Size(50, 20);
+            this.diascred.Text = "0";
             this.label53.Name = "label53";
             this.label53.Location = new Point(8, 150);
             this.label53.Size = new Size(90, 20);

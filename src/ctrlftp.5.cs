@@ -612,7 +612,7 @@ namespace test2
             Label label = new Label();
             TextBox textBox = new TextBox();
             Label label2 = new Label();
-            DateTimePicker dateTimePicker = new DateTimePicker();
+            DateTimePicker dateTimePicker = new DateTimePickerTexto();
             Button buttonOk = new Button();
             Button buttonCancel = new Button();
 

@@ -610,3 +610,17 @@ INSERT into metodopago_cxp(id,descripcion,clave) values(98,'NA','98');
 INSERT into metodopago_cxp(id,descripcion,clave) values(99,'Otros','99');
 -- ctrlftp (issue 18): las provisiones de facturas web (button21) buscan al proveedor de prov_<usuario> por su rfc
 ALTER TABLE prov_DEMO ADD rfc varchar(50);
+-- ctrlftp (issue 18): conciliar la carpeta de xml de un proveedor (button3) lee los proveedores y las polizas de la empresa nota30
+CREATE TABLE prov_nota30 (noprov int, nombre varchar(250), rfc varchar(50), usuario varchar(30));
+CREATE TABLE polhd_nota30 (nopoliza bigint IDENTITY(1,1) NOT NULL, referencia varchar(100), fecha datetime, comentario varchar(200), debe decimal(18,2), haber decimal(18,2), tipo varchar(1), usuario varchar(30));
+-- nomina: documentos del empleado subidos por FTP (nomina.13 arriba) y cambios de salario (nomina.13 button11)
+CREATE TABLE nomina_picture (id int IDENTITY(1,1), imagen image, noempleado int, nombre_file varchar(200));
+CREATE TABLE nom_salarychange (id int IDENTITY(1,1), noempleado int, newsalary decimal(18,2), fechacambio datetime);
+
+-- the seeded user's point of sale deducts what it sells from the user's warehouse (accesos.descxptovta, "Descuento Almacen" of empresa's users)
+UPDATE accesos SET descxptovta='Si' WHERE nick='admin';
+-- nomina: la nomina de solo vacaciones (nomina.16) lee el importe gravado y exento de cada renglon de vacaciones_pay
+ALTER TABLE vacaciones_pay ADD grabado decimal(14,2), exento decimal(14,2);
+-- nomina: los codigos postales de un estado (nomina.18 bedos_Leave) se buscan en cp_tabla por el id del estado
+ALTER TABLE estados ADD id varchar(3);
+UPDATE estados SET id=edo;

@@ -54,8 +54,8 @@ public class CtrlftpTests
         Application.DoEvents();
     }
 
-    // responde el OpenFileDialog con la ruta dada (la escribe y oprime Abrir)
-    static void EligeArchivo(string ruta)
+    // responde el cuadro de dialogo comun de tipo T cuando aparece
+    static void Responde<T>(Action<T> elige) where T : CommonDialog
     {
         var t = new Timer { Interval = 200 };
         t.Tick += (s, e) =>
@@ -64,14 +64,27 @@ public class CtrlftpTests
             if (dlg == null) return;
             t.Stop();
             t.Dispose();
-            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
-            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
+            elige(dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Select(x => x.GetValue(dlg)).OfType<T>().First());
         };
         t.Start();
     }
+
+    const BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    // responde el OpenFileDialog con la ruta dada (la escribe y oprime Abrir)
+    static void EligeArchivo(string ruta) => Responde<FileDialog>(fd =>
+    {
+        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", privado).GetValue(fd)).Text = ruta;
+        ((Button)typeof(FileDialog).GetField("openSaveButton", privado).GetValue(fd)).PerformClick();
+    });
+
+    // responde el FolderBrowserDialog con la carpeta dada (la elige y oprime Aceptar)
+    static void EligeCarpeta(string ruta) => Responde<FolderBrowserDialog>(fd =>
+    {
+        typeof(FolderBrowserDialog).GetField("selectedPath", privado).SetValue(fd, ruta);
+        ((Button)typeof(FolderBrowserDialog).GetField("okButton", privado).GetValue(fd)).PerformClick();
+    });
 
     // un CFDI 4.0 timbrado recibido por la empresa (receptor EDE010101AB1)
     static string Factura(string uuid, string folio, string emisor = "ANO010101AA1", string fecha = "2026-12-10")
@@ -235,6 +248,24 @@ public class CtrlftpTests
     }
 
     [Fact]
+    public void BorraLosXmlDelPeriodoConSuPassword()
+    {
+        string dentro = NuevoUuid(), fuera = NuevoUuid();
+        var a = Abre();
+        Siembra(dentro, "7211", "FERRETERIA ADA 7211", "x.xml", "03/15/2016");
+        Siembra(fuera, "7212", "FERRETERIA ADA 7212", "x.xml", "04/15/2016");
+        C<DateTimePicker>(a, "fechini").Value = new DateTime(2016, 3, 1);
+        C<DateTimePicker>(a, "fechfin").Value = new DateTime(2016, 3, 31);
+        Vacia();
+        Programa.Respuestas.Enqueue("Deleted");
+        Boton(a, "button7");
+        Assert.Contains("Informacion BORRADA...", Mensajes());
+        Assert.Equal(0, Programa.Sql("select * from filesxml where uuid='" + dentro + "'").Rows.Count);
+        Assert.Equal(1, Programa.Sql("select * from filesxml where uuid='" + fuera + "'").Rows.Count);
+        a.Close();
+    }
+
+    [Fact]
     public void MarcaCanceladosDesdeElXlsxDelSat()
     {
         string uuid = NuevoUuid(), otro = NuevoUuid();
@@ -286,7 +317,12 @@ public class CtrlftpTests
         Access("CREATE TABLE diot (uuid varchar(50), rfc varchar(20), impuesto varchar(5), tasaocuota varchar(20), importe float, base float, fecha varchar(20), regimen varchar(10), pago varchar(20), fecha_pago varchar(20))");
         string uuid = NuevoUuid();
         var a = CargaEgreso(Factura(uuid, "7301"));
+        // el pago de la factura: clic en la primera columna y el cuadro de monto y fecha de pago
+        var g = C<DataGridView>(a, "gridauditoria");
+        g.CurrentCell = g.Rows[0].Cells[0];
         Vacia();
+        Programa.Respuestas.Enqueue("145");
+        Programa.Llama(a, "gridauditoria_CellClick", g, new DataGridViewCellEventArgs(0, 0));
         Boton(a, "button22");
         Assert.Contains("Informacion almacenada...", Mensajes());
         var d = Access("select * from diot where uuid='" + uuid + "'");
@@ -296,6 +332,8 @@ public class CtrlftpTests
         Assert.Equal(20.0, Convert.ToDouble(d.Rows[0]["importe"]));
         Assert.Equal(125.0, Convert.ToDouble(d.Rows[0]["base"]));
         Assert.Equal("10/12/2026", d.Rows[0]["fecha"]);
+        Assert.Equal("145", d.Rows[0]["pago"]);
+        Assert.Equal(DateTime.Today.ToString("dd/MM/yyyy"), d.Rows[0]["fecha_pago"]);
         a.Close();
     }
 
@@ -521,14 +559,18 @@ public class CtrlftpTests
         Vacia();
         Boton(a, "button25");
         Assert.Contains("Cuidado no tienes permiso para uso del Scrap...", Mensajes());
-        // con el programa (el archivo en la ruta; en Linux "\" es parte del nombre)
-        File.WriteAllBytes(exe, new byte[0]);
+        // con el programa: el sustituto, que crea la carpeta donde button27 busca lo bajado
+        InstalaScrap();
         C<DateTimePicker>(a, "scrapini").Value = new DateTime(2026, 12, 1);
         C<DateTimePicker>(a, "scrapfin").Value = new DateTime(2026, 12, 31);
         File.Delete("c:\\galbelix\\scrap.txt");
+        string carpeta = "C:\\buzon\\EDE010101AB1\\emitidas\\2026\\12\\";
+        if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true);
         Vacia();
         Programa.Respuestas.Enqueue("claveSAT");
-        try { Boton(a, "button25"); } catch (System.ComponentModel.Win32Exception) { }   // Mono no arranca el .exe del anfitrion
+        Boton(a, "button25");
+        Espera(a, () => Directory.Exists(carpeta));
+        Assert.True(Directory.Exists(carpeta));
         string[] p = File.ReadAllLines("c:\\galbelix\\scrap.txt")[0].Split('|');   // la ruta como la escribe el programa
         Assert.Equal("EDE010101AB1", p[0]);
         Assert.Equal("claveSAT", p[2]);
@@ -538,6 +580,40 @@ public class CtrlftpTests
         Assert.Equal("12345678a", p[6]);
         Assert.Equal(">EMITIDAS<", p[7]);
         File.Delete(exe);
+        a.Close();
+    }
+
+    // el sustituto de SATCONLIB.exe (stubs/Satconlib): en la ruta que revisa el programa (en Linux "\" es parte del nombre) y en
+    // /galbelix/scrap2022, donde Mono busca "c:\galbelix\scrap2022\SATCONLIB.exe" al arrancarlo
+    static void InstalaScrap()
+    {
+        string exe = Path.Combine(Programa.Datos, "SATCONLIB.exe");
+        if (!File.Exists(exe))
+            System.Diagnostics.Process.Start("mcs", "-out:" + exe + " " + Path.Combine(Programa.Raiz, "stubs", "Satconlib", "SATCONLIB.cs")).WaitForExit();
+        File.Copy(exe, "c:\\galbelix\\scrap2022\\SATCONLIB.exe", true);
+        Directory.CreateDirectory("/galbelix/scrap2022");
+        File.Copy(exe, "/galbelix/scrap2022/SATCONLIB.exe", true);
+    }
+
+    [Fact]
+    public void PideAlScrapDelSatLosRecibidosYLosDeAuditoria()
+    {
+        var a = Abre();
+        InstalaScrap();
+        C<DateTimePicker>(a, "scrapini").Value = new DateTime(2017, 9, 1);
+        C<DateTimePicker>(a, "scrapfin").Value = new DateTime(2017, 9, 30);
+        // Scrap Recibidos (button23) y Scrap Recibidos Auditoria (button33): carpetas que leen button24 y button34
+        foreach (var (boton, carpeta) in new[] { ("button23", "C:\\buzon\\EDE010101AB1\\recibidas\\2017\\9\\"), ("button33", "C:\\buzon\\EDE010101AB1\\recibidas\\2017\\9\\auditoria\\") })
+        {
+            if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true);
+            Vacia();
+            Programa.Respuestas.Enqueue("claveSAT");
+            Boton(a, boton);
+            Espera(a, () => Directory.Exists(carpeta));
+            Assert.True(Directory.Exists(carpeta), boton);
+            Assert.Equal("claveSAT", File.ReadAllLines("c:\\galbelix\\scrap.txt")[0].Split('|')[2]);
+        }
+        File.Delete("c:\\galbelix\\scrap2022\\SATCONLIB.exe");
         a.Close();
     }
 
@@ -690,6 +766,8 @@ public class CtrlftpTests
         Assert.Equal(145.0, (double)ada.Single(r => r["UUID"].ToString() == enAmbos)["pago"]);
         Assert.Same(ok, sat.Single(r => r["UUID"].ToString() == enAmbos)["status"]);
         Assert.NotSame(ok, sat.Single(r => r["UUID"].ToString() == soloSat)["status"]);
+        Boton(a, "button35");   // cierra el reporte
+        Assert.False(C<Panel>(a, "panel5").Visible);
         a.Close();
     }
 
@@ -765,6 +843,79 @@ public class CtrlftpTests
         Programa.Respuestas.Enqueue("TR-7806");
         Clic(a, "porFacturaToolStripMenuItem");
         Assert.Equal(new[] { uuid }, Uuids(C<DataGridView>(a, "directo")));
+        a.Close();
+    }
+
+    // un xml que bajo el scrap: en la carpeta, que el programa lista, y con el nombre que Mono le da al listarla (carpeta + "\" + archivo)
+    static void Bajado(string xml, string carpeta)
+    {
+        File.Copy(xml, Path.Combine(carpeta, Path.GetFileName(xml)), true);
+        File.Copy(xml, carpeta + "\\" + Path.GetFileName(xml), true);
+    }
+
+    [Fact]
+    public void ComparaLosRecibidosBajadosDelSatConElAda()
+    {
+        string enAda = NuevoUuid(), nuevo = NuevoUuid();
+        var a = Abre();
+        Siembra(enAda, "7921", "FERRETERIA ADA 7921", "x.xml", "07/10/2017");
+        // lo que dejo el scrap de recibidos en C:\buzon\<rfc>\recibidas\2017\7\ (en Linux, "\" es parte del nombre)
+        string carpeta = "C:\\buzon\\EDE010101AB1\\recibidas\\2017\\7\\";
+        if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true);
+        Directory.CreateDirectory(carpeta);
+        foreach (var (u, folio) in new[] { (enAda, "7921"), (nuevo, "7922") })
+            Bajado(Factura(u, folio, "ANO010101AA1", "2017-07-10"), carpeta);
+        C<DateTimePicker>(a, "scrapini").Value = new DateTime(2017, 7, 1);
+        Boton(a, "button24");
+        var t = ((DataTable)C<DataGridView>(a, "gridaudit").DataSource).Rows.Cast<DataRow>().ToList();
+        Assert.Equal("Encontrado..", t.Single(x => x["uuid"].ToString() == enAda)["cheque"]);
+        Assert.Equal("No", t.Single(x => x["uuid"].ToString() == nuevo)["cheque"]);
+        Assert.Equal("7922", t.Single(x => x["uuid"].ToString() == nuevo)["factura"]);
+        a.Close();
+    }
+
+    [Fact]
+    public void ComparaLasEmitidasBajadasDelSatConLosPedidos()
+    {
+        string conXml = NuevoUuid(), sinXml = NuevoUuid();
+        var a = Abre();
+        string carpeta = "C:\\buzon\\EDE010101AB1\\emitidas\\2017\\8\\";
+        if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true);
+        Directory.CreateDirectory(carpeta);
+        Bajado(Factura(conXml, "7911", "EDE010101AB1", "2017-08-10"), carpeta);
+        // pedidos facturados del mes: uno con su xml bajado, otro timbrado sin xml
+        Programa.Sql("insert into pedidos(nopedido,nofactura,precio2,uuid,usuario,fechaalta) values (7911,7911,145,'" + conXml + "','DEMO','08/10/2017')");
+        Programa.Sql("insert into pedidos(nopedido,nofactura,precio2,uuid,usuario,fechaalta) values (7912,7912,300,'" + sinXml + "','DEMO','08/11/2017')");
+        C<DateTimePicker>(a, "scrapini").Value = new DateTime(2017, 8, 1);
+        Boton(a, "button27");
+        var t = C<DataTable>(a, "dtada").Rows.Cast<DataRow>().ToList();
+        var r = t.Single(x => x["uuid"].ToString() == conXml);
+        Assert.Equal("7911", r["fact_evsarel"]);
+        Assert.Equal(145.0, r["monto_polar"]);
+        Assert.Equal(300.0, t.Single(x => x["UUID_polar"].ToString() == sinXml)["monto_polar"]);
+        Assert.Equal("145.00", C<Label>(a, "totalsoft").Text);
+        a.Close();
+    }
+
+    [Fact]
+    public void ConciliaLaCarpetaDeXmlDeUnProveedor()
+    {
+        string uuid = NuevoUuid();
+        var a = Abre();
+        Programa.Sql("insert into prov_nota30(noprov,nombre,rfc) values (79,'TORNILLOS NOTA 7931','NOT010101AA1')");
+        Programa.Sql("insert into orden_compra(nopedido,nocliente,precio2,nofactura,usuario) values (79310,79,145,7931,'nota30')");
+        Programa.Sql("insert into poliza_itemIII(nopoliza,uuid,haber,usuario) values (0,'" + uuid + "',145,'nota30')");   // sin encabezado
+        Programa.Sql("insert into polhd_nota30(referencia,fecha,comentario,debe,haber,tipo,usuario) values ('Pago-7931','01/20/2026','PAGO 7931',145,145,'E','nota30')");
+        string carpeta = Path.Combine(Programa.Datos, "nota30");
+        Directory.CreateDirectory(carpeta);
+        string xml = Path.Combine(carpeta, "f7931.xml");
+        File.Copy(Factura(uuid, "7931", "NOT010101AA1", "2026-01-15"), xml, true);
+        C<TextBox>(a, "pwds").Text = "CPA";
+        EligeCarpeta(carpeta);
+        Boton(a, "button3");
+        string texto = C<RichTextBox>(a, "richTextBox1").Text;
+        Assert.Contains("no existe la provision:79310de:" + xml, texto);
+        Assert.Contains("FACTURA:7931-79310 y Fac:7931", texto);
         a.Close();
     }
 }

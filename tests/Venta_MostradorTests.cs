@@ -24,6 +24,9 @@ public class Venta_MostradorTests : IDisposable
     public void Dispose()
     {
         foreach (var v in Application.OpenForms.OfType<Venta_Mostrador>().ToArray()) v.Dispose();
+        // el saldo de timbres sembrado (0) y la opcion de transporte, que nada guarda ni el login vuelve a poner
+        Programa.Sql("update empresa set timbres=0 where dirdata='DEMO'");
+        milibreria.ftransporte = false;
         System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
     }
 
@@ -38,8 +41,6 @@ public class Venta_MostradorTests : IDisposable
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
         var f = Programa.Entrar();
-        // existencias por almacen encendidas (milibreria.fexis: valor de la sesion que el login aun no llena)
-        milibreria.fexis = true;
         // logotipos de la empresa que los reportes ponen en sus PDF (logo.jpg en tickets, logo2.jpg en la factura)
         foreach (var logo in new[] { "logo.jpg", "logo2.jpg" })
             if (!File.Exists(Archivo(logo)))
@@ -122,6 +123,8 @@ public class Venta_MostradorTests : IDisposable
         Assert.Equal("MXN", C<ComboBox>(v, "moneda").SelectedValue?.ToString());
         Assert.Equal(61, C<DataTable>(v, "dtgrid").Rows.Count);
         Assert.Equal("Alta", C<Label>(v, "modo").Text);
+        // el usuario descuenta del almacen lo que vende (accesos.descxptovta, leido al entrar)
+        Assert.Equal("Si", C<ComboBox>(v, "descalm").Text);
     }
 
     [Fact]
@@ -137,7 +140,22 @@ public class Venta_MostradorTests : IDisposable
         Assert.Equal(75.0, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
     }
 
-    [Fact(Skip = "pasa sola; falla en la corrida completa por datos de otras pruebas (por revisar)")]
+    [Fact]
+    public void ModificarServiciosQuitaElRenglonYRecalcula()
+    {
+        var v = Abre();
+        string uno = Articulo(10, 25), dos = Articulo(10, 7);
+        Captura(v, "3*" + uno);
+        Captura(v, "2*" + dos);
+        C<Label>(v, "nopartida").Text = "1";
+        Menu(v, "modificarServiciosToolStripMenuItem");
+        var dt = C<DataTable>(v, "dtgrid");
+        Assert.Equal("TORNILLO " + dos, dt.Rows[0]["Descripcion"].ToString());
+        Assert.Equal("", dt.Rows[1]["Descripcion"].ToString());
+        Assert.Equal(14.0, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
+    }
+
+    [Fact]
     public void GrabaVentaConPedidoExistenciaYKardex()
     {
         var v = Abre();
@@ -145,13 +163,13 @@ public class Venta_MostradorTests : IDisposable
         Captura(v, "2*" + codigo);
         string factura = Vende(v, "100");
         Assert.True(milibreria.retornanumero(factura) > 0, UltimoMensaje());
-        var p = Programa.Sql("select * from pedidos where nofactura=" + factura + " and usuario='DEMO'");
+        var p = Programa.Sql("select * from pedidos where codigo='" + codigo + "'");
         Assert.True(p.Rows.Count == 1, string.Join("|", Programa.Mensajes));
         Assert.Equal("PUE", p.Rows[0]["metodopago"].ToString());
         Assert.Equal("01", p.Rows[0]["formapago"].ToString());
         Assert.Equal(50.0, Convert.ToDouble(p.Rows[0]["precio2"]));
         Assert.Equal(8.0, Convert.ToDouble(Programa.Sql("select existencia from articul_almacen where codigo='" + codigo + "'").Rows[0][0]));
-        Assert.Single(Programa.Sql("select * from movimiento_articul where movi='PTOV' and pedido=" + factura).Rows);
+        Assert.Single(Programa.Sql("select * from movimiento_articul m join articul_almacen a on a.idarticul=m.idarticul where m.movi='PTOV' and a.codigo='" + codigo + "'").Rows);
         var fp = Programa.Sql("select * from formapago_ptovta where nopedido=" + p.Rows[0]["nopedido"]);
         Assert.Equal(100.0, Convert.ToDouble(fp.Rows[0]["efectivo"]));
     }
@@ -184,6 +202,7 @@ public class Venta_MostradorTests : IDisposable
         var v = Abre();
         string factura = VentaGrabada(v, out _);
         CuentaDeCaja();
+        C<TextBox>(v, "toemail").Text = "cliente@demo.example";
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Abriendo(() => Menu(v, "timbrarToolStripMenuItem"));
         var p = Programa.Sql("select uuid,timbrado,metodopago,formapago from pedidos where nofactura=" + factura).Rows[0];
@@ -197,6 +216,38 @@ public class Venta_MostradorTests : IDisposable
         Assert.Contains("UUID=\"" + p["uuid"] + "\"", File.ReadAllText(Archivo(nombre + ".xml")));
         Assert.True(File.Exists(Archivo(nombre + ".pdf")));
         Assert.Equal(p["uuid"].ToString(), C<Label>(v, "UUID").Text);
+        // el correo al cliente con el PDF y el XML (bajo Mono el visor del PDF corta el envio que sigue al timbrado: se manda por su menu)
+        // en el buzon del sustituto de SMTP
+        Menu(v, "timbreToolStripMenuItem");
+        Assert.True(Directory.GetFiles(Path.Combine(Programa.Datos, "correo"), "*.eml").Select(File.ReadAllText)
+            .Any(m => m.Contains("cliente@demo.example") && m.Contains("Factura electronica " + factura) && m.Contains(nombre + ".xml")), string.Join("|", Programa.Mensajes));
+        // Reportes > Factura: el PDF otra vez desde el XML timbrado
+        File.Delete(Archivo(nombre + ".pdf"));
+        Abriendo(() => Menu(v, "facturaToolStripMenuItem1"));
+        Assert.True(File.Exists(Archivo(nombre + ".pdf")), string.Join("|", Programa.Mensajes));
+        // Recuperar XML: el CFDI timbrado otra vez del PAC
+        File.Delete(Archivo(nombre + ".xml"));
+        C<Label>(v, "quuid").Text = p["uuid"].ToString();
+        C<Label>(v, "qseries").Text = "A";
+        C<Label>(v, "qfaces").Text = factura;
+        Programa.Llama(v, "button14_Click");
+        Assert.Contains("UUID=\"" + p["uuid"] + "\"", File.ReadAllText(Archivo(nombre + ".xml")));
+    }
+
+    [Fact]
+    public void TimbraConPdfDeTransporte()
+    {
+        Programa.Sql("update empresa set timbres=5 where dirdata='DEMO'");
+        var v = Abre();
+        // empresa de transporte: opcion de la sesion que ninguna tabla guarda
+        milibreria.ftransporte = true;
+        string factura = VentaGrabada(v, out _);
+        CuentaDeCaja();
+        string pdf = Archivo("A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf");
+        File.Delete(pdf);
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Abriendo(() => Menu(v, "timbrarToolStripMenuItem"));
+        Assert.True(File.Exists(pdf), string.Join("|", Programa.Mensajes));
     }
 
     [Fact]
@@ -212,46 +263,112 @@ public class Venta_MostradorTests : IDisposable
         Assert.Single(Programa.Sql("select * from movimiento_articul m join articul_almacen a on a.idarticul=m.idarticul where m.movi='CAN' and a.codigo='" + codigo + "'").Rows);
     }
 
-    [Fact(Skip = "pasa sola; falla en la corrida completa por datos de otras pruebas (por revisar)")]
+    [Fact]
     public void CancelaCfdiTimbradoConElPac()
     {
         Programa.Sql("update empresa set timbres=5 where dirdata='DEMO'");
         var v = Abre();
-        string factura = VentaGrabada(v, out _);
+        string codigo;
+        string factura = VentaGrabada(v, out codigo);
         CuentaDeCaja();
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Abriendo(() => Menu(v, "timbrarToolStripMenuItem"));
+        string acuse = Archivo("AAcuseCancelacion" + string.Format("{0:000000}", Convert.ToInt32(factura)));
+        File.Delete(acuse + ".txt");
+        File.Delete(acuse + ".XML");
         Programa.Respuestas.Enqueue("<CANCEL_PASSWORD>");
         Menu(v, "cancelarTimbreToolStripMenuItem");
         Assert.True(C<GroupBox>(v, "groupBox1").Visible);
         Programa.Llama(v, "button1_Click");
         Assert.True(string.Join("|", Programa.Mensajes).Contains("Cancelacion exitosa"), string.Join("|", Programa.Mensajes));
-        Assert.Equal("C", Programa.Sql("select timbrado from pedidos where nofactura=" + factura).Rows[0][0].ToString());
+        Assert.Equal("C", Programa.Sql("select timbrado from pedidos where codigo='" + codigo + "'").Rows[0][0].ToString());
         Assert.Equal(3, Convert.ToInt32(Programa.Sql("select timbres from empresa where dirdata='DEMO'").Rows[0][0]));
-        Assert.True(File.Exists(Archivo("AAcuseCancelacion" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".txt")));
+        Assert.True(File.Exists(acuse + ".txt"));
+        // Recepcion Acuse: el acuse de cancelacion del PAC
+        Menu(v, "recepcionAcuseToolStripMenuItem");
+        Assert.Contains(C<Label>(v, "UUID").Text, File.ReadAllText(acuse + ".XML"));
     }
 
-    [Fact(Skip = "pasa sola; falla en la corrida completa por datos de otras pruebas (por revisar)")]
+    [Fact]
     public void ImprimeRemisionYReportes()
     {
         var v = Abre();
         string factura = VentaGrabada(v, out _);
+        string pdf = Archivo("A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf");
+        File.Delete(pdf);
         Abriendo(() => Menu(v, "remisionToolStripMenuItem2"));
-        Assert.True(File.Exists(Archivo("A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf")));
+        Assert.True(File.Exists(pdf), string.Join("|", Programa.Mensajes));
         File.Delete(Archivo("vtadia.pdf"));
         Abriendo(() => Menu(v, "sucursalToolStripMenuItem1"));
         Assert.True(File.Exists(Archivo("vtadia.pdf")));
         File.Delete(Archivo("relacion.pdf"));
         Abriendo(() => Menu(v, "generalToolStripMenuItem"));
         Assert.True(File.Exists(Archivo("relacion.pdf")));
+        // ventas por fecha (del dia) y por cliente, en sus rejillas
+        Programa.Llama(v, "button4_Click");
+        Assert.Contains(C<DataGridView>(v, "gridpedidos").Rows.Cast<DataGridViewRow>(), r => r.Cells["nofactura"].Value?.ToString() == factura);
+        C<ComboBox>(v, "comboBox1").Text = "A VENTA DE MOSTRADOR";
+        Programa.Llama(v, "button10_Click");
+        Assert.Contains(C<DataGridView>(v, "dataGridView1").Rows.Cast<DataGridViewRow>(), r => r.Cells["nofactura"].Value?.ToString() == factura);
+    }
+
+    [Fact]
+    public void CotizacionNoDescuentaYSeImprimeConComentario()
+    {
+        var v = Abre();
+        string codigo = Articulo(10, 25);
+        C<CheckBox>(v, "cotizacion").Checked = true;
+        Captura(v, "2*" + codigo);
+        string factura = Vende(v, "100");
+        Assert.Equal(10.0, Convert.ToDouble(Programa.Sql("select existencia from articul_almacen where codigo='" + codigo + "'").Rows[0][0]));
+        string pdf = Archivo("A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf");
+        File.Delete(pdf);
+        Programa.Respuestas.Enqueue("Precios por 15 dias");
+        Abriendo(() => Menu(v, "cotizacionToolStripMenuItem1"));
+        Assert.True(File.Exists(pdf), string.Join("|", Programa.Mensajes));
+    }
+
+    // el ticket va a la impresora de la maquina: la impresora PDF de CUPS (cups-pdf, ~/PDF; stubs/servicios.sh)
+    [Fact]
+    public void TicketSaleEnLaImpresora()
+    {
+        var v = Abre();
+        string codigo;
+        VentaGrabada(v, out codigo);
+        // impresora de tickets en esta caja (App.config impresionptovta, leido al entrar)
+        milibreria.impresionptovta = "Si";
+        var salida = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"));
+        DateTime antes = DateTime.Now.AddSeconds(-1);
+        Menu(v, "ticketToolStripMenuItem");
+        string texto = "";
+        for (int i = 0; i < 100 && !texto.Contains("TORNILLO " + codigo); i++)
+        {
+            System.Threading.Thread.Sleep(200);
+            salida.Refresh();
+            foreach (var f in salida.Exists ? salida.GetFiles("*.pdf").Where(x => x.LastWriteTime >= antes) : new FileInfo[0])
+                try { texto += string.Concat(System.Text.RegularExpressions.Regex.Matches(System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(f.FullName).GetPageContent(1)), @"\(([^)]*)\)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value)); }
+                catch (IOException) { }
+        }
+        Assert.Contains("TORNILLO " + codigo, texto);
+    }
+
+    [Fact]
+    public void ArticulosConContrasenaAbreProduc()
+    {
+        var v = Abre();
+        Programa.Respuestas.Enqueue("PASSWORD_PLACEHOLDER");
+        Menu(v, "articulosToolStripMenuItem1");
+        var p = Application.OpenForms.OfType<produc>().Single();
+        p.Dispose();
     }
 
     [Fact]
     public void RecargaUnaVenta()
     {
         var v = Abre();
-        string factura = VentaGrabada(v, out _);
-        string pedido = Programa.Sql("select nopedido from pedidos where nofactura=" + factura).Rows[0][0].ToString();
+        string codigo;
+        string factura = VentaGrabada(v, out codigo);
+        string pedido = Programa.Sql("select nopedido from pedidos where codigo='" + codigo + "'").Rows[0][0].ToString();
         Menu(v, "refrescarToolStripMenuItem");
         Assert.Equal("0", C<TextBox>(v, "factura").Text);
         C<Label>(v, "label56").Text = pedido;
@@ -261,20 +378,18 @@ public class Venta_MostradorTests : IDisposable
         Assert.Equal(50.0, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
     }
 
-    [Fact(Skip = "la bascula (stubs/Bascula) necesita LD_PRELOAD de lineas.so en el proceso de las pruebas")]
+    [Fact]
     public void BasculaDaLaCantidad()
     {
         // Mono abre un SerialPort solo si puede poner las lineas DTR/RTS: en el pseudoterminal de la bascula eso lo contesta
-        // stubs/Bascula/lineas.so, cargada con LD_PRELOAD en el proceso de las pruebas (README)
-        Assert.Contains("lineas.so", Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "");
+        // stubs/Bascula/lineas.so, cargada con LD_PRELOAD en el proceso de las pruebas (tests.csproj)
         var v = Abre();
-        string archivo = Path.Combine(Programa.Datos, "bascula" + (++cuenta));
-        var p = System.Diagnostics.Process.Start("/usr/bin/python3", "\"" + Path.Combine(Programa.Raiz, "stubs", "Bascula", "bascula.py") + "\" \"" + archivo + "\" 2.345");
+        string puerto = Path.Combine(Programa.Datos, "COM" + (++cuenta));
+        var p = System.Diagnostics.Process.Start("/usr/bin/python3", "\"" + Path.Combine(Programa.Raiz, "stubs", "Bascula", "bascula.py") + "\" \"" + puerto + "\" 2.345");
         try
         {
-            for (int i = 0; i < 50 && !File.Exists(archivo); i++) System.Threading.Thread.Sleep(100);
-            milibreria.UsoBascula = "Si";
-            Programa.Respuestas.Enqueue(File.ReadAllText(archivo));
+            for (int i = 0; i < 50 && !File.Exists(puerto); i++) System.Threading.Thread.Sleep(100);
+            Programa.Respuestas.Enqueue(puerto);
             Menu(v, "basculaToolStripMenuItem");
             var cantidad = C<TextBox>(v, "cantidad");
             for (int i = 0; i < 50 && cantidad.Text != "2.345"; i++) { System.Threading.Thread.Sleep(100); Application.DoEvents(); }
@@ -313,8 +428,24 @@ public class Venta_MostradorTests : IDisposable
         Programa.Llama(v, "button11_Click");
         Assert.True(C<Panel>(v, "panel3").Enabled);
         C<TextBox>(v, "tsubt").Text = "Gracias por su compra";
-        Programa.Llama(v, "button13_Click");
-        Assert.Equal("Gracias por su compra", Programa.Sql("select comentaticket from accesos where nick='admin'", "C333417_consolida").Rows[0][0].ToString());
+        C<ComboBox>(v, "changep").Text = "SI";
+        C<ComboBox>(v, "introgrid").Text = "NO";
+        C<ComboBox>(v, "noalta").Text = "S";
+        try
+        {
+            Programa.Llama(v, "button13_Click");
+            Assert.Equal("Gracias por su compra", Programa.Sql("select comentaticket from accesos where nick='admin'", "C333417_consolida").Rows[0][0].ToString());
+            // la configuracion vale al entrar otra vez al sistema
+            v = Abre();
+            Assert.Equal("SI", C<ComboBox>(v, "changep").Text);
+            Assert.True(C<CheckBox>(v, "changeprice").Enabled);
+            Assert.Equal("NO", C<ComboBox>(v, "introgrid").Text);
+            Assert.Equal("S", milibreria.noalta_despuesgrabar);
+        }
+        finally
+        {
+            Programa.Sql("update accesos set comentaticket=null,empresa=null,cambioprecios=null,botonptovta=null,despuesventa_altaauto=null where nick='admin'", "C333417_consolida");
+        }
     }
 
     [Fact]

@@ -3,7 +3,8 @@
 // c:\galbelix\scrap.txt (RFC|empresa|contraseña SAT|desde|hasta|archivo PFX|contraseña PFX|>EMITIDAS< o >RECIBIDAS<[Auditoria&]),
 // crea la carpeta donde el programa busca los XML (C:\buzon\<RFC>\<emitidas|recibidas>\<año>\<mes>\[auditoria\]) y anota la petición
 // en c:\galbelix\scrap2022\scrap.log. No baja ningún XML. Las rutas son las del programa (en Linux, nombres con "\" en la
-// carpeta de trabajo). Se compila con: mcs -out:SATCONLIB.exe SATCONLIB.cs y va en c:\galbelix\scrap2022\SATCONLIB.exe.
+// carpeta de trabajo). Se compila con: mcs -out:SATCONLIB.exe SATCONLIB.cs y va en c:\galbelix\scrap2022\SATCONLIB.exe (el
+// archivo que el programa revisa) y en /galbelix/scrap2022/SATCONLIB.exe (el que Mono arranca para esa ruta: quita "c:" y cambia "\" por "/").
 using System;
 using System.IO;
 
