@@ -390,7 +390,7 @@ namespace test2
                         {
                             System.Xml.XmlDocument xmld2;
                             xmld2 = new System.Xml.XmlDocument();
-                            xmld2.Load(vexiste);
+                            xmld2.LoadXml(File.ReadAllText(vexiste));
                             System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
                             SifeiVer33Produccion.SIFEIService Sifei = new SifeiVer33Produccion.SIFEIService();
                             Comprimir(factura.Text, milibreria.SerieEmpresa, vexiste);
@@ -439,6 +439,7 @@ namespace test2
                     }
                     txtlog.Flush();
                 }
+                txtlog.Close();
                 MessageBox.Show("PROCESO TERMINADO, SI REQUIERES QUE SEA REGISTADO A CONTABILIDAD DE INMEDIATO DEBERAS DE ABRIR LA CEJA DE POLIZA Y GENERA LA POLIZA.....");
                 if (nohuboerror == false)
                 {

@@ -248,7 +248,7 @@ private void button38_Click( object sender, EventArgs e )
     if (f.Rows.Count > 0)
     {
         string url = string.Format( "ftp://{0}", elservidor );
-        url = url + "/evsarel.net/wwwroot/lema/nomina/" + tnum.Text;
+        url = url + "/evsarel.net/wwwroot/lema/nomina/" + tnum.Text + "/NOMINA";
         this.Enabled = false;
 
         string sourcePath = "";

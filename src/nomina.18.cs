@@ -456,7 +456,7 @@ public partial class nomina : System.Windows.Forms.Form
         if (dataTable.Rows.Count > 0)
         {
             num2 = num / milibreria.retornanumero(dataTable.Rows[0]["cuanto"].ToString());
-            dataTable = milibreria.readdataset("SELECT * FROM nom_excepciones where usuario='" + sqltexto(milibreria.Usuario) + "' and fecha_ini='" + sqltexto(text) + "' and fecha_fin='" + sqltexto(text2) + "'", "nom_excepciones");
+            dataTable = milibreria.readdataset("SELECT *, sneto as cuanto FROM nom_excepciones where usuario='" + sqltexto(milibreria.Usuario) + "' and fecha_ini='" + sqltexto(text) + "' and fecha_fin='" + sqltexto(text2) + "'", "nom_excepciones");
             checked
             {
                 for (int i = 0; i < dataTable.Rows.Count; i++)

@@ -20,21 +20,29 @@ namespace test2
             milibreria.DescomprimirXml(respuesta, archivoxml);
         }
 
-        // las rutas del programa van con '\\'; en Linux (Mono) el XML del recibo se escribe y se vuelve a leer por URI:
-        // con '/' el archivo y el URI son el mismo
-        private static string ruta(string r)
-        {
-            return Path.DirectorySeparatorChar == '/' ? r.Replace('\\', '/') : r;
-        }
-
+        // baja por FTP <server><rutadestino>/<nombredestino> a <origen>\<nombredestino>
         private static bool DisplayFileFromServer(string server, string user, string pass, string origen, string rutadestino, string nombredestino)
         {
-            return Form1.DisplayFileFromServer(server, user, pass, origen, rutadestino, nombredestino);
+            try
+            {
+                Directory.CreateDirectory(origen);
+                using (System.Net.WebClient cliente = new System.Net.WebClient())
+                {
+                    cliente.Credentials = new System.Net.NetworkCredential(user, pass);
+                    cliente.DownloadFile(server + rutadestino + "/" + nombredestino, origen + "\\" + nombredestino);
+                }
+                return true;
+            }
+            catch (System.Net.WebException)
+            {
+                MessageBox.Show("Cuidado el proceso de respaldo no funciona..");
+                return false;
+            }
         }
 
         private static MemoryStream FileToMemory(string filename)
         {
-            return new MemoryStream(File.ReadAllBytes(File.Exists(filename) ? filename : ruta(filename)));
+            return new MemoryStream(File.ReadAllBytes(filename));
         }
 
         // termina el calculo: muestra lo calculado del periodo y el boton para grabarlo
@@ -115,7 +123,8 @@ namespace test2
 
         // aguinaldo de un empleado por sus dias (monto: los dias de aguinaldo, nocant de la incidencia) a su salario diario:
         // exento hasta 30 UMA, el resto gravado con ISR de la tabla mensual del año.
-        // "no": solo calcula la incidencia (nvototal, lgravado, lexcento); "todos": lo deja en nom_empleados_calc para timbrar.
+        // "no": solo calcula la incidencia (nvototal, lgravado, lexcento); "todos": lo deja en nom_empleados_calc para timbrar
+        // (sin UUID: la copia de nom_empleados trae en uuid el gafete del empleado).
         private void paracalcularaguinaldo(string num_empleado, string modo, string todos, double monto)
         {
             DataTable dt = new DataTable();
@@ -138,7 +147,7 @@ namespace test2
             DataTable tarifa = milibreria.readdataset2("select * from nom_table_subsidio where " + gravado.ToString() + " between base and ls and periodo='" + year + "' and tipobase='MES'", "nom_table_subsidio", 2);
             if (gravado > 0 && tarifa.Rows.Count > 0)
                 isr = Math.Round((gravado - milibreria.retornanumero(tarifa.Rows[0]["BASE"].ToString())) * milibreria.retornanumero(tarifa.Rows[0]["PORCENTUAL"].ToString()) / 100.0 + milibreria.retornanumero(tarifa.Rows[0]["CF"].ToString()), 2);
-            milibreria.actualiza("update nom_empleados_calc set sdn=" + total.ToString() + ",invalidez=" + exento.ToString() + ",cesentia=" + gravado.ToString() + ",isrcalculado=" + isr.ToString() + ",cisr=" + isr.ToString() + ",sneto=" + Math.Round(total - isr, 2).ToString() + " where usuario='" + textosql(milibreria.Usuario) + "' and num_empleado=" + num_empleado, "nom_empleados_calc");
+            milibreria.actualiza("update nom_empleados_calc set sdn=" + total.ToString() + ",invalidez=" + exento.ToString() + ",cesentia=" + gravado.ToString() + ",isrcalculado=" + isr.ToString() + ",cisr=" + isr.ToString() + ",sneto=" + Math.Round(total - isr, 2).ToString() + ",uuid=null where usuario='" + textosql(milibreria.Usuario) + "' and num_empleado=" + num_empleado, "nom_empleados_calc");
         }
     }
 }

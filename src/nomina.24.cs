@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Web.Services.Protocols;
@@ -14,459 +12,196 @@ namespace test2
         // en nom_empleados_historia y sus percepciones/deducciones (nom_percepciones, nom_deducciones)
         private void crearcfdi(string versiones, string esaguinaldo)
         {
-            int ub;
             string vnom = "c:\\galbelix\\nom_RFC_.txt";
-            StreamWriter txtlog = File.CreateText(vnom);
-            Boolean nohuboerror = false;
-
+            bool nohuboerror = false;
             rutinamodule2.Module2.esnomina = true;
-
-
-            int i;
-            double vsueldoantespeciales = 0;
-            double vsueldogravables = 0;
-            double vsueldogravables2 = 0;
-            double vinfonavit = 0;
-            double vsubsidiocausado = 0;
-            double vsubsidiopagado = 0;
-            double psubsidioisr = 0;
-            double pcsubempleo = 0;
-            double prisrdeterminado = 0;
-            double vsdm = 0;
-            double vsdt = 0;
-            double vspt = 0;
-            double vcis = 0;
-            double prdtp = 0;
-            double vabono_neto = 0;
-            double vcp = 0;
-            double PvISRaCargo = 0;
-            int xn;
-            int h;
-            int vexento = 0;
-            string vrazon = "";
-            string vsan4 = "";
-            string email = "";
-            string vexiste = "";
-            string vmonto = "";
-            string vtimbrado = "";
-            string vtelefono = "NO";
-            string vsneto = "";
-            string vperiocidad = "";
-            string estado = "";
-            DataTable mydataset = new DataTable();
-            DataTable mydatasetexcepciones = new DataTable();
-            string myfields = "";
-            string mytable = "";
-            int vano = 0;
-            vano = Convert.ToDateTime(perinical.Text).Year;
-            string vfiltromatriz = "nom_empleados_historia";
-            vfiltromatriz = "nom_empleados_calc";
-            if (esaguinaldo == "SI")
-            {
-                rutinamodule2.Module2.tiponomina = "E";
-            }
-            else
-            {
-                rutinamodule2.Module2.tiponomina = "O";
-            }
-
-            Application.DoEvents();
+            rutinamodule2.Module2.tiponomina = esaguinaldo == "SI" ? "E" : "O";
             milibreria.eliminadatos("delete nom_empleados_calc");
-            Application.DoEvents();
-            
-            string vfechaperiodo = perinical.Text;
-            milibreria.checafechamex(vfechaperiodo);
-            vfechaperiodo = milibreria.fechamex;
-            milibreria.insertaregistro("Insert into nom_empleados_calc select * from nom_empleados_historia where periocidad='" + textosql(comboBox3.Text) + "' and usuario='" + textosql(milibreria.Usuario) + "' and (uuid is null or len(uuid)=0) and fecha_ini='" + textosql(vfechaperiodo) + "'");
-
-            Application.DoEvents();
-
+            milibreria.checafechamex(perinical.Text);
+            string vfechaperiodo = milibreria.fechamex;
+            string periodo = "usuario='" + textosql(milibreria.Usuario) + "' and fecha_ini='" + textosql(vfechaperiodo) + "'";
+            milibreria.insertaregistro("Insert into nom_empleados_calc select * from nom_empleados_historia where periocidad='" + textosql(comboBox3.Text) + "' and " + periodo + " and (uuid is null or len(uuid)=0)");
             DataTable myrecord = milibreria.readdataset("select * from nom_empleados_calc where fecha_ini='" + textosql(vfechaperiodo) + "' and (uuid is null or len(uuid)=0) order by nombre", "nom_empleados_calc");
-
-            int xnrecord = myrecord.Rows.Count;
-            if (xnrecord > 0)
+            if (myrecord.Rows.Count == 0)
             {
-                for (i = 0; i <= xnrecord - 1; i++)
+                MessageBox.Show("no hay informacion para procesar. ");
+                return;
+            }
+            using (StreamWriter txtlog = File.CreateText(vnom))
+            {
+                for (int i = 0; i < myrecord.Rows.Count; i++)
                 {
-
-                    mydataset = milibreria.readdataset("select * from empresa where  usuario='" + textosql(milibreria.Usuario) + "'", "empresa");
-                    if (mydataset.Rows.Count > 0)
-                    {
-                        rutinamodule2.Module2.EmpleadoRegistroPatronal = myrecord.Rows[i]["regpatron"].ToString();
-                    }
-                    else
+                    DataRow r = myrecord.Rows[i];
+                    if (milibreria.readdataset("select * from empresa where  usuario='" + textosql(milibreria.Usuario) + "'", "empresa").Rows.Count == 0)
                     {
                         MessageBox.Show("Cuidado no existe el registro patronal...");
                         return;
                     }
-                    mydataset.Dispose();
-                    Application.DoEvents();
-
-                    mydataset = milibreria.readdataset2("select codigo,descripcion from c_PeriodicidadPago where descripcion='" + textosql(myrecord.Rows[i]["periocidad"].ToString()) + "'", "c_PeriodicidadPago", 2);
-                    if (mydataset.Rows.Count > 0)
+                    rutinamodule2.Module2.EmpleadoRegistroPatronal = r["regpatron"].ToString();
+                    DataTable mydataset = milibreria.readdataset2("select codigo,descripcion from c_PeriodicidadPago where descripcion='" + textosql(r["periocidad"].ToString()) + "'", "c_PeriodicidadPago", 2);
+                    if (mydataset.Rows.Count == 0)
                     {
-                        vperiocidad = mydataset.Rows[0]["codigo"].ToString();
-                    }
-                    else
-                    {
-                        MessageBox.Show("Cuidado no existe periocidad en el empleado..." + myrecord.Rows[i]["num_empleado"].ToString());
-                        vperiocidad = "02";
+                        MessageBox.Show("Cuidado no existe periocidad en el empleado..." + r["num_empleado"].ToString());
                         return;
                     }
-                    mydataset.Dispose();
+                    string vperiocidad = mydataset.Rows[0]["codigo"].ToString();
+                    mydataset = milibreria.readdataset2("SELECT edo,estado FROM estados where upper(estado)='" + textosql(r["estado"].ToString().ToUpper()) + "'", "estados", 2);
+                    string estado = mydataset.Rows.Count > 0 ? mydataset.Rows[0]["edo"].ToString() : "QUE";
+                    string vexiste = milibreria.quitarnulos(r["timbrado"].ToString());
+                    if (vexiste != "" && vexiste != "No" && vexiste != "C") continue;
 
-                    mydataset = milibreria.readdataset2("SELECT edo,estado FROM estados where upper(estado)='" + textosql(myrecord.Rows[i]["estado"].ToString().ToUpper()) + "'", "estados", 2);
-                    if (mydataset.Rows.Count > 0)
+                    factura.Text = Convert.ToString(milibreria.mynumbernomina("mycount_nomina", "", false));
+                    int xn = Convert.ToInt32(r["num_empleado"].ToString());
+                    numeroempleado.Text = Convert.ToString(xn);
+                    if (milibreria.retornanumero(r["sdn"].ToString()) == 0)
                     {
-                        estado = mydataset.Rows[0]["edo"].ToString();
+                        MessageBox.Show("Cuidado primero verifica el monto de sdn en los calculos ");
+                        return;
                     }
+                    // percepciones y deducciones grabadas del periodo, que lee ModuloGenerarCFD2
+                    rutinamodule2.Module2.data_percep = new DataSet();
+                    rutinamodule2.Module2.data_percep.Tables.Add(milibreria.readdataset("select * from nom_percepciones where " + periodo + " and num_empleado=" + xn.ToString(), "nom_percepciones"));
+                    rutinamodule2.Module2.data_percep.Tables[0].TableName = "nom_percepciones";
+                    rutinamodule2.Module2.data_deduc = new DataSet();
+                    rutinamodule2.Module2.data_deduc.Tables.Add(milibreria.readdataset("select * from nom_deducciones where " + periodo + " and num_empleado=" + xn.ToString(), "nom_deducciones"));
+                    rutinamodule2.Module2.data_deduc.Tables[0].TableName = "nom_deducciones";
+                    double vcp = 0, vtotdeducciones = 0;
+                    foreach (DataRow vper in rutinamodule2.Module2.data_percep.Tables[0].Rows)
+                        if (!vper["concepto"].ToString().Contains("SUBSIDIO")) vcp += milibreria.retornanumero(vper["grabado"].ToString()) + milibreria.retornanumero(vper["exento"].ToString());
+                    foreach (DataRow vded in rutinamodule2.Module2.data_deduc.Tables[0].Rows)
+                        vtotdeducciones += milibreria.retornanumero(vded["grabado"].ToString()) + milibreria.retornanumero(vded["exento"].ToString());
+                    vcp = Math.Round(vcp, 2);
+                    vtotdeducciones = Math.Round(vtotdeducciones, 2);
+
+                    factshcp.Text = "\\R2" + string.Format("{0:000000}", Convert.ToInt32(factura.Text));
+                    rutinamodule2.Module2.queserie = CboSeries;
+                    Directory.CreateDirectory(directorio);
+                    rutinamodule2.Module2.Cantidad.Clear();
+                    rutinamodule2.Module2.Descripcion.Clear();
+                    rutinamodule2.Module2.Importe.Clear();
+                    rutinamodule2.Module2.ValorUnitario.Clear();
+                    rutinamodule2.Module2.EmpleadoTotalDeducciones = vtotdeducciones.ToString();
+                    rutinamodule2.Module2.EmpleadoTotalPercepciones = vcp.ToString();
+                    rutinamodule2.Module2.SalarioIntegrado = milibreria.retornanumero(r["sdi"].ToString());
+                    rutinamodule2.Module2.EmpleadoTipoRegimen = r["REGIMENCONTRATACION"].ToString();
+                    rutinamodule2.Module2.EmpleadoPuesto = r["PUESTO"].ToString();
+                    rutinamodule2.Module2.EmpleadoTipoContrato = r["TIPOCONTRATO"].ToString();
+                    rutinamodule2.Module2.EmpleadoTipoJornada = r["TIPOJORNADA"].ToString();
+                    rutinamodule2.Module2.EmpleadoPeriocidadPago = esaguinaldo == "SI" ? "99" : r["Periocidad"].ToString();
+                    rutinamodule2.Module2.EmpleadoSalarioBaseCotApor = Math.Round(Convert.ToDouble(r["salariodiario"].ToString()), 2).ToString();
+                    rutinamodule2.Module2.EmpleadoRiesgoPuesto = r["riesgo"].ToString();
+                    rutinamodule2.Module2.EmpleadoCurp = r["CURP"].ToString();
+                    rutinamodule2.Module2.EmpleadoRFC = r["RFC"].ToString();
+                    rutinamodule2.Module2.EmpleadoNumSeguridadSocial = r["IMSS"].ToString();
+                    rutinamodule2.Module2.Visrcalculado = milibreria.retornanumero(r["isrcalculado"].ToString());
+                    rutinamodule2.Module2.EmpleadoSindicalizado = r["sindicalizado"].ToString();
+                    rutinamodule2.Module2.EmpleadoClaveEntFed = estado;
+                    rutinamodule2.Module2.LugarDeExpedicion = r["cp"].ToString();
+                    rutinamodule2.Module2.NumeroFactura = Convert.ToInt32(factura.Text);
+                    rutinamodule2.Module2.NumeroCliente = xn;
+                    rutinamodule2.Module2.NumeroSerie = Convert.ToInt32(CboSeries);
+                    rutinamodule2.Module2.Consulta(milibreria.Usuario, factura.Text, vfechaini, vfechafin);
+                    rutinamodule2.Module2.EmpleadoNum = r["NUM_EMPLEADO"].ToString();
+                    rutinamodule2.Module2.EmpleadoNombre = r["NOMBRE"].ToString();
+                    rutinamodule2.Module2.EmpleadoCalle = r["DIRECCION"].ToString();
+                    rutinamodule2.Module2.EmpleadoColonia = r["COLONIA"].ToString();
+                    rutinamodule2.Module2.EmpleadoMunicipio = r["DELEGACION"].ToString();
+                    rutinamodule2.Module2.EmpleadoCiudad = r["CIUDAD"].ToString();
+                    rutinamodule2.Module2.EmpleadoEstado = r["ESTADO"].ToString();
+                    rutinamodule2.Module2.ReceptorDomicilioCp = r["CP"].ToString();
+                    rutinamodule2.Module2.EmpleadoCP = r["CP"].ToString();
+                    rutinamodule2.Module2.EmpleadoFechaInicialPago = string.Format("{0:yyyy-MM-dd}", Convert.ToDateTime(perinical.Text));
+                    rutinamodule2.Module2.EmpleadoFechaFinalPago = string.Format("{0:yyyy-MM-dd}", Convert.ToDateTime(perfin.Text));
+                    rutinamodule2.Module2.EmpleadoNumDiasPagado = string.Format("{0:0.000}", milibreria.retornanumero(r["PAGO"].ToString()));
+                    rutinamodule2.Module2.EmpleadoDepartamento = r["DEPARTAMENTO"].ToString();
+                    rutinamodule2.Module2.EmpleadoFechaInicioLaboral = string.Format("{0:yyyy-MM-dd}", Convert.ToDateTime(r["FECHA_ALTA"].ToString()));
+                    periocidad.Text = vperiocidad;
+                    rutinamodule2.Module2.MetodoDePago = cbometodo.SelectedValue.ToString();
+                    rutinamodule2.Module2.IngresosOtros = Math.Round(milibreria.retornanumero(r["csubempleo"].ToString()), 2);
+                    rutinamodule2.Module2.SubsidioPagado = Math.Min(Math.Round(milibreria.retornanumero(r["cisr"].ToString()), 2), 0);
+                    rutinamodule2.Module2.MotivoDescuento = "DEDUCCIONES NOMINA";
+                    rutinamodule2.Module2.MonedaPago = cbomoneda.Text;
+                    rutinamodule2.Module2.FormaDePago = cboformapago.Text;
+                    if (milibreria.retornanumero(r["cisr"].ToString()) > 0)
+                        rutinamodule2.Module2.SubtotalFactura = vcp;
                     else
+                        rutinamodule2.Module2.SubtotalFactura = vcp + Math.Round(milibreria.retornanumero(r["pensionados"].ToString()), 2) - Math.Round(milibreria.retornanumero(r["isrcalculado"].ToString()), 2);
+                    rutinamodule2.Module2.DescuentoFactura = vtotdeducciones;
+                    rutinamodule2.Module2.IvaFactura = 0;
+                    rutinamodule2.Module2.TotalFactura = rutinamodule2.Module2.SubtotalFactura - rutinamodule2.Module2.DescuentoFactura;
+                    rutinamodule2.Module2.PorcentajeIva = 0;
+                    rutinamodule2.Module2.RetencionIva = 0;
+                    rutinamodule2.Module2.TasaRetencionIva = 0;
+                    rutinamodule2.Module2.RetencionIsr = 0;
+                    rutinamodule2.Module2.TasaRetencionIsr = 0;
+                    rutinamodule2.Module2.EmpleadoFechaPago = string.Format("{0:yyyy-MM-dd}", Convert.ToDateTime(r["fechapago"].ToString()));
+                    rutinamodule2.Module2.EmpleadoCLABE = cbometodo.Text == "TRANSFERENCIA BANCARIA" ? r["clabe"].ToString() : "";
+                    rutinamodule2.Module2.EmpleadoBanco = r["banco"].ToString();
+                    rutinamodule2.Module2.EmpleadoSubsidioCausado = "0";
+                    rutinamodule2.Module2.EmpleadoPersTotExento = milibreria.retornanumero(r["invalidez"].ToString());
+                    rutinamodule2.Module2.EmpleadoPersTotGrabado = milibreria.retornanumero(r["cesentia"].ToString());
+                    rutinamodule2.Module2.EmpleadoPerTotExento = r["invalidez"].ToString();
+                    rutinamodule2.Module2.EmpleadoPerTotGrabado = r["cesentia"].ToString();
+                    rutinamodule2.Module2.EmpleadoDedsTotexento = r["invalidez"].ToString();
+                    rutinamodule2.Module2.EmpleadoDedsTotGrabado = r["cesentia"].ToString();
+                    rutinamodule2.Module2.EmpleadoDedTotexento = r["invalidez"].ToString();
+                    rutinamodule2.Module2.EmpleadoDedTotGrabado = r["cesentia"].ToString();
+                    rutinamodule2.Module2.EmpleadoSueldoNeto = r["sneto"].ToString();
+
+                    string pki = Application.StartupPath + "\\PKI\\" + milibreria.DirDatos + "\\";
+                    rutinamodule2.Module2.filedelcer = pki + rutinamodule2.Module2.CertificadoSelloDigital;
+                    rutinamodule2.Module2.filedelpfx = pki + rutinamodule2.Module2.ArchivoPfx;
+                    rutinamodule2.Module2.filedelkey = pki + rutinamodule2.Module2.LlavePrivada;
+                    rutinamodule2.Module2.filedelsat = @"c:\galbelix\SAT4\" + rutinamodule2.Module2.NOMBRE_XSLT;
+                    Directory.CreateDirectory(directorio + milibreria.DirDatos);
+                    if (!File.Exists(directorio + milibreria.DirDatos + "\\logo.jpg"))
                     {
-                        estado = "QUE";
+                        MessageBox.Show("Cuidado el archivo logo.jpg y logo2.jpg no se localizaron");
+                        return;
                     }
-                    mydataset.Dispose();
-
-                    vexiste = milibreria.quitarnulos(myrecord.Rows[i]["timbrado"].ToString());
-                    if (vexiste == "" || vexiste == "No" || vexiste == "C")
+                    // el certificado, el pfx y la llave que falten se bajan del respaldo
+                    foreach (string uarchivo in new[] { rutinamodule2.Module2.CertificadoSelloDigital, rutinamodule2.Module2.ArchivoPfx, rutinamodule2.Module2.LlavePrivada })
+                        if (!File.Exists(pki + uarchivo))
+                        {
+                            lsubs.Text = "/files.example/backup/" + milibreria.DirDatos;
+                            lsubs.Visible = true;
+                            DisplayFileFromServer("ftp://ftp.files.example", "FTP_USER", "FTP_PASSWORD", dirpki + milibreria.DirDatos, lsubs.Text, uarchivo);
+                        }
+                    string recibo = directorio + milibreria.DirDatos + "\\R2" + string.Format("{0:000000}", Convert.ToInt32(factura.Text));
+                    vexiste = recibo + ".xml";
+                    ModuloGenerarCFD2.CrearCFD2(vexiste, versiones);
+                    rutinamodule2.Module2.esnomina = true;
+                    milibreria.PAC = "Sifei";
+                    System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
+                    SifeiVer33Produccion.SIFEIService Sifei = new SifeiVer33Produccion.SIFEIService();
+                    Comprimir(factura.Text, milibreria.SerieEmpresa, vexiste);
+                    try
                     {
-                        if ((string)myrecord.Rows[i]["fecha_alta"].ToString() == null)
-                        {
-                            MessageBox.Show("Cuidado hay empleados con fecha de alta nulas, no se puede timbrar..");
-                            return;
-                        }
-                        factura.Text = Convert.ToString(milibreria.mynumbernomina("mycount_nomina", "", false));
-
-                        rutinamodule2.Module2.EmpleadoSubsidioCausado = myrecord.Rows[i]["pensionados"].ToString();
-
-
-
-                        xn = Convert.ToInt32(myrecord.Rows[i]["num_empleado"].ToString());
-                        numeroempleado.Text = Convert.ToString(xn);
-
-                        vrazon = myrecord.Rows[i]["nombre"].ToString();
-                        vsneto = myrecord.Rows[i]["sneto"].ToString();
-                        vcis = 0;
-                        if (esaguinaldo != "aguinaldo")
-                        {
-                            if (myrecord.Rows[i]["excep1nom"].ToString() == "AMORTIZACION INFONAVIT")
-                            {
-                                vcis = milibreria.retornanumero(myrecord.Rows[i]["excep1num"].ToString());
-                            }
-                            if (myrecord.Rows[i]["excep2nom"].ToString() == "AMORTIZACION INFONAVIT")
-                            {
-                                vcis = vcis + milibreria.retornanumero(myrecord.Rows[i]["excep2num"].ToString());
-                            }
-                            if (myrecord.Rows[i]["excep3nom"].ToString() == "AMORTIZACION INFONAVIT")
-                            {
-                                vcis = milibreria.retornanumero(myrecord.Rows[i]["excep3num"].ToString());
-                            }
-
-                            if (myrecord.Rows[i]["excep4nom"].ToString() == "AMORTIZACION INFONAVIT")
-                            {
-                                vcis = milibreria.retornanumero(myrecord.Rows[i]["excep4num"].ToString());
-                            }
-                        }
-                        if (vcis < 0)
-                            vcis = vcis * -1;
-
-                        prdtp = milibreria.retornanumero(myrecord.Rows[i]["sdn"].ToString());
-                        if (prdtp == 0)
-                        {
-                            MessageBox.Show("Cuidado primero verifica el monto de sdn en los calculos ");
-                            return;
-                        }
-
-
-                        rutinamodule2.Module2.RetencionIsr = milibreria.retornanumero(myrecord.Rows[i]["cisr"].ToString());
-
-                        vabono_neto = milibreria.retornanumero(myrecord.Rows[i]["cisr"].ToString()) + milibreria.retornanumero(myrecord.Rows[i]["cimss"].ToString());
-                        vabono_neto = 0;
-                        vsdm = milibreria.retornanumero(myrecord.Rows[i]["sdn"].ToString());
-                        vsdt = milibreria.retornanumero(myrecord.Rows[i]["cisr"].ToString());
-
-                        vspt = 0;
-                        vcp = 0;
-
-                        vspt = Math.Round(milibreria.retornanumero(myrecord.Rows[i]["regpatron"].ToString()), 2);
-
-
-                        PvISRaCargo = milibreria.retornanumero(myrecord.Rows[i]["totalexcep_deducible"].ToString());
-                        pcsubempleo = milibreria.retornanumero(myrecord.Rows[i]["csubempleo"].ToString());
-                        // percepciones y deducciones grabadas del periodo, que lee ModuloGenerarCFD2
-                        rutinamodule2.Module2.data_percep = new DataSet();
-                        rutinamodule2.Module2.data_percep.Tables.Add(milibreria.readdataset("select * from nom_percepciones where usuario='" + textosql(milibreria.Usuario) + "' and fecha_ini='" + textosql(vfechaperiodo) + "' and num_empleado=" + xn.ToString(), "nom_percepciones"));
-                        rutinamodule2.Module2.data_percep.Tables[0].TableName = "nom_percepciones";
-                        rutinamodule2.Module2.data_deduc = new DataSet();
-                        rutinamodule2.Module2.data_deduc.Tables.Add(milibreria.readdataset("select * from nom_deducciones where usuario='" + textosql(milibreria.Usuario) + "' and fecha_ini='" + textosql(vfechaperiodo) + "' and num_empleado=" + xn.ToString(), "nom_deducciones"));
-                        rutinamodule2.Module2.data_deduc.Tables[0].TableName = "nom_deducciones";
-
-
-                        vcp = 0;
-                        foreach (DataRow vper in rutinamodule2.Module2.data_percep.Tables[0].Rows)
-                            if (!vper["concepto"].ToString().Contains("SUBSIDIO")) vcp += milibreria.retornanumero(vper["grabado"].ToString()) + milibreria.retornanumero(vper["exento"].ToString());
-                        vcp = Math.Round(vcp, 2);
-
-                        vsueldoantespeciales = PvISRaCargo;
-                        vsueldogravables = pcsubempleo;
-
-                        vsueldogravables2 = 0;
-
-                        psubsidioisr = 0;
-
-                        factshcp.Text = "\\R2" + string.Format("{0:000000}", Convert.ToInt32(factura.Text));
-                        rutinamodule2.Module2.queserie = CboSeries;
-
-                        if (!Directory.Exists(directorio))
-                        {
-                            Directory.CreateDirectory(directorio);
-                        }
-
-                        rutinamodule2.Module2.Cantidad.Clear();
-                        rutinamodule2.Module2.Descripcion.Clear();
-                        rutinamodule2.Module2.Importe.Clear();
-                        rutinamodule2.Module2.ValorUnitario.Clear();
-
-                        double vtotdeducciones = 0;
-                        foreach (DataRow vded in rutinamodule2.Module2.data_deduc.Tables[0].Rows)
-                            vtotdeducciones += milibreria.retornanumero(vded["grabado"].ToString()) + milibreria.retornanumero(vded["exento"].ToString());
-                        rutinamodule2.Module2.EmpleadoTotalDeducciones = Math.Round(vtotdeducciones, 2).ToString();
-                        rutinamodule2.Module2.EmpleadoTotalPercepciones = vcp.ToString();
-                        rutinamodule2.Module2.SalarioIntegrado = milibreria.retornanumero(myrecord.Rows[i]["sdi"].ToString());
-                        rutinamodule2.Module2.EmpleadoTipoRegimen = myrecord.Rows[i]["REGIMENCONTRATACION"].ToString();
-                        rutinamodule2.Module2.EmpleadoPuesto = myrecord.Rows[i]["PUESTO"].ToString();
-
-
-                        rutinamodule2.Module2.EmpleadoTipoContrato = myrecord.Rows[i]["TIPOCONTRATO"].ToString();
-                        rutinamodule2.Module2.EmpleadoTipoJornada = myrecord.Rows[i]["TIPOJORNADA"].ToString();
-
-                        if (esaguinaldo == "SI")
-                        {
-                            rutinamodule2.Module2.EmpleadoPeriocidadPago = "99";
-                        }
-                        else
-                            rutinamodule2.Module2.EmpleadoPeriocidadPago = myrecord.Rows[i]["Periocidad"].ToString();
-                        rutinamodule2.Module2.EmpleadoSalarioBaseCotApor = Math.Round(Convert.ToDouble(myrecord.Rows[i]["salariodiario"].ToString()), 2).ToString();
-
-                        rutinamodule2.Module2.EmpleadoRiesgoPuesto = myrecord.Rows[i]["riesgo"].ToString();
-                        rutinamodule2.Module2.EmpleadoCurp = myrecord.Rows[i]["CURP"].ToString();
-                        rutinamodule2.Module2.EmpleadoRFC = myrecord.Rows[i]["RFC"].ToString();
-                        rutinamodule2.Module2.EmpleadoNumSeguridadSocial = myrecord.Rows[i]["IMSS"].ToString();
-                        rutinamodule2.Module2.Visrcalculado = milibreria.retornanumero(myrecord.Rows[i]["isrcalculado"].ToString());
-
-                        rutinamodule2.Module2.EmpleadoSindicalizado = myrecord.Rows[i]["sindicalizado"].ToString();
-                        rutinamodule2.Module2.EmpleadoClaveEntFed = estado;
-
-                        rutinamodule2.Module2.LugarDeExpedicion = myrecord.Rows[i]["cp"].ToString();
-                        rutinamodule2.Module2.NumeroFactura = Convert.ToInt32(factura.Text);
-                        rutinamodule2.Module2.NumeroCliente = Convert.ToInt32(xn);
-                        rutinamodule2.Module2.NumeroSerie = Convert.ToInt32(CboSeries);
-                        rutinamodule2.Module2.Consulta(milibreria.Usuario, factura.Text, vfechaini, vfechafin);
-
-                        rutinamodule2.Module2.EmpleadoNum = myrecord.Rows[i]["NUM_EMPLEADO"].ToString();
-                        rutinamodule2.Module2.EmpleadoNombre = myrecord.Rows[i]["NOMBRE"].ToString() ;
-                        rutinamodule2.Module2.EmpleadoCalle = myrecord.Rows[i]["DIRECCION"].ToString() ;
-                        rutinamodule2.Module2.EmpleadoColonia = myrecord.Rows[i]["COLONIA"].ToString() ;
-                        rutinamodule2.Module2.EmpleadoMunicipio = myrecord.Rows[i]["DELEGACION"].ToString() ;
-                        rutinamodule2.Module2.EmpleadoCiudad = myrecord.Rows[i]["CIUDAD"].ToString();
-                        rutinamodule2.Module2.EmpleadoEstado = myrecord.Rows[i]["ESTADO"].ToString() ;
-                        rutinamodule2.Module2.ReceptorDomicilioCp = myrecord.Rows[i]["CP"].ToString() ;
-                        rutinamodule2.Module2.EmpleadoCP = myrecord.Rows[i]["CP"].ToString() ;
-                        rutinamodule2.Module2.EmpleadoFechaInicialPago = string.Format("{0:yyyy-MM-dd}", Convert.ToDateTime(perinical.Text));
-                        rutinamodule2.Module2.EmpleadoFechaFinalPago = string.Format("{0:yyyy-MM-dd}", Convert.ToDateTime(perfin.Text));
-                        rutinamodule2.Module2.EmpleadoNumDiasPagado = myrecord.Rows[i]["PAGO"].ToString();
-                        rutinamodule2.Module2.EmpleadoNumDiasPagado = myrecord.Rows[i]["PAGO"].ToString();
-                        rutinamodule2.Module2.EmpleadoNumDiasPagado = string.Format("{0:0.000}", milibreria.retornanumero(rutinamodule2.Module2.EmpleadoNumDiasPagado));
-                        
-                        rutinamodule2.Module2.EmpleadoDepartamento = myrecord.Rows[i]["DEPARTAMENTO"].ToString() ;
-                        rutinamodule2.Module2.EmpleadoCLABE = myrecord.Rows[i]["CLABE"].ToString() ;
-                        rutinamodule2.Module2.EmpleadoBanco = myrecord.Rows[i]["BANCO"].ToString() ;
-                        rutinamodule2.Module2.EmpleadoFechaInicioLaboral = string.Format("{0:yyyy-MM-dd}", Convert.ToDateTime(myrecord.Rows[i]["FECHA_ALTA"].ToString()));
-                        periocidad.Text = vperiocidad;
-                        rutinamodule2.Module2.EmpleadoTipoJornada = myrecord.Rows[i]["tipojornada"].ToString();
-                        
-                        rutinamodule2.Module2.MetodoDePago = cbometodo.SelectedValue.ToString();
-                        rutinamodule2.Module2.IngresosOtros = Math.Round(milibreria.retornanumero(myrecord.Rows[i]["csubempleo"].ToString()), 2);
-                        rutinamodule2.Module2.SubsidioPagado = Math.Round(milibreria.retornanumero(myrecord.Rows[i]["cisr"].ToString()), 2);
-                        if (rutinamodule2.Module2.SubsidioPagado > 0)
-                        {
-                            rutinamodule2.Module2.SubsidioPagado = 0;
-                        }
-
-                        rutinamodule2.Module2.MotivoDescuento = "DEDUCCIONES NOMINA";
-
-                        rutinamodule2.Module2.MonedaPago = cbomoneda.Text;
-                        rutinamodule2.Module2.FormaDePago = cboformapago.Text;
-                        if (milibreria.retornanumero(myrecord.Rows[i]["cisr"].ToString()) > 0)
-                            rutinamodule2.Module2.SubtotalFactura = vcp;
-                        else
-                            rutinamodule2.Module2.SubtotalFactura = vcp + Math.Round(milibreria.retornanumero(myrecord.Rows[i]["pensionados"].ToString()), 2) - Math.Round(milibreria.retornanumero(myrecord.Rows[i]["isrcalculado"].ToString()), 2);
-                        rutinamodule2.Module2.DescuentoFactura = Math.Round(vtotdeducciones, 2);
-
-                        rutinamodule2.Module2.IvaFactura = Convert.ToDouble("0");
-                        rutinamodule2.Module2.TotalFactura = rutinamodule2.Module2.SubtotalFactura - rutinamodule2.Module2.DescuentoFactura;
-                        rutinamodule2.Module2.PorcentajeIva = Convert.ToDouble("0");
-                        rutinamodule2.Module2.RetencionIva = Convert.ToDouble("0");
-                        rutinamodule2.Module2.TasaRetencionIva = Convert.ToDouble("0");
-                        rutinamodule2.Module2.RetencionIsr = Convert.ToDouble("0");
-                        rutinamodule2.Module2.TasaRetencionIsr = Convert.ToDouble("0");
-                        rutinamodule2.Module2.EmpleadoFechaPago = string.Format("{0:yyyy-MM-dd}", Convert.ToDateTime(myrecord.Rows[i]["fechapago"].ToString()));
-                        if (cbometodo.Text == "TRANSFERENCIA BANCARIA")
-                        {
-                            rutinamodule2.Module2.EmpleadoCLABE = myrecord.Rows[i]["clabe"].ToString();
-                        }
-                        else
-                            rutinamodule2.Module2.EmpleadoCLABE = "";
-                        rutinamodule2.Module2.EmpleadoBanco = myrecord.Rows[i]["banco"].ToString();
-
-                        rutinamodule2.Module2.EmpleadoMunicipio = myrecord.Rows[i]["DELEGACION"].ToString();
-                        rutinamodule2.Module2.EmpleadoSubsidioCausado = "0";
-
-                        rutinamodule2.Module2.EmpleadoPersTotExento = milibreria.retornanumero(myrecord.Rows[i]["invalidez"].ToString());
-                        rutinamodule2.Module2.EmpleadoPersTotGrabado = milibreria.retornanumero(myrecord.Rows[i]["cesentia"].ToString());
-                        rutinamodule2.Module2.EmpleadoPerTotExento = myrecord.Rows[i]["invalidez"].ToString();
-                        rutinamodule2.Module2.EmpleadoPerTotGrabado = myrecord.Rows[i]["cesentia"].ToString();
-
-                        rutinamodule2.Module2.EmpleadoDedsTotexento = myrecord.Rows[i]["invalidez"].ToString();
-                        rutinamodule2.Module2.EmpleadoDedsTotGrabado = myrecord.Rows[i]["cesentia"].ToString();
-
-                        rutinamodule2.Module2.EmpleadoDedTotexento = myrecord.Rows[i]["invalidez"].ToString();
-                        rutinamodule2.Module2.EmpleadoDedTotGrabado = myrecord.Rows[i]["cesentia"].ToString();
-
-                        rutinamodule2.Module2.EmpleadoSueldoNeto = vsneto.ToString();
-
-                        rutinamodule2.Module2.filedelcer = ruta(Application.StartupPath + "\\PKI\\" + milibreria.DirDatos + "\\" + rutinamodule2.Module2.CertificadoSelloDigital);
-                        rutinamodule2.Module2.filedelpfx = ruta(Application.StartupPath + "\\PKI\\" + milibreria.DirDatos + "\\" + rutinamodule2.Module2.ArchivoPfx);
-                        rutinamodule2.Module2.filedelkey = ruta(Application.StartupPath + "\\PKI\\" + milibreria.DirDatos + "\\" + rutinamodule2.Module2.LlavePrivada);
-                        rutinamodule2.Module2.filedelsat = @"c:\galbelix\SAT4\" + rutinamodule2.Module2.NOMBRE_XSLT;
-
-                        string vdirectorio3 = directorio + milibreria.DirDatos;
-                        if (!Directory.Exists(vdirectorio3))
-                        {
-                            Directory.CreateDirectory(vdirectorio3);
-                        }
-                        if (!File.Exists(vdirectorio3 + "\\logo.jpg"))
-                        {
-                            MessageBox.Show("Cuidado el archivo logo.jpg y logo2.jpg no se localizaron");
-                            return;
-                        }
-
-                        if (!File.Exists(rutinamodule2.Module2.filedelcer))
-                        {
-                            string ulocalarchivo = "";
-                            ulocalarchivo = dirpki + milibreria.DirDatos;
-                            string uarchivo = rutinamodule2.Module2.CertificadoSelloDigital;
-                            string ureceptor = "/files.example/backup/" + milibreria.DirDatos;
-                            lsubs.Text = ureceptor;
-                            lsubs.Visible = true;
-                            if (DisplayFileFromServer("ftp://ftp.files.example", "FTP_USER", "FTP_PASSWORD", ulocalarchivo, ureceptor, uarchivo))
-                            {
-                                // este descargo el certificado....
-                            }
-                        }
-
-                        if (!File.Exists(rutinamodule2.Module2.filedelpfx))
-                        {
-                            string ulocalarchivo = "";
-                            ulocalarchivo = dirpki + milibreria.DirDatos;
-                            string uarchivo = rutinamodule2.Module2.ArchivoPfx;
-                            string ureceptor = "/files.example/backup/" + milibreria.DirDatos;
-                            lsubs.Text = ureceptor;
-                            lsubs.Visible = true;
-                            if (DisplayFileFromServer("ftp://ftp.files.example", "FTP_USER", "FTP_PASSWORD", ulocalarchivo, ureceptor, uarchivo))
-                            {
-                                // este descargo el certificado....
-                            }
-                        }
-
-                        if (!File.Exists(rutinamodule2.Module2.filedelkey))
-                        {
-                            string ulocalarchivo = "";
-                            ulocalarchivo = dirpki + milibreria.DirDatos;
-                            string uarchivo = rutinamodule2.Module2.LlavePrivada;
-                            string ureceptor = "/files.example/backup/" + milibreria.DirDatos;
-                            lsubs.Text = ureceptor;
-                            lsubs.Visible = true;
-                            if (DisplayFileFromServer("ftp://ftp.files.example", "FTP_USER", "FTP_PASSWORD", ulocalarchivo, ureceptor, uarchivo))
-                            {
-                                // este descargo el certificado....
-                            }
-                        }
-                        vexiste = ruta(directorio + milibreria.DirDatos + "\\R2" + string.Format("{0:000000}", Convert.ToInt32(factura.Text)) + ".xml");
-                        Directory.CreateDirectory(Path.GetDirectoryName(vexiste));
-                        ModuloGenerarCFD2.CrearCFD2(vexiste, versiones);
-                        rutinamodule2.Module2.esnomina = true;
-
-                        System.Xml.XmlDocument xmld;
-                        xmld = new System.Xml.XmlDocument();
-                        FacturaInteligente.FI_TFDSoapClient WsPac = new FacturaInteligente.FI_TFDSoapClient();
-                        FacturaInteligente.ArrayOfString oString2 = new FacturaInteligente.ArrayOfString();
-                        milibreria.PAC = "Sifei";
-
-                        if (milibreria.PAC == "Sifei")
-                        {
-                            System.Xml.XmlDocument xmld2;
-                            xmld2 = new System.Xml.XmlDocument();
-                            xmld2.Load(vexiste);
-                            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
-                            SifeiVer33Produccion.SIFEIService Sifei = new SifeiVer33Produccion.SIFEIService();
-                            Comprimir(factura.Text, milibreria.SerieEmpresa, vexiste);
-                            try
-                            {
-                                byte[] respuesta = Sifei.getCFDI(Seguridad.DesEncriptar(milibreria.userpacs), "SIFEI_PASSWORD", data, "", "SIFEI_EQUIPMENT_ID");
-                                Descomprimir(respuesta, vexiste, factura.Text);
-                                nohuboerror = true;
-                                FolioFiscal = "";
-                                Application.DoEvents();
-                                LeerDatosdelxml(vexiste);
-                                milibreria.actualiza("update " + vfiltromatriz + " set consecutivo=" + factura.Text + ",UUID = '" + FolioFiscal + "',timbrado='S',moneda='" + textosql(cbomoneda.Text) + "',telefono='" + textosql(lastfour.Text) + "',sar='" + textosql(banco2.Text) + "' where num_empleado=" + xn.ToString(), vfiltromatriz);
-                                milibreria.actualiza("update nom_empleados_historia set consecutivo=" + factura.Text + ",nofactura=" + factura.Text + ",UUID = '" + FolioFiscal + "',timbrado='S',moneda='" + textosql(cbomoneda.Text) + "',telefono='" + textosql(lastfour.Text) + "' where usuario='" + textosql(milibreria.Usuario) + "' and fecha_ini='" + textosql(vfechaperiodo) + "' and num_empleado=" + xn.ToString(), "nom_empleados_historia");
-                                string vtelefono2 = DateTime.Now.ToShortDateString();
-                                milibreria.checafechamex(vtelefono2);
-                                vtelefono2 = milibreria.fechamex;
-                                Application.DoEvents();
-                                milibreria.insertaregistro("Insert into movimiento_timbres(fecha_movimiento,notimbres,tipo_movimiento,no_fac_nom,UUID,pac,usuario) Values ('" + vtelefono2 + "',1,'Salida','" + factura.Text + "','" + FolioFiscal + "','" + milibreria.PAC + "','" + textosql(milibreria.Usuario) + "')");
-                                milibreria.actualiza("update empresa set timbres=timbres-1 where dirdata='" + textosql(milibreria.Usuario) + "'", "empresa");
-
-
-                                string pmyfile2 = directorio + milibreria.DirDatos + "\\R2" + string.Format("{0:000000}", Convert.ToInt32(factura.Text)) + ".pdf";
-                                CodigoBidimensional(vexiste);
-                                LeerDatosdelxml(vexiste);
-                                reporte(vexiste, CboSeries, factura.Text, pmyfile2, myrecord, i, false);
-
-                                Application.DoEvents();
-
-                            }
-                            catch (SoapException ex)
-                            {
-                                nohuboerror = false;
-                                string linea = "Error Empleado No.-> " + rutinamodule2.Module2.EmpleadoNombre + " RFC " + rutinamodule2.Module2.EmpleadoRFC;
-                                txtlog.WriteLine(linea.ToString());
-                                txtlog.Flush();
-                                linea = "Mensaje " + ex.Detail.InnerText;
-                                txtlog.WriteLine(linea.ToString());
-                                txtlog.Flush();
-                            }
-                            finally
-                            {
-
-                            }
-                        }
-
+                        byte[] respuesta = Sifei.getCFDI(Seguridad.DesEncriptar(milibreria.userpacs), "SIFEI_PASSWORD", data, "", "SIFEI_EQUIPMENT_ID");
+                        Descomprimir(respuesta, vexiste, factura.Text);
+                        nohuboerror = true;
+                        FolioFiscal = "";
+                        LeerDatosdelxml(vexiste);
+                        milibreria.actualiza("update nom_empleados_calc set consecutivo=" + factura.Text + ",UUID = '" + FolioFiscal + "',timbrado='S',moneda='" + textosql(cbomoneda.Text) + "',telefono='" + textosql(lastfour.Text) + "',sar='" + textosql(banco2.Text) + "' where num_empleado=" + xn.ToString(), "nom_empleados_calc");
+                        milibreria.actualiza("update nom_empleados_historia set consecutivo=" + factura.Text + ",nofactura=" + factura.Text + ",UUID = '" + FolioFiscal + "',timbrado='S',moneda='" + textosql(cbomoneda.Text) + "',telefono='" + textosql(lastfour.Text) + "' where " + periodo + " and num_empleado=" + xn.ToString(), "nom_empleados_historia");
+                        milibreria.checafechamex(DateTime.Now.ToShortDateString());
+                        milibreria.insertaregistro("Insert into movimiento_timbres(fecha_movimiento,notimbres,tipo_movimiento,no_fac_nom,UUID,pac,usuario) Values ('" + milibreria.fechamex + "',1,'Salida','" + factura.Text + "','" + FolioFiscal + "','" + milibreria.PAC + "','" + textosql(milibreria.Usuario) + "')");
+                        milibreria.actualiza("update empresa set timbres=timbres-1 where dirdata='" + textosql(milibreria.Usuario) + "'", "empresa");
+                        CodigoBidimensional(vexiste);
+                        LeerDatosdelxml(vexiste);
+                        reporte(vexiste, CboSeries, factura.Text, recibo + ".pdf", myrecord, i, false);
+                    }
+                    catch (SoapException ex)
+                    {
+                        nohuboerror = false;
+                        txtlog.WriteLine("Error Empleado No.-> " + rutinamodule2.Module2.EmpleadoNombre + " RFC " + rutinamodule2.Module2.EmpleadoRFC);
+                        txtlog.WriteLine("Mensaje " + ex.Detail.InnerText);
                     }
                     txtlog.Flush();
                 }
-                MessageBox.Show("PROCESO TERMINADO, SI REQUIERES QUE SEA REGISTADO A CONTABILIDAD DE INMEDIATO DEBERAS DE ABRIR LA CEJA DE POLIZA Y GENERA LA POLIZA.....");
-                if (nohuboerror == false)
-                {
-                    System.Diagnostics.Process reportes = new System.Diagnostics.Process();
-                    reportes.StartInfo.FileName = vnom;
-                    reportes.Start();
-                    reportes.Close();
-                }
             }
-            else
-                MessageBox.Show("no hay informacion para procesar. ");
-            mydatasetexcepciones.Dispose();
+            MessageBox.Show("PROCESO TERMINADO, SI REQUIERES QUE SEA REGISTADO A CONTABILIDAD DE INMEDIATO DEBERAS DE ABRIR LA CEJA DE POLIZA Y GENERA LA POLIZA.....");
+            if (!nohuboerror) System.Diagnostics.Process.Start(vnom);
         }
     }
 }

@@ -285,7 +285,7 @@ namespace test2
         }
         private void LeerDatos(String filename)
         {
-            using (XmlTextReader leer = new XmlTextReader(filename))
+            using (XmlTextReader leer = new XmlTextReader(File.OpenRead(filename)))
             {
                 while (leer.Read())
                 {
@@ -364,7 +364,7 @@ namespace test2
                 MessageBox.Show("Cuidado el archivo de impresion no existe " + filename);
                 return;
             }
-            using (XmlTextReader leer = new XmlTextReader(filename))
+            using (XmlTextReader leer = new XmlTextReader(File.OpenRead(filename)))
             {
                 while (leer.Read())
                 {

@@ -505,7 +505,7 @@ namespace test2
         {
             string fech = @DateTime.Now.ToShortDateString();
             string vpe = perinical.Text;
-            if (fech == vpe)
+            if (vpe == "")
                 return "0";
             milibreria.checafechamex(vpe);
             vpe = milibreria.fechamex;

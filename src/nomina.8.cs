@@ -364,7 +364,7 @@ namespace test2
                         for (int g = 0; g < dataGridView1.Rows.Count - 1; g++)
                         {
                             debehaber = milibreria.retornanumero(dataGridView1.Rows[g].Cells["debe"].FormattedValue.ToString()) + milibreria.retornanumero(dataGridView1.Rows[g].Cells["haber"].FormattedValue.ToString());
-                            nomcta = dataGridView1.Rows[g].Cells["descripcion"].FormattedValue.ToString();
+                            nomcta = dataGridView1.Rows[g].Cells["desccta"].FormattedValue.ToString();
                             if (debehaber> 0)
                             {
                                 if (dataGridView1.Rows[g].Cells[4].FormattedValue.ToString() == "")

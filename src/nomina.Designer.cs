@@ -78,7 +78,7 @@ namespace test2
                 //recupero la factura
                 vantes = "";
                 vantes = directorio + milibreria.DirDatos;
-                dababa = "R" + string.Format("{0:000000}", System.Convert.ToInt32(factura.Text)) + ".pdf";
+                dababa = "R2" + string.Format("{0:000000}", System.Convert.ToInt32(factura.Text)) + ".pdf";
                 if (DisplayFileFromServer("ftp://ftp.backup.example", "FTP_USER", "FTP_PASSWORD", vantes, vad, dababa))
                 {
                 }

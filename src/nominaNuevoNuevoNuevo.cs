@@ -675,7 +675,7 @@ namespace test2
 		private void LeerXmlCancelacionFI(string archivo)
 		{
 			XmlTextReader xmlTextReader = null;
-			xmlTextReader = new XmlTextReader(archivo);
+			xmlTextReader = new XmlTextReader(File.OpenRead(archivo));
 			xmlTextReader.XmlResolver = null;
 			xmlTextReader.WhitespaceHandling = WhitespaceHandling.None;
 			while (xmlTextReader.Read())
@@ -770,7 +770,7 @@ namespace test2
 			string pfx = Convert.ToBase64String(b);
 
 			XmlDocument xmlDocument = new XmlDocument();
-			xmlDocument.Load(text);
+			xmlDocument.LoadXml(File.ReadAllText(text));
 
 			FI_TFDSoapClient client = new FI_TFDSoapClient();
 			ArrayOfString arrayOfString = client.CancelarCFDI(
