@@ -1,6 +1,4 @@
-using System;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace test2
@@ -8,145 +6,24 @@ namespace test2
     // Busqueda de articulos: lista los articulos de la empresa (tabla articul) que contienen el texto escrito,
     // en el campo que el llamador deja en milibreria.qpedidoes ("descripcion" o "codigo").
     // Al aceptar deja el id del articulo en varart y en milibreria.qpedidoes y regresa DialogResult.OK.
-    public partial class Buscar_Articulo : Form
+    public partial class Buscar_Articulo : claveprodsat
     {
         public string varart = "";
-        private string campo = "descripcion";
 
-        private Label label1;
-        private TextBox textBox1;
-        private Button button1;
-        private DataGridView dataGridView1;
-        private Button button2;
-        private Button button3;
-
-        public Buscar_Articulo()
+        public Buscar_Articulo() : base("articul", milibreria.qpedidoes == "codigo" ? "codigo" : "descripcion", "Buscar Articulo",
+            "Buscar por " + (milibreria.qpedidoes == "codigo" ? "codigo" : "descripcion"))
         {
-            InitializeComponent();
-            if (milibreria.qpedidoes == "codigo")
-                campo = "codigo";
-            label1.Text = "Buscar por " + campo;
-            buscar();
         }
 
-        private void InitializeComponent()
+        protected override DataTable consulta(string texto)
         {
-            label1 = new Label();
-            textBox1 = new TextBox();
-            button1 = new Button();
-            dataGridView1 = new DataGridView();
-            button2 = new Button();
-            button3 = new Button();
-            ((System.ComponentModel.ISupportInitialize)dataGridView1).BeginInit();
-            SuspendLayout();
-            label1.AutoSize = true;
-            label1.Location = new Point(12, 15);
-            label1.Name = "label1";
-            label1.Text = "Buscar por descripcion";
-            textBox1.Location = new Point(160, 12);
-            textBox1.Name = "textBox1";
-            textBox1.Size = new Size(330, 20);
-            textBox1.TextChanged += textBox1_TextChanged;
-            textBox1.KeyDown += textBox1_KeyDown;
-            button1.Location = new Point(500, 10);
-            button1.Name = "button1";
-            button1.Size = new Size(90, 24);
-            button1.Text = "Buscar";
-            button1.Click += button1_Click;
-            dataGridView1.AllowUserToAddRows = false;
-            dataGridView1.AllowUserToDeleteRows = false;
-            dataGridView1.ReadOnly = true;
-            dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            dataGridView1.MultiSelect = false;
-            dataGridView1.Location = new Point(12, 42);
-            dataGridView1.Name = "dataGridView1";
-            dataGridView1.Size = new Size(680, 360);
-            dataGridView1.CellDoubleClick += dataGridView1_CellDoubleClick;
-            button2.Location = new Point(500, 412);
-            button2.Name = "button2";
-            button2.Size = new Size(90, 26);
-            button2.Text = "Aceptar";
-            button2.Click += button2_Click;
-            button3.Location = new Point(602, 412);
-            button3.Name = "button3";
-            button3.Size = new Size(90, 26);
-            button3.Text = "Cancelar";
-            button3.Click += button3_Click;
-            CancelButton = button3;
-            ClientSize = new Size(704, 450);
-            Controls.Add(label1);
-            Controls.Add(textBox1);
-            Controls.Add(button1);
-            Controls.Add(dataGridView1);
-            Controls.Add(button2);
-            Controls.Add(button3);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "Buscar_Articulo";
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "Buscar Articulo";
-            FormClosing += Buscar_Articulo_FormClosing;
-            ((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();
-            ResumeLayout(false);
-            PerformLayout();
+            return milibreria.readdataset("select id,codigo,descripcion,unidad,costo from articul where usuario='" + (milibreria.Usuario ?? "").Replace("'", "''") + "' and " + columna + " like '%" + texto + "%' order by " + columna, tabla);
         }
 
-        private void buscar()
+        protected override void toma(DataGridViewRow renglon)
         {
-            DataTable t = milibreria.readdataset("select id,codigo,descripcion,unidad,costo from articul where usuario='" + (milibreria.Usuario ?? "").Replace("'", "''") + "' and " + campo + " like '%" + textBox1.Text.Replace("'", "''") + "%' order by " + campo, "articul");
-            dataGridView1.DataSource = t;
-            if (dataGridView1.Columns.Contains("descripcion"))
-                dataGridView1.Columns["descripcion"].Width = 330;
-        }
-
-        // Aceptar (boton, Enter o doble clic) toma el renglon seleccionado de la lista
-        private void Buscar_Articulo_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (DialogResult != DialogResult.OK)
-                return;
-            if (dataGridView1.CurrentRow == null)
-            {
-                DialogResult = DialogResult.Cancel;
-                return;
-            }
-            varart = dataGridView1.CurrentRow.Cells["id"].Value.ToString();
+            varart = renglon.Cells["id"].Value.ToString();
             milibreria.qpedidoes = varart;
-        }
-
-        private void button1_Click(object sender, EventArgs e)
-        {
-            buscar();
-        }
-
-        private void textBox1_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter)
-            {
-                e.SuppressKeyPress = true;
-                DialogResult = DialogResult.OK;
-            }
-        }
-
-        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex >= 0)
-                DialogResult = DialogResult.OK;
-        }
-
-        private void button2_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.OK;
-        }
-
-        private void textBox1_TextChanged(object sender, EventArgs e)
-        {
-            buscar();
-        }
-
-        private void button3_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
         }
     }
 }
