@@ -53,23 +53,6 @@ public class CobranzaTests
 
     static T C<T>(cobranza c, string nombre) => Programa.Campo<T>(c, nombre);
 
-    // responde el OpenFileDialog de Mono que abre la forma con la ruta dada (la escribe y oprime Abrir)
-    static void EligeArchivo(string ruta)
-    {
-        var t = new Timer { Interval = 200 };
-        t.Tick += (s, e) =>
-        {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
-            if (dlg == null) return;
-            t.Stop();
-            t.Dispose();
-            var campo = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            var fd = dlg.GetType().GetFields(campo | System.Reflection.BindingFlags.Public).Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
-        };
-        t.Start();
-    }
     static void Menu(cobranza c, string item) { C<ToolStripMenuItem>(c, item).PerformClick(); Application.DoEvents(); }
     // el usuario abre la pestaña del botón (un botón que no se ve no responde) y lo oprime
     static void Boton(cobranza c, string boton)
@@ -337,7 +320,7 @@ public class CobranzaTests
         Assert.Contains(C<DataGridView>(c, "gridcal").Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells[1].Value.ToString() == n.ToString());
         // la cartera a Excel (el sustituto de Excel guarda un .xlsx real en el archivo que elige el usuario)
         string libro = Path.Combine(Programa.Datos, "cartera" + n + ".xls");
-        EligeArchivo(libro);
+        Programa.EligeArchivo(libro);
         Boton(c, "button13");
         Assert.Equal("PK", File.ReadAllText(libro).Substring(0, 2));
         c.Close();
@@ -392,7 +375,7 @@ public class CobranzaTests
         File.WriteAllBytes(origen, bytes);
         C<TextBox>(c, "qfactura").Text = n.ToString();
         Boton(c, "button24");                  // muestra los comprobantes de pago
-        EligeArchivo(origen);                  // el archivo que elige el usuario
+        Programa.EligeArchivo(origen);                  // el archivo que elige el usuario
         Boton(c, "button28");
         Application.DoEvents();
         Assert.True(1 == Programa.Sql("select * from archivos where tipo_doc='Comprobante' and id_factura=" + n).Rows.Count, string.Join("|", Mensajes()));
@@ -547,7 +530,7 @@ public class CobranzaTests
         string xml = XmlFactura(n);
         C<ComboBox>(c, "cbopartidas").Text = "No";
         C<CheckBox>(c, "checkBox4").Checked = true;   // con el cargo al cliente
-        EligeArchivo(xml);
+        Programa.EligeArchivo(xml);
         Menu(c, "altaToolStripMenuItem");
         string leido = C<TextBox>(c, "procesados").Text;
         Assert.Contains(",A,,1160,160,", leido);   // serie, venta e IVA del XML leído
@@ -581,10 +564,10 @@ public class CobranzaTests
         int n = Factura();
         Programa.Sql("update pedidos set seriefac='A' where nofactura=" + n);
         string xml = XmlFactura(n);
-        EligeArchivo(xml);
+        Programa.EligeArchivo(xml);
         Menu(c, "lecturaXMLCanceladasToolStripMenuItem");
         Assert.Contains(C<DataTable>(c, "dtcancela").Rows.Cast<DataRow>(), r => r["factura"].ToString() == n.ToString() && r["Estado"].ToString() == "Activa");
-        EligeArchivo(xml);
+        Programa.EligeArchivo(xml);
         Menu(c, "altaToolStripMenuItem");
         Assert.Contains("Existen cancelaciones!!", Mensajes());
         var g = C<DataGridView>(c, "gridcancelados");
@@ -606,7 +589,7 @@ public class CobranzaTests
         EligeFactura(c, n);
         int nc = ++folio;
         string xml = XmlFactura(nc, "E");
-        EligeArchivo(xml);
+        Programa.EligeArchivo(xml);
         Menu(c, "notaCreditoToolStripMenuItem1");
         Assert.Equal("NC=" + nc, C<TextBox>(c, "refer").Text);
         Assert.Equal(36, C<TextBox>(c, "uuid").Text.Length);

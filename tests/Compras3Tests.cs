@@ -76,25 +76,6 @@ public class Compras3Tests
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }
 
 
-    // responde el OpenFileDialog que abre la forma con la ruta dada (la escribe y oprime Abrir)
-    static void EligeArchivo(string ruta)
-    {
-        var t = new Timer { Interval = 200 };
-        t.Tick += (s, e) =>
-        {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
-            if (dlg == null) return;
-            t.Stop();
-            t.Dispose();
-            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
-            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
-        };
-        t.Start();
-    }
-
     static void Menu(Compras3 c, string item)
     {
         C<ToolStripMenuItem>(c, item).PerformClick();
@@ -129,7 +110,7 @@ public class Compras3Tests
         C<ComboBox>(c, "comboBox1").SelectedIndex = 0;
         C<CheckBox>(c, "checkBox1").Checked = true;
         C<CheckBox>(c, "chkaddctas").Checked = true; // subcuenta del proveedor: 2100-<noprov>-000
-        EligeArchivo(Factura(folio));
+        Programa.EligeArchivo(Factura(folio));
         Menu(c, "altaToolStripMenuItem");
         return c;
     }
@@ -366,7 +347,7 @@ public class Compras3Tests
     <tfd:TimbreFiscalDigital Version=""1.1"" UUID=""" + Uuid("9513") + @""" FechaTimbrado=""2026-12-20T10:05:00"" RfcProvCertif=""SAT970701NN3"" NoCertificadoSAT=""00001000000500000001""/>
   </cfdi:Complemento>
 </cfdi:Comprobante>");
-        EligeArchivo(archivo);
+        Programa.EligeArchivo(archivo);
         Menu(c, "lecturaComplementoToolStripMenuItem");
         Assert.Equal("145.00", C<Label>(c, "eltotal").Text);
         Menu(c, "aceptarDatosToolStripMenuItem");
@@ -386,7 +367,7 @@ public class Compras3Tests
   <Beneficiario BancoReceptor=""BANORTE"" Nombre=""" + Nombre + @""" TipoCuenta=""40"" Cuenta=""072580000031000514"" RFC=""" + Rfc + @""" Concepto=""PAGO 514"" IVA=""0.00"" MontoPago=""145.00""/>
   <Ordenante BancoEmisor=""BBVA MEXICO"" Nombre=""EMPRESA DEMO SA DE CV"" TipoCuenta=""40"" Cuenta=""012580000031000999"" RFC=""EDE010101AB1""/>
 </SPEI_Tercero>");
-        EligeArchivo(archivo);
+        Programa.EligeArchivo(archivo);
         Menu(c, "lecturaCEPToolStripMenuItem");
         Assert.Equal("MBAN01002612150514", C<TextBox>(c, "claverastreo").Text);
         Assert.Equal("145.00", C<TextBox>(c, "mtopago").Text);
@@ -467,7 +448,7 @@ public class Compras3Tests
         C<TabControl>(c, "tabControl1").SelectedIndex = 1;
         C<ComboBox>(c, "cboprov").SelectedValue = Rfc;
         Programa.Llama(c, "cboprov_Leave");
-        EligeArchivo(Factura("506", "E"));
+        Programa.EligeArchivo(Factura("506", "E"));
         Menu(c, "lecturaNotaCreditoToolStripMenuItem");
         Assert.Equal(Uuid("506"), C<Label>(c, "uuid").Text);
         Assert.Equal("NC:A", C<TextBox>(c, "Nocheque").Text);
@@ -480,7 +461,7 @@ public class Compras3Tests
         var c = Abre();
         C<ComboBox>(c, "cboprov").SelectedValue = Rfc;
         Programa.Llama(c, "cboprov_Leave");
-        EligeArchivo(Factura("507", "I"));
+        Programa.EligeArchivo(Factura("507", "I"));
         Menu(c, "lecturaNotaCreditoToolStripMenuItem");
         Assert.Equal("Cuidado el xml no es de egresos favor de verificar.", UltimoMensaje());
         c.Close();

@@ -193,25 +193,6 @@ public class OrdencompraTests
         return texto.ToString();
     }
 
-    // responde el OpenFileDialog que abre la forma con la ruta dada (la escribe y oprime Abrir)
-    static void EligeArchivo(string ruta)
-    {
-        var t = new Timer { Interval = 200 };
-        t.Tick += (s, e) =>
-        {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
-            if (dlg == null) return;
-            t.Stop();
-            t.Dispose();
-            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
-            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
-        };
-        t.Start();
-    }
-
     // la factura del proveedor (CFDI 4.0 timbrado) por el total de la orden sembrada
     static string Factura(string nombreEmisor, string folio)
     {
@@ -310,7 +291,7 @@ public class OrdencompraTests
         var o = Abre();
         Selecciona(o, no);
         Programa.Respuestas.Enqueue(DialogResult.Yes);
-        EligeArchivo(Factura("ACEROS DEL NORTE SA", "5501"));
+        Programa.EligeArchivo(Factura("ACEROS DEL NORTE SA", "5501"));
         Menu(o, "leerXMLToolStripMenuItem");
         Assert.Equal("125", C<TextBox>(o, "stot").Text);
         Assert.Equal("20", C<TextBox>(o, "siva").Text);
@@ -713,7 +694,7 @@ public class OrdencompraTests
         var o = Abre();
         Selecciona(o, no);
         Programa.Respuestas.Enqueue(DialogResult.Yes);
-        EligeArchivo(Factura("OTRO PROVEEDOR SA", "7701"));
+        Programa.EligeArchivo(Factura("OTRO PROVEEDOR SA", "7701"));
         Menu(o, "leerXMLToolStripMenuItem");
         Assert.Contains("no sea el xml adecuado", UltimoMensaje());
         Assert.Equal("A", Sql("select tipo from orden_compra where nopedido=" + no).Rows[0][0].ToString());

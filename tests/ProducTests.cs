@@ -467,7 +467,7 @@ public class ProducTests : IDisposable
             x.SaveAs(archivo);
         }
         Programa.Respuestas.Enqueue("CHANGE_ME");
-        EligeArchivo(archivo);
+        Programa.EligeArchivo(archivo);
         SinVisor(() => Menu(p, "formatoGralToolStripMenuItem"));
         var a = Programa.Sql("select id,descripcion from articul where codigo='" + codigo + "'");
         Assert.Equal("TORNILLO " + codigo, a.Rows[0]["descripcion"].ToString());
@@ -493,7 +493,7 @@ public class ProducTests : IDisposable
         }
         // Upload > Articulos XLSX: Excel (su sustituto) abre el libro y cada renglon da de alta articulo, linea, sublinea y existencia
         Programa.Respuestas.Enqueue("fortran77");
-        EligeArchivo(archivo);
+        Programa.EligeArchivo(archivo);
         Menu(p, "articulosToolStripMenuItem");
         // el precio de venta sale de la columna 5 (costo USD), la existencia de la hoja queda en vta2; el almacen CENTRAL empieza en 0
         var a = Programa.Sql("select id,descripcion,precio1,costo,vta2,line_desc from articul where codigo='" + codigo + "'");
@@ -512,25 +512,6 @@ public class ProducTests : IDisposable
         Programa.Respuestas.Enqueue("otro");
         Menu(p, "formatoGralToolStripMenuItem");
         Assert.Equal("no es el password para cambiar los codigos", UltimoMensaje());
-    }
-
-    // responde el OpenFileDialog de Mono que abre la forma: escribe la ruta y oprime Abrir
-    static void EligeArchivo(string ruta)
-    {
-        var t = new Timer { Interval = 200 };
-        t.Tick += (s, e) =>
-        {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
-            if (dlg == null) return;
-            t.Stop();
-            t.Dispose();
-            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
-            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
-        };
-        t.Start();
     }
 
     [Fact]
@@ -583,7 +564,7 @@ public class ProducTests : IDisposable
         string jpg = Path.Combine(Programa.Datos, "foto" + id + ".jpg");
         using (var b = new System.Drawing.Bitmap(40, 30)) b.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
         C<TextBox>(p, "idart").Text = id.ToString();
-        EligeArchivo(jpg);
+        Programa.EligeArchivo(jpg);
         C<Button>(p, "button12").PerformClick();
         Application.DoEvents();
         Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(jpg)), Programa.Sql("select figura from imagen_articul where noid=" + id).Rows[0][0].ToString());

@@ -187,6 +187,25 @@ public static class Programa
         return f;
     }
 
+    /// <summary>Responde el OpenFileDialog que abra la forma con la ruta dada (la escribe y oprime Abrir).</summary>
+    public static void EligeArchivo(string ruta)
+    {
+        var t = new System.Windows.Forms.Timer { Interval = 200 };
+        t.Tick += (s, e) =>
+        {
+            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
+            if (dlg == null) return;
+            t.Stop();
+            t.Dispose();
+            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
+            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
+        };
+        t.Start();
+    }
+
     /// <summary>Elige una opción del menú principal por el nombre de su ToolStripMenuItem.</summary>
     public static void Menu(Form1 f, string item)
     {

@@ -85,25 +85,6 @@ public class UnidadesTests : IDisposable
         return "OPERADOR " + clave;
     }
 
-    // responde el OpenFileDialog que abre la forma con la ruta dada (la escribe y oprime Abrir)
-    static void EligeArchivo(string ruta)
-    {
-        var t = new Timer { Interval = 200 };
-        t.Tick += (s, e) =>
-        {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
-            if (dlg == null) return;
-            t.Stop();
-            t.Dispose();
-            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
-            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
-        };
-        t.Start();
-    }
-
     // oprime la celda de la columna dada en el primer renglon de un grid
     static void Celda(unidades u, string grid, string columna, int renglon = 0)
     {
@@ -316,7 +297,7 @@ public class UnidadesTests : IDisposable
         File.WriteAllBytes(origen, bytes);
         var u = Abre();
         Carga(u, placas);
-        EligeArchivo(origen);
+        Programa.EligeArchivo(origen);
         Boton(u, "button4");
         Assert.Equal(1, Programa.Sql("select * from archivos where vinnumber='" + vin + "' and tipo_doc='unidad' and name_file='" + nombre + "'").Rows.Count);
         Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(Programa.Datos, "ftp", "evsarel.example", "wwwroot", "nortex", vin, "unidad", nombre)));
@@ -346,7 +327,7 @@ public class UnidadesTests : IDisposable
             string origen = Path.Combine(Programa.Datos, nombre);
             var bytes = Enumerable.Range(0, 5000).Select(i => (byte)(255 - i % 256)).ToArray();
             File.WriteAllBytes(origen, bytes);
-            EligeArchivo(origen);
+            Programa.EligeArchivo(origen);
             Boton(u, caso[0]);
             Assert.Equal(1, C<DataGridView>(u, caso[1]).Rows.Count);
             Descarga(u, caso[1], caso[2]);
@@ -366,7 +347,7 @@ public class UnidadesTests : IDisposable
         string origen = Path.Combine(Programa.Datos, nombre);
         var bytes = Enumerable.Range(0, 3000).Select(i => (byte)(i * 13 % 256)).ToArray();
         File.WriteAllBytes(origen, bytes);
-        EligeArchivo(origen);
+        Programa.EligeArchivo(origen);
         Boton(u, "button3");
         Assert.Equal(1, C<DataGridView>(u, "gridsct").Rows.Count);
         Descarga(u, "gridsct", "descargaSCT");
@@ -454,7 +435,7 @@ public class UnidadesTests : IDisposable
         string placas = Nuevo("CS"), vin = "VIN" + placas;
         string csv = Path.Combine(Programa.Datos, "unidades_" + placas + ".csv");
         File.WriteAllText(csv, "REMOLQUE 1,CAJA SECA,R" + placas + ",UTILITY,2020," + vin + ",16,2.6,4,30,2,8,DIESEL,0,0,0,,0,,,QUALITAS,8112345678,P1,15/03/2025," + placas + ",SCT1,FM1,10/01/2024,10/07/2024\n");
-        EligeArchivo(csv);
+        Programa.EligeArchivo(csv);
         Menu(u, "uploadToolStripMenuItem");
         var r = Programa.Sql("select * from unidades where serie='" + vin + "'");
         Assert.Equal(1, r.Rows.Count);
@@ -578,9 +559,9 @@ public class UnidadesTests : IDisposable
         File.WriteAllBytes(origen, new byte[] { 1, 2, 3 });
         var u = Abre();
         Carga(u, placas);
-        EligeArchivo(origen);
+        Programa.EligeArchivo(origen);
         Boton(u, "button2");
-        EligeArchivo(origen);
+        Programa.EligeArchivo(origen);
         Boton(u, "button2");
         Assert.Equal("Cuidado ya existe la archivo favor de chequearlo!", UltimoMensaje());
         Assert.Equal(1, Programa.Sql("select * from archivos where vinnumber='" + vin + "' and tipo_doc='seguros'").Rows.Count);
