@@ -166,20 +166,7 @@ public class Ordenes_AbiertasTests : IDisposable
         Assert.Equal("Excel", C<Label>(o, "modo").Text);
         Assert.Equal("Orden Servicio", C<DataGridView>(o, "dataot").Columns["id"].HeaderText);
         string xls = Path.Combine(Programa.Datos, Nuevo("os") + ".xls");
-        var t = new Timer { Interval = 200 };
-        t.Tick += (s, e) =>
-        {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
-            if (dlg == null) return;
-            t.Stop();
-            t.Dispose();
-            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
-            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = xls;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
-        };
-        t.Start();
+        Programa.EligeArchivo(xls);   // el cuadro de guardar el Excel
         Programa.Llama(o, "button1_Click");
         Assert.True(File.Exists(xls));
         Assert.True(new FileInfo(xls).Length > 0);

@@ -73,7 +73,7 @@ public class PlaneacionTests : IDisposable
     static Planeacion Abre()
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
-        // una respuesta que dejo otra prueba contestaria el cuadro de guardar el Excel antes que GuardaComo
+        // una respuesta que dejo otra prueba contestaria el cuadro de guardar el Excel antes que Programa.EligeArchivo
         object r; while (Programa.Respuestas.TryDequeue(out r)) { }
         var f = Programa.Entrar();
         Prepara();
@@ -199,30 +199,11 @@ public class PlaneacionTests : IDisposable
         Assert.Equal("Abiertos", C<Label>(p, "modo").Text);
         Assert.Contains(dataot.Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells["shipment"].Value.ToString() == shipment);
         string xls = Path.Combine(Programa.Datos, Nuevo("abiertas") + ".xls");
-        GuardaComo(xls);
+        Programa.EligeArchivo(xls);   // el cuadro de guardar el Excel
         Menu(p, "ordenesAabiertasToolStripMenuItem");
         Assert.Equal("Orden Servicio", dataot.Columns["id"].HeaderText);
         Assert.True(File.Exists(xls));
         Assert.True(new FileInfo(xls).Length > 0);
-    }
-
-    // responde el SaveFileDialog con la ruta dada
-    static void GuardaComo(string ruta)
-    {
-        var t = new Timer { Interval = 200 };
-        t.Tick += (s, e) =>
-        {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
-            if (dlg == null) return;
-            t.Stop();
-            t.Dispose();
-            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
-            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
-        };
-        t.Start();
     }
 
     internal static byte[] Jpg()

@@ -187,16 +187,17 @@ public static class Programa
         return f;
     }
 
-    /// <summary>Responde el OpenFileDialog que abra la forma con la ruta dada (la escribe y oprime Abrir).</summary>
-    public static void EligeArchivo(string ruta)
+    /// <summary>Responde los "veces" cuadros de abrir o guardar seguidos que abra la forma con la ruta dada (la escribe y oprime Abrir).</summary>
+    public static void EligeArchivo(string ruta, int veces = 1)
     {
         var t = new System.Windows.Forms.Timer { Interval = 200 };
+        Form ultimo = null;
         t.Tick += (s, e) =>
         {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
+            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible && x != ultimo);
             if (dlg == null) return;
-            t.Stop();
-            t.Dispose();
+            ultimo = dlg;
+            if (--veces == 0) { t.Stop(); t.Dispose(); }
             var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
                 .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
             var campo = BindingFlags.NonPublic | BindingFlags.Instance;

@@ -170,7 +170,7 @@ public class ScheduleTests : IDisposable
         using (var b = new Bitmap(40, 30)) b.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
         C<Label>(s, "ticket").Text = ticket;
         C<TextBox>(s, "descripcion").Text = "foto de la carga";
-        EligeArchivo(jpg, 2); // el boton pide el archivo y arriba lo vuelve a pedir
+        Programa.EligeArchivo(jpg, 2); // el boton pide el archivo y arriba lo vuelve a pedir
         Programa.Llama(s, "button2_Click");
         string subido = Path.Combine(Programa.Datos, "ftp", "evsarel.net", "wwwroot", "GESTION", "DEMO", ticket, Path.GetFileName(jpg));
         Assert.True(File.Exists(subido));
@@ -188,26 +188,6 @@ public class ScheduleTests : IDisposable
         C<TextBox>(s, "descripcion").Text = "";
         Programa.Llama(s, "button2_Click");
         Assert.Equal("Describe para que es el archivo a enviar!", UltimoMensaje());
-    }
-
-    // responde "veces" OpenFileDialog seguidos con la ruta dada (la escribe y oprime Abrir)
-    static void EligeArchivo(string ruta, int veces)
-    {
-        var t = new Timer { Interval = 200 };
-        Form ultimo = null;
-        t.Tick += (s, e) =>
-        {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible && x != ultimo);
-            if (dlg == null) return;
-            ultimo = dlg;
-            if (--veces == 0) { t.Stop(); t.Dispose(); }
-            var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
-            var campo = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
-        };
-        t.Start();
     }
 
     [Fact]
