@@ -72,13 +72,6 @@ public class CtrlftpTests
 
     const BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
 
-    // responde el OpenFileDialog con la ruta dada (la escribe y oprime Abrir)
-    static void EligeArchivo(string ruta) => Responde<FileDialog>(fd =>
-    {
-        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", privado).GetValue(fd)).Text = ruta;
-        ((Button)typeof(FileDialog).GetField("openSaveButton", privado).GetValue(fd)).PerformClick();
-    });
-
     // responde el FolderBrowserDialog con la carpeta dada (la elige y oprime Aceptar)
     static void EligeCarpeta(string ruta) => Responde<FolderBrowserDialog>(fd =>
     {
@@ -113,7 +106,7 @@ public class CtrlftpTests
     {
         var a = Abre();
         Vacia();
-        EligeArchivo(archivo);
+        Programa.EligeArchivo(archivo);
         Clic(a, "egresosToolStripMenuItem");
         Espera(a, () => !C<Panel>(a, "panel4").Visible && C<ToolStripMenuItem>(a, "enviarServidorToolStripMenuItem").Enabled);
         return a;
@@ -281,7 +274,7 @@ public class CtrlftpTests
             libro.SaveAs(xlsx);
         }
         Vacia();
-        EligeArchivo(xlsx);
+        Programa.EligeArchivo(xlsx);
         Clic(a, "canceladosToolStripMenuItem");
         Assert.Contains("informacion almacenada ", Mensajes());
         Assert.Equal("C", Programa.Sql("select modo from filesxml where uuid='" + uuid + "'").Rows[0][0]);
@@ -541,7 +534,7 @@ public class CtrlftpTests
         C<TextBox>(a, "pwd").Text = "UpLoad";
         Vacia();
         Programa.Respuestas.Enqueue("12");
-        EligeArchivo(xml);
+        Programa.EligeArchivo(xml);
         Boton(a, "button28");
         Assert.Equal(new[] { "informacion almacenada...", "Proceso terminado..." }, Mensajes());
         string subido = Path.Combine(Programa.Datos, "ftp", "evsarel.example", "wwwroot", "acero", "12", "xml", Path.GetFileName(xml));
@@ -652,7 +645,7 @@ public class CtrlftpTests
             libro.SaveAs(xlsx);
         }
         Vacia();
-        EligeArchivo(xlsx);
+        Programa.EligeArchivo(xlsx);
         Boton(a, "button19");
         Assert.Contains("Proceso terminado", Mensajes());
         Assert.Equal("BBB010101BB1", Programa.Sql("select rfc from filesxml where uuid='" + uuid + "'").Rows[0][0]);
@@ -679,7 +672,7 @@ public class CtrlftpTests
         var a = Abre();
         string xml = Factura(uuid, "7409", "EDE010101AB1", "2025-04-10");
         Vacia();
-        EligeArchivo(xml);
+        Programa.EligeArchivo(xml);
         Clic(a, "ingresosToolStripMenuItem");
         Espera(a, () => !C<Panel>(a, "panel4").Visible && C<ToolStripMenuItem>(a, "enviarServidorToolStripMenuItem").Enabled);
         Assert.Equal("I", ((DataTable)C<DataGridView>(a, "Gridxml").DataSource).Rows[0]["tipo"]);
@@ -780,7 +773,7 @@ public class CtrlftpTests
             .Replace(@"Receptor Rfc=""EDE010101AB1""", @"Receptor Rfc=""PEGJ800101AB1"""));
         var a = Abre();
         Vacia();
-        EligeArchivo(xml);
+        Programa.EligeArchivo(xml);
         Clic(a, "nominaToolStripMenuItem");
         Espera(a, () => !C<Panel>(a, "panel4").Visible && C<ToolStripMenuItem>(a, "enviarServidorToolStripMenuItem").Enabled);
         Assert.Equal("Nomina", C<Label>(a, "Ltipocomprobante").Text);
