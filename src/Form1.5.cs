@@ -82,6 +82,7 @@ namespace test2
             // equipo de esta caja, que ninguna tabla del programa guarda: bascula en puerto serie e impresora de tickets (App.config)
             milibreria.UsoBascula = System.Configuration.ConfigurationManager.AppSettings["UsoBascula"] ?? "";
             milibreria.impresionptovta = System.Configuration.ConfigurationManager.AppSettings["impresionptovta"] ?? "";
+            milibreria.upxml = System.Configuration.ConfigurationManager.AppSettings["upxml"] ?? "";   // ¿las facturas y evidencias van al servidor FTP?
             dt.Dispose();
 
             traeempresa();
@@ -155,6 +156,7 @@ namespace test2
                 else
                 { milibreria.accesoacontabilidad = "No"; }
                 milibreria.fromemail = dt.Rows[0]["email"].ToString();
+                milibreria.emailcliente = dt.Rows[0]["email"].ToString();   // remitente de los avisos de Budgets
                 milibreria.sistemaprueba = dt.Rows[0]["ctaivapp"].ToString();
                 tester.Text = dt.Rows[0]["ctaivapp"].ToString();
                 milibreria.ZonaMG = dt.Rows[0]["zonasmg"].ToString();

@@ -89,9 +89,9 @@ namespace test2
             this.button4 = new System.Windows.Forms.Button();
             this.rango = new System.Windows.Forms.TextBox();
             this.label17 = new System.Windows.Forms.Label();
-            this.datevence = new System.Windows.Forms.DateTimePicker();
+            this.datevence = new DateTimePickerTexto();
             this.label19 = new System.Windows.Forms.Label();
-            this.dateexp = new System.Windows.Forms.DateTimePicker();
+            this.dateexp = new DateTimePickerTexto();
             this.label18 = new System.Windows.Forms.Label();
             this.categoria = new System.Windows.Forms.TextBox();
             this.nolic = new System.Windows.Forms.TextBox();

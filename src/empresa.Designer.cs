@@ -136,7 +136,8 @@ namespace test2
             whouser();
         }
 
-        // las casillas de opciones (13, 14, 24, 26, 32, 33, 34, 36) no se guardan en ninguna cadena ni tabla del primer commit
+        // las casillas 13, 14, 24, 26, 32, 33, 34, 36 llevan el nombre de los modulos cuyo digito de permisos (11, 12, 13, 16, 21-24)
+        // verificacheck deja siempre en 2: no se guardan en ninguna cadena ni tabla del primer commit
         void fillcheck()
         {
         }
@@ -459,49 +460,49 @@ namespace test2
             this.checkBox13.Location = new System.Drawing.Point(470, 290);
             this.checkBox13.Name = "checkBox13";
             this.checkBox13.Size = new System.Drawing.Size(150, 20);
-            this.checkBox13.Text = "checkBox13";
+            this.checkBox13.Text = "ADA";
             this.checkBox13.CheckedChanged += new System.EventHandler(this.checkBox13_CheckedChanged);
             // checkBox14
             this.checkBox14.Location = new System.Drawing.Point(470, 314);
             this.checkBox14.Name = "checkBox14";
             this.checkBox14.Size = new System.Drawing.Size(150, 20);
-            this.checkBox14.Text = "checkBox14";
+            this.checkBox14.Text = "Notas";
             this.checkBox14.CheckedChanged += new System.EventHandler(this.checkBox14_CheckedChanged);
             // checkBox24
             this.checkBox24.Location = new System.Drawing.Point(470, 338);
             this.checkBox24.Name = "checkBox24";
             this.checkBox24.Size = new System.Drawing.Size(150, 20);
-            this.checkBox24.Text = "checkBox24";
+            this.checkBox24.Text = "Patrimonial";
             this.checkBox24.CheckedChanged += new System.EventHandler(this.checkBox24_CheckedChanged);
             // checkBox26
             this.checkBox26.Location = new System.Drawing.Point(470, 362);
             this.checkBox26.Name = "checkBox26";
             this.checkBox26.Size = new System.Drawing.Size(150, 20);
-            this.checkBox26.Text = "checkBox26";
+            this.checkBox26.Text = "Controller";
             this.checkBox26.CheckedChanged += new System.EventHandler(this.checkBox26_CheckedChanged);
             // checkBox32
             this.checkBox32.Location = new System.Drawing.Point(470, 386);
             this.checkBox32.Name = "checkBox32";
             this.checkBox32.Size = new System.Drawing.Size(150, 20);
-            this.checkBox32.Text = "checkBox32";
+            this.checkBox32.Text = "Ejecutivo";
             this.checkBox32.CheckedChanged += new System.EventHandler(this.checkBox32_CheckedChanged);
             // checkBox33
             this.checkBox33.Location = new System.Drawing.Point(470, 410);
             this.checkBox33.Name = "checkBox33";
             this.checkBox33.Size = new System.Drawing.Size(150, 20);
-            this.checkBox33.Text = "checkBox33";
+            this.checkBox33.Text = "Ventas";
             this.checkBox33.CheckedChanged += new System.EventHandler(this.checkBox33_CheckedChanged);
             // checkBox34
             this.checkBox34.Location = new System.Drawing.Point(470, 434);
             this.checkBox34.Name = "checkBox34";
             this.checkBox34.Size = new System.Drawing.Size(150, 20);
-            this.checkBox34.Text = "checkBox34";
+            this.checkBox34.Text = "OS Sin Programa";
             this.checkBox34.CheckedChanged += new System.EventHandler(this.checkBox34_CheckedChanged);
             // checkBox36
             this.checkBox36.Location = new System.Drawing.Point(470, 458);
             this.checkBox36.Name = "checkBox36";
             this.checkBox36.Size = new System.Drawing.Size(150, 20);
-            this.checkBox36.Text = "checkBox36";
+            this.checkBox36.Text = "Proteccion Civil";
             this.checkBox36.CheckedChanged += new System.EventHandler(this.checkBox36_CheckedChanged);
             // button21
             this.button21.Location = new System.Drawing.Point(625, 288);
@@ -728,7 +729,7 @@ namespace test2
             this.checkBox18.Location = new System.Drawing.Point(210, 266);
             this.checkBox18.Name = "checkBox18";
             this.checkBox18.Size = new System.Drawing.Size(190, 20);
-            this.checkBox18.Text = "checkBox18";
+            this.checkBox18.Text = "Publicidad";
             this.checkBox18.CheckedChanged += new System.EventHandler(this.checkBox18_CheckedChanged);
             this.checkBox18.CheckedChanged += new System.EventHandler(this.checkBox18_CheckedChanged_1);
             // checkBox19

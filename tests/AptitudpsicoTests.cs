@@ -56,6 +56,11 @@ public class AptitudpsicoTests
         Assert.Equal(new DateTime(2027, 6, 30), Convert.ToDateTime(t.Rows[0]["datefin"]));
         Assert.Equal("admin", t.Rows[0]["nick"]);
         a.Close();
+
+        // el empleado que ya tiene su aptitud: al elegirlo otra vez la forma muestra sus fechas
+        a = Abre(rfc);
+        Assert.Equal(new DateTime(2027, 6, 30), Programa.Campo<DateTimePicker>(a, "datehasta").Value.Date);
+        a.Close();
     }
 
     [Fact]

@@ -361,8 +361,9 @@ public class EmpresaTests
     public void AgregarRegimenLoPoneEnLaLista()
     {
         var e = Abre();
+        // el usuario elige el renglon de la lista del combo
         var reg = C<ComboBox>(e, "regimen");
-        reg.SelectedValue = "626";
+        reg.SelectedIndex = reg.Items.Cast<DataRowView>().ToList().FindIndex(r => r["c_regimenfiscal"].ToString() == "626");
         Boton(e, "button22");
         var g = C<DataGridView>(e, "gridregimen");
         Assert.Contains(g.Rows.Cast<DataGridViewRow>(), r => r.Cells["coderegimen"].Value.ToString() == "626" && r.Cells["regimen"].Value.ToString() == "Régimen Simplificado de Confianza");

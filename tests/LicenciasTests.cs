@@ -142,6 +142,12 @@ public class LicenciasTests
         Assert.Equal(1, t.Rows.Count);
         Assert.Equal("C", t.Rows[0]["categoria"]);
         l.Close();
+
+        // el empleado que ya tiene licencia: al elegirlo otra vez la forma muestra sus fechas
+        l = Abre(rfc);
+        Assert.Equal(new DateTime(2027, 3, 15), Programa.Campo<DateTimePicker>(l, "datevence").Value.Date);
+        Assert.Equal(new DateTime(2024, 3, 15), Programa.Campo<DateTimePicker>(l, "dateexp").Value.Date);
+        l.Close();
     }
 
     [Fact]
