@@ -175,19 +175,19 @@ namespace test2
                                 if (dias <= 0) tvencido = tvencido + columna8;
                                 if (columna8 == 0) continue;
 
-                                tblprueba.AddCell(milibreria.addCell2(dt.Rows[a]["nofactura"].ToString(), 0, 0, 8, "Derecha", 0));
-                                tblprueba.AddCell(milibreria.addCell2(xfecha, 0, 0, 8, "Derecha", 0));
-                                tblprueba.AddCell(milibreria.addCell2(smonto, 0, 0, 8, "Derecha", 0));
-                                tblprueba.AddCell(milibreria.addCell2(spago, 0, 0, 8, "Derecha", 0));
-                                tblprueba.AddCell(milibreria.addCell2(auxs, 0, 0, 8, "Derecha", 0));
+                                tblprueba.AddCell(milibreria.addCell2(dt.Rows[a]["nofactura"].ToString(), 1, 0, 8, "Derecha", 0));
+                                tblprueba.AddCell(milibreria.addCell2(xfecha, 1, 0, 8, "Derecha", 0));
+                                tblprueba.AddCell(milibreria.addCell2(smonto, 1, 0, 8, "Derecha", 0));
+                                tblprueba.AddCell(milibreria.addCell2(spago, 1, 0, 8, "Derecha", 0));
+                                tblprueba.AddCell(milibreria.addCell2(auxs, 1, 0, 8, "Derecha", 0));
 
-                                if (dt.Rows[a]["fecha_upload"].ToString().Length > 0) tblprueba.AddCell(milibreria.addCell2(dt.Rows[a]["fecha_upload"].ToString().Substring(0, 10), 0, 0, 8, "Derecha", 0));
-                                else tblprueba.AddCell(milibreria.addCell2("", 0, 0, 8, "Derecha", 0));
+                                if (dt.Rows[a]["fecha_upload"].ToString().Length > 0) tblprueba.AddCell(milibreria.addCell2(dt.Rows[a]["fecha_upload"].ToString().Substring(0, 10), 1, 0, 8, "Derecha", 0));
+                                else tblprueba.AddCell(milibreria.addCell2("", 1, 0, 8, "Derecha", 0));
 
-                                if (dt.Rows[a]["fecha_autorizada"].ToString().Length > 0) tblprueba.AddCell(milibreria.addCell2(dt.Rows[a]["fecha_autorizada"].ToString().Substring(0, 10), 0, 0, 8, "Derecha", 0));
-                                else tblprueba.AddCell(milibreria.addCell2("", 0, 0, 8, "Derecha", 0));
+                                if (dt.Rows[a]["fecha_autorizada"].ToString().Length > 0) tblprueba.AddCell(milibreria.addCell2(dt.Rows[a]["fecha_autorizada"].ToString().Substring(0, 10), 1, 0, 8, "Derecha", 0));
+                                else tblprueba.AddCell(milibreria.addCell2("", 1, 0, 8, "Derecha", 0));
 
-                                tblprueba.AddCell(milibreria.addCell2(myDate1.ToShortDateString().Substring(0, 10), 0, 0, 8, "Derecha", 0));
+                                tblprueba.AddCell(milibreria.addCell2(myDate1.ToShortDateString().Substring(0, 10), 1, 0, 8, "Derecha", 0));
                             }
                             tblprueba.AddCell(milibreria.addCell2("", 1, 3, 9, "Centro", 0));
                             tblprueba.AddCell(milibreria.addCell2("", 1, 3, 9, "Izquierda", 0));
@@ -201,13 +201,13 @@ namespace test2
 
                             auxs = string.Format("{0:n}", ttotal);
                             xfecha = string.Format("{0:n}", tvencido);
-                            tblprueba.AddCell(milibreria.addCell2("Total", 0, 0, 8, "Derecha", 0));
-                            tblprueba.AddCell(milibreria.addCell2(auxs, 0, 0, 8, "Derecha", 0));
-                            tblprueba.AddCell(milibreria.addCell2("", 0, 0, 8, "Derecha", 0));
-                            tblprueba.AddCell(milibreria.addCell2("Vencido", 0, 0, 8, "Derecha", 0));
-                            tblprueba.AddCell(milibreria.addCell2(xfecha, 0, 0, 8, "Derecha", 0));
-                            tblprueba.AddCell(milibreria.addCell2("", 0, 0, 8, "Derecha", 0));
-                            tblprueba.AddCell(milibreria.addCell2("", 0, 0, 8, "Derecha", 0));
+                            tblprueba.AddCell(milibreria.addCell2("Total", 1, 0, 8, "Derecha", 0));
+                            tblprueba.AddCell(milibreria.addCell2(auxs, 1, 0, 8, "Derecha", 0));
+                            tblprueba.AddCell(milibreria.addCell2("", 1, 0, 8, "Derecha", 0));
+                            tblprueba.AddCell(milibreria.addCell2("Vencido", 1, 0, 8, "Derecha", 0));
+                            tblprueba.AddCell(milibreria.addCell2(xfecha, 1, 0, 8, "Derecha", 0));
+                            tblprueba.AddCell(milibreria.addCell2("", 1, 0, 8, "Derecha", 0));
+                            tblprueba.AddCell(milibreria.addCell2("", 1, 0, 8, "Derecha", 0));
                             tblprueba.AddCell(milibreria.addCell2("", 1, 3, 9, "Derecha", 0));
 
                             document.Add(tblprueba);

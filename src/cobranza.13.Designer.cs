@@ -531,7 +531,7 @@ namespace test2
             this.toolStripMenuItem3.Name = "toolStripMenuItem3";
             this.toolStripMenuItem3.Text = "Pagos mayores";
             this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem.Name = "pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem";
-            this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem.Text = "Pagos Realizados Que Son Mayor ALa Factura";
+            this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem.Text = "Pagos mayores a la factura";
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
             this.toolStripMenuItem1.Text = "Grabar pago";
             this.toolStripMenuItem22.Name = "toolStripMenuItem22";
@@ -549,7 +549,7 @@ namespace test2
             this.complementoToolStripMenuItem.Name = "complementoToolStripMenuItem";
             this.complementoToolStripMenuItem.Text = "Complemento";
             this.testToolStripMenuItem1.Name = "testToolStripMenuItem1";
-            this.testToolStripMenuItem1.Text = "test";
+            this.testToolStripMenuItem1.Text = "Sin uso";
             this.salirToolStripMenuItem.Name = "salirToolStripMenuItem";
             this.salirToolStripMenuItem.Text = "Salir";
             this.archivoToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.toolStripMenuItem2, this.facturasTimbradasToolStripMenuItem, this.toolStripMenuItem3, this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem, this.toolStripMenuItem1, this.toolStripMenuItem22, this.testToolStripMenuItem, this.relacionComplementosToolStripMenuItem, this.cancelacionComplementoToolStripMenuItem, this.notaCreditoToolStripMenuItem1, this.notaCreditoToolStripMenuItem, this.complementoToolStripMenuItem, this.testToolStripMenuItem1, this.salirToolStripMenuItem });
@@ -577,7 +577,7 @@ namespace test2
             this.verImagenToolStripMenuItem.Name = "verImagenToolStripMenuItem";
             this.verImagenToolStripMenuItem.Text = "Ver Imagen";
             this.descargarFacturasPorFechaYClienteToolStripMenuItem.Name = "descargarFacturasPorFechaYClienteToolStripMenuItem";
-            this.descargarFacturasPorFechaYClienteToolStripMenuItem.Text = "Descargar Facturas Por Fecha YCliente";
+            this.descargarFacturasPorFechaYClienteToolStripMenuItem.Text = "Descargar facturas por fecha y cliente";
             this.movimientosToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.cancelarDepositoToolStripMenuItem1, this.cancelarDepositoToolStripMenuItem, this.cancelarDepositosToolStripMenuItem, this.cancelarFacturaToolStripMenuItem1, this.cancelarFacturaToolStripMenuItem, this.borrarFacturaToolStripMenuItem, this.modificarComentarioFacturaToolStripMenuItem, this.modificarComentarioPedidoToolStripMenuItem, this.uploadImagenToolStripMenuItem, this.verImagenToolStripMenuItem, this.descargarFacturasPorFechaYClienteToolStripMenuItem });
             this.menuStrip1.Items.Add(this.movimientosToolStripMenuItem);
             this.reportesToolStripMenuItem.Name = "reportesToolStripMenuItem";
@@ -585,13 +585,13 @@ namespace test2
             this.statementToolStripMenuItem.Name = "statementToolStripMenuItem";
             this.statementToolStripMenuItem.Text = "Statement";
             this.cobranzaPDFCartaToolStripMenuItem.Name = "cobranzaPDFCartaToolStripMenuItem";
-            this.cobranzaPDFCartaToolStripMenuItem.Text = "Cobranza PDFCarta";
+            this.cobranzaPDFCartaToolStripMenuItem.Text = "Cartas de cobranza PDF";
             this.porCobrarToolStripMenuItem.Name = "porCobrarToolStripMenuItem";
             this.porCobrarToolStripMenuItem.Text = "Por Cobrar";
             this.todoAunCobradoToolStripMenuItem.Name = "todoAunCobradoToolStripMenuItem";
             this.todoAunCobradoToolStripMenuItem.Text = "Todo Aun Cobrado";
             this.cSVToolStripMenuItem.Name = "cSVToolStripMenuItem";
-            this.cSVToolStripMenuItem.Text = "C SV";
+            this.cSVToolStripMenuItem.Text = "CSV";
             this.reporteCobranzaPorClienteToolStripMenuItem.Name = "reporteCobranzaPorClienteToolStripMenuItem";
             this.reporteCobranzaPorClienteToolStripMenuItem.Text = "Reporte Cobranza Por Cliente";
             this.reporteComplementoFacturasToolStripMenuItem.Name = "reporteComplementoFacturasToolStripMenuItem";
@@ -628,7 +628,7 @@ namespace test2
             this.altaToolStripMenuItem.Name = "altaToolStripMenuItem";
             this.altaToolStripMenuItem.Text = "Alta";
             this.lecturaXMLCanceladasToolStripMenuItem.Name = "lecturaXMLCanceladasToolStripMenuItem";
-            this.lecturaXMLCanceladasToolStripMenuItem.Text = "Lectura XMLCanceladas";
+            this.lecturaXMLCanceladasToolStripMenuItem.Text = "Lectura XML canceladas";
             this.verCanceladasToolStripMenuItem.Name = "verCanceladasToolStripMenuItem";
             this.verCanceladasToolStripMenuItem.Text = "Ver Canceladas";
             this.consultaToolStripMenuItem.Name = "consultaToolStripMenuItem";
@@ -636,7 +636,7 @@ namespace test2
             this.copiarRenglonToolStripMenuItem.Name = "copiarRenglonToolStripMenuItem";
             this.copiarRenglonToolStripMenuItem.Text = "Copiar Renglon";
             this.generarTXTDelXMLLeidoToolStripMenuItem.Name = "generarTXTDelXMLLeidoToolStripMenuItem";
-            this.generarTXTDelXMLLeidoToolStripMenuItem.Text = "Generar TXTDel XMLLeido";
+            this.generarTXTDelXMLLeidoToolStripMenuItem.Text = "Generar TXT del XML leido";
             this.polizaToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.altaToolStripMenuItem, this.lecturaXMLCanceladasToolStripMenuItem, this.verCanceladasToolStripMenuItem, this.consultaToolStripMenuItem, this.copiarRenglonToolStripMenuItem, this.generarTXTDelXMLLeidoToolStripMenuItem });
             this.menuStrip3.Items.Add(this.polizaToolStripMenuItem);
             this.menuStrip1.Dock = DockStyle.Top;
@@ -678,7 +678,7 @@ namespace test2
             this.tabControl1.Size = new Size(1270, 680);
             this.tabControl1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
             Label etiqueta1 = new Label();
-            etiqueta1.Text = "cbocli";
+            etiqueta1.Text = "Cliente";
             etiqueta1.Location = new Point(8, 11);
             etiqueta1.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta1);
@@ -707,7 +707,7 @@ namespace test2
             this.checkBox2.Text = "Descarga evidencias";
             this.tabPage1.Controls.Add(this.checkBox2);
             Label etiqueta2 = new Label();
-            etiqueta2.Text = "findini";
+            etiqueta2.Text = "Fecha inicial";
             etiqueta2.Location = new Point(898, 11);
             etiqueta2.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta2);
@@ -716,7 +716,7 @@ namespace test2
             this.findini.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.findini);
             Label etiqueta3 = new Label();
-            etiqueta3.Text = "findfin";
+            etiqueta3.Text = "Fecha final";
             etiqueta3.Location = new Point(8, 37);
             etiqueta3.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta3);
@@ -725,7 +725,7 @@ namespace test2
             this.findfin.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.findfin);
             Label etiqueta4 = new Label();
-            etiqueta4.Text = "qcta";
+            etiqueta4.Text = "No. cliente";
             etiqueta4.Location = new Point(266, 37);
             etiqueta4.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta4);
@@ -734,7 +734,7 @@ namespace test2
             this.qcta.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.qcta);
             Label etiqueta5 = new Label();
-            etiqueta5.Text = "rfc";
+            etiqueta5.Text = "RFC";
             etiqueta5.Location = new Point(524, 37);
             etiqueta5.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta5);
@@ -743,7 +743,7 @@ namespace test2
             this.rfc.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.rfc);
             Label etiqueta6 = new Label();
-            etiqueta6.Text = "email";
+            etiqueta6.Text = "Email";
             etiqueta6.Location = new Point(782, 37);
             etiqueta6.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta6);
@@ -752,7 +752,7 @@ namespace test2
             this.email.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.email);
             Label etiqueta7 = new Label();
-            etiqueta7.Text = "Gtot";
+            etiqueta7.Text = "Total";
             etiqueta7.Location = new Point(8, 63);
             etiqueta7.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta7);
@@ -761,7 +761,7 @@ namespace test2
             this.Gtot.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.Gtot);
             Label etiqueta8 = new Label();
-            etiqueta8.Text = "ltot";
+            etiqueta8.Text = "Facturado";
             etiqueta8.Location = new Point(266, 63);
             etiqueta8.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta8);
@@ -770,7 +770,7 @@ namespace test2
             this.ltot.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.ltot);
             Label etiqueta9 = new Label();
-            etiqueta9.Text = "pagados";
+            etiqueta9.Text = "Pagado";
             etiqueta9.Location = new Point(524, 63);
             etiqueta9.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta9);
@@ -786,12 +786,12 @@ namespace test2
             this.button6.Name = "button6";
             this.button6.Location = new Point(940, 60);
             this.button6.Size = new Size(150, 22);
-            this.button6.Text = "button6";
+            this.button6.Text = "Sin uso";
             this.tabPage1.Controls.Add(this.button6);
             this.button7.Name = "button7";
             this.button7.Location = new Point(8, 86);
             this.button7.Size = new Size(150, 22);
-            this.button7.Text = "button7";
+            this.button7.Text = "Sin uso";
             this.tabPage1.Controls.Add(this.button7);
             this.button9.Name = "button9";
             this.button9.Location = new Point(166, 86);
@@ -799,7 +799,7 @@ namespace test2
             this.button9.Text = "Copiar facturas servidor";
             this.tabPage1.Controls.Add(this.button9);
             Label etiqueta10 = new Label();
-            etiqueta10.Text = "qfactura";
+            etiqueta10.Text = "Factura";
             etiqueta10.Location = new Point(324, 89);
             etiqueta10.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta10);
@@ -808,7 +808,7 @@ namespace test2
             this.qfactura.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.qfactura);
             Label etiqueta11 = new Label();
-            etiqueta11.Text = "tfact";
+            etiqueta11.Text = "Factura";
             etiqueta11.Location = new Point(582, 89);
             etiqueta11.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta11);
@@ -817,7 +817,7 @@ namespace test2
             this.tfact.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.tfact);
             Label etiqueta12 = new Label();
-            etiqueta12.Text = "lseriefac";
+            etiqueta12.Text = "Serie";
             etiqueta12.Location = new Point(840, 89);
             etiqueta12.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta12);
@@ -826,7 +826,7 @@ namespace test2
             this.lseriefac.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.lseriefac);
             Label etiqueta13 = new Label();
-            etiqueta13.Text = "nocli";
+            etiqueta13.Text = "No. cliente";
             etiqueta13.Location = new Point(8, 115);
             etiqueta13.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta13);
@@ -835,7 +835,7 @@ namespace test2
             this.nocli.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.nocli);
             Label etiqueta14 = new Label();
-            etiqueta14.Text = "nomcli";
+            etiqueta14.Text = "Nombre";
             etiqueta14.Location = new Point(266, 115);
             etiqueta14.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta14);
@@ -844,7 +844,7 @@ namespace test2
             this.nomcli.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.nomcli);
             Label etiqueta15 = new Label();
-            etiqueta15.Text = "uuid";
+            etiqueta15.Text = "UUID";
             etiqueta15.Location = new Point(524, 115);
             etiqueta15.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta15);
@@ -853,7 +853,7 @@ namespace test2
             this.uuid.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.uuid);
             Label etiqueta16 = new Label();
-            etiqueta16.Text = "uuidnc";
+            etiqueta16.Text = "UUID NC";
             etiqueta16.Location = new Point(782, 115);
             etiqueta16.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta16);
@@ -862,7 +862,7 @@ namespace test2
             this.uuidnc.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.uuidnc);
             Label etiqueta17 = new Label();
-            etiqueta17.Text = "ctacont";
+            etiqueta17.Text = "Descripcion";
             etiqueta17.Location = new Point(8, 141);
             etiqueta17.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta17);
@@ -871,7 +871,7 @@ namespace test2
             this.ctacont.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.ctacont);
             Label etiqueta18 = new Label();
-            etiqueta18.Text = "aplicationm";
+            etiqueta18.Text = "Metodo pago";
             etiqueta18.Location = new Point(266, 141);
             etiqueta18.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta18);
@@ -880,7 +880,7 @@ namespace test2
             this.aplicationm.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.aplicationm);
             Label etiqueta19 = new Label();
-            etiqueta19.Text = "tcdata";
+            etiqueta19.Text = "Paridad";
             etiqueta19.Location = new Point(524, 141);
             etiqueta19.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta19);
@@ -889,7 +889,7 @@ namespace test2
             this.tcdata.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.tcdata);
             Label etiqueta20 = new Label();
-            etiqueta20.Text = "nopolant";
+            etiqueta20.Text = "Poliza factura";
             etiqueta20.Location = new Point(782, 141);
             etiqueta20.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta20);
@@ -898,7 +898,7 @@ namespace test2
             this.nopolant.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.nopolant);
             Label etiqueta21 = new Label();
-            etiqueta21.Text = "debe";
+            etiqueta21.Text = "Importe";
             etiqueta21.Location = new Point(8, 167);
             etiqueta21.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta21);
@@ -907,7 +907,7 @@ namespace test2
             this.debe.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.debe);
             Label etiqueta22 = new Label();
-            etiqueta22.Text = "haber";
+            etiqueta22.Text = "Pagado";
             etiqueta22.Location = new Point(266, 167);
             etiqueta22.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta22);
@@ -916,7 +916,7 @@ namespace test2
             this.haber.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.haber);
             Label etiqueta23 = new Label();
-            etiqueta23.Text = "saldo";
+            etiqueta23.Text = "Saldo";
             etiqueta23.Location = new Point(524, 167);
             etiqueta23.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta23);
@@ -925,7 +925,7 @@ namespace test2
             this.saldo.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.saldo);
             Label etiqueta24 = new Label();
-            etiqueta24.Text = "eltc";
+            etiqueta24.Text = "Tipo cambio";
             etiqueta24.Location = new Point(782, 167);
             etiqueta24.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta24);
@@ -940,7 +940,7 @@ namespace test2
             this.checkBox14.Text = "TC inverso";
             this.tabPage1.Controls.Add(this.checkBox14);
             Label etiqueta25 = new Label();
-            etiqueta25.Text = "isrret";
+            etiqueta25.Text = "ISR retenido";
             etiqueta25.Location = new Point(8, 193);
             etiqueta25.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta25);
@@ -949,7 +949,7 @@ namespace test2
             this.isrret.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.isrret);
             Label etiqueta26 = new Label();
-            etiqueta26.Text = "ivaret";
+            etiqueta26.Text = "IVA retenido";
             etiqueta26.Location = new Point(266, 193);
             etiqueta26.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta26);
@@ -968,7 +968,7 @@ namespace test2
             this.label41.Text = "";
             this.tabPage1.Controls.Add(this.label41);
             Label etiqueta27 = new Label();
-            etiqueta27.Text = "lpagar";
+            etiqueta27.Text = "Monto facturas";
             etiqueta27.Location = new Point(840, 193);
             etiqueta27.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta27);
@@ -977,7 +977,7 @@ namespace test2
             this.lpagar.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.lpagar);
             Label etiqueta28 = new Label();
-            etiqueta28.Text = "lpago";
+            etiqueta28.Text = "A pagar";
             etiqueta28.Location = new Point(8, 219);
             etiqueta28.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta28);
@@ -986,7 +986,7 @@ namespace test2
             this.lpago.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.lpago);
             Label etiqueta29 = new Label();
-            etiqueta29.Text = "ivatot";
+            etiqueta29.Text = "IVA facturas";
             etiqueta29.Location = new Point(266, 219);
             etiqueta29.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta29);
@@ -995,7 +995,7 @@ namespace test2
             this.ivatot.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.ivatot);
             Label etiqueta30 = new Label();
-            etiqueta30.Text = "mtoiva";
+            etiqueta30.Text = "IVA aplicado";
             etiqueta30.Location = new Point(524, 219);
             etiqueta30.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta30);
@@ -1004,7 +1004,7 @@ namespace test2
             this.mtoiva.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.mtoiva);
             Label etiqueta31 = new Label();
-            etiqueta31.Text = "sumacomplemento";
+            etiqueta31.Text = "Suma compl.";
             etiqueta31.Location = new Point(782, 219);
             etiqueta31.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta31);
@@ -1043,7 +1043,7 @@ namespace test2
             this.groupBox3.Text = "Comprobantes de pago";
             this.groupBox3.Location = new Point(8, 866);
             Label etiqueta32 = new Label();
-            etiqueta32.Text = "fechaup";
+            etiqueta32.Text = "Fecha subida";
             etiqueta32.Location = new Point(8, 21);
             etiqueta32.Size = new Size(96, 18);
             this.groupBox3.Controls.Add(etiqueta32);
@@ -1052,7 +1052,7 @@ namespace test2
             this.fechaup.Size = new Size(150, 22);
             this.groupBox3.Controls.Add(this.fechaup);
             Label etiqueta33 = new Label();
-            etiqueta33.Text = "fecha_autoriza";
+            etiqueta33.Text = "Fecha autoriza";
             etiqueta33.Location = new Point(266, 21);
             etiqueta33.Size = new Size(96, 18);
             this.groupBox3.Controls.Add(etiqueta33);
@@ -1086,7 +1086,7 @@ namespace test2
             this.groupBox7.Text = "Comentario de la factura";
             this.groupBox7.Location = new Point(8, 954);
             Label etiqueta34 = new Label();
-            etiqueta34.Text = "qcomenta";
+            etiqueta34.Text = "Comentario";
             etiqueta34.Location = new Point(8, 21);
             etiqueta34.Size = new Size(96, 18);
             this.groupBox7.Controls.Add(etiqueta34);
@@ -1109,7 +1109,7 @@ namespace test2
             this.groupBox4.Text = "Datos del pago";
             this.groupBox4.Location = new Point(8, 1078);
             Label etiqueta35 = new Label();
-            etiqueta35.Text = "cbobanco";
+            etiqueta35.Text = "Cuenta destino";
             etiqueta35.Location = new Point(8, 21);
             etiqueta35.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta35);
@@ -1118,7 +1118,7 @@ namespace test2
             this.cbobanco.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.cbobanco);
             Label etiqueta36 = new Label();
-            etiqueta36.Text = "bancos";
+            etiqueta36.Text = "Banco emisor";
             etiqueta36.Location = new Point(266, 21);
             etiqueta36.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta36);
@@ -1127,7 +1127,7 @@ namespace test2
             this.bancos.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.bancos);
             Label etiqueta37 = new Label();
-            etiqueta37.Text = "metodo";
+            etiqueta37.Text = "Forma pago";
             etiqueta37.Location = new Point(8, 47);
             etiqueta37.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta37);
@@ -1137,7 +1137,7 @@ namespace test2
             this.metodo.Items.AddRange(new object[] { "EFECTIVO", "CHEQUE", "TRANSFERENCIA", "NOTA CREDITO" });
             this.groupBox4.Controls.Add(this.metodo);
             Label etiqueta38 = new Label();
-            etiqueta38.Text = "moneda";
+            etiqueta38.Text = "Moneda";
             etiqueta38.Location = new Point(266, 47);
             etiqueta38.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta38);
@@ -1146,7 +1146,7 @@ namespace test2
             this.moneda.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.moneda);
             Label etiqueta39 = new Label();
-            etiqueta39.Text = "comboBox4";
+            etiqueta39.Text = "Sin uso";
             etiqueta39.Location = new Point(8, 73);
             etiqueta39.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta39);
@@ -1155,7 +1155,7 @@ namespace test2
             this.comboBox4.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.comboBox4);
             Label etiqueta40 = new Label();
-            etiqueta40.Text = "tc";
+            etiqueta40.Text = "Tipo cambio";
             etiqueta40.Location = new Point(266, 73);
             etiqueta40.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta40);
@@ -1165,7 +1165,7 @@ namespace test2
             this.tc.Text = "1";
             this.groupBox4.Controls.Add(this.tc);
             Label etiqueta41 = new Label();
-            etiqueta41.Text = "monto";
+            etiqueta41.Text = "Monto";
             etiqueta41.Location = new Point(8, 99);
             etiqueta41.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta41);
@@ -1175,7 +1175,7 @@ namespace test2
             this.monto.Text = "0";
             this.groupBox4.Controls.Add(this.monto);
             Label etiqueta42 = new Label();
-            etiqueta42.Text = "iva";
+            etiqueta42.Text = "IVA";
             etiqueta42.Location = new Point(266, 99);
             etiqueta42.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta42);
@@ -1184,7 +1184,7 @@ namespace test2
             this.iva.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.iva);
             Label etiqueta43 = new Label();
-            etiqueta43.Text = "ivapago";
+            etiqueta43.Text = "IVA del pago";
             etiqueta43.Location = new Point(8, 125);
             etiqueta43.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta43);
@@ -1193,7 +1193,7 @@ namespace test2
             this.ivapago.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.ivapago);
             Label etiqueta44 = new Label();
-            etiqueta44.Text = "fecdeposito";
+            etiqueta44.Text = "Fecha deposito";
             etiqueta44.Location = new Point(266, 125);
             etiqueta44.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta44);
@@ -1202,7 +1202,7 @@ namespace test2
             this.fecdeposito.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.fecdeposito);
             Label etiqueta45 = new Label();
-            etiqueta45.Text = "refer";
+            etiqueta45.Text = "Referencia";
             etiqueta45.Location = new Point(8, 151);
             etiqueta45.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta45);
@@ -1211,7 +1211,7 @@ namespace test2
             this.refer.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.refer);
             Label etiqueta46 = new Label();
-            etiqueta46.Text = "ctadest";
+            etiqueta46.Text = "Cta origen";
             etiqueta46.Location = new Point(266, 151);
             etiqueta46.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta46);
@@ -1220,7 +1220,7 @@ namespace test2
             this.ctadest.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.ctadest);
             Label etiqueta47 = new Label();
-            etiqueta47.Text = "ctasemisor";
+            etiqueta47.Text = "Cta emisor";
             etiqueta47.Location = new Point(8, 177);
             etiqueta47.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta47);
@@ -1229,7 +1229,7 @@ namespace test2
             this.ctasemisor.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.ctasemisor);
             Label etiqueta48 = new Label();
-            etiqueta48.Text = "comboBox9";
+            etiqueta48.Text = "Forma pago SAT";
             etiqueta48.Location = new Point(266, 177);
             etiqueta48.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta48);
@@ -1238,7 +1238,7 @@ namespace test2
             this.comboBox9.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.comboBox9);
             Label etiqueta49 = new Label();
-            etiqueta49.Text = "comboBox10";
+            etiqueta49.Text = "Metodo pago";
             etiqueta49.Location = new Point(8, 203);
             etiqueta49.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta49);
@@ -1247,7 +1247,7 @@ namespace test2
             this.comboBox10.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.comboBox10);
             Label etiqueta50 = new Label();
-            etiqueta50.Text = "comboBox11";
+            etiqueta50.Text = "Moneda SAT";
             etiqueta50.Location = new Point(266, 203);
             etiqueta50.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta50);
@@ -1256,7 +1256,7 @@ namespace test2
             this.comboBox11.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.comboBox11);
             Label etiqueta51 = new Label();
-            etiqueta51.Text = "comboBox12";
+            etiqueta51.Text = "Hora";
             etiqueta51.Location = new Point(8, 229);
             etiqueta51.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta51);
@@ -1266,7 +1266,7 @@ namespace test2
             this.comboBox12.Items.AddRange(new object[] { "00", "01", "02", "03", "04", "05", "06", "07", "08", "09", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20", "21", "22", "23" });
             this.groupBox4.Controls.Add(this.comboBox12);
             Label etiqueta52 = new Label();
-            etiqueta52.Text = "comboBox13";
+            etiqueta52.Text = "Sin uso";
             etiqueta52.Location = new Point(266, 229);
             etiqueta52.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta52);
@@ -1275,7 +1275,7 @@ namespace test2
             this.comboBox13.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.comboBox13);
             Label etiqueta53 = new Label();
-            etiqueta53.Text = "minutos";
+            etiqueta53.Text = "Minutos";
             etiqueta53.Location = new Point(8, 255);
             etiqueta53.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta53);
@@ -1285,7 +1285,7 @@ namespace test2
             this.minutos.Text = "00";
             this.groupBox4.Controls.Add(this.minutos);
             Label etiqueta54 = new Label();
-            etiqueta54.Text = "segundos";
+            etiqueta54.Text = "Segundos";
             etiqueta54.Location = new Point(266, 255);
             etiqueta54.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta54);
@@ -1295,7 +1295,7 @@ namespace test2
             this.segundos.Text = "00";
             this.groupBox4.Controls.Add(this.segundos);
             Label etiqueta55 = new Label();
-            etiqueta55.Text = "horapago";
+            etiqueta55.Text = "Hora pago";
             etiqueta55.Location = new Point(8, 281);
             etiqueta55.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta55);
@@ -1304,7 +1304,7 @@ namespace test2
             this.horapago.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.horapago);
             Label etiqueta56 = new Label();
-            etiqueta56.Text = "tccomplemento";
+            etiqueta56.Text = "TC complemento";
             etiqueta56.Location = new Point(266, 281);
             etiqueta56.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta56);
@@ -1314,7 +1314,7 @@ namespace test2
             this.tccomplemento.Text = "1";
             this.groupBox4.Controls.Add(this.tccomplemento);
             Label etiqueta57 = new Label();
-            etiqueta57.Text = "nombancoext";
+            etiqueta57.Text = "Banco extranjero";
             etiqueta57.Location = new Point(8, 307);
             etiqueta57.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta57);
@@ -1328,7 +1328,7 @@ namespace test2
             this.checkBox7.Text = "Banco beneficiario";
             this.groupBox4.Controls.Add(this.checkBox7);
             Label etiqueta58 = new Label();
-            etiqueta58.Text = "bcobeneficiario";
+            etiqueta58.Text = "Banco benef.";
             etiqueta58.Location = new Point(424, 307);
             etiqueta58.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta58);
@@ -1342,7 +1342,7 @@ namespace test2
             this.checkBox8.Text = "Cta beneficiario";
             this.groupBox4.Controls.Add(this.checkBox8);
             Label etiqueta59 = new Label();
-            etiqueta59.Text = "ctabeneficiario";
+            etiqueta59.Text = "Cta benef.";
             etiqueta59.Location = new Point(166, 333);
             etiqueta59.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta59);
@@ -1356,7 +1356,7 @@ namespace test2
             this.checkBox9.Text = "RFC beneficiario";
             this.groupBox4.Controls.Add(this.checkBox9);
             Label etiqueta60 = new Label();
-            etiqueta60.Text = "rfcbeneficiario";
+            etiqueta60.Text = "RFC benef.";
             etiqueta60.Location = new Point(8, 359);
             etiqueta60.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta60);
@@ -1375,7 +1375,7 @@ namespace test2
             this.checkBox11.Text = "Cta ordenante";
             this.groupBox4.Controls.Add(this.checkBox11);
             Label etiqueta61 = new Label();
-            etiqueta61.Text = "ctabcoemisor";
+            etiqueta61.Text = "Cta ordenante";
             etiqueta61.Location = new Point(8, 385);
             etiqueta61.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta61);
@@ -1389,7 +1389,7 @@ namespace test2
             this.checkBox10.Text = "RFC banco ordenante";
             this.groupBox4.Controls.Add(this.checkBox10);
             Label etiqueta62 = new Label();
-            etiqueta62.Text = "rfcbcoemisor";
+            etiqueta62.Text = "RFC ordenante";
             etiqueta62.Location = new Point(424, 385);
             etiqueta62.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta62);
@@ -1398,7 +1398,7 @@ namespace test2
             this.rfcbcoemisor.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.rfcbcoemisor);
             Label etiqueta63 = new Label();
-            etiqueta63.Text = "bcoemisor";
+            etiqueta63.Text = "Banco ordenante";
             etiqueta63.Location = new Point(8, 411);
             etiqueta63.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta63);
@@ -1407,7 +1407,7 @@ namespace test2
             this.bcoemisor.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.bcoemisor);
             Label etiqueta64 = new Label();
-            etiqueta64.Text = "nopoliza";
+            etiqueta64.Text = "Poliza";
             etiqueta64.Location = new Point(266, 411);
             etiqueta64.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta64);
@@ -1416,7 +1416,7 @@ namespace test2
             this.nopoliza.Size = new Size(150, 22);
             this.groupBox4.Controls.Add(this.nopoliza);
             Label etiqueta65 = new Label();
-            etiqueta65.Text = "consecutivo";
+            etiqueta65.Text = "Complemento";
             etiqueta65.Location = new Point(8, 437);
             etiqueta65.Size = new Size(96, 18);
             this.groupBox4.Controls.Add(etiqueta65);
@@ -1427,17 +1427,17 @@ namespace test2
             this.checkBox3.Name = "checkBox3";
             this.checkBox3.Location = new Point(266, 434);
             this.checkBox3.Size = new Size(150, 22);
-            this.checkBox3.Text = "checkBox3";
+            this.checkBox3.Text = "Crea cta cliente";
             this.groupBox4.Controls.Add(this.checkBox3);
             this.checkBox4.Name = "checkBox4";
             this.checkBox4.Location = new Point(424, 434);
             this.checkBox4.Size = new Size(150, 22);
-            this.checkBox4.Text = "checkBox4";
+            this.checkBox4.Text = "Cargo al cliente";
             this.groupBox4.Controls.Add(this.checkBox4);
             this.checkBox6.Name = "checkBox6";
             this.checkBox6.Location = new Point(582, 434);
             this.checkBox6.Size = new Size(150, 22);
-            this.checkBox6.Text = "checkBox6";
+            this.checkBox6.Text = "Solo fecha poliza";
             this.groupBox4.Controls.Add(this.checkBox6);
             this.button23.Name = "button23";
             this.button23.Location = new Point(8, 460);
@@ -1447,7 +1447,7 @@ namespace test2
             this.upcert.Name = "upcert";
             this.upcert.Location = new Point(166, 460);
             this.upcert.Size = new Size(150, 22);
-            this.upcert.Text = "upcert";
+            this.upcert.Text = "Sin uso";
             this.groupBox4.Controls.Add(this.upcert);
             this.groupBox4.Size = new Size(760, 496);
             this.tabPage1.Controls.Add(this.groupBox4);
@@ -1455,7 +1455,7 @@ namespace test2
             this.groupBox8.Text = "Nota de credito";
             this.groupBox8.Location = new Point(8, 1582);
             Label etiqueta66 = new Label();
-            etiqueta66.Text = "comboBox6";
+            etiqueta66.Text = "IVA NC";
             etiqueta66.Location = new Point(8, 21);
             etiqueta66.Size = new Size(96, 18);
             this.groupBox8.Controls.Add(etiqueta66);
@@ -1464,7 +1464,7 @@ namespace test2
             this.comboBox6.Size = new Size(150, 22);
             this.groupBox8.Controls.Add(this.comboBox6);
             Label etiqueta67 = new Label();
-            etiqueta67.Text = "comboBox7";
+            etiqueta67.Text = "Cta saldo favor";
             etiqueta67.Location = new Point(266, 21);
             etiqueta67.Size = new Size(96, 18);
             this.groupBox8.Controls.Add(etiqueta67);
@@ -1473,7 +1473,7 @@ namespace test2
             this.comboBox7.Size = new Size(150, 22);
             this.groupBox8.Controls.Add(this.comboBox7);
             Label etiqueta68 = new Label();
-            etiqueta68.Text = "comboBox8";
+            etiqueta68.Text = "Cuenta NC";
             etiqueta68.Location = new Point(8, 47);
             etiqueta68.Size = new Size(96, 18);
             this.groupBox8.Controls.Add(etiqueta68);
@@ -1487,7 +1487,7 @@ namespace test2
             this.groupBox10.Text = "Datos de la nota de credito";
             this.groupBox10.Location = new Point(8, 1670);
             Label etiqueta69 = new Label();
-            etiqueta69.Text = "elcliente";
+            etiqueta69.Text = "Emisor NC";
             etiqueta69.Location = new Point(8, 21);
             etiqueta69.Size = new Size(96, 18);
             this.groupBox10.Controls.Add(etiqueta69);
@@ -1496,7 +1496,7 @@ namespace test2
             this.elcliente.Size = new Size(150, 22);
             this.groupBox10.Controls.Add(this.elcliente);
             Label etiqueta70 = new Label();
-            etiqueta70.Text = "elmonto";
+            etiqueta70.Text = "Monto NC";
             etiqueta70.Location = new Point(266, 21);
             etiqueta70.Size = new Size(96, 18);
             this.groupBox10.Controls.Add(etiqueta70);
@@ -1507,7 +1507,7 @@ namespace test2
             this.groupBox10.Size = new Size(760, 54);
             this.tabPage1.Controls.Add(this.groupBox10);
             Label etiqueta71 = new Label();
-            etiqueta71.Text = "combocliente";
+            etiqueta71.Text = "Cliente";
             etiqueta71.Location = new Point(8, 11);
             etiqueta71.Size = new Size(96, 18);
             this.tabPage5.Controls.Add(etiqueta71);
@@ -1516,7 +1516,7 @@ namespace test2
             this.combocliente.Size = new Size(150, 22);
             this.tabPage5.Controls.Add(this.combocliente);
             Label etiqueta72 = new Label();
-            etiqueta72.Text = "comboBox1";
+            etiqueta72.Text = "Estado";
             etiqueta72.Location = new Point(266, 11);
             etiqueta72.Size = new Size(96, 18);
             this.tabPage5.Controls.Add(etiqueta72);
@@ -1526,7 +1526,7 @@ namespace test2
             this.comboBox1.Items.AddRange(new object[] { "Facturado", "Pendiente", "Cancelado" });
             this.tabPage5.Controls.Add(this.comboBox1);
             Label etiqueta73 = new Label();
-            etiqueta73.Text = "fecini";
+            etiqueta73.Text = "Fecha inicial";
             etiqueta73.Location = new Point(524, 11);
             etiqueta73.Size = new Size(96, 18);
             this.tabPage5.Controls.Add(etiqueta73);
@@ -1535,7 +1535,7 @@ namespace test2
             this.fecini.Size = new Size(150, 22);
             this.tabPage5.Controls.Add(this.fecini);
             Label etiqueta74 = new Label();
-            etiqueta74.Text = "fecfin";
+            etiqueta74.Text = "Fecha final";
             etiqueta74.Location = new Point(782, 11);
             etiqueta74.Size = new Size(96, 18);
             this.tabPage5.Controls.Add(etiqueta74);
@@ -1595,7 +1595,7 @@ namespace test2
             this.gridcal.AllowUserToAddRows = true;
             this.tabPage4.Controls.Add(this.gridcal);
             Label etiqueta75 = new Label();
-            etiqueta75.Text = "cbopartidas";
+            etiqueta75.Text = "Por partidas";
             etiqueta75.Location = new Point(8, 11);
             etiqueta75.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta75);
@@ -1605,7 +1605,7 @@ namespace test2
             this.cbopartidas.Items.AddRange(new object[] { "Si", "No" });
             this.tabPage6.Controls.Add(this.cbopartidas);
             Label etiqueta76 = new Label();
-            etiqueta76.Text = "cboconcentracion";
+            etiqueta76.Text = "Concentrar";
             etiqueta76.Location = new Point(266, 11);
             etiqueta76.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta76);
@@ -1615,7 +1615,7 @@ namespace test2
             this.cboconcentracion.Items.AddRange(new object[] { "SI", "NO" });
             this.tabPage6.Controls.Add(this.cboconcentracion);
             Label etiqueta77 = new Label();
-            etiqueta77.Text = "FindSerie";
+            etiqueta77.Text = "Serie";
             etiqueta77.Location = new Point(524, 11);
             etiqueta77.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta77);
@@ -1624,7 +1624,7 @@ namespace test2
             this.FindSerie.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.FindSerie);
             Label etiqueta78 = new Label();
-            etiqueta78.Text = "textBox20";
+            etiqueta78.Text = "Factor paridad";
             etiqueta78.Location = new Point(782, 11);
             etiqueta78.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta78);
@@ -1634,7 +1634,7 @@ namespace test2
             this.textBox20.Text = "1";
             this.tabPage6.Controls.Add(this.textBox20);
             Label etiqueta79 = new Label();
-            etiqueta79.Text = "noot";
+            etiqueta79.Text = "No. OT";
             etiqueta79.Location = new Point(8, 37);
             etiqueta79.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta79);
@@ -1643,7 +1643,7 @@ namespace test2
             this.noot.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.noot);
             Label etiqueta80 = new Label();
-            etiqueta80.Text = "tversionxml";
+            etiqueta80.Text = "Version XML";
             etiqueta80.Location = new Point(266, 37);
             etiqueta80.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta80);
@@ -1652,7 +1652,7 @@ namespace test2
             this.tversionxml.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.tversionxml);
             Label etiqueta81 = new Label();
-            etiqueta81.Text = "tforma";
+            etiqueta81.Text = "Forma pago";
             etiqueta81.Location = new Point(524, 37);
             etiqueta81.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta81);
@@ -1661,7 +1661,7 @@ namespace test2
             this.tforma.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.tforma);
             Label etiqueta82 = new Label();
-            etiqueta82.Text = "fpago";
+            etiqueta82.Text = "Fecha pago";
             etiqueta82.Location = new Point(782, 37);
             etiqueta82.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta82);
@@ -1670,7 +1670,7 @@ namespace test2
             this.fpago.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.fpago);
             Label etiqueta83 = new Label();
-            etiqueta83.Text = "bancouno";
+            etiqueta83.Text = "Operacion";
             etiqueta83.Location = new Point(8, 63);
             etiqueta83.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta83);
@@ -1679,7 +1679,7 @@ namespace test2
             this.bancouno.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.bancouno);
             Label etiqueta84 = new Label();
-            etiqueta84.Text = "textBox10";
+            etiqueta84.Text = "Ref. pago";
             etiqueta84.Location = new Point(266, 63);
             etiqueta84.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta84);
@@ -1688,7 +1688,7 @@ namespace test2
             this.textBox10.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.textBox10);
             Label etiqueta85 = new Label();
-            etiqueta85.Text = "fpoliza";
+            etiqueta85.Text = "Fecha poliza";
             etiqueta85.Location = new Point(524, 63);
             etiqueta85.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta85);
@@ -1697,7 +1697,7 @@ namespace test2
             this.fpoliza.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.fpoliza);
             Label etiqueta86 = new Label();
-            etiqueta86.Text = "tipo";
+            etiqueta86.Text = "Tipo";
             etiqueta86.Location = new Point(782, 63);
             etiqueta86.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta86);
@@ -1707,7 +1707,7 @@ namespace test2
             this.tipo.Items.AddRange(new object[] { "I ngreso", "E greso", "D iario" });
             this.tabPage6.Controls.Add(this.tipo);
             Label etiqueta87 = new Label();
-            etiqueta87.Text = "referencia";
+            etiqueta87.Text = "Referencia";
             etiqueta87.Location = new Point(8, 89);
             etiqueta87.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta87);
@@ -1716,7 +1716,7 @@ namespace test2
             this.referencia.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.referencia);
             Label etiqueta88 = new Label();
-            etiqueta88.Text = "comentario";
+            etiqueta88.Text = "Comentario";
             etiqueta88.Location = new Point(266, 89);
             etiqueta88.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta88);
@@ -1725,7 +1725,7 @@ namespace test2
             this.comentario.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.comentario);
             Label etiqueta89 = new Label();
-            etiqueta89.Text = "newpoliza";
+            etiqueta89.Text = "No. poliza";
             etiqueta89.Location = new Point(524, 89);
             etiqueta89.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta89);
@@ -1734,7 +1734,7 @@ namespace test2
             this.newpoliza.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.newpoliza);
             Label etiqueta90 = new Label();
-            etiqueta90.Text = "tdebe";
+            etiqueta90.Text = "Total debe";
             etiqueta90.Location = new Point(782, 89);
             etiqueta90.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta90);
@@ -1743,7 +1743,7 @@ namespace test2
             this.tdebe.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.tdebe);
             Label etiqueta91 = new Label();
-            etiqueta91.Text = "thaber";
+            etiqueta91.Text = "Total haber";
             etiqueta91.Location = new Point(8, 115);
             etiqueta91.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta91);
@@ -1752,7 +1752,7 @@ namespace test2
             this.thaber.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.thaber);
             Label etiqueta92 = new Label();
-            etiqueta92.Text = "dif";
+            etiqueta92.Text = "Diferencia";
             etiqueta92.Location = new Point(266, 115);
             etiqueta92.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta92);
@@ -1761,7 +1761,7 @@ namespace test2
             this.dif.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.dif);
             Label etiqueta93 = new Label();
-            etiqueta93.Text = "archivo";
+            etiqueta93.Text = "Archivo";
             etiqueta93.Location = new Point(524, 115);
             etiqueta93.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta93);
@@ -1770,7 +1770,7 @@ namespace test2
             this.archivo.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.archivo);
             Label etiqueta94 = new Label();
-            etiqueta94.Text = "filepdf";
+            etiqueta94.Text = "PDF";
             etiqueta94.Location = new Point(782, 115);
             etiqueta94.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta94);
@@ -1779,7 +1779,7 @@ namespace test2
             this.filepdf.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.filepdf);
             Label etiqueta95 = new Label();
-            etiqueta95.Text = "cuantoson";
+            etiqueta95.Text = "Archivos";
             etiqueta95.Location = new Point(8, 141);
             etiqueta95.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta95);
@@ -1788,7 +1788,7 @@ namespace test2
             this.cuantoson.Size = new Size(150, 22);
             this.tabPage6.Controls.Add(this.cuantoson);
             Label etiqueta96 = new Label();
-            etiqueta96.Text = "elmodo";
+            etiqueta96.Text = "Modo";
             etiqueta96.Location = new Point(266, 141);
             etiqueta96.Size = new Size(96, 18);
             this.tabPage6.Controls.Add(etiqueta96);
@@ -1800,7 +1800,7 @@ namespace test2
             this.groupBox5.Text = "Registros";
             this.groupBox5.Location = new Point(8, 168);
             Label etiqueta97 = new Label();
-            etiqueta97.Text = "leidos";
+            etiqueta97.Text = "Leidos";
             etiqueta97.Location = new Point(8, 21);
             etiqueta97.Size = new Size(96, 18);
             this.groupBox5.Controls.Add(etiqueta97);
@@ -1811,7 +1811,7 @@ namespace test2
             this.leidos.Size = new Size(300, 22);
             this.groupBox5.Controls.Add(this.leidos);
             Label etiqueta98 = new Label();
-            etiqueta98.Text = "procesados";
+            etiqueta98.Text = "Procesados";
             etiqueta98.Location = new Point(8, 47);
             etiqueta98.Size = new Size(96, 18);
             this.groupBox5.Controls.Add(etiqueta98);
@@ -1833,7 +1833,7 @@ namespace test2
             this.gridcompra.Columns.Add(c_gridcompra_XML);
             DataGridViewComboBoxColumn c_gridcompra_CuentaSel = new DataGridViewComboBoxColumn();
             c_gridcompra_CuentaSel.Name = "CuentaSel";
-            c_gridcompra_CuentaSel.HeaderText = "CuentaSel";
+            c_gridcompra_CuentaSel.HeaderText = "Cuenta";
             this.gridcompra.Columns.Add(c_gridcompra_CuentaSel);
             DataGridViewComboBoxColumn c_gridcompra_Descripcion = new DataGridViewComboBoxColumn();
             c_gridcompra_Descripcion.Name = "Descripcion";
@@ -1864,7 +1864,7 @@ namespace test2
             this.groupBox6.Size = new Size(760, 364);
             this.tabPage6.Controls.Add(this.groupBox6);
             Label etiqueta99 = new Label();
-            etiqueta99.Text = "IDAnt";
+            etiqueta99.Text = "No. anticipo";
             etiqueta99.Location = new Point(8, 11);
             etiqueta99.Size = new Size(96, 18);
             this.tabPage7.Controls.Add(etiqueta99);
@@ -1873,7 +1873,7 @@ namespace test2
             this.IDAnt.Size = new Size(150, 22);
             this.tabPage7.Controls.Add(this.IDAnt);
             Label etiqueta100 = new Label();
-            etiqueta100.Text = "antmonto";
+            etiqueta100.Text = "Monto";
             etiqueta100.Location = new Point(266, 11);
             etiqueta100.Size = new Size(96, 18);
             this.tabPage7.Controls.Add(etiqueta100);
@@ -1882,7 +1882,7 @@ namespace test2
             this.antmonto.Size = new Size(150, 22);
             this.tabPage7.Controls.Add(this.antmonto);
             Label etiqueta101 = new Label();
-            etiqueta101.Text = "elbanco";
+            etiqueta101.Text = "Cuenta banco";
             etiqueta101.Location = new Point(524, 11);
             etiqueta101.Size = new Size(96, 18);
             this.tabPage7.Controls.Add(etiqueta101);
@@ -1891,7 +1891,7 @@ namespace test2
             this.elbanco.Size = new Size(150, 22);
             this.tabPage7.Controls.Add(this.elbanco);
             Label etiqueta102 = new Label();
-            etiqueta102.Text = "factant";
+            etiqueta102.Text = "Factura";
             etiqueta102.Location = new Point(782, 11);
             etiqueta102.Size = new Size(96, 18);
             this.tabPage7.Controls.Add(etiqueta102);
@@ -1900,7 +1900,7 @@ namespace test2
             this.factant.Size = new Size(150, 22);
             this.tabPage7.Controls.Add(this.factant);
             Label etiqueta103 = new Label();
-            etiqueta103.Text = "serieant";
+            etiqueta103.Text = "Serie";
             etiqueta103.Location = new Point(8, 37);
             etiqueta103.Size = new Size(96, 18);
             this.tabPage7.Controls.Add(etiqueta103);
@@ -1909,7 +1909,7 @@ namespace test2
             this.serieant.Size = new Size(150, 22);
             this.tabPage7.Controls.Add(this.serieant);
             Label etiqueta104 = new Label();
-            etiqueta104.Text = "dateaplica";
+            etiqueta104.Text = "Fecha aplica";
             etiqueta104.Location = new Point(266, 37);
             etiqueta104.Size = new Size(96, 18);
             this.tabPage7.Controls.Add(etiqueta104);
@@ -1969,7 +1969,7 @@ namespace test2
             this.label19.Text = "";
             this.tabPage8.Controls.Add(this.label19);
             Label etiqueta105 = new Label();
-            etiqueta105.Text = "lcomplemento";
+            etiqueta105.Text = "Complemento";
             etiqueta105.Location = new Point(324, 11);
             etiqueta105.Size = new Size(96, 18);
             this.tabPage8.Controls.Add(etiqueta105);
@@ -1978,7 +1978,7 @@ namespace test2
             this.lcomplemento.Size = new Size(150, 22);
             this.tabPage8.Controls.Add(this.lcomplemento);
             Label etiqueta106 = new Label();
-            etiqueta106.Text = "lcomplesel";
+            etiqueta106.Text = "UUID compl.";
             etiqueta106.Location = new Point(582, 11);
             etiqueta106.Size = new Size(96, 18);
             this.tabPage8.Controls.Add(etiqueta106);
@@ -1987,7 +1987,7 @@ namespace test2
             this.lcomplesel.Size = new Size(150, 22);
             this.tabPage8.Controls.Add(this.lcomplesel);
             Label etiqueta107 = new Label();
-            etiqueta107.Text = "tcompl";
+            etiqueta107.Text = "Complemento";
             etiqueta107.Location = new Point(840, 11);
             etiqueta107.Size = new Size(96, 18);
             this.tabPage8.Controls.Add(etiqueta107);
@@ -1996,7 +1996,7 @@ namespace test2
             this.tcompl.Size = new Size(150, 22);
             this.tabPage8.Controls.Add(this.tcompl);
             Label etiqueta108 = new Label();
-            etiqueta108.Text = "tuuid";
+            etiqueta108.Text = "UUID";
             etiqueta108.Location = new Point(8, 37);
             etiqueta108.Size = new Size(96, 18);
             this.tabPage8.Controls.Add(etiqueta108);
@@ -2030,8 +2030,8 @@ namespace test2
             this.gridcomplemento.AllowUserToAddRows = true;
             DataGridViewButtonColumn c_gridcomplemento_deletes = new DataGridViewButtonColumn();
             c_gridcomplemento_deletes.Name = "deletes";
-            c_gridcomplemento_deletes.HeaderText = "deletes";
-            c_gridcomplemento_deletes.Text = "deletes";
+            c_gridcomplemento_deletes.HeaderText = "Cancelar";
+            c_gridcomplemento_deletes.Text = "Cancelar";
             c_gridcomplemento_deletes.UseColumnTextForButtonValue = true;
             this.gridcomplemento.Columns.Add(c_gridcomplemento_deletes);
             this.tabPage8.Controls.Add(this.gridcomplemento);
@@ -2041,8 +2041,8 @@ namespace test2
             this.gridcomplementos.AllowUserToAddRows = true;
             DataGridViewButtonColumn c_gridcomplementos_SeleccionUUID = new DataGridViewButtonColumn();
             c_gridcomplementos_SeleccionUUID.Name = "SeleccionUUID";
-            c_gridcomplementos_SeleccionUUID.HeaderText = "SeleccionUUID";
-            c_gridcomplementos_SeleccionUUID.Text = "SeleccionUUID";
+            c_gridcomplementos_SeleccionUUID.HeaderText = "Seleccionar";
+            c_gridcomplementos_SeleccionUUID.Text = "Seleccionar";
             c_gridcomplementos_SeleccionUUID.UseColumnTextForButtonValue = true;
             this.gridcomplementos.Columns.Add(c_gridcomplementos_SeleccionUUID);
             this.tabPage8.Controls.Add(this.gridcomplementos);
@@ -2053,7 +2053,7 @@ namespace test2
             this.panel4.Name = "panel4";
             this.panel4.Location = new Point(300, 60);
             Label etiqueta109 = new Label();
-            etiqueta109.Text = "textBox1";
+            etiqueta109.Text = "Nombre";
             etiqueta109.Location = new Point(8, 21);
             etiqueta109.Size = new Size(96, 18);
             this.panel4.Controls.Add(etiqueta109);
@@ -2062,7 +2062,7 @@ namespace test2
             this.textBox1.Size = new Size(150, 22);
             this.panel4.Controls.Add(this.textBox1);
             Label etiqueta110 = new Label();
-            etiqueta110.Text = "textBox16";
+            etiqueta110.Text = "Edad";
             etiqueta110.Location = new Point(266, 21);
             etiqueta110.Size = new Size(96, 18);
             this.panel4.Controls.Add(etiqueta110);
@@ -2071,7 +2071,7 @@ namespace test2
             this.textBox16.Size = new Size(150, 22);
             this.panel4.Controls.Add(this.textBox16);
             Label etiqueta111 = new Label();
-            etiqueta111.Text = "dateTimePicker1";
+            etiqueta111.Text = "Fecha";
             etiqueta111.Location = new Point(8, 47);
             etiqueta111.Size = new Size(96, 18);
             this.panel4.Controls.Add(etiqueta111);
@@ -2194,6 +2194,7 @@ namespace test2
             this.salirToolStripMenuItem.Click += new EventHandler(this.salirToolStripMenuItem_Click);
             this.statementToolStripMenuItem.Click += new EventHandler(this.statementToolStripMenuItem_Click);
             this.tabControl1.SelectedIndexChanged += new EventHandler(this.tabControl1_SelectedIndexChanged);
+            this.tabControl1.SelectedIndexChanged += new EventHandler(this.anticiposDelCliente);
             this.testToolStripMenuItem.Click += new EventHandler(this.testToolStripMenuItem_Click);
             this.testToolStripMenuItem1.Click += new EventHandler(this.testToolStripMenuItem1_Click);
             this.todoAunCobradoToolStripMenuItem.Click += new EventHandler(this.todoAunCobradoToolStripMenuItem_Click);
@@ -2231,6 +2232,17 @@ namespace test2
         {
             if (comboBox8.SelectedValue != null)
                 label39.Text = comboBox8.Text;
+        }
+
+        // pestaña Anticipos: los anticipos sin aplicar del cliente escogido (tabla anticipos, por cliente como Compras3.11.cs los del
+        // proveedor y sin aplicar como Compras3.14.cs), que gridanticipos_CellContentClick toma, y la factura escogida a la que button22 los aplica
+        private void anticiposDelCliente(object sender, EventArgs e)
+        {
+            if (tabControl1.SelectedTab != tabPage7 || cbocli.SelectedValue == null)
+                return;
+            milibreria.llenargrid(gridanticipos, "select * from anticipos where montoaplicado=0 and usuario='" + EscapaSql(milibreria.Usuario) + "' and proveedor='" + EscapaSql(cbocli.SelectedValue.ToString()) + "' order by fecha");
+            factant.Text = qfactura.Text;
+            serieant.Text = lseriefac.Text;
         }
     }
 

@@ -691,6 +691,7 @@ namespace test2
 				}
 				Application.DoEvents();
 				gridcompra.DataSource=dtpolizaarray;
+				gridcancelados.DataSource=dtcancela;
 				pushgrid();
 				consultaToolStripMenuItem.Enabled=true;
 				tipo.Text="I ngreso";

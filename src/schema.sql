@@ -507,6 +507,36 @@ CREATE TABLE poliza_header (nopoliza int IDENTITY(1,1) NOT NULL, referencia varc
 CREATE TABLE poliza_item (nopoliza int, cuenta varchar(30), debe decimal(18,2), haber decimal(18,2), usuario varchar(30), descripcion varchar(200), desccta varchar(200), fecha datetime, referencia varchar(250), nick varchar(30));
 CREATE TABLE bancos_rfc (rfc varchar(15), nombre varchar(100));
 ALTER TABLE banco ADD rfcbanco varchar(15);
+-- cobranza: cuentas de la empresa sembrada DEMO que piden las polizas de cobranza y que solo formas fuera de esta parte capturan:
+-- el catalogo (una cuenta por cada esventas que pide: pago cancelado, aplicacion de anticipo, nota de credito), los conceptos
+-- VENTAS de la poliza de ventas desde los XML (cobranza.3.cs traeme_cta_venta_catalogo) y los de Cobranza del pago (metecobranza;
+-- CLIENTES es la cuenta base de las subcuentas de cada cliente, 4-4-3), un banco destino; anticipos.cuenta es la cuenta de banco del
+-- anticipo que lee la pestaña Anticipos (gridanticipos)
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1101-0001-000', 'CAJA', 'Deudora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1103-0001-000', 'TARJETAS DE CREDITO', 'Deudora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1105-0000-000', 'CLIENTES', 'Deudora', 'S', 'CLIENTES', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1107-0001-000', 'CLIENTES POR CUENTA DE TERCEROS', 'Deudora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1120-0002-000', 'BANCOS BANAMEX', 'Deudora', 'S', 'BANCO', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1185-0001-000', 'IVA RETENIDO POR CLIENTES', 'Deudora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1185-0002-000', 'ISR RETENIDO POR CLIENTES', 'Deudora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('2060-0001-000', 'ANTICIPO DE CLIENTES', 'Acreedora', 'S', 'ANTICIPO', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('2080-0001-000', 'IVA TRASLADADO NO COBRADO', 'Acreedora', 'S', 'IVA TRASLADADO', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('2080-0002-000', 'IVA POR PAGAR', 'Acreedora', 'S', 'IVA POR PAGAR', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('4100-0001-000', 'VENTAS', 'Acreedora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('4103-0001-000', 'DEVOLUCIONES SOBRE VENTAS', 'Deudora', 'S', 'NOTA CREDITO', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CLIENTES POR CUENTA DE TERCEROS', '1107-0001-000', 'Deudora', 'VENTAS', 'CXCTA3ROS', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CAJA', '1101-0001-000', 'Deudora', 'VENTAS', 'CAJA', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('TARJETA', '1103-0001-000', 'Deudora', 'VENTAS', 'TARJETA', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('IVA RETENIDO', '1185-0001-000', 'Deudora', 'VENTAS', 'ivaret', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('IVA TRASLADADO', '2080-0001-000', 'Acreedora', 'VENTAS', 'ivat', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('ISR RETENIDO', '1185-0002-000', 'Deudora', 'VENTAS', 'isr10', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CLIENTES', '1105-0000-000', 'Deudora', 'VENTAS', 'CLIENTES', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('VENTAS', '4100-0001-000', 'Acreedora', 'VENTAS', 'VENTAS', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('IVA TRASLADADO NO COBRADO', '2080-0001-000', 'Acreedora', 'Cobranza', 'IVATNC', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('Iva Trasladado Cobrado(iva Por Pagar)', '2080-0002-000', 'Acreedora', 'Cobranza', 'IVATC', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CLIENTES', '1105-0000-000', 'Deudora', 'Cobranza', 'CLIENTES', 'DEMO');
+INSERT INTO banco (banco, cuenta, usuario, moneda, ctacontable, desccontable, saldofin, rfcbanco) VALUES ('BANAMEX', '0011223344', 'DEMO', 'MXN', '1120-0002-000', 'BANCOS BANAMEX', 0, 'BNM840515VB1');
+ALTER TABLE anticipos ADD cuenta varchar(30);
 -- ctrlftp (issue 18, ADA): CFDI de ingresos guardados (enviarServidor con tipo I; maketables solo les agrega FormaPago/MetodoPago/subtotal),
 -- la DIOT por mes (button29), los datos FTP de los xml (btndown), los UUID cancelados del xlsx del SAT (Leer Excel > Cancelados),
 -- los codigos postales de la franja fronteriza (base central) y el encabezado de poliza de las provisiones web (findcxp escribe polhd_EVNOBEX)
@@ -624,3 +654,7 @@ ALTER TABLE vacaciones_pay ADD grabado decimal(14,2), exento decimal(14,2);
 -- nomina: los codigos postales de un estado (nomina.18 bedos_Leave) se buscan en cp_tabla por el id del estado
 ALTER TABLE estados ADD id varchar(3);
 UPDATE estados SET id=edo;
+-- cobranza: con los conceptos de ventas y cobranza de arriba la empresa DEMO ya tiene renglones en nom_conceptos, y nomina.checaconceptos
+-- copia la plantilla PRUEBA solo a una empresa sin ninguno: los conceptos de la plantilla se le copian aqui, al final, como los copia
+-- checaconceptos la primera vez que se calcula una nomina
+INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) SELECT num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, 'DEMO' FROM nom_conceptos WHERE usuario='PRUEBA';

@@ -22,14 +22,9 @@ public class CobranzaTests
         {
             MaketablesTests.Verifica("checking", "N", "1", "1", "1", "1", "1").Close();
             tablas = true;
-            // cuentas contables de la cobranza, banco destino y cliente con su cuenta contable (nocli 7 -> 1105-0007-000)
-            Programa.Sql("insert into nom_conceptos(concepto,cuenta,tipo,clave,usuario) values ('IVA TRASLADADO NO COBRADO','2080-0001-000','Cobranza','IVATNC','DEMO')");
-            Programa.Sql("insert into nom_conceptos(concepto,cuenta,tipo,clave,usuario) values ('Iva Trasladado Cobrado(iva Por Pagar)','2080-0002-000','Cobranza','IVATC','DEMO')");
-            Programa.Sql("insert into nom_conceptos(concepto,cuenta,tipo,clave,origen,usuario) values ('CLIENTES','1105-0000-000','Cobranza','CLIENTES','Deudora','DEMO')");
-            Programa.Sql("insert into nom_conceptos(concepto,cuenta,tipo,clave,origen,usuario) values ('CLIENTES','1105-0000-000','VENTAS','CLIENTES','Deudora','DEMO')");
-            foreach (var c in new[] { "2080-0001-000|IVA TRASLADADO NO COBRADO", "2080-0002-000|IVA POR PAGAR", "1105-0007-000|CLIENTE SIETE", "1105-0000-000|CLIENTES", "1102-0001-000|BANCO DEMO" })
-                Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario) values ('" + c.Split('|')[0] + "','" + c.Split('|')[1] + "','Deudora','S','DEMO')");
-            Programa.Sql("insert into banco(banco,cuenta,usuario,ctacontable,desccontable,saldofin,rfcbanco) values ('BANAMEX','0123456789','DEMO','1102-0001-000','BANCO DEMO',0,'BNM840515VB1')");
+            // las cuentas, conceptos y el banco de las polizas de cobranza vienen sembrados (schema.sql); el cliente 7 con su
+            // subcuenta de clientes (1105-0000-000 -> 1105-0007-000, la que la poliza de ventas le crea a un cliente nuevo)
+            Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario) values ('1105-0007-000','CLIENTE SIETE','Deudora','S','DEMO')");
             Programa.Sql("insert into clientes_admin(nocli,nombre,direccion,colonia,cp,rfc,usuario,RegFiscal,email,diascred) values (7,'CLIENTE SIETE SA DE CV','CALLE 7','CENTRO','64000','CSI010101AB1','DEMO','601','cliente7@demo.example',30)");
         }
         object o; while (Programa.Respuestas.TryDequeue(out o)) { }
@@ -64,6 +59,9 @@ public class CobranzaTests
         b.PerformClick();
         Application.DoEvents();
     }
+    // los textos que dibuja la primera página de un PDF
+    static string TextoPdf(string pdf) => System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
+
     static string[] Mensajes() { lock (Programa.Mensajes) return Programa.Mensajes.ToArray(); }
 
     // elige al cliente, lista sus facturas timbradas y selecciona la factura n (columna Seleccionar)
@@ -86,7 +84,7 @@ public class CobranzaTests
         C<TextBox>(c, "monto").Text = monto;
         C<TextBox>(c, "fecdeposito").Text = DateTime.Today.ToString("dd/MM/yyyy");
         C<ComboBox>(c, "metodo").Text = "TRANSFERENCIA";
-        C<ComboBox>(c, "cbobanco").SelectedValue = "0123456789";
+        C<ComboBox>(c, "cbobanco").SelectedValue = "0011223344";
         C<TextBox>(c, "refer").Text = "DEP-" + folio;
         Menu(c, "toolStripMenuItem1");
     }
@@ -127,7 +125,7 @@ public class CobranzaTests
         Assert.Equal("TRANSFERENCIA", cobro.Rows[0]["formapago"].ToString());
         string pol = cobro.Rows[0]["nopoliza"].ToString();
         var partidas = Programa.Sql("select cuenta,debe,haber from poliza_itemIII where nopoliza=" + pol + " and usuario='DEMO'");
-        Assert.Contains(partidas.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "1102-0001-000" && Convert.ToDecimal(r["debe"]) == 1160m);
+        Assert.Contains(partidas.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "1120-0002-000" && Convert.ToDecimal(r["debe"]) == 1160m);
         Assert.Contains(partidas.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "1105-0007-000" && Convert.ToDecimal(r["haber"]) == 1160m);
         c.Close();
     }
@@ -339,8 +337,12 @@ public class CobranzaTests
         try { Menu(c, "statementToolStripMenuItem"); }
         catch (System.ComponentModel.Win32Exception) { }
         string st = Directorio(c) + "Statement_CSI010101AB1.pdf";
-        Assert.True(new FileInfo(st).Length > 1000);
         Assert.StartsWith("%PDF", File.ReadAllText(st).Substring(0, 4));
+        // las facturas abiertas del cliente, cada una con su saldo, y el total
+        string texto = TextoPdf(st);
+        Assert.Contains("(" + n + ")", texto);
+        Assert.Contains("(1,160.00)", texto);
+        Assert.Contains("(Total)", texto);
         Menu(c, "cobranzaPDFCartaToolStripMenuItem");
         string carta = Directorio(c) + "cxc" + n.ToString("000000") + "-1.pdf";
         Assert.True(new FileInfo(carta).Length > 1000);
@@ -457,26 +459,39 @@ public class CobranzaTests
         c.Close();
     }
 
+    // el anticipo del cliente (lo registra una forma fuera de esta parte: tabla anticipos, por RFC como los de proveedores) se
+    // escoge en la pestaña Anticipos y button22 lo aplica a la factura escogida, con las cuentas sembradas
     [Fact]
     public void AplicarUnAnticipoALaFactura()
     {
         var c = Abre();
         int n = Factura();
-        Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario,esventas) values ('2060-0001-000','ANTICIPO DE CLIENTES','Acreedora','S','DEMO','ANTICIPO')");
-        foreach (var e in new[] { "CLIENTES|1105-0000-000", "IVA POR PAGAR|2080-0002-000", "IVA TRASLADADO|2080-0001-000" })
-            Programa.Sql("update catalogo set esventas='" + e.Split('|')[0] + "' where cuenta='" + e.Split('|')[1] + "' and usuario='DEMO'");
-        Programa.Sql("insert into anticipos(proveedor,fecha,monto,montoaplicado,aplicado,banco,usuario) values ('7','" + DateTime.Today.ToString("MM/dd/yyyy") + "',580,0,'N','0123456789','DEMO')");
+        Programa.Sql("insert into anticipos(proveedor,fecha,monto,montoaplicado,aplicado,banco,cuenta,usuario) values ('CSI010101AB1','" + DateTime.Today.ToString("MM/dd/yyyy") + "',580,0,'N','BANAMEX','0011223344','DEMO')");
         string id = Programa.Sql("select max(id) from anticipos").Rows[0][0].ToString();
-        C<TextBox>(c, "IDAnt").Text = id;
-        C<TextBox>(c, "antmonto").Text = "580";
-        C<TextBox>(c, "mtoiva").Text = "80";
-        C<TextBox>(c, "factant").Text = n.ToString();
-        C<TextBox>(c, "serieant").Text = "";
+        EligeFactura(c, n);
+        var tab = C<TabControl>(c, "tabControl1");
+        tab.SelectedTab = tab.TabPages["tabPage7"];   // pestaña Anticipos
+        Application.DoEvents();
+        Assert.Equal(n.ToString(), C<TextBox>(c, "factant").Text);
+        var g = C<DataGridView>(c, "gridanticipos");
+        int r = g.Rows.Cast<DataGridViewRow>().First(x => !x.IsNewRow && x.Cells["id"].Value.ToString() == id).Index;
+        g.CurrentCell = g.Rows[r].Cells["Adicionar"];
+        Programa.Llama(c, "gridanticipos_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["Adicionar"].Index, r));
+        Assert.Equal(id, C<TextBox>(c, "IDAnt").Text);
+        Assert.Equal("0011223344", C<TextBox>(c, "elbanco").Text);
+        Assert.Equal("80", C<TextBox>(c, "mtoiva").Text);
         Boton(c, "button22");
         Assert.Equal(580m, Convert.ToDecimal(Programa.Sql("select pago from pedidos where nofactura=" + n).Rows[0][0]));
         Assert.Equal("S", Programa.Sql("select aplicado from anticipos where id=" + id).Rows[0][0].ToString());
         Assert.Equal("Anticipo", Programa.Sql("select formapago from mov_cobros where nofactura=" + n).Rows[0][0].ToString());
-        Assert.Equal(4, Programa.Sql("select * from poliza_itemIII where nofactura=" + n + " and descripcion='Apl. Anticipo'").Rows.Count);
+        var pol = Programa.Sql("select cuenta,debe,haber from poliza_itemIII where nofactura=" + n + " and descripcion='Apl. Anticipo'");
+        Assert.Contains(pol.Rows.Cast<DataRow>(), x => x["cuenta"].ToString() == "2060-0001-000" && Convert.ToDecimal(x["debe"]) == 580m);
+        Assert.Contains(pol.Rows.Cast<DataRow>(), x => x["cuenta"].ToString() == "1105-0000-000" && Convert.ToDecimal(x["haber"]) == 580m);
+        Assert.Equal(4, pol.Rows.Count);
+        // ya aplicado no vuelve a ofrecerse
+        tab.SelectedIndex = 0; tab.SelectedTab = tab.TabPages["tabPage7"];
+        Application.DoEvents();
+        Assert.DoesNotContain(g.Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells["id"].Value.ToString() == id);
         c.Close();
     }
 
@@ -497,19 +512,9 @@ public class CobranzaTests
         c.Close();
     }
 
-    // las cuentas de la póliza de ventas (nom_conceptos tipo VENTAS) y un CFDI 4.0 timbrado (1000 + IVA) del cliente 7
+    // un CFDI 4.0 timbrado (1000 + IVA) del cliente 7
     static string XmlFactura(int n, string tipo = "I")
     {
-        int k = 0;
-        foreach (var clave in new[] { "CXCTA3ROS", "CAJA", "TARJETA", "ivaret", "ivat", "isr10", "VENTAS" })
-        {
-            string cta = "40" + (++k).ToString("00") + "-0001-000";
-            if (Programa.Sql("select * from nom_conceptos where clave='" + clave + "' and tipo='VENTAS'").Rows.Count == 0)
-            {
-                Programa.Sql("insert into nom_conceptos(concepto,cuenta,tipo,clave,origen,usuario) values ('" + clave + "','" + cta + "','VENTAS','" + clave + "','Acreedora','DEMO')");
-                Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario) values ('" + cta + "','CUENTA " + clave + "','Acreedora','S','DEMO')");
-            }
-        }
         string xml = Path.Combine(Programa.Datos, "F" + n + ".xml");
         File.WriteAllText(xml, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" +
             "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" xmlns:tfd=\"http://www.sat.gob.mx/TimbreFiscalDigital\" Version=\"4.0\" Serie=\"A\" Folio=\"" + n + "\" Fecha=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "T10:00:00\" FormaPago=\"03\" SubTotal=\"1000.00\" Moneda=\"MXN\" Total=\"1160.00\" TipoDeComprobante=\"" + tipo + "\" MetodoPago=\"PUE\" LugarExpedicion=\"64000\" Exportacion=\"01\">" +
@@ -563,11 +568,7 @@ public class CobranzaTests
         var c = Abre();
         int n = Factura();
         Programa.Sql("update pedidos set seriefac='A' where nofactura=" + n);
-        string xml = XmlFactura(n);
-        Programa.EligeArchivo(xml);
-        Menu(c, "lecturaXMLCanceladasToolStripMenuItem");
-        Assert.Contains(C<DataTable>(c, "dtcancela").Rows.Cast<DataRow>(), r => r["factura"].ToString() == n.ToString() && r["Estado"].ToString() == "Activa");
-        Programa.EligeArchivo(xml);
+        Programa.EligeArchivo(XmlFactura(n));
         Menu(c, "altaToolStripMenuItem");
         Assert.Contains("Existen cancelaciones!!", Mensajes());
         var g = C<DataGridView>(c, "gridcancelados");
@@ -580,10 +581,24 @@ public class CobranzaTests
     }
 
     [Fact]
+    public void LecturaDeXmlCanceladasLosMuestraEnVerCanceladas()
+    {
+        var c = Abre();
+        int n = Factura();
+        Programa.Sql("update pedidos set seriefac='A' where nofactura=" + n);
+        var tab = C<TabControl>(c, "tabControl1");
+        tab.SelectedTab = tab.TabPages["tabPage6"];   // pestaña Poliza de ventas
+        Programa.EligeArchivo(XmlFactura(n));
+        Menu(c, "lecturaXMLCanceladasToolStripMenuItem");
+        Menu(c, "verCanceladasToolStripMenuItem");
+        Assert.True(C<GroupBox>(c, "groupBox6").Visible);
+        Assert.Contains(C<DataGridView>(c, "gridcancelados").Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells["factura"].Value.ToString() == n.ToString() && x.Cells["Estado"].Value.ToString() == "Activa");
+        c.Close();
+    }
+
+    [Fact]
     public void NotaDeCreditoDelClienteSeLeeDeSuXml()
     {
-        Programa.Sql("delete from catalogo where cuenta='4103-0001-000'");
-        Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario,esventas) values ('4103-0001-000','DEVOLUCIONES SOBRE VENTAS','Deudora','S','DEMO','NOTA CREDITO')");
         var c = Abre();
         int n = Factura();
         EligeFactura(c, n);
@@ -598,7 +613,7 @@ public class CobranzaTests
         Boton(c, "button19");
         C<TextBox>(c, "monto").Text = "1160";
         C<TextBox>(c, "fecdeposito").Text = DateTime.Today.ToString("dd/MM/yyyy");
-        C<ComboBox>(c, "cbobanco").SelectedValue = "0123456789";
+        C<ComboBox>(c, "cbobanco").SelectedValue = "0011223344";
         C<ComboBox>(c, "metodo").Text = "NOTA CREDITO";
         C<ComboBox>(c, "comboBox8").SelectedValue = "4103-0001-000";
         Programa.Llama(c, "comboBox8_Leave", null, EventArgs.Empty);
