@@ -761,7 +761,7 @@ namespace test2
             this.Gtot.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.Gtot);
             Label etiqueta8 = new Label();
-            etiqueta8.Text = "Facturado";
+            etiqueta8.Text = "Total facturado";
             etiqueta8.Location = new Point(266, 63);
             etiqueta8.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta8);
@@ -770,7 +770,7 @@ namespace test2
             this.ltot.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.ltot);
             Label etiqueta9 = new Label();
-            etiqueta9.Text = "Pagado";
+            etiqueta9.Text = "Total pagado";
             etiqueta9.Location = new Point(524, 63);
             etiqueta9.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta9);
@@ -808,7 +808,7 @@ namespace test2
             this.qfactura.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.qfactura);
             Label etiqueta11 = new Label();
-            etiqueta11.Text = "Factura";
+            etiqueta11.Text = "Fact. compl.";
             etiqueta11.Location = new Point(582, 89);
             etiqueta11.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta11);
@@ -826,7 +826,7 @@ namespace test2
             this.lseriefac.Size = new Size(150, 22);
             this.tabPage1.Controls.Add(this.lseriefac);
             Label etiqueta13 = new Label();
-            etiqueta13.Text = "No. cliente";
+            etiqueta13.Text = "Cliente factura";
             etiqueta13.Location = new Point(8, 115);
             etiqueta13.Size = new Size(96, 18);
             this.tabPage1.Controls.Add(etiqueta13);

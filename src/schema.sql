@@ -511,12 +511,12 @@ ALTER TABLE banco ADD rfcbanco varchar(15);
 -- el catalogo (una cuenta por cada esventas que pide: pago cancelado, aplicacion de anticipo, nota de credito), los conceptos
 -- VENTAS de la poliza de ventas desde los XML (cobranza.3.cs traeme_cta_venta_catalogo) y los de Cobranza del pago (metecobranza;
 -- CLIENTES es la cuenta base de las subcuentas de cada cliente, 4-4-3), un banco destino; anticipos.cuenta es la cuenta de banco del
--- anticipo que lee la pestaña Anticipos (gridanticipos)
-INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1101-0001-000', 'CAJA', 'Deudora', 'S', '', 'DEMO');
+-- anticipo que lee la pestaña Anticipos (gridanticipos). CAJA, BANCOS y el banco son los mismos que siembra Compras3
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1101-0001-000', 'CAJA', 'Deudora', 3, 'S', 'DEMO', '', '');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1103-0001-000', 'TARJETAS DE CREDITO', 'Deudora', 'S', '', 'DEMO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1105-0000-000', 'CLIENTES', 'Deudora', 'S', 'CLIENTES', 'DEMO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1107-0001-000', 'CLIENTES POR CUENTA DE TERCEROS', 'Deudora', 'S', '', 'DEMO');
-INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1120-0002-000', 'BANCOS BANAMEX', 'Deudora', 'S', 'BANCO', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1120-0001-000', 'BANCOS', 'Deudora', 3, 'S', 'DEMO', '', 'BANCO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1185-0001-000', 'IVA RETENIDO POR CLIENTES', 'Deudora', 'S', '', 'DEMO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1185-0002-000', 'ISR RETENIDO POR CLIENTES', 'Deudora', 'S', '', 'DEMO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('2060-0001-000', 'ANTICIPO DE CLIENTES', 'Acreedora', 'S', 'ANTICIPO', 'DEMO');
@@ -535,7 +535,7 @@ INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUE
 INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('IVA TRASLADADO NO COBRADO', '2080-0001-000', 'Acreedora', 'Cobranza', 'IVATNC', 'DEMO');
 INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('Iva Trasladado Cobrado(iva Por Pagar)', '2080-0002-000', 'Acreedora', 'Cobranza', 'IVATC', 'DEMO');
 INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CLIENTES', '1105-0000-000', 'Deudora', 'Cobranza', 'CLIENTES', 'DEMO');
-INSERT INTO banco (banco, cuenta, usuario, moneda, ctacontable, desccontable, saldofin, rfcbanco) VALUES ('BANAMEX', '0011223344', 'DEMO', 'MXN', '1120-0002-000', 'BANCOS BANAMEX', 0, 'BNM840515VB1');
+INSERT INTO banco (banco, cuenta, usuario, ctacontable, desccontable, moneda) VALUES ('BANORTE', '0987654321', 'DEMO', '1120-0001-000', 'BANCOS', 'MXN');
 ALTER TABLE anticipos ADD cuenta varchar(30);
 -- ctrlftp (issue 18, ADA): CFDI de ingresos guardados (enviarServidor con tipo I; maketables solo les agrega FormaPago/MetodoPago/subtotal),
 -- la DIOT por mes (button29), los datos FTP de los xml (btndown), los UUID cancelados del xlsx del SAT (Leer Excel > Cancelados),

@@ -84,7 +84,7 @@ public class CobranzaTests
         C<TextBox>(c, "monto").Text = monto;
         C<TextBox>(c, "fecdeposito").Text = DateTime.Today.ToString("dd/MM/yyyy");
         C<ComboBox>(c, "metodo").Text = "TRANSFERENCIA";
-        C<ComboBox>(c, "cbobanco").SelectedValue = "0011223344";
+        C<ComboBox>(c, "cbobanco").SelectedValue = "0987654321";
         C<TextBox>(c, "refer").Text = "DEP-" + folio;
         Menu(c, "toolStripMenuItem1");
     }
@@ -125,7 +125,7 @@ public class CobranzaTests
         Assert.Equal("TRANSFERENCIA", cobro.Rows[0]["formapago"].ToString());
         string pol = cobro.Rows[0]["nopoliza"].ToString();
         var partidas = Programa.Sql("select cuenta,debe,haber from poliza_itemIII where nopoliza=" + pol + " and usuario='DEMO'");
-        Assert.Contains(partidas.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "1120-0002-000" && Convert.ToDecimal(r["debe"]) == 1160m);
+        Assert.Contains(partidas.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "1120-0001-000" && Convert.ToDecimal(r["debe"]) == 1160m);
         Assert.Contains(partidas.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "1105-0007-000" && Convert.ToDecimal(r["haber"]) == 1160m);
         c.Close();
     }
@@ -466,7 +466,7 @@ public class CobranzaTests
     {
         var c = Abre();
         int n = Factura();
-        Programa.Sql("insert into anticipos(proveedor,fecha,monto,montoaplicado,aplicado,banco,cuenta,usuario) values ('CSI010101AB1','" + DateTime.Today.ToString("MM/dd/yyyy") + "',580,0,'N','BANAMEX','0011223344','DEMO')");
+        Programa.Sql("insert into anticipos(proveedor,fecha,monto,montoaplicado,aplicado,banco,cuenta,usuario) values ('CSI010101AB1','" + DateTime.Today.ToString("MM/dd/yyyy") + "',580,0,'N','BANORTE','0987654321','DEMO')");
         string id = Programa.Sql("select max(id) from anticipos").Rows[0][0].ToString();
         EligeFactura(c, n);
         var tab = C<TabControl>(c, "tabControl1");
@@ -478,7 +478,7 @@ public class CobranzaTests
         g.CurrentCell = g.Rows[r].Cells["Adicionar"];
         Programa.Llama(c, "gridanticipos_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["Adicionar"].Index, r));
         Assert.Equal(id, C<TextBox>(c, "IDAnt").Text);
-        Assert.Equal("0011223344", C<TextBox>(c, "elbanco").Text);
+        Assert.Equal("0987654321", C<TextBox>(c, "elbanco").Text);
         Assert.Equal("80", C<TextBox>(c, "mtoiva").Text);
         Boton(c, "button22");
         Assert.Equal(580m, Convert.ToDecimal(Programa.Sql("select pago from pedidos where nofactura=" + n).Rows[0][0]));
@@ -613,7 +613,7 @@ public class CobranzaTests
         Boton(c, "button19");
         C<TextBox>(c, "monto").Text = "1160";
         C<TextBox>(c, "fecdeposito").Text = DateTime.Today.ToString("dd/MM/yyyy");
-        C<ComboBox>(c, "cbobanco").SelectedValue = "0011223344";
+        C<ComboBox>(c, "cbobanco").SelectedValue = "0987654321";
         C<ComboBox>(c, "metodo").Text = "NOTA CREDITO";
         C<ComboBox>(c, "comboBox8").SelectedValue = "4103-0001-000";
         Programa.Llama(c, "comboBox8_Leave", null, EventArgs.Empty);
