@@ -192,10 +192,14 @@ public static class Programa
     {
         var t = new System.Windows.Forms.Timer { Interval = 200 };
         Form ultimo = null;
+        int vista = 0;
         t.Tick += (s, e) =>
         {
             var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible && x != ultimo);
             if (dlg == null) return;
+            // Mono llena la lista de archivos del cuadro en otro hilo: oprimir Abrir antes de que termine lo deja bloqueado
+            if (++vista < 5) return;
+            vista = 0;
             ultimo = dlg;
             if (--veces == 0) { t.Stop(); t.Dispose(); }
             var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
