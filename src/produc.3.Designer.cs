@@ -14,8 +14,8 @@ namespace test2
         private void InitializeComponent()
         {
             this.GroupBox2 = new System.Windows.Forms.GroupBox();
-            this.unidad = new System.Windows.Forms.ComboBox();
-            this.TxtTipo = new System.Windows.Forms.ComboBox();
+            this.unidad = new test2.ComboBoxTexto();
+            this.TxtTipo = new test2.ComboBoxTexto();
             this.precio = new System.Windows.Forms.TextBox();
             this.costo = new System.Windows.Forms.TextBox();
             this.maximo = new System.Windows.Forms.TextBox();
@@ -60,8 +60,8 @@ namespace test2
             this.label1 = new System.Windows.Forms.Label();
             this.button3 = new System.Windows.Forms.Button();
             this.bORRARToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.cbosub = new System.Windows.Forms.ComboBox();
-            this.cbolinea = new System.Windows.Forms.ComboBox();
+            this.cbosub = new test2.ComboBoxTexto();
+            this.cbolinea = new test2.ComboBoxTexto();
             this.premen = new System.Windows.Forms.TextBox();
             this.costoprov = new System.Windows.Forms.TextBox();
             this.dataGridViewImageColumn1 = new System.Windows.Forms.DataGridViewImageColumn();
@@ -83,7 +83,7 @@ namespace test2
             this.contador = new System.Windows.Forms.Label();
             this.checkBox1 = new System.Windows.Forms.CheckBox();
             this.inventarioFisicoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.tcolor = new System.Windows.Forms.ComboBox();
+            this.tcolor = new test2.ComboBoxTexto();
             this.busquedasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.descripcionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.codigoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -115,7 +115,7 @@ namespace test2
             this.label21 = new System.Windows.Forms.Label();
             this.label20 = new System.Windows.Forms.Label();
             this.label19 = new System.Windows.Forms.Label();
-            this.marca = new System.Windows.Forms.ComboBox();
+            this.marca = new test2.ComboBoxTexto();
             this.checkBox2 = new System.Windows.Forms.CheckBox();
             this.label24 = new System.Windows.Forms.Label();
             this.label23 = new System.Windows.Forms.Label();
@@ -132,7 +132,7 @@ namespace test2
             this.label27 = new System.Windows.Forms.Label();
             this.label32 = new System.Windows.Forms.Label();
             this.label31 = new System.Windows.Forms.Label();
-            this.tsize = new System.Windows.Forms.ComboBox();
+            this.tsize = new test2.ComboBoxTexto();
             this.excelToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.invFisicoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.claveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -249,7 +249,7 @@ namespace test2
             this.label53 = new System.Windows.Forms.Label();
             this.cboimpuesto = new System.Windows.Forms.ComboBox();
             this.label54 = new System.Windows.Forms.Label();
-            this.cbotipofactor = new System.Windows.Forms.ComboBox();
+            this.cbotipofactor = new test2.ComboBoxTexto();
             this.label55 = new System.Windows.Forms.Label();
             this.iva = new System.Windows.Forms.TextBox();
             this.existFromINventarioToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -265,7 +265,7 @@ namespace test2
             this.textBox4 = new System.Windows.Forms.TextBox();
             this.label56 = new System.Windows.Forms.Label();
             this.matrizXLSXToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.objeto = new System.Windows.Forms.ComboBox();
+            this.objeto = new test2.ComboBoxTexto();
             this.label42 = new System.Windows.Forms.Label();
             this.button12 = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
