@@ -78,15 +78,18 @@ namespace test2
                 {
                     string movi = "INV";
                     double existencia = valor;
+                    // el costo del articulo en el almacen va como cost y costprom del movimiento, como en los INV de las cargas
+                    // (upload_almacen); el cierre de inventario toma el costprom del ultimo movimiento
+                    DataTable actual = milibreria.readdataset("select existencia,costo from articul_almacen" + donde, "articul_almacen");
+                    double costo = actual.Rows.Count > 0 ? milibreria.retornanumero(actual.Rows[0]["costo"].ToString()) : 0.0;
                     if (modoexis.Text == "Ajustes")
                     {
                         movi = "AJUSTE";
-                        DataTable actual = milibreria.readdataset("select existencia from articul_almacen" + donde, "articul_almacen");
                         existencia = (actual.Rows.Count > 0 ? milibreria.retornanumero(actual.Rows[0]["existencia"].ToString()) : 0.0) + valor;
-                        actual.Dispose();
                     }
+                    actual.Dispose();
                     milibreria.actualiza("update articul_almacen set existencia=" + existencia.ToString() + ",fechaultmov='" + fecha + "'" + donde, "articul_almacen");
-                    milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia) values(" + idarticul + ",'" + descripcion + "'," + valor.ToString() + ",'" + almacen + "','" + fecha + "','" + movi + "','" + textosql(milibreria.Usuario) + "'," + existencia.ToString() + ")");
+                    milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,cost,costprom) values(" + idarticul + ",'" + descripcion + "'," + valor.ToString() + ",'" + almacen + "','" + fecha + "','" + movi + "','" + textosql(milibreria.Usuario) + "'," + existencia.ToString() + "," + costo.ToString() + "," + costo.ToString() + ")");
                 }
                 else if (modoexis.Text == "Precios")
                 {

@@ -637,8 +637,8 @@ namespace test2
 					}
 					else
 					{
-						milibreria.insertaregistro("insert into movimiento_articul(idarticul,cantidad,almacen,fecha,movi,usuario) values('" + name + "'," + num + ",'" + almacenentrada.Text + "','" + text + "','E','" + milibreria.Usuario + "')");
-						milibreria.insertaregistro("insert into articul_almacen(idarticul,costo,precio1,iva,maximo,minimo,existencia,usuario,almacen,fechaultmov) values(" + value + "," + milibreria.retornanumero(dataTable.Rows[0]["costo"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["precio1"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["iva"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["maximo"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["minimo"].ToString()) + "," + num + ",'" + milibreria.Usuario + "','" + almacenentrada.Text + "','" + text + "')");
+						milibreria.insertaregistro("insert into movimiento_articul(idarticul,cantidad,almacen,fecha,movi,usuario,existencia,descripcion) values('" + value + "'," + num + ",'" + almacenentrada.Text + "','" + text + "','E','" + milibreria.Usuario + "'," + num + ",'" + value2 + "')");
+						milibreria.insertaregistro("insert into articul_almacen(idarticul,codigo,descripcion,costo,precio1,iva,maximo,minimo,existencia,usuario,almacen,fechaultmov) values(" + value + ",'" + name + "','" + value2 + "'," + milibreria.retornanumero(dataTable.Rows[0]["costo"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["precio1"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["iva"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["maximo"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["minimo"].ToString()) + "," + num + ",'" + milibreria.Usuario + "','" + almacenentrada.Text + "','" + text + "')");
 					}
 				}
 			}

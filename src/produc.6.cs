@@ -115,8 +115,8 @@ namespace test2
                         }
                         else
                         {
-                            milibreria.insertaregistro("insert into movimiento_articul(idarticul,cantidad,almacen,fecha,movi,usuario) values('" + clave + "'," + no1.ToString() + ",'" + almacenentrada.Text + "','" + fecha + "','E','" + milibreria.Usuario + "')");
-                            milibreria.insertaregistro("insert into articul_almacen(idarticul,costo,precio1,iva,maximo,minimo,existencia,usuario,almacen,fechaultmov) values(" + idart + "," + milibreria.retornanumero(dt1.Rows[0]["costo"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["precio1"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["iva"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["maximo"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["minimo"].ToString()).ToString() + "," + no1.ToString() + ",'" + milibreria.Usuario + "','" + almacenentrada.Text + "','" + fecha + "')");
+                            milibreria.insertaregistro("insert into movimiento_articul(idarticul,cantidad,almacen,fecha,movi,usuario,existencia,descripcion) values('" + idart + "'," + no1.ToString() + ",'" + almacenentrada.Text + "','" + fecha + "','E','" + milibreria.Usuario + "'," + no1.ToString() + ",'" + clave2 + "')");
+                            milibreria.insertaregistro("insert into articul_almacen(idarticul,codigo,descripcion,costo,precio1,iva,maximo,minimo,existencia,usuario,almacen,fechaultmov) values(" + idart + ",'" + clave + "','" + clave2 + "'," + milibreria.retornanumero(dt1.Rows[0]["costo"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["precio1"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["iva"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["maximo"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["minimo"].ToString()).ToString() + "," + no1.ToString() + ",'" + milibreria.Usuario + "','" + almacenentrada.Text + "','" + fecha + "')");
                         }
                     }
                     

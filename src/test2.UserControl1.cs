@@ -410,11 +410,11 @@ namespace test2
                         }
                         if (modos == "personal" && this.milibreria.retornaentero(dataTable.Rows[i]["provocliente"].ToString()) > 0)
                         {
-                            dataTable2 = this.milibreria.readdataset("select * from nom_empleados where num_empleado=" + this.milibreria.retornaentero(dataTable.Rows[i]["provocliente"].ToString()).ToString(), "nom_empleados");
-                            if (dataTable2.Rows.Count > 0)
+                            DataTable dataTable3 = this.milibreria.readdataset("select * from nom_empleados where num_empleado=" + this.milibreria.retornaentero(dataTable.Rows[i]["provocliente"].ToString()).ToString(), "nom_empleados");
+                            if (dataTable3.Rows.Count > 0)
                             {
-                                str2 = dataTable2.Rows[0]["nombre"].ToString();
-                                text7 = dataTable2.Rows[0]["departamento"].ToString();
+                                str2 = dataTable3.Rows[0]["nombre"].ToString();
+                                text7 = dataTable3.Rows[0]["departamento"].ToString();
                             }
                             else
                             {
