@@ -25,8 +25,9 @@ public class ProducTests : IDisposable
 
     static string U => milibreria.Usuario.Replace("'", "''");
 
-    // Form1 (login admin) > Articulos: la forma como la abre el programa
-    static produc Abre()
+    // Form1 (login admin) > Articulos: la forma como la abre el programa; "antes" siembra catalogos que la forma lee al abrir
+    // (las tablas de catalogos las crea la forma al abrir: se abre, se siembra, se cierra y se abre otra vez)
+    static produc Abre(Action antes = null)
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
         var f = Programa.Entrar();
@@ -34,6 +35,12 @@ public class ProducTests : IDisposable
         // el archivo de nombre "c:\galbelix\x" en la carpeta de trabajo
         Directory.CreateDirectory(@"c:\galbelix");
         Programa.Menu(f, "articulosToolStripMenuItem");
+        if (antes != null)
+        {
+            antes();
+            Menu(Programa.Abierto<produc>(), "salirToolStripMenuItem");
+            Programa.Menu(f, "articulosToolStripMenuItem");
+        }
         return Programa.Abierto<produc>();
     }
 
@@ -43,6 +50,39 @@ public class ProducTests : IDisposable
     {
         C<ToolStripMenuItem>(p, item).PerformClick();
         Application.DoEvents();
+    }
+
+    // escoge en la lista del combo el renglon con ese texto, como el usuario
+    static void Elige(ComboBox combo, string texto)
+    {
+        int i = combo.FindStringExact(texto);
+        Assert.True(i >= 0, texto + " no esta en la lista de " + combo.Name);
+        combo.SelectedIndex = i;
+    }
+
+    // impuesto, tipo factor y objeto del impuesto que grabar pide, escogidos de sus listas
+    static void Impuestos(produc p)
+    {
+        Elige(C<ComboBox>(p, "cboimpuesto"), "IVA");
+        Elige(C<ComboBox>(p, "cbotipofactor"), "Tasa");
+        Elige(C<ComboBox>(p, "objeto"), "Sí objeto de impuesto.");
+    }
+
+    // los renglones (textos de sus celdas) del libro que Excel (su sustituto) deja abierto al usuario: lo guarda como LibroN.xlsx
+    // al segundo del ultimo cambio
+    static string[][] Libro(DateTime antes)
+    {
+        FileInfo libro = null;
+        for (int i = 0; i < 50 && libro == null; i++)
+        {
+            System.Threading.Thread.Sleep(100);
+            Application.DoEvents();
+            libro = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).GetFiles("Libro*.xlsx").Where(f => f.LastWriteTime >= antes).OrderBy(f => f.LastWriteTime).LastOrDefault();
+        }
+        Assert.True(libro != null, "sin libro de Excel: " + UltimoMensaje());
+        using (var flujo = File.OpenRead(libro.FullName))
+        using (var x = new ClosedXML.Excel.XLWorkbook(flujo))
+            return x.Worksheets.SelectMany(h => h.RowsUsed()).Select(r => r.CellsUsed().Select(c => c.GetString()).ToArray()).ToArray();
     }
 
     // un manejador que al final abre un documento con su aplicacion (Process.Start): Mono no lo abre; se revisa el archivo
@@ -73,7 +113,7 @@ public class ProducTests : IDisposable
     static void Almacen(produc p, string almacen)
     {
         Menu(p, "consultaToolStripMenuItem");
-        C<ComboBox>(p, "finder").Text = almacen;
+        Elige(C<ComboBox>(p, "finder"), almacen);
     }
 
     // captura en la columna Salida (columna 0) del renglon del codigo dado
@@ -98,9 +138,7 @@ public class ProducTests : IDisposable
         foreach (var t in new[] { "costo", "precio", "maximo", "minimo", "existencia", "kms", "peso" })
             C<TextBox>(p, t).Text = t == "precio" ? "150" : t == "maximo" ? "40" : "4";
         C<TextBox>(p, "iva").Text = "0.16";
-        C<ComboBox>(p, "cboimpuesto").SelectedValue = "002";
-        C<ComboBox>(p, "cbotipofactor").Text = "Tasa";
-        C<ComboBox>(p, "objeto").SelectedValue = "02";
+        Impuestos(p);
         C<CheckBox>(p, "checkalmacen").Checked = true;
         // Datos Carta Porte > Clave Serv SAT y Clave Unidad: los dialogos buscan en los catalogos del SAT y regresan la clave
         Programa.Respuestas.Enqueue("25174004");
@@ -137,9 +175,7 @@ public class ProducTests : IDisposable
         Assert.Equal("Modifica", C<Label>(p, "modo").Text);
         C<TextBox>(p, "Descripcion").Text = "DESCRIPCION CAMBIADA";
         C<TextBox>(p, "precio").Text = "33.5";
-        C<ComboBox>(p, "cboimpuesto").SelectedValue = "002";
-        C<ComboBox>(p, "cbotipofactor").Text = "Tasa";
-        C<ComboBox>(p, "objeto").SelectedValue = "02";
+        Impuestos(p);
         Menu(p, "grabarToolStripMenuItem");
         var a = Programa.Sql("select descripcion,precio1 from articul where id=" + id);
         Assert.Equal("DESCRIPCION CAMBIADA", a.Rows[0]["descripcion"].ToString());
@@ -197,7 +233,7 @@ public class ProducTests : IDisposable
         Menu(p, "toolStripMenuItem2");
         Assert.True(C<GroupBox>(p, "groupBox3").Visible);
         Captura(p, codigo, "4");
-        C<ComboBox>(p, "almacenentrada").Text = "SUC1";
+        Elige(C<ComboBox>(p, "almacenentrada"), "SUC1");
         // Grabar Transferencia: sale de CENTRAL, entra a SUC1 y se imprime el comprobante (print)
         SinVisor(() => C<Button>(p, "button3").PerformClick());
         Assert.Equal(6.0, Existencia(id, "CENTRAL"));
@@ -219,7 +255,7 @@ public class ProducTests : IDisposable
         Almacen(p, "CENTRAL");
         Menu(p, "transferenciaToolStripMenuItem");
         Assert.True(C<GroupBox>(p, "groupBox8").Visible);
-        C<ComboBox>(p, "combopersonal").SelectedValue = Convert.ToInt32(num);
+        Elige(C<ComboBox>(p, "combopersonal"), "EMPLEADO " + codigo);
         Captura(p, codigo, "3");
         C<Button>(p, "button9").PerformClick();
         Application.DoEvents();
@@ -270,15 +306,16 @@ public class ProducTests : IDisposable
     [Fact]
     public void AjusteSumaALaExistencia()
     {
-        var p = Abre();
         string marca = Nuevo("MAJ"), codigo = Nuevo("AJU");
-        Programa.Sql("insert into catalogo_marcas(marca,usuario) values ('" + marca + "','" + U + "')");
-        Programa.Sql("insert into line(description,usuario) values ('LINEA " + marca + "','" + U + "')");
+        var p = Abre(() =>
+        {
+            Programa.Sql("insert into catalogo_marcas(marca,usuario) values ('" + marca + "','" + U + "')");
+            Programa.Sql("insert into line(description,usuario) values ('LINEA " + marca + "','" + U + "')");
+        });
         int id = Siembra(codigo, marca, 10, "AJUSTES");
         Almacen(p, "AJUSTES");
-        Programa.Llama(p, "produc_Load");
-        C<ComboBox>(p, "marca2").Text = marca;
-        C<ComboBox>(p, "findline").Text = "LINEA " + marca;
+        Elige(C<ComboBox>(p, "marca2"), marca);
+        Elige(C<ComboBox>(p, "findline"), "LINEA " + marca);
         C<TextBox>(p, "pwdinv").Text = "Ajuste";
         Menu(p, "ajusteInventarioToolStripMenuItem");
         Captura(p, codigo, "-3");
@@ -383,21 +420,9 @@ public class ProducTests : IDisposable
         Almacen(p, almacen);
         var antes = DateTime.Now.AddSeconds(-1);
         Menu(p, "xLSXToolStripMenuItem");
-        // Excel queda abierto para el usuario: su sustituto guarda el libro como LibroN.xlsx al segundo del ultimo cambio
-        FileInfo libro = null;
-        for (int i = 0; i < 50 && libro == null; i++)
-        {
-            System.Threading.Thread.Sleep(100);
-            Application.DoEvents();
-            libro = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).GetFiles("Libro*.xlsx").Where(f => f.LastWriteTime >= antes).OrderBy(f => f.LastWriteTime).LastOrDefault();
-        }
-        using (var flujo = File.OpenRead(libro.FullName))
-        using (var x = new ClosedXML.Excel.XLWorkbook(flujo))
-        {
-            var celdas = x.Worksheets.SelectMany(h => h.CellsUsed()).Select(c => c.GetString()).ToList();
-            Assert.Contains("Kardex de Articulos para Inventarios. " + milibreria.Usuario, celdas);
-            Assert.Contains(codigo, celdas);
-        }
+        var celdas = Libro(antes).SelectMany(r => r).ToList();
+        Assert.Contains("Kardex de Articulos para Inventarios. " + milibreria.Usuario, celdas);
+        Assert.Contains(codigo, celdas);
     }
 
     [Fact]
@@ -419,7 +444,9 @@ public class ProducTests : IDisposable
         var p = Abre();
         string almacen = Nuevo("OTRO");
         Programa.Sql("insert into articul_almacen(idarticul,codigo,existencia,minimo,almacen,usuario) values (999999,'AJENO',1,5,'" + almacen + "','OTRAEMPRESA')");
-        Almacen(p, almacen);
+        // el almacen de otra empresa no esta en la lista del usuario: lo escribe
+        Menu(p, "consultaToolStripMenuItem");
+        C<ComboBox>(p, "finder").Text = almacen;
         Menu(p, "pDFToolStripMenuItem3");
         Assert.Equal("no hay informacion disponible...", UltimoMensaje());
     }
@@ -581,6 +608,124 @@ public class ProducTests : IDisposable
         using (var b = new System.Drawing.Bitmap(@"c:\galbelix\codigo.jpg")) Assert.True(b.Width > 50);
     }
 
+    // Consulta Articulos, clic en el articulo (llena pone la marca y la linea por su texto) y Grabar
+    static void GrabaDeLaLista(produc p, string codigo)
+    {
+        var g = C<DataGridView>(p, "gridclientes");
+        var r = g.Rows.Cast<DataGridViewRow>().First(x => x.Cells["codigo"].Value.ToString() == codigo);
+        g.CurrentCell = r.Cells["descripcion"];
+        Programa.Llama(p, "gridclientes_CellContentClick", g, new DataGridViewCellEventArgs(r.Cells["descripcion"].ColumnIndex, r.Index));
+        C<TextBox>(p, "Descripcion").Text = "GRABADO " + codigo;
+        Impuestos(p);
+        Menu(p, "grabarToolStripMenuItem");
+    }
+
+    static string MarcaYLinea(int id)
+    {
+        var a = Programa.Sql("select descripcion,marca,marcanum,inv_linea from articul where id=" + id).Rows[0];
+        return a["descripcion"] + " " + a["marca"] + " " + a["marcanum"] + " " + a["inv_linea"];
+    }
+
+    [Fact]
+    public void GrabarArticuloConservaMarcaYLinea()
+    {
+        string marca = Nuevo("GMA"), otra = Nuevo("GMB"), codigo = Nuevo("GRA"), sinlinea = Nuevo("GRB");
+        string idm = "", ido = "", idl = "";
+        int id = 0, id2 = 0;
+        var p = Abre(() =>
+        {
+            Programa.Sql("insert into catalogo_marcas(marca,usuario) values ('" + marca + "','" + U + "')");
+            Programa.Sql("insert into catalogo_marcas(marca,usuario) values ('" + otra + "','" + U + "')");
+            idm = Programa.Sql("select id from catalogo_marcas where marca='" + marca + "'").Rows[0][0].ToString();
+            ido = Programa.Sql("select id from catalogo_marcas where marca='" + otra + "'").Rows[0][0].ToString();
+            Programa.Sql("insert into line(description,usuario) values ('LINEA " + marca + "','" + U + "')");
+            idl = Programa.Sql("select id from line where description='LINEA " + marca + "'").Rows[0][0].ToString();
+            id = Siembra(codigo, marca, 3, "CENTRAL");
+            Programa.Sql("update articul set marcanum='" + idm + "',inv_linea=" + idl + ",line_desc='LINEA " + marca + "' where id=" + id);
+            id2 = Siembra(sinlinea, otra, 3, "CENTRAL");
+            Programa.Sql("update articul set marcanum='" + ido + "' where id=" + id2);
+        });
+        Menu(p, "modificarServiciosToolStripMenuItem");
+        GrabaDeLaLista(p, codigo);
+        Assert.Equal("GRABADO " + codigo + " " + marca + " " + idm + " " + idl, MarcaYLinea(id));
+        // el siguiente articulo, de otra marca y sin linea, no se queda con la linea del anterior
+        GrabaDeLaLista(p, sinlinea);
+        Assert.Equal("GRABADO " + sinlinea + " " + otra + " " + ido + " 0", MarcaYLinea(id2));
+    }
+
+    [Fact]
+    public void CierreDeInventarioDespuesDelInventarioFisico()
+    {
+        var p = Abre();
+        string almacen = Nuevo("CIE"), codigo = Nuevo("CIN");
+        int id = Siembra(codigo, "ACME", 10, almacen);
+        Almacen(p, almacen);
+        C<TextBox>(p, "pwdinv").Text = "Inventory";
+        Menu(p, "inventarioFisicoMatrizTodosArticulosAlmacenToolStripMenuItem");
+        Captura(p, codigo, "7");
+        Menu(p, "grabarInventairoToolStripMenuItem");
+        // Utileria > Cierre Inventario: un INV con la existencia y el costo promedio del ultimo movimiento del articulo
+        Programa.Respuestas.Enqueue("PASSWORD_PLACEHOLDER_2");
+        Menu(p, "cierreInventarioToolStripMenuItem");
+        var m = Programa.Sql("select movi,existencia,costprom from movimiento_articul where idarticul=" + id + " order by consecutivo");
+        Assert.Equal(new[] { "INV 7 10", "INV 7 10" }, m.Rows.Cast<DataRow>().Select(x => x["movi"] + " " + x["existencia"] + " " + x["costprom"]).ToArray());
+    }
+
+    [Fact]
+    public void TransferenciaAUnAlmacenNuevoYSuKardex()
+    {
+        var p = Abre();
+        string codigo = Nuevo("TNU"), nuevo = Nuevo("NVO");
+        int id = Siembra(codigo, "ACME", 10, "CENTRAL");
+        Almacen(p, "CENTRAL");
+        Menu(p, "toolStripMenuItem2");
+        Captura(p, codigo, "4");
+        // el almacen de entrada aun no esta en la lista: el usuario lo escribe
+        C<ComboBox>(p, "almacenentrada").Text = nuevo;
+        SinVisor(() => C<Button>(p, "button3").PerformClick());
+        var a = Programa.Sql("select codigo,descripcion,existencia from articul_almacen where idarticul=" + id + " and almacen='" + nuevo + "'").Rows[0];
+        Assert.Equal(codigo + " ARTICULO " + codigo + " 4", a["codigo"] + " " + a["descripcion"] + " " + a["existencia"]);
+        // Kardex > un codigo en Excel, en el almacen nuevo
+        Almacen(p, nuevo);
+        var antes = DateTime.Now.AddSeconds(-1);
+        Programa.Respuestas.Enqueue(codigo);
+        Menu(p, "excelToolStripMenuItem2");
+        Assert.Contains(Libro(antes), r => r.Contains(codigo) && r.Contains(nuevo) && r.Contains("E") && r.Contains("4"));
+    }
+
+    [Fact]
+    public void KardexPersonalEnExcel()
+    {
+        var p = Abre();
+        string almacen = Nuevo("KPER"), codigo = Nuevo("KPE");
+        int id = Siembra(codigo, "ACME", 10, almacen);
+        Programa.Sql("insert into nom_empleados(nombre,usuario,departamento) values ('EMPLEADO " + codigo + "','" + U + "','TALLER')");
+        string num = Programa.Sql("select num_empleado from nom_empleados where nombre='EMPLEADO " + codigo + "'").Rows[0][0].ToString();
+        // la salida al empleado como la graba la transferencia a personal (button9): provocliente = numero de empleado
+        milibreria.checafechamex(DateTime.Today.ToString("dd/MM/yyyy"));
+        Programa.Sql("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom,provocliente) values (" + id +
+            ",'ARTICULO " + codigo + "',3,'" + almacen + "','" + milibreria.fechamex + "','S','" + U + "',7,10,'" + num + "')");
+        Almacen(p, almacen);
+        var antes = DateTime.Now.AddSeconds(-1);
+        Menu(p, "excelToolStripMenuItem4");
+        Assert.Contains(Libro(antes), r => r.Contains(codigo) && r.Contains("EMPLEADO " + codigo) && r.Contains("TALLER"));
+    }
+
+    [Fact]
+    public void InventarioFisicoPorAlmacenEnExcel()
+    {
+        var p = Abre();
+        string almacen = Nuevo("IFX"), codigo = Nuevo("IFA");
+        int id = Siembra(codigo, "ACME", 6, almacen);
+        Programa.Sql("update articul set precio3=27 where id=" + id);
+        Almacen(p, almacen);
+        var antes = DateTime.Now.AddSeconds(-1);
+        Menu(p, "invFisicoXAlmacenToolStripMenuItem");
+        Assert.Equal("proceso generado ...", UltimoMensaje());
+        // el precio menudeo (articul.precio3) en su columna, junto a la existencia del almacen
+        Assert.Contains(Libro(antes), r => r.Contains(codigo) && r.Contains("27") && r.Contains("6"));
+    }
+
     // CodigoBarras desde Articulos > Utileria > Codigo Barras, con una marca y una linea y un articulo de ellas
     static CodigoBarras Etiquetas(out string codigo)
     {
@@ -595,9 +740,9 @@ public class ProducTests : IDisposable
         Programa.Sql("update articul set marcanum='" + idm + "',inv_linea=" + idl + ",line_desc='L" + marca + "' where id=" + id);
         Menu(p, "codigoBarrasToolStripMenuItem1");
         var cb = Programa.Abierto<CodigoBarras>();
-        C<ComboBox>(cb, "marca").SelectedValue = Convert.ToInt32(idm);
+        Elige(C<ComboBox>(cb, "marca"), marca);
         Programa.Llama(cb, "marca_Leave");
-        C<ComboBox>(cb, "cbolinea").SelectedValue = Convert.ToInt32(idl);
+        Elige(C<ComboBox>(cb, "cbolinea"), "L" + marca);
         Menu(cb, "buscarToolStripMenuItem");
         var g = C<DataGridView>(cb, "gridinvent");
         Assert.Equal(codigo, g.Rows[0].Cells["codigo"].Value.ToString());

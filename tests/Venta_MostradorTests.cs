@@ -57,11 +57,38 @@ public class Venta_MostradorTests : IDisposable
         Application.DoEvents();
     }
 
+    // un clic en el boton (visible y habilitado, como lo ve el usuario)
+    static void Oprime(Form v, string boton)
+    {
+        Programa.Campo<Button>(v, boton).PerformClick();
+        Application.DoEvents();
+    }
+
+    // la pestana de la forma donde estan los controles que se usan
+    static void Pestana(Venta_Mostrador v, string pagina)
+    {
+        C<TabControl>(v, "tabControl1").SelectedTab = C<TabPage>(v, pagina);
+        Application.DoEvents();
+    }
+
+    // escoge en la lista del combo el renglon con ese texto, como el usuario
+    static void Elige(ComboBox combo, string texto)
+    {
+        int i = combo.FindStringExact(texto);
+        Assert.True(i >= 0, texto + " no esta en la lista de " + combo.Name);
+        combo.SelectedIndex = i;
+    }
+
     // el programa abre cada PDF con el visor del equipo (Process.Start): bajo Mono eso da "Access denied"; la prueba revisa el archivo
+    // (timbrar deshabilita la forma y la vuelve a habilitar despues de abrir el PDF: esa excepcion la deja deshabilitada, lo que
+    // en Windows no pasa; se habilita como al terminar)
     static void Abriendo(Action accion)
     {
         try { accion(); }
-        catch (System.ComponentModel.Win32Exception) { }
+        catch (System.ComponentModel.Win32Exception)
+        {
+            foreach (var v in Application.OpenForms.OfType<Venta_Mostrador>()) v.Enabled = true;
+        }
     }
 
     // cuenta de CAJA del catalogo contable: el timbrado la revisa con la contabilidad encendida (empresa.ctaisr)
@@ -96,17 +123,15 @@ public class Venta_MostradorTests : IDisposable
         Application.DoEvents();
     }
 
-    // cobra en efectivo y graba la venta; regresa el numero de factura
+    // Pagar, escoge Efectivo en la forma de pago (la forma abre con ella en blanco) y Grabar venta; regresa el numero de factura
     static string Vende(Venta_Mostrador v, string efectivo)
     {
-        Programa.Llama(v, "button15_Click");
-        Application.DoEvents();
-        C<ComboBox>(v, "metodo").Text = "Efectivo";
+        Oprime(v, "button15");
+        Elige(C<ComboBox>(v, "metodo"), "Efectivo");
         Programa.Llama(v, "metodo_Leave");
         C<TextBox>(v, "efectivo").Text = efectivo;
         Programa.Llama(v, "pago2_Leave");
-        Programa.Llama(v, "button6_Click");
-        Application.DoEvents();
+        Oprime(v, "button6");
         string factura = C<TextBox>(v, "factura").Text;
         Assert.True(Programa.Sql("select * from pedidos where nofactura=" + milibreria.retornaentero(factura)).Rows.Count > 0, "venta no grabada: " + string.Join("|", Programa.Mensajes));
         return factura;
@@ -230,7 +255,8 @@ public class Venta_MostradorTests : IDisposable
         C<Label>(v, "quuid").Text = p["uuid"].ToString();
         C<Label>(v, "qseries").Text = "A";
         C<Label>(v, "qfaces").Text = factura;
-        Programa.Llama(v, "button14_Click");
+        Pestana(v, "tabPage2");
+        Oprime(v, "button14");
         Assert.Contains("UUID=\"" + p["uuid"] + "\"", File.ReadAllText(Archivo(nombre + ".xml")));
     }
 
@@ -279,7 +305,7 @@ public class Venta_MostradorTests : IDisposable
         Programa.Respuestas.Enqueue("<CANCEL_PASSWORD>");
         Menu(v, "cancelarTimbreToolStripMenuItem");
         Assert.True(C<GroupBox>(v, "groupBox1").Visible);
-        Programa.Llama(v, "button1_Click");
+        Oprime(v, "button1");
         Assert.True(string.Join("|", Programa.Mensajes).Contains("Cancelacion exitosa"), string.Join("|", Programa.Mensajes));
         Assert.Equal("C", Programa.Sql("select timbrado from pedidos where codigo='" + codigo + "'").Rows[0][0].ToString());
         Assert.Equal(3, Convert.ToInt32(Programa.Sql("select timbres from empresa where dirdata='DEMO'").Rows[0][0]));
@@ -305,10 +331,11 @@ public class Venta_MostradorTests : IDisposable
         Abriendo(() => Menu(v, "generalToolStripMenuItem"));
         Assert.True(File.Exists(Archivo("relacion.pdf")));
         // ventas por fecha (del dia) y por cliente, en sus rejillas
-        Programa.Llama(v, "button4_Click");
+        Pestana(v, "tabPage2");
+        Oprime(v, "button4");
         Assert.Contains(C<DataGridView>(v, "gridpedidos").Rows.Cast<DataGridViewRow>(), r => r.Cells["nofactura"].Value?.ToString() == factura);
         C<ComboBox>(v, "comboBox1").Text = "A VENTA DE MOSTRADOR";
-        Programa.Llama(v, "button10_Click");
+        Oprime(v, "button10");
         Assert.Contains(C<DataGridView>(v, "dataGridView1").Rows.Cast<DataGridViewRow>(), r => r.Cells["nofactura"].Value?.ToString() == factura);
     }
 
@@ -328,28 +355,40 @@ public class Venta_MostradorTests : IDisposable
         Assert.True(File.Exists(pdf), string.Join("|", Programa.Mensajes));
     }
 
-    // el ticket va a la impresora de la maquina: la impresora PDF de CUPS (cups-pdf, ~/PDF; stubs/servicios.sh)
+    // el ticket va a la impresora de la caja (App.config impresionptovta = Si, leido al entrar): la impresora PDF de CUPS
+    // (cups-pdf, ~/PDF; stubs/servicios.sh); la venta grabada imprime el suyo y Reportes > Ticket otro
     [Fact]
     public void TicketSaleEnLaImpresora()
     {
         var v = Abre();
-        string codigo;
-        VentaGrabada(v, out codigo);
-        // impresora de tickets en esta caja (App.config impresionptovta, leido al entrar)
-        milibreria.impresionptovta = "Si";
         var salida = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"));
         DateTime antes = DateTime.Now.AddSeconds(-1);
+        string codigo;
+        VentaGrabada(v, out codigo);
+        var impresos = Tickets(salida, antes, "TORNILLO " + codigo, new string[0]);
+        Assert.NotEmpty(impresos);
         Menu(v, "ticketToolStripMenuItem");
-        string texto = "";
-        for (int i = 0; i < 100 && !texto.Contains("TORNILLO " + codigo); i++)
+        Assert.NotEmpty(Tickets(salida, antes, "TORNILLO " + codigo, impresos));
+    }
+
+    // los PDF que la impresora escribio desde "antes" con el texto dado, salvo los ya vistos (espera hasta 20 s al primero)
+    static string[] Tickets(DirectoryInfo salida, DateTime antes, string texto, string[] vistos)
+    {
+        var hallados = new System.Collections.Generic.List<string>();
+        for (int i = 0; i < 100 && hallados.Count == 0; i++)
         {
             System.Threading.Thread.Sleep(200);
             salida.Refresh();
-            foreach (var f in salida.Exists ? salida.GetFiles("*.pdf").Where(x => x.LastWriteTime >= antes) : new FileInfo[0])
-                try { texto += string.Concat(System.Text.RegularExpressions.Regex.Matches(System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(f.FullName).GetPageContent(1)), @"\(([^)]*)\)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value)); }
+            foreach (var f in salida.Exists ? salida.GetFiles("*.pdf").Where(x => x.LastWriteTime >= antes && !vistos.Contains(x.Name)) : new FileInfo[0])
+                try
+                {
+                    string contenido = System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(f.FullName).GetPageContent(1));
+                    if (string.Concat(System.Text.RegularExpressions.Regex.Matches(contenido, @"\(([^)]*)\)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value)).Contains(texto))
+                        hallados.Add(f.Name);
+                }
                 catch (IOException) { }
         }
-        Assert.Contains("TORNILLO " + codigo, texto);
+        return hallados.ToArray();
     }
 
     [Fact]
@@ -372,7 +411,8 @@ public class Venta_MostradorTests : IDisposable
         Menu(v, "refrescarToolStripMenuItem");
         Assert.Equal("0", C<TextBox>(v, "factura").Text);
         C<Label>(v, "label56").Text = pedido;
-        Programa.Llama(v, "button12_Click");
+        Pestana(v, "tabPage2");
+        Oprime(v, "button12");
         Assert.Equal(factura, C<TextBox>(v, "factura").Text);
         Assert.Equal("Modifica", C<Label>(v, "modo").Text);
         Assert.Equal(50.0, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
@@ -412,7 +452,7 @@ public class Venta_MostradorTests : IDisposable
         Programa.Llama(v, "qcode_Leave");
         Assert.Equal("40", C<Label>(v, "label87").Text);
         C<TextBox>(v, "newprice").Text = "42.5";
-        Programa.Llama(v, "button17_Click");
+        Oprime(v, "button17");
         Assert.Equal(42.5, Convert.ToDouble(Programa.Sql("select precio1 from articul_almacen where codigo='" + codigo + "'").Rows[0][0]));
     }
 
@@ -420,20 +460,21 @@ public class Venta_MostradorTests : IDisposable
     public void ConfiguracionDelPuntoDeVentaConSupervisor()
     {
         var v = Abre();
+        Pestana(v, "tabPage3");
         C<TextBox>(v, "textBox3").Text = "admin";
         C<TextBox>(v, "textBox2").Text = "mala";
-        Programa.Llama(v, "button11_Click");
+        Oprime(v, "button11");
         Assert.False(C<Panel>(v, "panel3").Enabled);
         C<TextBox>(v, "textBox2").Text = "admin";
-        Programa.Llama(v, "button11_Click");
+        Oprime(v, "button11");
         Assert.True(C<Panel>(v, "panel3").Enabled);
         C<TextBox>(v, "tsubt").Text = "Gracias por su compra";
-        C<ComboBox>(v, "changep").Text = "SI";
-        C<ComboBox>(v, "introgrid").Text = "NO";
-        C<ComboBox>(v, "noalta").Text = "S";
+        Elige(C<ComboBox>(v, "changep"), "SI");
+        Elige(C<ComboBox>(v, "introgrid"), "NO");
+        Elige(C<ComboBox>(v, "noalta"), "S");
         try
         {
-            Programa.Llama(v, "button13_Click");
+            Oprime(v, "button13");
             Assert.Equal("Gracias por su compra", Programa.Sql("select comentaticket from accesos where nick='admin'", "C333417_consolida").Rows[0][0].ToString());
             // la configuracion vale al entrar otra vez al sistema
             v = Abre();
@@ -462,14 +503,14 @@ public class Venta_MostradorTests : IDisposable
             Programa.Campo<TextBox>(c, "nombre").Text = nombre;
             Programa.Campo<TextBox>(c, "rfc").Text = "XAXX010101000";
             Programa.Campo<TextBox>(c, "cp").Text = "64000";
-            Programa.Llama(c, "button1_Click");
+            Programa.Campo<Button>(c, "button1").PerformClick();
         };
         t.Start();
         Menu(v, "nvoClienteToolStripMenuItem");
         var r = Programa.Sql("select nocli from clientes_admin where nombre='" + nombre + "'");
         Assert.Single(r.Rows);
         var combo = C<ComboBox>(v, "cbocliente");
-        combo.Text = nombre;
+        Elige(combo, nombre);
         Assert.Equal(r.Rows[0][0].ToString(), combo.SelectedValue?.ToString());
     }
 
@@ -487,7 +528,7 @@ public class Venta_MostradorTests : IDisposable
             Programa.Campo<TextBox>(c, "cien").Text = "3";
             Programa.Campo<TextBox>(c, "moneda").Text = "15.5";
             Programa.Respuestas.Enqueue(DialogResult.Yes);
-            Programa.Llama(c, "grabarFacturaToolStripMenuItem_Click");
+            Programa.Campo<ToolStripMenuItem>(c, "grabarFacturaToolStripMenuItem").PerformClick();
         };
         t.Start();
         Menu(v, "corteDiaToolStripMenuItem1");
@@ -514,12 +555,12 @@ public class Venta_MostradorTests : IDisposable
         var v = Abre();
         string codigo = Articulo(10, 25);
         Captura(v, "2*" + codigo);
-        Programa.Llama(v, "button15_Click");
-        C<ComboBox>(v, "metodo").Text = "Efectivo";
+        Oprime(v, "button15");
+        Elige(C<ComboBox>(v, "metodo"), "Efectivo");
         C<TextBox>(v, "efectivo").Text = "30";
         Programa.Llama(v, "pago2_Leave");
         Assert.Equal(20.0, milibreria.retornanumero(C<TextBox>(v, "cambio").Text));
-        Programa.Llama(v, "button6_Click");
+        Oprime(v, "button6");
         Assert.Contains("mayor o igual al total", UltimoMensaje());
         Assert.Equal("0", C<TextBox>(v, "factura").Text);
         Assert.Equal(10.0, Convert.ToDouble(Programa.Sql("select existencia from articul_almacen where codigo='" + codigo + "'").Rows[0][0]));
