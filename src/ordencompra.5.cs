@@ -723,7 +723,7 @@ namespace test2
 
             if (gridpedido.Rows.Count > 1)
             {
-                gridpedido.Columns["Moneda"].HeaderText = "Clave";
+                gridpedido.Columns["moneda"].HeaderText = "Clave";
                 gridpedido.Columns["isr"].HeaderText = "Sub";
                 if (milibreria.retornaentero(qid.Text) > 5)
                     gridpedido.FirstDisplayedScrollingRowIndex = (milibreria.retornaentero(qid.Text) - 3);

@@ -111,6 +111,20 @@ public class OrdencompraTests
         Application.DoEvents();
     }
 
+    static void Boton(ordencompra o, string nombre)
+    {
+        C<Button>(o, nombre).PerformClick();
+        Application.DoEvents();
+    }
+
+    // Transfer (button7): el diseñador del primer commit lo deja oculto (Visible = false) y ningun codigo lo muestra;
+    // la prueba lo muestra con los paneles que lo contienen para oprimirlo
+    static void Transfer(ordencompra o)
+    {
+        for (Control c = C<Button>(o, "button7"); c != o; c = c.Parent) c.Visible = true;
+        Boton(o, "button7");
+    }
+
     // una opcion que termina abriendo el archivo hecho con Process.Start: Mono no abre aqui un documento por su
     // asociacion (Win32Exception) y eso ocurre despues de escribir el archivo, que es lo que revisan las pruebas
     static void MenuQueAbre(ordencompra o, string item)
@@ -252,6 +266,23 @@ public class OrdencompraTests
         Assert.Equal("5100-0001-000", r.Rows[0]["cuenta"].ToString());
         Assert.Equal(DateTime.Today, Convert.ToDateTime(r.Rows[0]["fechaalta"]).Date);
         Assert.Equal(1, Sql("select * from contador_oc where noid=" + no).Rows.Count);
+        o.Close();
+    }
+
+    [Fact]
+    public void NvoRenglonAgregaRenglonesDeCaptura()
+    {
+        var o = Abre();
+        Nueva(o);
+        string renglones = "select * from articul_captura_compras where usuario='DEMO'";
+        int antes = Sql(renglones).Rows.Count;
+        Menu(o, "nvoRenglonToolStripMenuItem");
+        // 20 renglones de captura mas, y el grid muestra los de la tabla con sus encabezados
+        Assert.Equal(antes + 20, Sql(renglones).Rows.Count);
+        var gp = C<DataGridView>(o, "gridpedido");
+        Assert.Equal(antes + 20, gp.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+        Assert.Equal("Clave", gp.Columns["moneda"].HeaderText);
+        Assert.Equal("Sub", gp.Columns["isr"].HeaderText);
         o.Close();
     }
 
@@ -505,7 +536,7 @@ public class OrdencompraTests
         Assert.Contains(b, nums);
         Assert.DoesNotContain(p, nums);
         C<TextBox>(o, "pedidobusca").Text = b;
-        Programa.Llama(o, "button10_Click");
+        Boton(o, "button10");
         Assert.Equal(b, g.Rows[0].Cells["nopedido"].Value.ToString());
         o.Close();
     }
@@ -521,7 +552,7 @@ public class OrdencompraTests
         C<DateTimePicker>(o, "dateini").Value = new DateTime(2026, 11, 30);
         C<DateTimePicker>(o, "datefin").Value = new DateTime(2026, 12, 2);
         C<CheckBox>(o, "chkauto").Checked = true;
-        Programa.Llama(o, "button9_Click");
+        Boton(o, "button9");
         var nums = C<DataGridView>(o, "Gridoc").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["nopedido"].Value?.ToString()).ToList();
         Assert.Contains(no, nums);
         Programa.Respuestas.Enqueue("UUID-" + no);
@@ -539,7 +570,7 @@ public class OrdencompraTests
         Programa.Sql("insert into orden_compra(nopedido,nocliente,nombrecliente,tipo,fechafactura,fechaalta,usuario,nick,segcoment,precio3,precio2,pago,almacen,moneda,paridad,codigo,id,claveoc,descripcion,precio1,iva,cantidad,unidad,cuenta) values (3402,9,'VIEJO PROVEEDOR','P','02/15/2025','02/10/2025','cliente01','ana','',0,232,0,'MATRIZ','PESOS',1,'6',1,'3402-2','TUBO',200,0.16,1,'PZA','5100')", "<DB_NAME>");
         var o = Abre();
         Programa.Respuestas.Enqueue("<TRANSFER_PASSWORD>");
-        Programa.Llama(o, "button7_Click");
+        Transfer(o);
         var t = Sql("select nopedido,descripcion,fechaalta,fechafactura from orden_compra where usuario='cliente01' and nopedido in (3401,3402) order by nopedido");
         Assert.Equal(2, t.Rows.Count);
         Assert.Equal("CABLE", t.Rows[0]["descripcion"].ToString());
@@ -664,7 +695,7 @@ public class OrdencompraTests
         Assert.Equal("A", Sql("select tipo from orden_compra where nopedido=" + a).Rows[0][0].ToString());
         int antes = Sql("select * from orden_compra").Rows.Count;
         Programa.Respuestas.Enqueue("transfer");
-        Programa.Llama(o, "button7_Click");
+        Transfer(o);
         Assert.Equal("Cuidado el password no es correcto", UltimoMensaje());
         Assert.Equal(antes, Sql("select * from orden_compra").Rows.Count);
         o.Close();
