@@ -117,7 +117,7 @@ namespace test2
 			int retenido = 0;
 			Application.DoEvents();
 
-			lee_xml = new XmlTextReader(archivo2);
+			lee_xml = new XmlTextReader(new StringReader(File.ReadAllText(archivo2)));
 			lee_xml.XmlResolver = null;
 			lee_xml.WhitespaceHandling = WhitespaceHandling.None;
 			FECHAINICIALPAGO = "";

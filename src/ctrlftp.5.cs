@@ -124,7 +124,7 @@ namespace test2
         {
             XmlTextReader textReader = null; int i; int notiene = 0;
             Application.DoEvents();
-            textReader = new XmlTextReader(archivo2);
+            textReader = new XmlTextReader(new StringReader(File.ReadAllText(archivo2)));
             textReader.WhitespaceHandling = WhitespaceHandling.None;
 
             FECHAINICIALPAGO = "";
@@ -490,7 +490,7 @@ namespace test2
                     FileInfo[] ficherosDir = dir.GetFiles();
                     String ruta = port2;
                     foreach (FileInfo fichero in ficherosDir)
-                        popxml(ruta + fichero.Name);
+                        popxml(fichero.FullName);
                     for (int i = 0; i < dtauditADA.Rows.Count; i++)
                     {
                         for (int x = 0; x < dtaudit.Rows.Count; x++)

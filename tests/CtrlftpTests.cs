@@ -453,22 +453,32 @@ public class CtrlftpTests
         g.Rows[0].Cells["Seleccion"].Value = "S";
         Boton(a, "button14");
         Assert.True(C<GroupBox>(a, "groupBox3").Visible);
+        Assert.Same(C<GroupBox>(a, "groupBox3"), Encima(C<Button>(a, "button15")));   // el cuadro queda sobre el grid: se ve y se oprime
         var metodo = C<ComboBox>(a, "comboBox2");
-        metodo.SelectedValue = 3;
+        metodo.SelectedIndex = metodo.FindStringExact("Transferencia");
         C<TextBox>(a, "textBox1").Text = "PAGO ADA 7402";
         C<TextBox>(a, "noos").Text = "77";
-        string modo = null, texto = null, os = null;
-        AlAbrir<Compras3>(c => { modo = C<ComboBox, Compras3>(c, "comboBox1").Text; texto = C<TextBox, Compras3>(c, "textBox1").Text; os = C<TextBox, Compras3>(c, "noos").Text; });
+        string modo = null, texto = null, os = null, forma = null;
+        AlAbrir<Compras3>(c => { modo = C<ComboBox, Compras3>(c, "comboBox1").Text; texto = C<TextBox, Compras3>(c, "textBox1").Text; os = C<TextBox, Compras3>(c, "noos").Text; forma = C<ComboBox, Compras3>(c, "comboBox2").Text; });
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Boton(a, "button15");
         Assert.Equal("Flujo", modo);
         Assert.Equal("PAGO ADA 7402", texto);
         Assert.Equal("77", os);
+        Assert.Equal("Transferencia", forma);   // el metodo elegido, como Compras3 lo muestra en su combo
         Assert.Equal("LM", Programa.Sql("select readtype from filesxml where id=" + id).Rows[0][0]);
         a.Close();
     }
 
     static T C<T, F>(F f, string nombre) => Programa.Campo<T>(f, nombre);
+
+    // el control de la pestaña que el usuario ve (y oprime) en el centro del control dado: el de más arriba en ese punto
+    static Control Encima(Control c)
+    {
+        var pagina = c.Parent;
+        while (!(pagina is TabPage)) pagina = pagina.Parent;
+        return pagina.GetChildAtPoint(pagina.PointToClient(c.PointToScreen(new System.Drawing.Point(c.Width / 2, c.Height / 2))), GetChildAtPointSkip.Invisible);
+    }
 
     [Fact]
     public void AbreLaPolizaDelRenglon()
@@ -738,14 +748,10 @@ public class CtrlftpTests
         Programa.Sql("insert into poliza_itemIII(nopoliza,uuid,haber,cxp,usuario) values (1,'" + enAmbos + "',145,1,'DEMO')");
         // lo que dejo el scrap en C:\buzon\<rfc>\recibidas\2019\6\auditoria\ (en Linux, "\" es parte del nombre)
         string carpeta = "C:\\buzon\\EDE010101AB1\\recibidas\\2019\\6\\auditoria\\";
-        // (la carpeta que el programa revisa y lista, y la ruta que arma con cada nombre y lee)
+        if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true);
         Directory.CreateDirectory(carpeta);
-        foreach (var u in new[] { enAmbos, soloSat })
-        {
-            string xml = Factura(u, "76" + u.Substring(0, 2), "ANO010101AA1", "2019-06-10");
-            File.Copy(xml, carpeta + "/" + u + ".xml", true);
-            File.Copy(xml, carpeta + u + ".xml", true);
-        }
+        foreach (var (u, folio) in new[] { (enAmbos, "7611"), (soloSat, "7612") })
+            Bajado(Factura(u, folio, "ANO010101AA1", "2019-06-10"), carpeta);
         C<DateTimePicker>(a, "scrapini").Value = new DateTime(2019, 6, 1);
         C<DateTimePicker>(a, "scrapfin").Value = new DateTime(2019, 6, 30);
         Vacia();
@@ -839,12 +845,8 @@ public class CtrlftpTests
         a.Close();
     }
 
-    // un xml que bajo el scrap: en la carpeta, que el programa lista, y con el nombre que Mono le da al listarla (carpeta + "\" + archivo)
-    static void Bajado(string xml, string carpeta)
-    {
-        File.Copy(xml, Path.Combine(carpeta, Path.GetFileName(xml)), true);
-        File.Copy(xml, carpeta + "\\" + Path.GetFileName(xml), true);
-    }
+    // un xml que bajo el scrap (o que el usuario puso) en la carpeta del mes, con su nombre
+    static void Bajado(string xml, string carpeta) => File.Copy(xml, Path.Combine(carpeta, Path.GetFileName(xml)), true);
 
     [Fact]
     public void ComparaLosRecibidosBajadosDelSatConElAda()
