@@ -1,6 +1,7 @@
 // Diseñador de ctrlftp (ADA, administrador de archivos CFDI): el primer commit declara los controles (ctrlftp.cs) y llama a
 // InitializeComponent sin definirlo. Crea cada control declarado y el cuadro dlg que el código usa, los coloca y conecta cada
-// manejador al control que su nombre indica.
+// manejador al control que su nombre indica. Los grids ligados a tablas que el código vacía y vuelve a llenar (a veces en una
+// tarea de fondo) y vuelve a ligar son DataGridViewCaptura: en Mono muestran y leen los renglones nuevos.
 namespace test2
 {
     using System;
@@ -18,7 +19,7 @@ namespace test2
             this.salirToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
-            this.Gridxml = new System.Windows.Forms.DataGridView();
+            this.Gridxml = new test2.DataGridViewCaptura();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.pwds = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
@@ -26,7 +27,7 @@ namespace test2
             this.button3 = new System.Windows.Forms.Button();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
             this.tabPage3 = new System.Windows.Forms.TabPage();
-            this.directo = new System.Windows.Forms.DataGridView();
+            this.directo = new test2.DataGridViewCaptura();
             this.fechini = new test2.DateTimePickerTexto();
             this.label3 = new System.Windows.Forms.Label();
             this.fechfin = new test2.DateTimePickerTexto();
@@ -77,7 +78,7 @@ namespace test2
             this.richTextBox1 = new System.Windows.Forms.RichTextBox();
             this.button17 = new System.Windows.Forms.Button();
             this.larchivo = new System.Windows.Forms.Label();
-            this.griderror = new System.Windows.Forms.DataGridView();
+            this.griderror = new test2.DataGridViewCaptura();
             this.label25 = new System.Windows.Forms.Label();
             this.button18 = new System.Windows.Forms.Button();
             this.button19 = new System.Windows.Forms.Button();
@@ -165,7 +166,7 @@ namespace test2
             this.dataGridViewImageColumn2 = new System.Windows.Forms.DataGridViewImageColumn();
             this.panel4 = new System.Windows.Forms.Panel();
             this.ocupadoA = new System.Windows.Forms.PictureBox();
-            this.gridauditoria = new System.Windows.Forms.DataGridView();
+            this.gridauditoria = new test2.DataGridViewCaptura();
             this.menuStrip2 = new System.Windows.Forms.MenuStrip();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.egresosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -240,7 +241,7 @@ namespace test2
             this.label58 = new System.Windows.Forms.Label();
             this.cbomes = new System.Windows.Forms.ComboBox();
             this.label57 = new System.Windows.Forms.Label();
-            this.griddescuentos = new System.Windows.Forms.DataGridView();
+            this.griddescuentos = new test2.DataGridViewCaptura();
             this.nominaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.Ltipocomprobante = new System.Windows.Forms.Label();
             this.label59 = new System.Windows.Forms.Label();

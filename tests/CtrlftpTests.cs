@@ -383,16 +383,7 @@ public class CtrlftpTests
         Assert.Equal("E=PPD sin 99", r["error"]);
         Assert.Equal(Color(g, uuid), System.Drawing.Color.Orange);
         // Excel: c:\evsarel\ada.xls con lo que muestra el grid (el libro no se abre: es el Excel del anfitrion)
-        File.Delete("c:\\evsarel\\ada.xls");
-        Exception visor = null;
-        System.Threading.ThreadExceptionEventHandler anota = (s, e) => visor = e.Exception;
-        Application.ThreadException += anota;
-        try
-        {
-            Clic(a, "excelToolStripMenuItem");
-            Espera(a, () => visor != null);
-        }
-        finally { Application.ThreadException -= anota; }
+        Excel(a, "excelToolStripMenuItem");
         using (var libro = new ClosedXML.Excel.XLWorkbook(File.OpenRead("c:\\evsarel\\ada.xls")))
         {
             var h = libro.Worksheet(1);
@@ -400,6 +391,21 @@ public class CtrlftpTests
             Assert.True(h.RangeUsed().RowsUsed().Any(x => x.Cells().Any(c => c.GetString() == uuid)));
         }
         a.Close();
+    }
+
+    // Egresos o Ingresos > Excel: escribe c:\evsarel\ada.xls y luego lo abre con el Excel del anfitrion, que aqui no hay
+    static void Excel(ctrlftp a, string item)
+    {
+        File.Delete("c:\\evsarel\\ada.xls");
+        Exception visor = null;
+        System.Threading.ThreadExceptionEventHandler anota = (s, e) => visor = e.Exception;
+        Application.ThreadException += anota;
+        try
+        {
+            Clic(a, item);
+            Espera(a, () => visor != null || !C<Panel>(a, "panel4").Visible);   // el libro queda escrito al ocultarse el aviso
+        }
+        finally { Application.ThreadException -= anota; }
     }
 
     static System.Drawing.Color Color(DataGridView g, string uuid) =>
@@ -524,7 +530,7 @@ public class CtrlftpTests
         string bajado = "c:\\buzon\\EDE010101AB1\\Recibidas\\2026\\12" + "/" + "ada7404.xml";
         if (File.Exists(bajado)) File.Delete(bajado);
         PorUuid(a, uuid);
-        Programa.Llama(a, "btndown_Click_1");
+        Boton(a, "btndown");   // visible: la sesion sube y baja los xml del servidor FTP (upxml)
         Assert.Equal(File.ReadAllText(xml), File.ReadAllText(bajado));   // con sus acentos
         Assert.Equal("1", C<Label>(a, "ldescarga").Text);
         a.Close();
@@ -678,23 +684,42 @@ public class CtrlftpTests
     [Fact]
     public void CargaIngresosLosGuardaYLosConsultaPorPeriodo()
     {
-        string uuid = NuevoUuid();
-        var a = Abre();
-        string xml = Factura(uuid, "7409", "EDE010101AB1", "2025-04-10");
-        Vacia();
-        Programa.EligeArchivo(xml);
-        Clic(a, "ingresosToolStripMenuItem");
-        Espera(a, () => !C<Panel>(a, "panel4").Visible && C<ToolStripMenuItem>(a, "enviarServidorToolStripMenuItem").Enabled);
-        Assert.Equal("I", ((DataTable)C<DataGridView>(a, "Gridxml").DataSource).Rows[0]["tipo"]);
+        // antes, un egreso cargado, enviado y consultado: los grids de la forma quedan ligados a sus tablas
+        string egreso = NuevoUuid(), u1 = NuevoUuid(), u2 = NuevoUuid();
+        var a = CargaEgreso(Factura(egreso, "7410", "ANO010101AA1", "2025-04-12"));
         Envia(a);
-        Assert.Equal(1, Programa.Sql("select * from filesxml_ingresos where uuid='" + uuid + "'").Rows.Count);
-        Assert.Equal(0, Programa.Sql("select * from filesxml where uuid='" + uuid + "'").Rows.Count);
         C<DateTimePicker>(a, "fechini").Value = new DateTime(2025, 4, 1);
         C<DateTimePicker>(a, "fechfin").Value = new DateTime(2025, 4, 30);
         Vacia();
+        Clic(a, "porPeriodoToolStripMenuItem");
+        var g = C<DataGridView>(a, "directo");
+        Espera(a, () => g.DataSource == C<DataTable>(a, "dtjoin") || Mensajes().Length > 0);
+        Assert.Equal(new[] { egreso }, Uuids(g));
+        // Cargar XML > Ingresos con dos facturas emitidas a un cliente, elegidas juntas en el dialogo
+        string x1 = Factura(u1, "7409", "EDE010101AB1", "2025-04-10"), x2 = Factura(u2, "7411", "EDE010101AB1", "2025-04-11");
+        foreach (var x in new[] { x1, x2 }) File.WriteAllText(x, File.ReadAllText(x).Replace(@"Receptor Rfc=""EDE010101AB1""", @"Receptor Rfc=""CLI010101AA1"""));
+        Vacia();
+        C<OpenFileDialog>(a, "dlg").InitialDirectory = Programa.Datos;
+        Programa.EligeArchivo("\"" + Path.GetFileName(x1) + "\" \"" + Path.GetFileName(x2) + "\"");
+        Clic(a, "ingresosToolStripMenuItem");
+        Espera(a, () => !C<Panel>(a, "panel4").Visible && C<ToolStripMenuItem>(a, "enviarServidorToolStripMenuItem").Enabled);
+        Assert.Equal(new[] { u1, u2 }, Uuids(C<DataGridView>(a, "Gridxml")));
+        Envia(a);
+        Assert.Equal(2, Programa.Sql("select * from filesxml_ingresos where uuid in ('" + u1 + "','" + u2 + "') and tipo='I'").Rows.Count);
+        Assert.Equal(0, Programa.Sql("select * from filesxml where uuid in ('" + u1 + "','" + u2 + "')").Rows.Count);
+        // Ingresos > Ver > Por Periodo y Ingresos > Excel: c:\evsarel\ada.xls con los ingresos (el libro no se abre: es el Excel del anfitrion)
+        Vacia();
         Clic(a, "porPeriodoToolStripMenuItem1");
-        Espera(a, () => C<DataGridView>(a, "directo").DataSource == C<DataTable>(a, "dtjoin") || Mensajes().Length > 0);
-        Assert.Contains(C<DataTable>(a, "dtjoin").Rows.Cast<DataRow>(), x => x["uuid"].ToString() == uuid);
+        Espera(a, () => !C<Panel>(a, "panel4").Visible);
+        Assert.Equal(new[] { u1, u2 }, Uuids(g));
+        Excel(a, "excelToolStripMenuItem1");
+        using (var libro = new ClosedXML.Excel.XLWorkbook(File.OpenRead("c:\\evsarel\\ada.xls")))
+        {
+            var celdas = libro.Worksheet(1).RangeUsed().CellsUsed().Select(c => c.GetString()).ToList();
+            Assert.Contains(u1, celdas);
+            Assert.Contains(u2, celdas);
+            Assert.DoesNotContain(egreso, celdas);
+        }
         a.Close();
     }
 
