@@ -164,7 +164,7 @@ public class OrdencompraTests
         Application.DoEvents();
     }
 
-    static string Carpeta() => Application.StartupPath + "/COMPRAS/" + milibreria.Usuario;
+    static string Carpeta() => Application.StartupPath + "/COMPRAS/DEMO";   // la del usuario de la empresa sembrada (milibreria.Usuario tras el login)
 
     // el logo que el usuario pone en la carpeta de compras (logo.jpg para Formato1, logo2.jpg para Formato)
     static void Logos()
