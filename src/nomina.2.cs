@@ -246,7 +246,7 @@ namespace test2
                                         {
                                             if (cbocta.SelectedValue != null)
                                             {
-                                                milibreria.insertaregistro("insert into nom_empleado_cuenta(num_empleado,cuenta,usuario) values (" + cadenaa + ",'" + escapa(cbocta.SelectedValue.ToString()) + "','" + milibreria.Usuario + "')");
+                                                milibreria.insertaregistro("insert into nom_empleado_cuenta(num_empleado,cuenta,usuario,descripcion) values (" + cadenaa + ",'" + escapa(cbocta.SelectedValue.ToString()) + "','" + milibreria.Usuario + "','" + escapa(cbocta.Text.Substring(cbocta.Text.IndexOf('|') + 1)) + "')");
                                                 MessageBox.Show("Empleado almacenado ");
                                             }
                                         }

@@ -217,7 +217,7 @@ namespace test2
                     string Datos = milibreria.Base64_Decode(temporal);
 
                     XmlDocument Todo = new XmlDocument();
-                    String Ruta = directorio + milibreria.DirDatos + "/R2" + String.Format("{0:000000}", Convert.ToInt32(factshcp.Text)) + ".xml";
+                    String Ruta = directorio + milibreria.DirDatos + "\\R2" + String.Format("{0:000000}", Convert.ToInt32(factshcp.Text)) + ".xml";
                     Todo.LoadXml(Datos);
                     Todo.Save(Ruta);
                     MessageBox.Show("listo ya bajo el file en:" + Ruta);
@@ -259,7 +259,7 @@ namespace test2
                         string Datos2 = milibreria.Base64_Decode(temporal);
 
                         XmlDocument Todo = new XmlDocument();
-                        String Ruta = directorio + milibreria.DirDatos + "/R2" + String.Format("{0:000000}", Convert.ToInt32(factshcp.Text)) + ".xml";
+                        String Ruta = directorio + milibreria.DirDatos + "\\R2" + String.Format("{0:000000}", Convert.ToInt32(factshcp.Text)) + ".xml";
                         Todo.LoadXml(Datos2);
                         Todo.Save(Ruta);
                         MessageBox.Show("listo ya bajo el file en:" + Ruta + " intenta nuevamente imprimirlo");

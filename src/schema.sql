@@ -21,8 +21,8 @@ CREATE TABLE empresa (
   telefonos varchar(50), email varchar(100), ligafe varchar(250), imprimirlogo varchar(2), timbres int,
   tablafactura varchar(50), ctaisr varchar(20), ctaivapp varchar(20), ctaventas varchar(20), ctachassale varchar(20),
   zonasmg varchar(10), compraivafavor varchar(10),
-  factorsalario decimal(18,4), gastosmedicos decimal(18,4), invalidez decimal(18,4), otrofac decimal(18,4),
-  prestaciondinero decimal(18,4), patron_cesantia decimal(18,4), patron_dinero decimal(18,4),
+  factorsalario decimal(18,4), gastosmedicos decimal(18,5), invalidez decimal(18,5), otrofac decimal(18,5),
+  prestaciondinero decimal(18,5), patron_cesantia decimal(18,4), patron_dinero decimal(18,4),
   patron_gastosmedicos decimal(18,4), patron_guarderia decimal(18,4), patron_hasta decimal(18,4),
   patron_infonavit decimal(18,4), patron_invalidez decimal(18,4), patron_mas decimal(18,4),
   patron_prestacion decimal(18,4), patron_seguroretiro decimal(18,4),
@@ -82,7 +82,7 @@ INSERT INTO empresa (dirdata, usuario, razonsocial, rfc, curp, direccion, coloni
   Myhost, emailsmtp, pwdsmtp, EnableSsl, userpacs, clavepacs, servicepacs)
 VALUES ('DEMO', 'DEMO', 'EMPRESA DEMO SA DE CV', 'EDE010101AB1', '', 'AV. REFORMA 100', 'CENTRO', 'MONTERREY', 'NUEVO LEON',
   '64000', '8100000000', 'facturacion@demo.example', '', 'SI', 0, 'folios_factura', 'Si', 'No', '', '', 'A', '25',
-  1.0452, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
+  1.0452, 0.00375, 0.00625, 0.01125, 0.0025, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
   'mail.example', 'facturacion@demo.example', 'correo', 'NO',
   'MQAzADgAMQAzADYAMQAzADgAMAA5ADYAMAA5ADgAMAA5ADYAMAA5ADgAMAA5ADYAMAA5ADgAMQAzADAAMQAzADIAMAA5ADgA',
   'MQA2ADAAMQAzADAAMQAzADQAMQA5ADAAMQA2ADAAMQAzADAAMQA2ADYAMQA2ADYAMQA3ADQAMQA1ADgAMQA2ADQAMQAzADYA', 'MAA5ADgA');
@@ -624,3 +624,8 @@ ALTER TABLE vacaciones_pay ADD grabado decimal(14,2), exento decimal(14,2);
 -- nomina: los codigos postales de un estado (nomina.18 bedos_Leave) se buscan en cp_tabla por el id del estado
 ALTER TABLE estados ADD id varchar(3);
 UPDATE estados SET id=edo;
+-- nomina: la poliza de nomina (nomina.8 toolStripMenuItem1) abona el neto a la cuenta del catalogo marcada esnomina='ACREEDORES
+-- DIVERSOS'; la de periodos anteriores suma el descuento de infonavit del calculo al concepto AMORTIZACION INFONAVIT (plantilla
+-- PRUEBA, que checaconceptos copia a la empresa con los demas conceptos)
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, usuario, esnomina) VALUES ('2105-0001-000', 'ACREEDORES DIVERSOS', 'Acreedora', 'S', 'DEMO', 'ACREEDORES DIVERSOS');
+INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (6, 'AMORTIZACION INFONAVIT', 0, 'S', '2180-0001-000', 'INFONAVIT POR PAGAR', 'Acreedora', 'NOMINA', 'N', 'S', '', '010', '010', 'PRUEBA');

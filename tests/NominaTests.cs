@@ -119,6 +119,11 @@ public class NominaTests
         Assert.True(C<Button>(n, "button12").Visible);
         var calc = Programa.Sql("select * from nom_empleados_calc where num_empleado=" + num);
         Assert.True(Convert.ToDouble(calc.Rows[0]["cisr"]) > 0);
+        // IMSS obrero: SBC x (0.25% + 0.375% + 0.625% + 1.125%) + 0.40% de lo que pasa de 3 UMA (cuotas sembradas en empresa)
+        double dias = Convert.ToDouble(calc.Rows[0]["pago"]);
+        double sbc = 800 * Convert.ToDouble(Programa.Sql("select factorsalario from empresa where usuario='DEMO'").Rows[0][0]) * dias;
+        double uma = Convert.ToDouble(Programa.Sql("select top 1 uma from nom_smg where year(fechafin)=" + Convert.ToDateTime(periodo["inicial"]).Year + " order by fechafin desc").Rows[0][0]);
+        Assert.Equal(sbc * 0.02375 + Math.Max(0, sbc - 3 * uma * dias) * 0.004, Convert.ToDouble(calc.Rows[0]["cimss"]), 2);
         Boton(n, "button12");                      // grabar: cierra el periodo
         var h = Programa.Sql("select * from nom_empleados_historia where num_empleado=" + num + " and fecha_ini='" + fsql + "'");
         Assert.Equal(1, h.Rows.Count);
@@ -128,7 +133,6 @@ public class NominaTests
         var d = Programa.Sql("select * from nom_deducciones where num_empleado=" + num + " and fecha_ini='" + fsql + "'");
         Assert.Contains(d.Rows.Cast<DataRow>(), r => r["concepto"].ToString() == "ISR");
         Assert.Equal("Si", Programa.Sql("select calculada from nom_periodo where inicial='" + fsql + "' and usuario='DEMO'").Rows[0][0].ToString());
-        System.Diagnostics.Process.Start("import", "-window root /tmp/m16/calculo.png").WaitForExit();
         n.Close();
     }
 
@@ -368,7 +372,7 @@ public class NominaTests
         Menu(n, "verYaCalculadaToolStripMenuItem");              // el aguinaldo grabado, listo para timbrar
         Programa.Respuestas.Enqueue("19/12/2026");                 // fecha de pago
         Programa.Respuestas.Enqueue(DialogResult.Yes);             // ¿generar el CFDI?
-        try { Programa.Llama(n, "button13_Click"); }             // Timbrar aguinaldo (su grupo se muestra con un periodo ordinario a la vista)
+        try { Boton(n, "button13"); }                             // Timbrar aguinaldo, en la pestaña Nomina que muestra Ver ya calculada
         catch (System.ComponentModel.Win32Exception)
         {
             // abrir el PDF: sin visor en esta máquina; la excepción deja abierto el registro de errores c:\galbelix\nom_RFC_.txt
@@ -397,8 +401,6 @@ public class NominaTests
         Texto(n, "perinical", p.Item2);
         C<TabControl>(n, "tabControl1").SelectedIndex = 7;       // pestaña Poliza
         Texto(n, "referencia", "NOMINA " + p.Item2);
-        if (Programa.Sql("select * from catalogo where usuario='DEMO' and esnomina='ACREEDORES DIVERSOS'").Rows.Count == 0)   // el neto a pagar
-            Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario,esnomina) values ('2105-0001-000','ACREEDORES DIVERSOS','Acreedora','S','DEMO','ACREEDORES DIVERSOS')");
         Programa.Respuestas.Enqueue(DialogResult.Yes);            // ¿generar la poliza?
         Menu(n, "toolStripMenuItem1");
         var r = Programa.Sql("select * from poliza_item_temp where usuario='DEMO' order by id");
@@ -406,6 +408,7 @@ public class NominaTests
         Assert.Equal(Convert.ToDouble(h["cisr"]), Convert.ToDouble(Linea("ISR")["haber"]), 2);
         Assert.Equal(Convert.ToDouble(h["cimss"]), Convert.ToDouble(Linea("IMSS")["haber"]), 2);
         Assert.Equal("2160-0001-000", Linea("ISR")["cuenta"].ToString());
+        Assert.Equal(Convert.ToDouble(h["sneto"]), Convert.ToDouble(Linea("ACREEDORES DIVERSOS")["haber"]), 2);   // el neto, a la cuenta sembrada
         var emp = r.Rows.Cast<DataRow>().First(x => x["uuid"].ToString() == h["uuid"].ToString());   // el sueldo del empleado con su UUID
         Assert.Equal(Convert.ToDouble(h["sdn"]), Convert.ToDouble(emp["debe"]), 2);
         // grabar la poliza en la contabilidad (poliza_itemIII), con fecha del mes de fin de la nomina
@@ -421,12 +424,14 @@ public class NominaTests
         Assert.Equal(r.Rows.Count, pol.Rows.Count);
         Assert.Equal(pol.Rows.Cast<DataRow>().Sum(x => Convert.ToDouble(x["debe"])), pol.Rows.Cast<DataRow>().Sum(x => Convert.ToDouble(x["haber"])), 2);
         // la poliza de un periodo anterior: los importes por concepto salen de la historia del periodo
+        Programa.Sql("update nom_empleados_historia set excep1nom='AMORTIZACION INFONAVIT', excep1num=-120 where num_empleado=" + p.Item1);   // como lo deja el calculo
         Programa.Respuestas.Enqueue(DialogResult.Yes);            // ¿es correcto el periodo?
         Menu(n, "polizasPeriodosAnterioresToolStripMenuItem");
         DataTable Concepto(string c) => Programa.Sql("select monto from nom_conceptos where usuario='DEMO' and concepto='" + c + "'");
         Assert.Equal(Convert.ToDouble(h["cisr"]), Convert.ToDouble(Concepto("ISR").Rows[0][0]), 2);
         Assert.Equal(Convert.ToDouble(h["cimss"]), Convert.ToDouble(Concepto("IMSS").Rows[0][0]), 2);
         Assert.Equal(Convert.ToDouble(h["sneto"]), Convert.ToDouble(Concepto("Sueldos, Salarios Rayas y Jornales").Rows[0][0]), 2);
+        Assert.Equal(120.0, Convert.ToDouble(Concepto("AMORTIZACION INFONAVIT").Rows[0][0]), 2);
         n.Close();
     }
 
@@ -518,11 +523,16 @@ public class NominaTests
         Assert.True(h["uuid"].ToString().Length == 36, string.Join("|", Programa.Mensajes));
         string recibo = C<string>(n, "directorio") + "DEMO\\" + Recibo(h["consecutivo"].ToString());
         File.Delete(recibo + ".pdf");
+        n.Close();
+        n = Abre();                                                 // sesion nueva: nada ha escrito aun en la etiqueta factura
         VerCalculada(n, p.Item2);
         try { Boton(n, "button18"); }                               // reimprimir los PDF timbrados del periodo
         catch (System.ComponentModel.Win32Exception) { n.Enabled = true; }
         Assert.True(File.Exists(recibo + ".pdf"), string.Join("|", Programa.Mensajes));
         File.Delete(recibo + ".pdf");
+        n.Close();
+        n = Abre();
+        VerCalculada(n, p.Item2);
         var g = C<DataGridView>(n, "gridacalcular");
         g.CurrentCell = g.Rows[0].Cells["consecutivo"];
         Programa.Respuestas.Enqueue("O");                           // O = ordinaria: vuelve a hacer el PDF
@@ -531,12 +541,16 @@ public class NominaTests
         Assert.True(File.Exists(recibo + ".pdf"), string.Join("|", Programa.Mensajes));
         // D = descargar el XML timbrado del PAC por su UUID (la prueba confía en el certificado de prueba del sustituto)
         System.Net.ServicePointManager.ServerCertificateValidationCallback = (s, c, ch, e) => c.Subject.Contains("sat.sifei.com.mx");
+        File.Delete(recibo + ".xml");
         Programa.Respuestas.Enqueue("D");
         Programa.Llama(n, "gridacalcular_CellContentClick", g, new DataGridViewCellEventArgs(0, 0));
         System.Net.ServicePointManager.ServerCertificateValidationCallback = null;
         Assert.Contains("listo ya bajo el file", UltimoMensaje());
-        Assert.Contains(h["uuid"].ToString(), File.ReadAllText(C<string>(n, "directorio") + "DEMO/" + Recibo(h["consecutivo"].ToString()) + ".xml"));
+        Assert.Contains(h["uuid"].ToString(), File.ReadAllText(recibo + ".xml"));    // el XML que leen los demas trabajos
         // correo a cada empleado timbrado del periodo con su PDF y su XML
+        n.Close();
+        n = Abre();
+        VerCalculada(n, p.Item2);
         string buzon = Path.Combine(Programa.Datos, "correo");
         int antes = Directory.Exists(buzon) ? Directory.GetFiles(buzon).Length : 0;
         Boton(n, "button10");
@@ -736,6 +750,8 @@ public class NominaTests
         var n = Abre();
         string rfc = AltaEmpleado(n, "VICENTE VACACIONES", 450);
         Programa.Sql("update nom_empleados set fecha_alta='" + DateTime.Today.AddYears(-3).AddDays(-20).ToString("MM/dd/yyyy") + "', diasvac=12 where rfc='" + rfc + "'");
+        string rfc2 = AltaEmpleado(n, "VICTOR VACACIONES", 450);
+        Programa.Sql("update nom_empleados set fecha_alta='" + DateTime.Today.AddYears(-2).AddMonths(-10).ToString("MM/dd/yyyy") + "', diasvac=12 where rfc='" + rfc2 + "'");
         n.Close();
         var f = Programa.Entrar();
         Programa.Respuestas.Enqueue("S");                        // ¿actualizar las tablas de vacaciones?
@@ -743,6 +759,7 @@ public class NominaTests
         Programa.Menu(f, "empleadosToolStripMenuItem");
         n = Programa.Abierto<nomina>();
         Assert.Equal(16, Convert.ToInt32(Empleado(rfc).Rows[0]["diasvac"]));   // 3 años: 16 dias
+        Assert.Equal(14, Convert.ToInt32(Empleado(rfc2).Rows[0]["diasvac"]));  // 2 años 10 meses: los 14 dias de 2 años cumplidos
         Assert.Equal("No", Programa.Sql("select ctachassale from empresa where usuario='DEMO'").Rows[0][0].ToString());
         n.Close();
         Programa.Sql("update empresa set ctachassale='' where usuario='DEMO'");
@@ -888,9 +905,9 @@ public class NominaTests
         Assert.Contains(t.Rows.Cast<DataRow>(), r => r["nombre"].ToString() == "PAULA PERSONAL");
         p.Close();
         Programa.Sql("delete from nom_empleado_cuenta where num_empleado=" + num);
-        C<TabControl>(n, "tabControl1").SelectedIndex = 1;
+        C<TabControl>(n, "tabControl1").SelectedIndex = 0;
         Application.DoEvents();
-        Programa.Llama(n, "button32_Click");                     // empleados sin cuenta contable
+        Boton(n, "button32");                                    // empleados sin cuenta contable
         Assert.Contains("Nolocalizado-> " + num + " PAULA PERSONAL", C<Control>(n, "finded").Text);
         n.Close();
     }
@@ -966,15 +983,16 @@ public class NominaTests
         var r = g.Rows.Cast<DataGridViewRow>().First(x => x.Cells["num_empleado"].Value?.ToString() == uno);
         g.CurrentCell = r.Cells["nombre"];
         Programa.Llama(n, "gridpersonal_CellContentClick", g, new DataGridViewCellEventArgs(0, r.Index));   // solo ese empleado al calculo
+        Menu(n, "procesosToolStripMenuItem");                    // panel de procesos
         Programa.Respuestas.Enqueue(uno);                         // el empleado a calcular
-        Programa.Llama(n, "button47_Click");                      // calculo de prueba
+        Boton(n, "button47");                                     // calculo de prueba
         Assert.Contains("Nomina Calculada", UltimoMensaje());
         var c = Programa.Sql("select * from nom_empleados_calc where usuario='DEMO'");
         Assert.Equal(uno, c.Rows.Cast<DataRow>().Single()["num_empleado"].ToString());
         Assert.True(Convert.ToDouble(c.Rows[0]["cisr"]) > 0);
         Boton(n, "button12");
         Assert.Equal(1, Programa.Sql("select * from nom_empleados_historia where num_empleado=" + uno).Rows.Count);
-        Programa.Llama(n, "check_Click");                         // quita del periodo lo grabado sin recibo (sin consecutivo)
+        Boton(n, "check");                                        // quita del periodo lo grabado sin recibo (sin consecutivo)
         Assert.Equal(0, Programa.Sql("select * from nom_empleados_historia where num_empleado=" + uno).Rows.Count);
         n.Close();
     }
