@@ -121,7 +121,7 @@ public class NominaTests
         Assert.True(Convert.ToDouble(calc.Rows[0]["cisr"]) > 0);
         // IMSS obrero: SBC x (0.25% + 0.375% + 0.625% + 1.125%) + 0.40% de lo que pasa de 3 UMA (cuotas sembradas en empresa)
         double dias = Convert.ToDouble(calc.Rows[0]["pago"]);
-        double sbc = 800 * Convert.ToDouble(Programa.Sql("select factorsalario from empresa where usuario='DEMO'").Rows[0][0]) * dias;
+        double sbc = 800 * Convert.ToDouble(Empleado(rfc).Rows[0]["facint"]) * dias;                 // factor de integracion del empleado
         double uma = Convert.ToDouble(Programa.Sql("select top 1 uma from nom_smg where year(fechafin)=" + Convert.ToDateTime(periodo["inicial"]).Year + " order by fechafin desc").Rows[0][0]);
         Assert.Equal(sbc * 0.02375 + Math.Max(0, sbc - 3 * uma * dias) * 0.004, Convert.ToDouble(calc.Rows[0]["cimss"]), 2);
         Boton(n, "button12");                      // grabar: cierra el periodo
@@ -155,6 +155,7 @@ public class NominaTests
     {
         C<TabControl>(n, "tabControl1").SelectedIndex = 2;
         Application.DoEvents();
+        Valor(n, "comboBox3", "04");                              // quincenal
         C<ComboBox>(n, "comboBox1").Text = "Si";
         Boton(n, "button4");
         var cb = C<ComboBox>(n, "comboBox2");
