@@ -1091,7 +1091,7 @@ namespace test2
             this.imssgravado.Text = "0";
             this.label107.Text = "";
             this.label119.Text = "";
-            this.label2.Text = "No existe: ";
+            this.label2.Text = "No subidos: ";
             this.label27.Text = "";
             this.label41.Text = "";
             this.label42.Text = "";
