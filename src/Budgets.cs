@@ -635,7 +635,7 @@ namespace test2
             tbl2.TotalWidth = 650f;
             tbl2.LockedWidth = true;
 
-            Image gif = Image.GetInstance(pathimage);
+            Image gif = Image.GetInstance(File.ReadAllBytes(pathimage));
             gif.ScaleToFit(380f, 260F);
             gif.SpacingBefore = 330f;
             gif.SpacingAfter = 1f;
@@ -1064,7 +1064,7 @@ namespace test2
             tbl2.TotalWidth = 650f;
             tbl2.LockedWidth = true;
 
-            Image gif = Image.GetInstance(pathimage);
+            Image gif = Image.GetInstance(File.ReadAllBytes(pathimage));
             gif.ScaleToFit(100f, 160F);
             gif.SpacingBefore = 330f;
             gif.SpacingAfter = 1f;

@@ -234,7 +234,7 @@ namespace test2
             tabla.TotalWidth = 550f;
             tabla.LockedWidth = true;
 
-            iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(pathlogo);
+            iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(File.ReadAllBytes(pathlogo));
             logo.SetAbsolutePosition(10f, 700f);
             logo.ScaleAbsoluteWidth(140);
             logo.ScaleAbsoluteHeight(90);
@@ -375,7 +375,7 @@ namespace test2
             tabla.TotalWidth = 550f;
             tabla.LockedWidth = true;
 
-            iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(pathlogo);
+            iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(File.ReadAllBytes(pathlogo));
             logo.SetAbsolutePosition(10f, 700f);
             logo.ScaleAbsoluteWidth(140);
             logo.ScaleAbsoluteHeight(90);

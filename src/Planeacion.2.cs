@@ -55,7 +55,7 @@ namespace test2
             cmd = "select * from ordentrabajo where id=" + sqlnumero(noos.Text);
             dts1 = milibreria.readdataset(cmd, "");
 
-            iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(logo);
+            iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(File.ReadAllBytes(logo));
             gif.SetAbsolutePosition(10, 700);
             gif.ScaleAbsoluteWidth(140);
             gif.ScaleAbsoluteHeight(90);

@@ -826,7 +826,7 @@ namespace test2
 			pdfPTable.HorizontalAlignment = 0;
 			pdfPTable.TotalWidth = 550f;
 			pdfPTable.LockedWidth = true;
-			iTextSharp.text.Image instance = iTextSharp.text.Image.GetInstance(filename2);
+			iTextSharp.text.Image instance = iTextSharp.text.Image.GetInstance(File.ReadAllBytes(filename2));
 			instance.ScaleToFit(380f, 260f);
 			instance.SpacingBefore = 330f;
 			instance.SpacingAfter = 1f;

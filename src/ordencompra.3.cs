@@ -327,7 +327,7 @@ namespace test2
 
 
             //logotipo
-            iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(logo);
+            iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(logo));
             gif.ScaleToFit(380f, 260f);
             gif.SpacingBefore = 330f;
 

@@ -171,7 +171,7 @@ namespace test2
             mitabla1.TotalWidth = 650f;
             mitabla1.LockedWidth = true;
             //agregando logo
-            iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(filelogo);
+            iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(File.ReadAllBytes(filelogo));
             gif.SetAbsolutePosition(20f, 745f);
             gif.ScaleAbsoluteWidth(87f);
             gif.ScaleAbsoluteHeight(31f);

@@ -89,7 +89,7 @@ namespace test2
             impresionlogo = "SI";
             if (impresionlogo == "SI")
             {
-                iTextSharp.text.Image logo2 = iTextSharp.text.Image.GetInstance(path2);
+                iTextSharp.text.Image logo2 = iTextSharp.text.Image.GetInstance(File.ReadAllBytes(path2));
                 logo2.SetAbsolutePosition(10, 700);
                 logo2.ScaleAbsoluteWidth(140);
                 logo2.ScaleAbsoluteHeight(90); 
