@@ -275,6 +275,7 @@ public class BudgetsTests
         File.Delete(pdf);
         Reporte(b, "existenciaAlmacenToolStripMenuItem_Click");
         Assert.True(File.Exists(pdf));
+        Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
         Assert.DoesNotContain("cuidado nohay datos orden de compra..", Mensajes());
         b.Close();
     }

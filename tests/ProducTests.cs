@@ -399,6 +399,23 @@ public class ProducTests : IDisposable
         Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
     }
 
+    // Kardex PDF y luego Kardex un Codigo PDF escriben el mismo Kardex009999.pdf: el primero quedo cerrado al terminar
+    [Fact]
+    public void KardexUnCodigoEnPdfDespuesDelKardexEnPdf()
+    {
+        var p = Abre();
+        string almacen = Nuevo("KDOS"), codigo = Nuevo("KDC");
+        Kardex(codigo, almacen);
+        Almacen(p, almacen);
+        string pdf = Application.StartupPath + @"\ARTICULOS\\" + "Kardex009999.pdf";
+        SinVisor(() => Menu(p, "pDFToolStripMenuItem1"));
+        lock (Programa.Mensajes) Programa.Mensajes.Clear();
+        Programa.Respuestas.Enqueue(codigo);
+        SinVisor(() => Menu(p, "pdfToolStripMenuItem"));
+        lock (Programa.Mensajes) Assert.Empty(Programa.Mensajes);
+        Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+    }
+
     [Fact]
     public void KardexEnCsv()
     {

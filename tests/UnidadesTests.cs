@@ -395,6 +395,26 @@ public class UnidadesTests : IDisposable
         u.Close();
     }
 
+    // la tabla del reporte (celdas de Rowspan 2) sale en renglones: cada dato bajo su encabezado y al final el total
+    [Fact]
+    public void ReporteDeUnidadesPorEstadoTieneCadaDatoEnSuColumna()
+    {
+        string placas = Nuevo("RC");
+        Siembra(placas, "VIN" + placas);
+        Programa.Sql("update unidades set activo='Siniestro' where placas='" + placas + "'");
+        var u = Abre();
+        Programa.Respuestas.Enqueue("S");
+        try { Menu(u, "modoToolStripMenuItem"); }
+        catch (System.ComponentModel.Win32Exception) { }
+        var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"c:\\EvsaRel\\" + milibreria.Usuario + "\\modo_unidades.pdf\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+        var lineas = pdftotext.StandardOutput.ReadToEnd().Split('\n');
+        string encabezado = lineas.First(l => l.Contains("No. Economico")), renglon = lineas.First(l => l.Contains("E" + placas));
+        Assert.Equal(encabezado.IndexOf("No. Economico"), renglon.IndexOf("E" + placas));
+        Assert.Equal(encabezado.IndexOf("Activo"), renglon.IndexOf("Siniestro"));
+        Assert.Matches(@"Total Unidades +\d+", lineas.Last(l => l.Trim() != ""));
+        u.Close();
+    }
+
     [Fact]
     public void ExportarAExcelGuardaLaListaDeUnidades()
     {
