@@ -196,13 +196,24 @@ public static class Programa
         {
             var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible && x != ultimo);
             if (dlg == null) return;
-            ultimo = dlg;
-            if (--veces == 0) { t.Stop(); t.Dispose(); }
             var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
                 .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
             var campo = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
+            // Mono hace en otro hilo las miniaturas de las imágenes de la carpeta y, con su cerrojo tomado, espera a esta ventana
+            // (Control.Invoke); Abrir toma ese cerrojo (FileDialog.CleanupOnClose) y, si aquel lo tiene, los dos se esperan para
+            // siempre (también con un clic del usuario). Se oprime Abrir sólo con el cerrojo libre, tomado mientras tanto.
+            var vista = typeof(FileDialog).GetField("mwfFileView", campo).GetValue(fd);
+            var miniaturas = vista.GetType().GetField("thumbCreator", campo).GetValue(vista);
+            var cerrojo = miniaturas?.GetType().GetField("lockobject", campo).GetValue(miniaturas) ?? new object();
+            if (!Monitor.TryEnter(cerrojo)) return;
+            try
+            {
+                ultimo = dlg;
+                if (--veces == 0) { t.Stop(); t.Dispose(); }
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
+            }
+            finally { Monitor.Exit(cerrojo); }
         };
         t.Start();
     }
