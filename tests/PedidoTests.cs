@@ -200,7 +200,7 @@ public class PedidoTests
         Assert.Equal(1, cob.Rows.Count);
         Assert.Equal(232, Convert.ToDouble(cob.Rows[0]["montopago"]));
         var xml = new System.Xml.XmlDocument();
-        xml.Load(Archivo(p, fac, ".xml"));
+        xml.LoadXml(File.ReadAllText(Archivo(p, fac, ".xml")));   // el archivo que escribió el programa (Load lo tomaría como URI: \ pasa a /)
         var comp = xml.DocumentElement;
         Assert.Equal("4.0", comp.GetAttribute("Version"));
         Assert.Equal(fac.ToString(), comp.GetAttribute("Folio"));

@@ -615,6 +615,8 @@ public class ProducTests : IDisposable
         SinVisor(() => Menu(cb, "individualALoSeleccionadoToolStripMenuItem"));
         Assert.True(File.Exists(pdf));
         Assert.True(File.Exists(Application.StartupPath + @"\" + codigo + ".jpg"));
+        // la etiqueta es la tira en que se dibujó el QR del código (no un cuadro del tamaño de la imagen de relleno)
+        using (var b = new System.Drawing.Bitmap(Application.StartupPath + @"\" + codigo + ".jpg")) Assert.Equal(codigo, new ZXing.BarcodeReader().Decode(b)?.Text);
     }
 
     [Fact]

@@ -54,6 +54,14 @@ public static class Programa
                 Directory.CreateDirectory(Path.Combine(Application.StartupPath, Path.GetFileName(dir)));
                 File.Copy(archivo, Path.Combine(Application.StartupPath, Path.GetFileName(dir), Path.GetFileName(archivo)), true);
             }
+        // las imágenes en blanco de la empresa sembrada (logotipos, pie de página) donde el programa las lee, con la lista que
+        // usa la compilación (ImagenDemo de src/test2.csproj: el archivo y lo que el código agrega a StartupPath)
+        foreach (var img in System.Xml.Linq.XDocument.Load(Path.Combine(Raiz, "src", "test2.csproj")).Descendants("ImagenDemo"))
+        {
+            string destino = Application.StartupPath + (string)img.Attribute("Ruta");
+            Directory.CreateDirectory(destino.Substring(0, destino.LastIndexOf('/')));
+            File.Copy(Path.Combine(Raiz, "src", ((string)img.Attribute("Include")).Replace('\\', '/')), destino, true);
+        }
         Process.Start("/bin/bash", "\"" + Path.Combine(Raiz, "stubs", "Pac", "csd.sh") + "\" \"" + Application.StartupPath + "\" DEMO").WaitForExit();
         Arranca("/usr/bin/mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pac", "Pac.exe"), "8733", Path.Combine(Datos, "pac"), "9000", "EDE010101AB1");
         foreach (var sitio in new[] { "portal.example", "evsarel.example" })
