@@ -369,7 +369,6 @@ public class CobranzaTests
         int n = Factura();
         Programa.Sql("delete from pwd_ftp");
         Programa.Sql("insert into pwd_ftp(servidor,elpwd) values ('127.0.0.1','x')");
-        Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "portal.example", "wwwroot", "docs"));
         string origen = Path.Combine(Programa.Datos, "comprobante" + n + ".pdf");
         var bytes = Enumerable.Range(0, 4096).Select(i => (byte)(i * 7 % 256)).ToArray();   // binario: no es texto
         File.WriteAllBytes(origen, bytes);

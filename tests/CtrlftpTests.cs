@@ -307,7 +307,7 @@ public class CtrlftpTests
     public void PasaLosImpuestosDelXmlALaDiotDeAccess()
     {
         File.Delete(mdb);
-        Access("CREATE TABLE diot (uuid varchar(50), rfc varchar(20), impuesto varchar(5), tasaocuota varchar(20), importe float, base float, fecha varchar(20), regimen varchar(10), pago varchar(20), fecha_pago varchar(20))");
+        Access(File.ReadAllText(Path.Combine(Programa.Raiz, "stubs", "OleDb", "data.mdb.sql")));   // sus tablas, como la crea ./start
         string uuid = NuevoUuid();
         var a = CargaEgreso(Factura(uuid, "7301"));
         // el pago de la factura: clic en la primera columna y el cuadro de monto y fecha de pago

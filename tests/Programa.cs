@@ -67,6 +67,7 @@ public static class Programa
         foreach (var sitio in new[] { "portal.example", "evsarel.example" })
             Directory.CreateDirectory(Path.Combine(Datos, "ftp", sitio, "wwwroot", "lema", "DRIVERS"));
         Directory.CreateDirectory(Path.Combine(Datos, "ftp", "evsarel.example", "wwwroot", "nortex"));
+        Directory.CreateDirectory(Path.Combine(Datos, "ftp", "portal.example", "wwwroot", "docs"));
         Directory.CreateDirectory(Path.Combine(Datos, "ftp", "evsarel.net", "wwwroot", "GESTION"));
         if (!Escucha(21)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Ftp", "ftp.py"), Path.Combine(Datos, "ftp"), "21");
         if (!Escucha(80)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Web", "web.py"), Path.Combine(Datos, "ftp"), "80");
@@ -78,6 +79,10 @@ public static class Programa
         var ajustes = System.Configuration.ConfigurationManager.AppSettings;
         typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ajustes, false);
         foreach (var c in claves) ajustes[c.Key] = c.Value;
+        // el cuadro de archivos de Mono abre la carpeta que guardó al cerrarse en ~/.mono/mwf_config, de otra corrida u otro programa
+        // (si ya no existe, avisa con un MessageBox): aquí abre la carpeta de esta corrida
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Public | BindingFlags.Static)
+            .Invoke(null, new object[] { "FileDialog", "LastFolder", Datos });
         var vigia = new Thread(CierraModales) { IsBackground = true };
         vigia.Start();
     }

@@ -52,17 +52,23 @@ namespace SqlServer
                 archivo = Path.GetFullPath(Path.Combine(carpeta, baseDatos + ".db"));
                 foreach (var f in Directory.GetFiles(carpeta, "*.db"))
                     if (string.Equals(Path.GetFileName(f), baseDatos + ".db", StringComparison.OrdinalIgnoreCase)) archivo = Path.GetFullPath(f);
-                bool nueva = !File.Exists(archivo);
                 db = new BaseSqlite(archivo);
                 Funciones.Registrar(db);
                 db.Ejecutar("CREATE TABLE IF NOT EXISTS _tds_identidad (tabla TEXT COLLATE NOCASE, columna TEXT COLLATE NOCASE, tipo TEXT)");
                 Vistas();
+                // new: no table of its own yet (only the stand-in's _tds_ ones), also a file left by an open whose schema did not
+                // get in; the schema goes in whole or not at all, so a later open tries again
+                bool nueva = Convert.ToInt64(db.Ejecutar("SELECT count(*) FROM sqlite_master WHERE type = 'table' AND name NOT LIKE '!_tds!_%' ESCAPE '!'").Filas[0][0]) == 0;
                 if (nueva && esquema != null && File.Exists(esquema))
                 {
                     string texto = File.ReadAllText(esquema);
                     texto = Regex.Replace(texto, @"^\s*GO\s*$", ";", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+                    db.Ejecutar("BEGIN");
+                    bool error = false;
                     foreach (var r in EjecutarLote(texto, null))
-                        if (r.Error != null) Console.Error.WriteLine("schema (" + baseDatos + "): " + r.Error);
+                        if (r.Error != null) { error = true; Console.Error.WriteLine("schema (" + baseDatos + "): " + r.Error); }
+                    db.Ejecutar(error ? "ROLLBACK" : "COMMIT");
+                    esquemas.Remove(archivo);
                 }
             }
         }
