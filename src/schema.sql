@@ -21,8 +21,8 @@ CREATE TABLE empresa (
   telefonos varchar(50), email varchar(100), ligafe varchar(250), imprimirlogo varchar(2), timbres int,
   tablafactura varchar(50), ctaisr varchar(20), ctaivapp varchar(20), ctaventas varchar(20), ctachassale varchar(20),
   zonasmg varchar(10), compraivafavor varchar(10),
-  factorsalario decimal(18,4), gastosmedicos decimal(18,4), invalidez decimal(18,4), otrofac decimal(18,4),
-  prestaciondinero decimal(18,4), patron_cesantia decimal(18,4), patron_dinero decimal(18,4),
+  factorsalario decimal(18,4), gastosmedicos decimal(18,5), invalidez decimal(18,5), otrofac decimal(18,5),
+  prestaciondinero decimal(18,5), patron_cesantia decimal(18,4), patron_dinero decimal(18,4),
   patron_gastosmedicos decimal(18,4), patron_guarderia decimal(18,4), patron_hasta decimal(18,4),
   patron_infonavit decimal(18,4), patron_invalidez decimal(18,4), patron_mas decimal(18,4),
   patron_prestacion decimal(18,4), patron_seguroretiro decimal(18,4),
@@ -82,7 +82,7 @@ INSERT INTO empresa (dirdata, usuario, razonsocial, rfc, curp, direccion, coloni
   Myhost, emailsmtp, pwdsmtp, EnableSsl, userpacs, clavepacs, servicepacs)
 VALUES ('DEMO', 'DEMO', 'EMPRESA DEMO SA DE CV', 'EDE010101AB1', '', 'AV. REFORMA 100', 'CENTRO', 'MONTERREY', 'NUEVO LEON',
   '64000', '8100000000', 'facturacion@demo.example', '', 'SI', 0, 'folios_factura', 'Si', 'No', '', '', 'A', '25',
-  1.0452, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
+  1.0452, 0.00375, 0.00625, 0.01125, 0.0025, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
   'mail.example', 'facturacion@demo.example', 'correo', 'NO',
   'MQAzADgAMQAzADYAMQAzADgAMAA5ADYAMAA5ADgAMAA5ADYAMAA5ADgAMAA5ADYAMAA5ADgAMQAzADAAMQAzADIAMAA5ADgA',
   'MQA2ADAAMQAzADAAMQAzADQAMQA5ADAAMQA2ADAAMQAzADAAMQA2ADYAMQA2ADYAMQA3ADQAMQA1ADgAMQA2ADQAMQAzADYA', 'MAA5ADgA');
@@ -402,6 +402,8 @@ INSERT INTO claveunidad (clave, nombre) VALUES ('LTR', 'Litro');
 INSERT INTO claveunidad (clave, nombre) VALUES ('MTR', 'Metro');
 INSERT INTO claveunidad (clave, nombre) VALUES ('XBX', 'Caja');
 INSERT INTO claveunidad (clave, nombre) VALUES ('ACT', 'Actividad');
+-- produc: Imprimir > Inv Fisico XAlmacen lee del articulo el precio menudeo (articul.precio3)
+ALTER TABLE articul ADD precio3 float;
 
 -- polizas (issue 17): lineas de la poliza de ventas (polizas.4.cs calculapol); maketables.cs trae crearpol_vtas con esta tabla pero nada lo llama
 CREATE TABLE poliza_item_vtas (nopoliza int, referencia varchar(250), cuenta varchar(20), debe decimal(18,2), haber decimal(18,2), fecha datetime, descripcion varchar(200), desccta varchar(200), agencia varchar(250), noprov int, proveedor varchar(250), nocheque varchar(20), usuario varchar(30), tc decimal(18,4), venta decimal(18,2), beneficiario varchar(80), bancoorigen varchar(4), bancodestino varchar(4), UUID varchar(50), id int, tipocta varchar(10), monto decimal(18,2), cadena varchar(50), metodopago varchar(40), reconcilia varchar(2), moneda varchar(20), cuentadestino varchar(20), nick varchar(30), nofactura bigint);
@@ -507,6 +509,36 @@ CREATE TABLE poliza_header (nopoliza int IDENTITY(1,1) NOT NULL, referencia varc
 CREATE TABLE poliza_item (nopoliza int, cuenta varchar(30), debe decimal(18,2), haber decimal(18,2), usuario varchar(30), descripcion varchar(200), desccta varchar(200), fecha datetime, referencia varchar(250), nick varchar(30));
 CREATE TABLE bancos_rfc (rfc varchar(15), nombre varchar(100));
 ALTER TABLE banco ADD rfcbanco varchar(15);
+-- cobranza: cuentas de la empresa sembrada DEMO que piden las polizas de cobranza y que solo formas fuera de esta parte capturan:
+-- el catalogo (una cuenta por cada esventas que pide: pago cancelado, aplicacion de anticipo, nota de credito), los conceptos
+-- VENTAS de la poliza de ventas desde los XML (cobranza.3.cs traeme_cta_venta_catalogo) y los de Cobranza del pago (metecobranza;
+-- CLIENTES es la cuenta base de las subcuentas de cada cliente, 4-4-3), un banco destino; anticipos.cuenta es la cuenta de banco del
+-- anticipo que lee la pestaña Anticipos (gridanticipos). CAJA, BANCOS y el banco son los mismos que siembra Compras3
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1101-0001-000', 'CAJA', 'Deudora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1103-0001-000', 'TARJETAS DE CREDITO', 'Deudora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1105-0000-000', 'CLIENTES', 'Deudora', 'S', 'CLIENTES', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1107-0001-000', 'CLIENTES POR CUENTA DE TERCEROS', 'Deudora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1120-0001-000', 'BANCOS', 'Deudora', 3, 'S', 'DEMO', '', 'BANCO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1185-0001-000', 'IVA RETENIDO POR CLIENTES', 'Deudora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1185-0002-000', 'ISR RETENIDO POR CLIENTES', 'Deudora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('2060-0001-000', 'ANTICIPO DE CLIENTES', 'Acreedora', 'S', 'ANTICIPO', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('2080-0001-000', 'IVA TRASLADADO NO COBRADO', 'Acreedora', 'S', 'IVA TRASLADADO', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('2080-0002-000', 'IVA POR PAGAR', 'Acreedora', 'S', 'IVA POR PAGAR', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('4100-0001-000', 'VENTAS', 'Acreedora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('4103-0001-000', 'DEVOLUCIONES SOBRE VENTAS', 'Deudora', 'S', 'NOTA CREDITO', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CLIENTES POR CUENTA DE TERCEROS', '1107-0001-000', 'Deudora', 'VENTAS', 'CXCTA3ROS', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CAJA', '1101-0001-000', 'Deudora', 'VENTAS', 'CAJA', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('TARJETA', '1103-0001-000', 'Deudora', 'VENTAS', 'TARJETA', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('IVA RETENIDO', '1185-0001-000', 'Deudora', 'VENTAS', 'ivaret', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('IVA TRASLADADO', '2080-0001-000', 'Acreedora', 'VENTAS', 'ivat', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('ISR RETENIDO', '1185-0002-000', 'Deudora', 'VENTAS', 'isr10', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CLIENTES', '1105-0000-000', 'Deudora', 'VENTAS', 'CLIENTES', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('VENTAS', '4100-0001-000', 'Acreedora', 'VENTAS', 'VENTAS', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('IVA TRASLADADO NO COBRADO', '2080-0001-000', 'Acreedora', 'Cobranza', 'IVATNC', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('Iva Trasladado Cobrado(iva Por Pagar)', '2080-0002-000', 'Acreedora', 'Cobranza', 'IVATC', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CLIENTES', '1105-0000-000', 'Deudora', 'Cobranza', 'CLIENTES', 'DEMO');
+INSERT INTO banco (banco, cuenta, usuario, ctacontable, desccontable, moneda) VALUES ('BANORTE', '0987654321', 'DEMO', '1120-0001-000', 'BANCOS', 'MXN');
+ALTER TABLE anticipos ADD cuenta varchar(30);
 -- ctrlftp (issue 18, ADA): CFDI de ingresos guardados (enviarServidor con tipo I; maketables solo les agrega FormaPago/MetodoPago/subtotal),
 -- la DIOT por mes (button29), los datos FTP de los xml (btndown), los UUID cancelados del xlsx del SAT (Leer Excel > Cancelados),
 -- los codigos postales de la franja fronteriza (base central) y el encabezado de poliza de las provisiones web (findcxp escribe polhd_EVNOBEX)
@@ -624,3 +656,12 @@ ALTER TABLE vacaciones_pay ADD grabado decimal(14,2), exento decimal(14,2);
 -- nomina: los codigos postales de un estado (nomina.18 bedos_Leave) se buscan en cp_tabla por el id del estado
 ALTER TABLE estados ADD id varchar(3);
 UPDATE estados SET id=edo;
+-- nomina: la poliza de nomina (nomina.8 toolStripMenuItem1) abona el neto a la cuenta del catalogo marcada esnomina='ACREEDORES
+-- DIVERSOS'; la de periodos anteriores suma el descuento de infonavit del calculo al concepto AMORTIZACION INFONAVIT (plantilla
+-- PRUEBA, que checaconceptos copia a la empresa con los demas conceptos)
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, usuario, esnomina) VALUES ('2105-0001-000', 'ACREEDORES DIVERSOS', 'Acreedora', 'S', 'DEMO', 'ACREEDORES DIVERSOS');
+INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (6, 'AMORTIZACION INFONAVIT', 0, 'S', '2180-0001-000', 'INFONAVIT POR PAGAR', 'Acreedora', 'NOMINA', 'N', 'S', '', '010', '010', 'PRUEBA');
+-- cobranza: con los conceptos de ventas y cobranza de arriba la empresa DEMO ya tiene renglones en nom_conceptos, y nomina.checaconceptos
+-- copia la plantilla PRUEBA solo a una empresa sin ninguno: los conceptos de la plantilla se le copian aqui, al final, como los copia
+-- checaconceptos la primera vez que se calcula una nomina
+INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) SELECT num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, 'DEMO' FROM nom_conceptos WHERE usuario='PRUEBA';

@@ -383,16 +383,7 @@ public class CtrlftpTests
         Assert.Equal("E=PPD sin 99", r["error"]);
         Assert.Equal(Color(g, uuid), System.Drawing.Color.Orange);
         // Excel: c:\evsarel\ada.xls con lo que muestra el grid (el libro no se abre: es el Excel del anfitrion)
-        File.Delete("c:\\evsarel\\ada.xls");
-        Exception visor = null;
-        System.Threading.ThreadExceptionEventHandler anota = (s, e) => visor = e.Exception;
-        Application.ThreadException += anota;
-        try
-        {
-            Clic(a, "excelToolStripMenuItem");
-            Espera(a, () => visor != null);
-        }
-        finally { Application.ThreadException -= anota; }
+        Excel(a, "excelToolStripMenuItem");
         using (var libro = new ClosedXML.Excel.XLWorkbook(File.OpenRead("c:\\evsarel\\ada.xls")))
         {
             var h = libro.Worksheet(1);
@@ -400,6 +391,21 @@ public class CtrlftpTests
             Assert.True(h.RangeUsed().RowsUsed().Any(x => x.Cells().Any(c => c.GetString() == uuid)));
         }
         a.Close();
+    }
+
+    // Egresos o Ingresos > Excel: escribe c:\evsarel\ada.xls y luego lo abre con el Excel del anfitrion, que aqui no hay
+    static void Excel(ctrlftp a, string item)
+    {
+        File.Delete("c:\\evsarel\\ada.xls");
+        Exception visor = null;
+        System.Threading.ThreadExceptionEventHandler anota = (s, e) => visor = e.Exception;
+        Application.ThreadException += anota;
+        try
+        {
+            Clic(a, item);
+            Espera(a, () => visor != null || !C<Panel>(a, "panel4").Visible);   // el libro queda escrito al ocultarse el aviso
+        }
+        finally { Application.ThreadException -= anota; }
     }
 
     static System.Drawing.Color Color(DataGridView g, string uuid) =>
@@ -453,22 +459,32 @@ public class CtrlftpTests
         g.Rows[0].Cells["Seleccion"].Value = "S";
         Boton(a, "button14");
         Assert.True(C<GroupBox>(a, "groupBox3").Visible);
+        Assert.Same(C<GroupBox>(a, "groupBox3"), Encima(C<Button>(a, "button15")));   // el cuadro queda sobre el grid: se ve y se oprime
         var metodo = C<ComboBox>(a, "comboBox2");
-        metodo.SelectedValue = 3;
+        metodo.SelectedIndex = metodo.FindStringExact("Transferencia");
         C<TextBox>(a, "textBox1").Text = "PAGO ADA 7402";
         C<TextBox>(a, "noos").Text = "77";
-        string modo = null, texto = null, os = null;
-        AlAbrir<Compras3>(c => { modo = C<ComboBox, Compras3>(c, "comboBox1").Text; texto = C<TextBox, Compras3>(c, "textBox1").Text; os = C<TextBox, Compras3>(c, "noos").Text; });
+        string modo = null, texto = null, os = null, forma = null;
+        AlAbrir<Compras3>(c => { modo = C<ComboBox, Compras3>(c, "comboBox1").Text; texto = C<TextBox, Compras3>(c, "textBox1").Text; os = C<TextBox, Compras3>(c, "noos").Text; forma = C<ComboBox, Compras3>(c, "comboBox2").Text; });
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Boton(a, "button15");
         Assert.Equal("Flujo", modo);
         Assert.Equal("PAGO ADA 7402", texto);
         Assert.Equal("77", os);
+        Assert.Equal("Transferencia", forma);   // el metodo elegido, como Compras3 lo muestra en su combo
         Assert.Equal("LM", Programa.Sql("select readtype from filesxml where id=" + id).Rows[0][0]);
         a.Close();
     }
 
     static T C<T, F>(F f, string nombre) => Programa.Campo<T>(f, nombre);
+
+    // el control de la pestaña que el usuario ve (y oprime) en el centro del control dado: el de más arriba en ese punto
+    static Control Encima(Control c)
+    {
+        var pagina = c.Parent;
+        while (!(pagina is TabPage)) pagina = pagina.Parent;
+        return pagina.GetChildAtPoint(pagina.PointToClient(c.PointToScreen(new System.Drawing.Point(c.Width / 2, c.Height / 2))), GetChildAtPointSkip.Invisible);
+    }
 
     [Fact]
     public void AbreLaPolizaDelRenglon()
@@ -514,7 +530,7 @@ public class CtrlftpTests
         string bajado = "c:\\buzon\\EDE010101AB1\\Recibidas\\2026\\12" + "/" + "ada7404.xml";
         if (File.Exists(bajado)) File.Delete(bajado);
         PorUuid(a, uuid);
-        Programa.Llama(a, "btndown_Click_1");
+        Boton(a, "btndown");   // visible: la sesion sube y baja los xml del servidor FTP (upxml)
         Assert.Equal(File.ReadAllText(xml), File.ReadAllText(bajado));   // con sus acentos
         Assert.Equal("1", C<Label>(a, "ldescarga").Text);
         a.Close();
@@ -668,23 +684,42 @@ public class CtrlftpTests
     [Fact]
     public void CargaIngresosLosGuardaYLosConsultaPorPeriodo()
     {
-        string uuid = NuevoUuid();
-        var a = Abre();
-        string xml = Factura(uuid, "7409", "EDE010101AB1", "2025-04-10");
-        Vacia();
-        Programa.EligeArchivo(xml);
-        Clic(a, "ingresosToolStripMenuItem");
-        Espera(a, () => !C<Panel>(a, "panel4").Visible && C<ToolStripMenuItem>(a, "enviarServidorToolStripMenuItem").Enabled);
-        Assert.Equal("I", ((DataTable)C<DataGridView>(a, "Gridxml").DataSource).Rows[0]["tipo"]);
+        // antes, un egreso cargado, enviado y consultado: los grids de la forma quedan ligados a sus tablas
+        string egreso = NuevoUuid(), u1 = NuevoUuid(), u2 = NuevoUuid();
+        var a = CargaEgreso(Factura(egreso, "7410", "ANO010101AA1", "2025-04-12"));
         Envia(a);
-        Assert.Equal(1, Programa.Sql("select * from filesxml_ingresos where uuid='" + uuid + "'").Rows.Count);
-        Assert.Equal(0, Programa.Sql("select * from filesxml where uuid='" + uuid + "'").Rows.Count);
         C<DateTimePicker>(a, "fechini").Value = new DateTime(2025, 4, 1);
         C<DateTimePicker>(a, "fechfin").Value = new DateTime(2025, 4, 30);
         Vacia();
+        Clic(a, "porPeriodoToolStripMenuItem");
+        var g = C<DataGridView>(a, "directo");
+        Espera(a, () => g.DataSource == C<DataTable>(a, "dtjoin") || Mensajes().Length > 0);
+        Assert.Equal(new[] { egreso }, Uuids(g));
+        // Cargar XML > Ingresos con dos facturas emitidas a un cliente, elegidas juntas en el dialogo
+        string x1 = Factura(u1, "7409", "EDE010101AB1", "2025-04-10"), x2 = Factura(u2, "7411", "EDE010101AB1", "2025-04-11");
+        foreach (var x in new[] { x1, x2 }) File.WriteAllText(x, File.ReadAllText(x).Replace(@"Receptor Rfc=""EDE010101AB1""", @"Receptor Rfc=""CLI010101AA1"""));
+        Vacia();
+        C<OpenFileDialog>(a, "dlg").InitialDirectory = Programa.Datos;
+        Programa.EligeArchivo("\"" + Path.GetFileName(x1) + "\" \"" + Path.GetFileName(x2) + "\"");
+        Clic(a, "ingresosToolStripMenuItem");
+        Espera(a, () => !C<Panel>(a, "panel4").Visible && C<ToolStripMenuItem>(a, "enviarServidorToolStripMenuItem").Enabled);
+        Assert.Equal(new[] { u1, u2 }, Uuids(C<DataGridView>(a, "Gridxml")));
+        Envia(a);
+        Assert.Equal(2, Programa.Sql("select * from filesxml_ingresos where uuid in ('" + u1 + "','" + u2 + "') and tipo='I'").Rows.Count);
+        Assert.Equal(0, Programa.Sql("select * from filesxml where uuid in ('" + u1 + "','" + u2 + "')").Rows.Count);
+        // Ingresos > Ver > Por Periodo y Ingresos > Excel: c:\evsarel\ada.xls con los ingresos (el libro no se abre: es el Excel del anfitrion)
+        Vacia();
         Clic(a, "porPeriodoToolStripMenuItem1");
-        Espera(a, () => C<DataGridView>(a, "directo").DataSource == C<DataTable>(a, "dtjoin") || Mensajes().Length > 0);
-        Assert.Contains(C<DataTable>(a, "dtjoin").Rows.Cast<DataRow>(), x => x["uuid"].ToString() == uuid);
+        Espera(a, () => !C<Panel>(a, "panel4").Visible);
+        Assert.Equal(new[] { u1, u2 }, Uuids(g));
+        Excel(a, "excelToolStripMenuItem1");
+        using (var libro = new ClosedXML.Excel.XLWorkbook(File.OpenRead("c:\\evsarel\\ada.xls")))
+        {
+            var celdas = libro.Worksheet(1).RangeUsed().CellsUsed().Select(c => c.GetString()).ToList();
+            Assert.Contains(u1, celdas);
+            Assert.Contains(u2, celdas);
+            Assert.DoesNotContain(egreso, celdas);
+        }
         a.Close();
     }
 
@@ -738,14 +773,10 @@ public class CtrlftpTests
         Programa.Sql("insert into poliza_itemIII(nopoliza,uuid,haber,cxp,usuario) values (1,'" + enAmbos + "',145,1,'DEMO')");
         // lo que dejo el scrap en C:\buzon\<rfc>\recibidas\2019\6\auditoria\ (en Linux, "\" es parte del nombre)
         string carpeta = "C:\\buzon\\EDE010101AB1\\recibidas\\2019\\6\\auditoria\\";
-        // (la carpeta que el programa revisa y lista, y la ruta que arma con cada nombre y lee)
+        if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true);
         Directory.CreateDirectory(carpeta);
-        foreach (var u in new[] { enAmbos, soloSat })
-        {
-            string xml = Factura(u, "76" + u.Substring(0, 2), "ANO010101AA1", "2019-06-10");
-            File.Copy(xml, carpeta + "/" + u + ".xml", true);
-            File.Copy(xml, carpeta + u + ".xml", true);
-        }
+        foreach (var (u, folio) in new[] { (enAmbos, "7611"), (soloSat, "7612") })
+            Bajado(Factura(u, folio, "ANO010101AA1", "2019-06-10"), carpeta);
         C<DateTimePicker>(a, "scrapini").Value = new DateTime(2019, 6, 1);
         C<DateTimePicker>(a, "scrapfin").Value = new DateTime(2019, 6, 30);
         Vacia();
@@ -839,12 +870,8 @@ public class CtrlftpTests
         a.Close();
     }
 
-    // un xml que bajo el scrap: en la carpeta, que el programa lista, y con el nombre que Mono le da al listarla (carpeta + "\" + archivo)
-    static void Bajado(string xml, string carpeta)
-    {
-        File.Copy(xml, Path.Combine(carpeta, Path.GetFileName(xml)), true);
-        File.Copy(xml, carpeta + "\\" + Path.GetFileName(xml), true);
-    }
+    // un xml que bajo el scrap (o que el usuario puso) en la carpeta del mes, con su nombre
+    static void Bajado(string xml, string carpeta) => File.Copy(xml, Path.Combine(carpeta, Path.GetFileName(xml)), true);
 
     [Fact]
     public void ComparaLosRecibidosBajadosDelSatConElAda()
