@@ -54,11 +54,20 @@ public static class Programa
                 Directory.CreateDirectory(Path.Combine(Application.StartupPath, Path.GetFileName(dir)));
                 File.Copy(archivo, Path.Combine(Application.StartupPath, Path.GetFileName(dir), Path.GetFileName(archivo)), true);
             }
+        // las imágenes en blanco de la empresa sembrada (logotipos, pie de página) donde el programa las lee, con la lista que
+        // usa la compilación (ImagenDemo de src/test2.csproj: el archivo y lo que el código agrega a StartupPath)
+        foreach (var img in System.Xml.Linq.XDocument.Load(Path.Combine(Raiz, "src", "test2.csproj")).Descendants("ImagenDemo"))
+        {
+            string destino = Application.StartupPath + (string)img.Attribute("Ruta");
+            Directory.CreateDirectory(destino.Substring(0, destino.LastIndexOf('/')));
+            File.Copy(Path.Combine(Raiz, "src", ((string)img.Attribute("Include")).Replace('\\', '/')), destino, true);
+        }
         Process.Start("/bin/bash", "\"" + Path.Combine(Raiz, "stubs", "Pac", "csd.sh") + "\" \"" + Application.StartupPath + "\" DEMO").WaitForExit();
         Arranca("/usr/bin/mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pac", "Pac.exe"), "8733", Path.Combine(Datos, "pac"), "9000", "EDE010101AB1");
         foreach (var sitio in new[] { "portal.example", "evsarel.example" })
             Directory.CreateDirectory(Path.Combine(Datos, "ftp", sitio, "wwwroot", "lema", "DRIVERS"));
         Directory.CreateDirectory(Path.Combine(Datos, "ftp", "evsarel.example", "wwwroot", "nortex"));
+        Directory.CreateDirectory(Path.Combine(Datos, "ftp", "portal.example", "wwwroot", "docs"));
         Directory.CreateDirectory(Path.Combine(Datos, "ftp", "evsarel.net", "wwwroot", "GESTION"));
         if (!Escucha(21)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Ftp", "ftp.py"), Path.Combine(Datos, "ftp"), "21");
         if (!Escucha(80)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Web", "web.py"), Path.Combine(Datos, "ftp"), "80");
@@ -70,6 +79,10 @@ public static class Programa
         var ajustes = System.Configuration.ConfigurationManager.AppSettings;
         typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ajustes, false);
         foreach (var c in claves) ajustes[c.Key] = c.Value;
+        // el cuadro de archivos de Mono abre la carpeta que guardó al cerrarse en ~/.mono/mwf_config, de otra corrida u otro programa
+        // (si ya no existe, avisa con un MessageBox): aquí abre la carpeta de esta corrida
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Public | BindingFlags.Static)
+            .Invoke(null, new object[] { "FileDialog", "LastFolder", Datos });
         var vigia = new Thread(CierraModales) { IsBackground = true };
         vigia.Start();
     }
@@ -192,21 +205,28 @@ public static class Programa
     {
         var t = new System.Windows.Forms.Timer { Interval = 200 };
         Form ultimo = null;
-        int vista = 0;
         t.Tick += (s, e) =>
         {
             var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible && x != ultimo);
             if (dlg == null) return;
-            // Mono llena la lista de archivos del cuadro en otro hilo: oprimir Abrir antes de que termine lo deja bloqueado
-            if (++vista < 5) return;
-            vista = 0;
-            ultimo = dlg;
-            if (--veces == 0) { t.Stop(); t.Dispose(); }
             var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
                 .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
             var campo = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
+            // Mono hace en otro hilo las miniaturas de las imágenes de la carpeta y, con su cerrojo tomado, espera a esta ventana
+            // (Control.Invoke); Abrir toma ese cerrojo (FileDialog.CleanupOnClose) y, si aquel lo tiene, los dos se esperan para
+            // siempre (también con un clic del usuario). Se oprime Abrir sólo con el cerrojo libre, tomado mientras tanto.
+            var vista = typeof(FileDialog).GetField("mwfFileView", campo).GetValue(fd);
+            var miniaturas = vista.GetType().GetField("thumbCreator", campo).GetValue(vista);
+            var cerrojo = miniaturas?.GetType().GetField("lockobject", campo).GetValue(miniaturas) ?? new object();
+            if (!Monitor.TryEnter(cerrojo)) return;
+            try
+            {
+                ultimo = dlg;
+                if (--veces == 0) { t.Stop(); t.Dispose(); }
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", campo).GetValue(fd)).Text = ruta;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", campo).GetValue(fd)).PerformClick();
+            }
+            finally { Monitor.Exit(cerrojo); }
         };
         t.Start();
     }
