@@ -322,7 +322,7 @@ namespace test2
                                 else
                                 {
                                     System.Windows.Forms.Application.DoEvents();
-                                    milibreria.insertaregistro("insert into articulo_proveedor(descripcion,noprov,proveedor,precio,usuario,codprov,cuenta,desccuenta,idart) values('" + sqltexto(dataGridView1.Rows[rg].Cells[11].FormattedValue.ToString()) + "'," + milibreria.retornaentero64(dataGridView1.Rows[rg].Cells["noprov"].FormattedValue.ToString()).ToString() + ",'" + sqltexto(dataGridView1.Rows[rg].Cells["proveedor"].FormattedValue.ToString()) + "',0,'" + sqltexto(milibreria.Usuario) + "','','" + sqltexto(dataGridView1.Rows[rg].Cells[3].FormattedValue.ToString()) + "','" + sqltexto(dataGridView1.Rows[rg].Cells[4].FormattedValue.ToString()) + "',00000)");
+                                    milibreria.insertaregistro("insert into articulo_proveedor(descripcion,noprov,proveedor,precio,usuario,codprov,cuenta,desccuenta,idart,rfc) values('" + sqltexto(dataGridView1.Rows[rg].Cells[11].FormattedValue.ToString()) + "'," + milibreria.retornaentero64(dataGridView1.Rows[rg].Cells["noprov"].FormattedValue.ToString()).ToString() + ",'" + sqltexto(dataGridView1.Rows[rg].Cells["proveedor"].FormattedValue.ToString()) + "',0,'" + sqltexto(milibreria.Usuario) + "','" + sqltexto(dataGridView1.Rows[rg].Cells["NoIdentificacion"].FormattedValue.ToString()) + "','" + sqltexto(dataGridView1.Rows[rg].Cells[3].FormattedValue.ToString()) + "','" + sqltexto(dataGridView1.Rows[rg].Cells[4].FormattedValue.ToString()) + "',00000,'" + sqltexto(dataGridView1.Rows[rg].Cells["rfc"].FormattedValue.ToString()) + "')");
                                 }
                             }
                         }

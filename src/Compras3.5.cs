@@ -752,7 +752,7 @@ namespace test2
                         if (StDescripcion.Length > 0)
                         {
                             double wwwa = milibreria.retornanumero(StImporte) * tipocambioXML;
-                            dtconcepto.Rows.Add(new object[] { StObjetoImp, wwwa.ToString(), wwwa.ToString(), StDescripcion, StlaveUnidad, StCantidad, StClaveProdServ, StNoIdentificacion, StUnidad, EmisorRfc, NumeroFactura.ToString(), stTasaOCuotaR, stImporteR });
+                            dtconcepto.Rows.Add(new object[] { StObjetoImp, wwwa.ToString(), (milibreria.retornanumero(StvalorUnitario) * tipocambioXML).ToString(), StDescripcion, StlaveUnidad, StCantidad, StClaveProdServ, StNoIdentificacion, StUnidad, EmisorRfc, NumeroFactura.ToString(), stTasaOCuotaR, stImporteR });
                         }
                     }
                     if (uuu.Contains("Emisor"))

@@ -278,6 +278,7 @@ namespace test2
             else
                 laca = "";
             long noprov = contadores.generaconsecutivoprov(milibreria.tablacontadorprov);
+            numeroprov = noprov.ToString();
             Application.DoEvents();
             if (milibreria.insertaregistro("Insert into " + milibreria.tablaproveedores + "(nombre,direccion,colonia,ciudad,estado,cp,rfc,usuario,noprov) Values ('" + EscaparSql(thecustomer) + "','" + EscaparSql(laca) + "','" + EscaparSql(getme["colonia"].ToString()) + "','" + EscaparSql(getme["municipio"].ToString()) + "','" + EscaparSql(getme["estado"].ToString()) + "','" + EscaparSql(getme["cp"].ToString()) + "','" + EscaparSql(elrfc) + "','" + milibreria.Usuario + "'," + noprov.ToString() + ")") != "OK")
             {

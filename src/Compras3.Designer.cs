@@ -1894,6 +1894,7 @@ namespace test2
             this.comboBox2.Leave += new EventHandler(this.comboBox2_Leave);
             this.comboBox3.Leave += new EventHandler(this.comboBox3_Leave);
             this.comboBox4.Leave += new EventHandler(this.comboBox4_Leave);
+            this.consultaToolStripMenuItem.Click += new EventHandler(this.consultaToolStripMenuItem_Click);
             this.complementosToolStripMenuItem.Click += new EventHandler(this.complementosToolStripMenuItem_Click);
             this.copiarRenglonToolStripMenuItem.Click += new EventHandler(this.copiarRenglonToolStripMenuItem_Click);
             this.crearChequeToolStripMenuItem.Click += new EventHandler(this.crearChequeToolStripMenuItem_Click);

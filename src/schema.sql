@@ -539,6 +539,51 @@ INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUE
 INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CLIENTES', '1105-0000-000', 'Deudora', 'Cobranza', 'CLIENTES', 'DEMO');
 INSERT INTO banco (banco, cuenta, usuario, ctacontable, desccontable, moneda) VALUES ('BANORTE', '0987654321', 'DEMO', '1120-0001-000', 'BANCOS', 'MXN');
 ALTER TABLE anticipos ADD cuenta varchar(30);
+-- Compras3: las cuentas que piden sus polizas (provision, flujo, pago, cheque, nota de credito) y que sólo escriben formas
+-- fuera de este programa: el catalogo (la cuenta de Proveedores da la subcuenta 2010-<noprov>-000 de cada proveedor;
+-- escompras NOTA CREDITO), un concepto contable de compras por clave que el codigo busca (nom_conceptos tipo COMPRAS;
+-- 'Compras' es tambien el concepto COMPRAS) y la forma del cheque del banco; CAJA, BANCOS y el banco BANORTE 0987654321, que
+-- Compras3 tambien pide, son los de cobranza de arriba; sus cuentas no repiten las de la plantilla de nomina (2160-0001-000, 2170-0001-000,
+-- 1190-0001-000)
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1180-0001-000', 'IVA POR ACREDITAR', 'Deudora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1180-0002-000', 'IEPS POR ACREDITAR', 'Deudora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1181-0001-000', 'IVA ACREDITABLE PAGADO', 'Deudora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1181-0002-000', 'IEPS PAGADO', 'Deudora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('2010-0000-000', 'PROVEEDORES', 'Acreedora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('2110-0001-000', 'TARJETA DE CREDITO', 'Acreedora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('2160-0002-000', 'ISR RETENIDO', 'Acreedora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('2160-0003-000', 'ISR RETENIDO POR PAGAR', 'Acreedora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('2170-0002-000', 'IVA RETENIDO', 'Acreedora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('2170-0003-000', 'IVA RETENIDO POR PAGAR', 'Acreedora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('5100-0001-000', 'COMPRAS', 'Deudora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('5100-0002-000', 'DESCUENTOS SOBRE COMPRAS', 'Acreedora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('5100-0003-000', 'DEVOLUCIONES SOBRE COMPRAS', 'Acreedora', 3, 'S', 'DEMO', 'NOTA CREDITO', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('7000-0001-000', 'PERDIDA CAMBIARIA', 'Deudora', 3, 'S', 'DEMO', '', '');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('7100-0001-000', 'UTILIDAD CAMBIARIA', 'Acreedora', 3, 'S', 'DEMO', '', '');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('PROVEEDORES', '2010-0000-000', 'PROVEEDORES', 'Acreedora', 'COMPRAS', 'Proveedores', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('COMPRAS', '5100-0001-000', 'COMPRAS', 'Deudora', 'COMPRAS', 'Compras', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('DESCUENTO', '5100-0002-000', 'DESCUENTOS SOBRE COMPRAS', 'Acreedora', 'COMPRAS', 'Descuento', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IVA 16%', '1180-0001-000', 'IVA POR ACREDITAR', 'Deudora', 'COMPRAS', 'IVA 16%', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IVA 16% PAGADO', '1181-0001-000', 'IVA ACREDITABLE PAGADO', 'Deudora', 'COMPRAS', 'IVA 16% Acred', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IVA RETENIDO HONORARIOS', '2170-0002-000', 'IVA RETENIDO', 'Acreedora', 'COMPRAS', 'IVA Hon', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IVA RETENIDO HONORARIOS POR PAGAR', '2170-0003-000', 'IVA RETENIDO POR PAGAR', 'Acreedora', 'COMPRAS', 'IVA HONNOP', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IVA RETENIDO 4%', '2170-0003-000', 'IVA RETENIDO POR PAGAR', 'Acreedora', 'COMPRAS', 'IVA .04%', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IVA RETENIDO 4% PAGADO', '2170-0002-000', 'IVA RETENIDO', 'Acreedora', 'COMPRAS', 'IVA .04% Acred', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IVA RETENIDO ARRENDAMIENTO', '2170-0003-000', 'IVA RETENIDO POR PAGAR', 'Acreedora', 'COMPRAS', 'IVARetArrN', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IVA RETENIDO ARRENDAMIENTO PAGADO', '2170-0002-000', 'IVA RETENIDO', 'Acreedora', 'COMPRAS', 'IVARetArre', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('ISR RETENIDO HONORARIOS', '2160-0002-000', 'ISR RETENIDO', 'Acreedora', 'COMPRAS', 'ISRHon', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('ISR RETENIDO HONORARIOS POR PAGAR', '2160-0003-000', 'ISR RETENIDO POR PAGAR', 'Acreedora', 'COMPRAS', 'ISRHONNOP', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('ISR RETENIDO ARRENDAMIENTO', '2160-0002-000', 'ISR RETENIDO', 'Acreedora', 'COMPRAS', 'ISRARR', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('ISR RETENIDO ARRENDAMIENTO POR PAGAR', '2160-0003-000', 'ISR RETENIDO POR PAGAR', 'Acreedora', 'COMPRAS', 'ISRARRNOP', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IEPS', '1180-0002-000', 'IEPS POR ACREDITAR', 'Deudora', 'COMPRAS', 'ieps', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IEPS PAGADO', '1181-0002-000', 'IEPS PAGADO', 'Deudora', 'COMPRAS', 'iepspag', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('IEPS RETENIDO PAGADO', '1181-0002-000', 'IEPS PAGADO', 'Deudora', 'COMPRAS', 'iep', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('CHEQUE O TRANSFERENCIA', '1120-0001-000', 'BANCOS', 'Deudora', 'COMPRAS', 'CK', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('TARJETA DE CREDITO', '2110-0001-000', 'TARJETA DE CREDITO', 'Acreedora', 'COMPRAS', 'Tarjeta C', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('EFECTIVO', '1101-0001-000', 'CAJA', 'Deudora', 'COMPRAS', 'Flujo', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('PERDIDA CAMBIARIA', '7000-0001-000', 'PERDIDA CAMBIARIA', 'Deudora', 'COMPRAS', 'PC', 'DEMO');
+INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('UTILIDAD CAMBIARIA', '7100-0001-000', 'UTILIDAD CAMBIARIA', 'Acreedora', 'COMPRAS', 'UC', 'DEMO');
+INSERT INTO cheque_forma (cuenta, fechax, fechay, benefex, benefey, montox, montoy, textox, textoy, usuario) VALUES ('0987654321', 60, 2, 10, 5, 60, 5, 5, 7, 'DEMO');
 -- ctrlftp (issue 18, ADA): CFDI de ingresos guardados (enviarServidor con tipo I; maketables solo les agrega FormaPago/MetodoPago/subtotal),
 -- la DIOT por mes (button29), los datos FTP de los xml (btndown), los UUID cancelados del xlsx del SAT (Leer Excel > Cancelados),
 -- los codigos postales de la franja fronteriza (base central) y el encabezado de poliza de las provisiones web (findcxp escribe polhd_EVNOBEX)

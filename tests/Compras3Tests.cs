@@ -16,11 +16,12 @@ public class Compras3Tests
 
     static bool preparado;
 
-    // claves propias de este grupo (no chocan con las de ordencompra y ctrlftp): proveedor 31, sus cuentas xxxx-0031-000,
-    // el articulo 3101 y un banco con su cuenta contable, y los conceptos de compras de la empresa.
-    const string Rfc = "FCX031101AA3", Nombre = "FERRETERA CXP TREINTA Y UNO SA", CtaProv = "2100-0031-000", CtaCompras = "5100-0031-000",
-        CtaIva = "1180-0031-000", CtaIvaPagado = "1190-0031-000", CtaBanco = "1120-0031-000", Banco = "0031003100";
+    // el proveedor 31 de este grupo (su subcuenta 2100-0031-000 sale de la cuenta PROVEEDORES sembrada) y su articulo 3101 con
+    // la cuenta de compras ya recordada; el catalogo, los conceptos de compras, el banco y su cheque son los de src/schema.sql
+    const string Rfc = "FCX031101AA3", Nombre = "FERRETERA CXP TREINTA Y UNO SA", CtaProv = "2100-0031-000", CtaCompras = "5100-0001-000",
+        CtaIva = "1180-0001-000", CtaIvaPagado = "1181-0001-000", CtaBanco = "1120-0001-000", Banco = "0987654321";
 
+    // lo que hace "Check Table" (maketables) con las tablas de compras, sin sus preguntas
     static void Prepara()
     {
         if (preparado) return;
@@ -36,15 +37,7 @@ public class Compras3Tests
         Programa.Llama(mk, "modifica_nom_conceptos");
         mk.Dispose();
         Sql("insert into proveedores(noprov,nombre,rfc,cuenta,descuenta,diascred,usuario) values (31,'" + Nombre + "','" + Rfc + "','" + CtaProv + "','" + Nombre + "',30,'DEMO')");
-        foreach (var k in new[] { CtaCompras + "|COMPRAS GENERALES|Deudora", CtaIva + "|IVA POR ACREDITAR|Deudora", CtaProv + "|" + Nombre + "|Acreedora", CtaBanco + "|BANCO DEMO 0031|Deudora",
-                                 "2160-0031-000|ISR RETENIDO|Acreedora", "2170-0031-000|IVA RETENIDO|Acreedora", "7000-0031-000|PERDIDA CAMBIARIA|Deudora", "7100-0031-000|UTILIDAD CAMBIARIA|Acreedora",
-                                 CtaIvaPagado + "|IVA PAGADO|Deudora" })
-            Sql("insert into catalogo(cuenta,descripcion,capturable,usuario,escompras,tipo) values ('" + k.Split('|')[0] + "','" + k.Split('|')[1] + "','S','DEMO','','" + k.Split('|')[2] + "')");
-        foreach (var k in new[] { "PROVEEDORES|" + CtaProv, "COMPRAS|" + CtaCompras, "IVA 16%|" + CtaIva, "IVA 16% ACRED|" + CtaIvaPagado, "CK|" + CtaBanco,
-                                 "ISRHON|2160-0031-000", "ISRHONNOP|2160-0031-000", "IVA HON|" + CtaIva, "IVA HONNOP|" + CtaIvaPagado, "IVARETARRE|2170-0031-000", "PC|7000-0031-000", "UC|7100-0031-000" })
-            Sql("insert into nom_conceptos(clave,concepto,cuenta,descripcion,tipo,usuario) values ('" + k.Split('|')[0] + "','" + k.Split('|')[0] + "','" + k.Split('|')[1] + "','" + k.Split('|')[0] + "','COMPRAS','DEMO')");
-        Sql("insert into articulo_proveedor(idart,descripcion,noprov,proveedor,codprov,precio,usuario,rfc,cuenta,desccuenta) values (3101,'TORNILLO',31,'" + Nombre + "','31161500',12.5,'DEMO','" + Rfc + "','" + CtaCompras + "','COMPRAS GENERALES')");
-        Sql("insert into banco(banco,cuenta,usuario,ctacontable,desccontable,moneda) values ('BANORTE','" + Banco + "','DEMO','" + CtaBanco + "','BANCO DEMO 0031','MXN')");
+        Sql("insert into articulo_proveedor(idart,descripcion,noprov,proveedor,codprov,precio,usuario,rfc,cuenta,desccuenta) values (3101,'TORNILLO',31,'" + Nombre + "','31161500',12.5,'DEMO','" + Rfc + "','" + CtaCompras + "','COMPRAS')");
     }
 
     static DataTable Sql(string sql) => Programa.Sql(sql);
@@ -83,7 +76,7 @@ public class Compras3Tests
     }
 
     // un CFDI 4.0 timbrado del proveedor sembrado: 10 piezas a 12.50 con IVA 16% (subtotal 125, total 145)
-    static string Factura(string folio, string tipo = "I", string rfc = Rfc)
+    static string Factura(string folio, string tipo = "I", string rfc = Rfc, string clave = "31161500")
     {
         string archivo = Path.Combine(Programa.Datos, "cxp" + folio + ".xml");
         File.WriteAllText(archivo, @"<?xml version=""1.0"" encoding=""utf-8""?>
@@ -91,7 +84,7 @@ public class Compras3Tests
   <cfdi:Emisor Rfc=""" + rfc + @""" Nombre=""" + Nombre + @""" RegimenFiscal=""601""/>
   <cfdi:Receptor Rfc=""EDE010101AB1"" Nombre=""EMPRESA DEMO SA DE CV"" DomicilioFiscalReceptor=""64000"" RegimenFiscalReceptor=""601"" UsoCFDI=""G01""/>
   <cfdi:Conceptos>
-    <cfdi:Concepto ClaveProdServ=""31161500"" NoIdentificacion=""TOR-9" + folio + @""" Cantidad=""10"" ClaveUnidad=""H87"" Unidad=""PZA"" Descripcion=""TORNILLO HEXAGONAL " + folio + @""" ValorUnitario=""12.50"" Importe=""125.00"" ObjetoImp=""02"">
+    <cfdi:Concepto ClaveProdServ=""" + clave + @""" NoIdentificacion=""TOR-9" + folio + @""" Cantidad=""10"" ClaveUnidad=""H87"" Unidad=""PZA"" Descripcion=""TORNILLO HEXAGONAL " + folio + @""" ValorUnitario=""12.50"" Importe=""125.00"" ObjetoImp=""02"">
       <cfdi:Impuestos><cfdi:Traslados><cfdi:Traslado Base=""125.00"" Impuesto=""002"" TipoFactor=""Tasa"" TasaOCuota=""0.160000"" Importe=""20.00""/></cfdi:Traslados></cfdi:Impuestos>
     </cfdi:Concepto>
   </cfdi:Conceptos>
@@ -104,13 +97,13 @@ public class Compras3Tests
     static string Uuid(string folio) => "7A2B3C4D-" + folio.PadLeft(4, '0') + "-4222-8333-944455556666";
 
     // Alta: tipo Provision, el XML elegido en el dialogo; la poliza queda en dataGridView1
-    static Compras3 Provision(string folio)
+    static Compras3 Provision(string folio, string rfc = Rfc, string clave = "31161500")
     {
         var c = Abre();
         C<ComboBox>(c, "comboBox1").SelectedIndex = 0;
         C<CheckBox>(c, "checkBox1").Checked = true;
         C<CheckBox>(c, "chkaddctas").Checked = true; // subcuenta del proveedor: 2100-<noprov>-000
-        Programa.EligeArchivo(Factura(folio));
+        Programa.EligeArchivo(Factura(folio, "I", rfc, clave));
         Menu(c, "altaToolStripMenuItem");
         return c;
     }
@@ -151,12 +144,29 @@ public class Compras3Tests
     {
         var c = Provision("502");
         Programa.Respuestas.Enqueue(DialogResult.Yes);
-        Programa.Llama(c, "consultaToolStripMenuItem_Click");
+        Menu(c, "consultaToolStripMenuItem");
         string poliza = C<Label>(c, "newpoliza").Text;
         var renglones = Sql("select cuenta,debe,haber,nopoliza,serie from poliza_itemIII where uuid='" + Uuid("502") + "'");
         Assert.Equal(3, renglones.Rows.Count);
         Assert.All(renglones.Rows.Cast<DataRow>(), r => Assert.Equal(poliza + " A", r["nopoliza"] + " " + r["serie"]));
         Assert.Equal(145m, renglones.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["haber"])));
+        c.Close();
+    }
+
+    // la cuenta que el usuario da a la compra de una clave nueva del proveedor queda recordada para su siguiente factura
+    [Fact]
+    public void LaCuentaDeLaCompraSeRecuerda()
+    {
+        var c = Provision("519", clave: "27111700");
+        var g = C<DataGridView>(c, "dataGridView1");
+        var compra = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["UUID"].Value?.ToString() == Uuid("519") && Convert.ToDouble(r.Cells["Debe"].Value) == 125);
+        Assert.Equal("", compra.Cells[3].Value?.ToString());
+        compra.Cells[g.Columns.OfType<DataGridViewComboBoxColumn>().First(x => x.Name == "Descripcion").Index].Value = "COMPRAS | " + CtaCompras;
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Menu(c, "consultaToolStripMenuItem");
+        c.Close();
+        c = Provision("520", clave: "27111700");
+        Assert.Equal("125/0", Partida(c, "520", CtaCompras));
         c.Close();
     }
 
@@ -175,9 +185,9 @@ public class Compras3Tests
         milibreria.remarkAda_cxp = "ADA 503";
         var c = Abre("LP");
         Assert.Equal("Provision", C<ComboBox>(c, "comboBox1").Text);
-        Assert.Equal("0/145", Partida(c, "503", CtaProv));
+        Assert.Equal("0/145", Partida(c, "503", "2100-0000-000"));   // sin subcuenta: la cuenta PROVEEDORES
         Programa.Respuestas.Enqueue(DialogResult.Yes);
-        Programa.Llama(c, "consultaToolStripMenuItem_Click");
+        Menu(c, "consultaToolStripMenuItem");
         Assert.Equal("S", Sql("select leido from filesxml where uuid='" + Uuid("503") + "'").Rows[0][0].ToString());
         Assert.Equal(3, Sql("select * from poliza_itemIII where uuid='" + Uuid("503") + "'").Rows.Count);
         c.Close();
@@ -211,7 +221,7 @@ public class Compras3Tests
     {
         var c = Provision(folio);
         Programa.Respuestas.Enqueue(DialogResult.Yes);
-        Programa.Llama(c, "consultaToolStripMenuItem_Click");
+        Menu(c, "consultaToolStripMenuItem");
         return c;
     }
 
@@ -289,7 +299,6 @@ public class Compras3Tests
     public void CrearChequeMuestraLaVistaPrevia()
     {
         var c = Provisionada("517");
-        Sql("insert into cheque_forma(cuenta,fechax,fechay,benefex,benefey,montox,montoy,textox,textoy,usuario) values ('" + Banco + "',60,2,10,5,60,5,5,7,'DEMO')");
         SeleccionaFactura(c, "517");
         int paginas = 0;
         Contesta("DialogForm", DialogResult.OK);   // PrintDialog: la impresora de esta maquina (CUPS)
@@ -400,6 +409,7 @@ public class Compras3Tests
         Assert.Equal(1, a.Rows.Count);
         Assert.Equal("31161500", a.Rows[0]["clave"].ToString());
         Assert.Equal("TORNILLO HEXAGONAL 515", a.Rows[0]["descripcion"].ToString());
+        Assert.Equal(12.5m, Convert.ToDecimal(a.Rows[0]["costo"]));   // el valor unitario, no el importe de la partida
         c.Close();
     }
 
@@ -434,7 +444,7 @@ public class Compras3Tests
         Directory.CreateDirectory(sitio);
         File.WriteAllText(Path.Combine(sitio, "ayudacxp.pdf"), "%PDF-1.4 manual cxp");
         File.Delete("c:\\galbelix\\ayudacxp.pdf");
-        try { Programa.Llama(c, "button8_Click_1"); }
+        try { C<Button>(c, "button8").PerformClick(); }
         catch (Win32Exception) { }   // Mono no abre el PDF con su visor
         Assert.Equal("%PDF-1.4 manual cxp", File.ReadAllText("c:\\galbelix\\ayudacxp.pdf"));
         c.Close();
