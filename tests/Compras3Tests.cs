@@ -16,9 +16,9 @@ public class Compras3Tests
 
     static bool preparado;
 
-    // el proveedor 31 de este grupo (su subcuenta 2100-0031-000 sale de la cuenta PROVEEDORES sembrada) y su articulo 3101 con
+    // el proveedor 31 de este grupo (su subcuenta 2010-0031-000 sale de la cuenta PROVEEDORES sembrada) y su articulo 3101 con
     // la cuenta de compras ya recordada; el catalogo, los conceptos de compras, el banco y su cheque son los de src/schema.sql
-    const string Rfc = "FCX031101AA3", Nombre = "FERRETERA CXP TREINTA Y UNO SA", CtaProv = "2100-0031-000", CtaCompras = "5100-0001-000",
+    const string Rfc = "FCX031101AA3", Nombre = "FERRETERA CXP TREINTA Y UNO SA", CtaProv = "2010-0031-000", CtaCompras = "5100-0001-000",
         CtaIva = "1180-0001-000", CtaIvaPagado = "1181-0001-000", CtaBanco = "1120-0001-000", Banco = "0987654321";
 
     // lo que hace "Check Table" (maketables) con las tablas de compras, sin sus preguntas
@@ -102,7 +102,7 @@ public class Compras3Tests
         var c = Abre();
         C<ComboBox>(c, "comboBox1").SelectedIndex = 0;
         C<CheckBox>(c, "checkBox1").Checked = true;
-        C<CheckBox>(c, "chkaddctas").Checked = true; // subcuenta del proveedor: 2100-<noprov>-000
+        C<CheckBox>(c, "chkaddctas").Checked = true; // subcuenta del proveedor: 2010-<noprov>-000
         Programa.EligeArchivo(Factura(folio, "I", rfc, clave));
         Menu(c, "altaToolStripMenuItem");
         return c;
@@ -185,7 +185,7 @@ public class Compras3Tests
         milibreria.remarkAda_cxp = "ADA 503";
         var c = Abre("LP");
         Assert.Equal("Provision", C<ComboBox>(c, "comboBox1").Text);
-        Assert.Equal("0/145", Partida(c, "503", "2100-0000-000"));   // sin subcuenta: la cuenta PROVEEDORES
+        Assert.Equal("0/145", Partida(c, "503", "2010-0000-000"));   // sin subcuenta: la cuenta PROVEEDORES
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Menu(c, "consultaToolStripMenuItem");
         Assert.Equal("S", Sql("select leido from filesxml where uuid='" + Uuid("503") + "'").Rows[0][0].ToString());
