@@ -154,8 +154,7 @@ public class CobranzaTests
         C<ComboBox>(c, "comboBox9").SelectedValue = "03";
         C<ComboBox>(c, "comboBox10").SelectedValue = "PPD";
         C<ComboBox>(c, "comboBox11").SelectedValue = "MXN";
-        try { Menu(c, "toolStripMenuItem22"); }
-        catch (System.ComponentModel.Win32Exception) { c.Enabled = true; }   // abrir el PDF del complemento: esta máquina no tiene visor (en Windows se abre y la forma vuelve a habilitarse)
+        Menu(c, "toolStripMenuItem22");
     }
 
     [Fact]
@@ -213,8 +212,7 @@ public class CobranzaTests
         string pdf = Directorio(c) + "complemento" + Convert.ToInt32(comp).ToString("000000") + ".pdf";
         File.Delete(pdf);
         Programa.Respuestas.Enqueue(comp);   // número de complemento
-        try { Menu(c, "testToolStripMenuItem"); }
-        catch (System.ComponentModel.Win32Exception) { }
+        Menu(c, "testToolStripMenuItem");
         Assert.True(new FileInfo(pdf).Length > 1000);
         Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
         c.Close();
@@ -334,8 +332,7 @@ public class CobranzaTests
         new System.Drawing.Bitmap(10, 10).Save(Directorio(c) + "footer.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
         Menu(c, "toolStripMenuItem2");
         C<ComboBox>(c, "cbocli").SelectedValue = "CSI010101AB1";
-        try { Menu(c, "statementToolStripMenuItem"); }
-        catch (System.ComponentModel.Win32Exception) { }
+        Menu(c, "statementToolStripMenuItem");
         string st = Directorio(c) + "Statement_CSI010101AB1.pdf";
         Assert.StartsWith("%PDF", File.ReadAllText(st).Substring(0, 4));
         // las facturas abiertas del cliente, cada una con su saldo, y el total
@@ -357,8 +354,7 @@ public class CobranzaTests
         int n = Factura();
         Menu(c, "toolStripMenuItem2");
         C<ComboBox>(c, "cbocli").SelectedValue = "CSI010101AB1";
-        try { Menu(c, "cSVToolStripMenuItem"); }
-        catch (System.ComponentModel.Win32Exception) { }
+        Menu(c, "cSVToolStripMenuItem");
         string csv = File.ReadAllText("c:\\galbelix\\cobranza.csv");
         Assert.True(csv.Contains("|" + n + "|"), csv);
         c.Close();
@@ -382,8 +378,7 @@ public class CobranzaTests
         Assert.True(1 == Programa.Sql("select * from archivos where tipo_doc='Comprobante' and id_factura=" + n).Rows.Count, string.Join("|", Mensajes()));
         Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(Programa.Datos, "ftp", "portal.example", "wwwroot", "docs", "Comprobantes", n.ToString(), "comprobante" + n + ".pdf")));
         Boton(c, "button24");
-        try { Boton(c, "button29"); }
-        catch (System.ComponentModel.Win32Exception) { }
+        Boton(c, "button29");
         Assert.Equal(bytes, File.ReadAllBytes("c:\\galbelix\\facturas\\Comprobante\\" + n + "\\comprobante" + n + ".pdf"));
         // las fechas en que se subió y se autorizó
         Boton(c, "button24");
@@ -504,8 +499,7 @@ public class CobranzaTests
         C<ComboBox>(c, "comboBox1").Text = "Pendiente";
         Boton(c, "button8");
         Assert.Contains(C<DataGridView>(c, "gridpedido").Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells[3].Value.ToString() == n.ToString());
-        try { Boton(c, "button5"); }
-        catch (System.ComponentModel.Win32Exception) { }
+        Boton(c, "button5");
         string pdf = C<string>(c, "directorio") + "DEMO\\cobranza.pdf";
         Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
         c.Close();
@@ -555,8 +549,7 @@ public class CobranzaTests
         Assert.Equal(1160m, pol.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["haber"])));
         Assert.Contains(pol.Rows.Cast<DataRow>(), r => r["cuenta"].ToString() == "1105-0000-000" && Convert.ToDecimal(r["debe"]) == 1160m);
         // lo leído a un archivo de texto
-        try { Menu(c, "generarTXTDelXMLLeidoToolStripMenuItem"); }
-        catch (System.ComponentModel.Win32Exception) { }
+        Menu(c, "generarTXTDelXMLLeidoToolStripMenuItem");
         Assert.Contains(",A,,1160,160,", File.ReadAllText("c:\\galbelix\\procesados.csv"));
         c.Close();
     }
@@ -633,8 +626,7 @@ public class CobranzaTests
         C<ComboBox>(c, "cbocli").SelectedValue = "CSI010101AB1";
         C<TextBox>(c, "findini").Text = DateTime.Today.AddDays(-1).ToString("dd/MM/yyyy");
         C<TextBox>(c, "findfin").Text = DateTime.Today.AddDays(1).ToString("dd/MM/yyyy");
-        try { Menu(c, "reporteCobranzaPorClienteToolStripMenuItem"); }
-        catch (System.ComponentModel.Win32Exception) { c.Enabled = true; }   // abrir el CSV: esta máquina no tiene visor
+        Menu(c, "reporteCobranzaPorClienteToolStripMenuItem");
         string csv = File.ReadAllText("c:\\galbelix\\cobranza.csv");
         Assert.Contains(",CLIENTE SIETE SA DE CV," + n + ",", csv);
         Assert.Contains(",TRANSFERENCIA,DEP-" + n, csv);   // su cobro

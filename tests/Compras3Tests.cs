@@ -425,8 +425,7 @@ public class Compras3Tests
         Sql("insert into filesxml(nombrefile,proveedor_cliente,usuario,factura,ruta,uuid,monto,serie,tipo,rfc,moneda) values ('cxp518.xml','" + Nombre + "','" + milibreria.MiRFC + "','518','Server','" + Uuid("518") + "',145,'A','I','" + Rfc + "','MXN')");
         Sql("insert into orden_compra(nopedido,nofactura,uuid,qserie,fechafactura,fechaalta,precio2,rfc,nombrecliente,nocliente,paridad,iva,cuenta,obsoleto,tipo,usuario) values (3118,'518','" + Uuid("518") + "','A','12/10/2026','12/09/2026',145,'" + Rfc + "','" + Nombre + "',31,1,20,'" + CtaCompras + "','Ya','A','DEMO')");
         Programa.Respuestas.Enqueue("MagicWord");
-        try { Menu(c, "lecturaWebToolStripMenuItem"); }
-        catch (Win32Exception) { }   // el rastro c:\galbelix\poliza_trans.txt se abre con su programa: aqui no hay visor
+        Menu(c, "lecturaWebToolStripMenuItem");
         milibreria.NickUser = nick;
         var p = Sql("select cuenta,debe,haber from poliza_itemIII where uuid='" + Uuid("518") + "'");
         Assert.Equal(145m, p.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == CtaProv).Sum(r => Convert.ToDecimal(r["haber"])));
@@ -444,8 +443,7 @@ public class Compras3Tests
         Directory.CreateDirectory(sitio);
         File.WriteAllText(Path.Combine(sitio, "ayudacxp.pdf"), "%PDF-1.4 manual cxp");
         File.Delete("c:\\galbelix\\ayudacxp.pdf");
-        try { C<Button>(c, "button8").PerformClick(); }
-        catch (Win32Exception) { }   // Mono no abre el PDF con su visor
+        C<Button>(c, "button8").PerformClick();
         Assert.Equal("%PDF-1.4 manual cxp", File.ReadAllText("c:\\galbelix\\ayudacxp.pdf"));
         c.Close();
     }

@@ -190,7 +190,7 @@ public class CtrlftpTests
         // columna PDF: QR junto al xml y un PDF con los datos del xml (el visor del anfitrion no se abre en Mono)
         string pdf = xml.Replace(".xml", ".pdf");
         File.Delete(pdf);
-        try { Celda(a, "PDF", 0); } catch (System.ComponentModel.Win32Exception) { }
+        Celda(a, "PDF", 0);
         Assert.True(File.Exists(xml + ".jpg"));
         using (var qr = new System.Drawing.Bitmap(xml + ".jpg"))   // el QR se lee: lleva el UUID del CFDI
             Assert.EndsWith("&id=" + uuid, new ZXing.BarcodeReader().Decode(qr)?.Text);

@@ -88,8 +88,7 @@ public class LicenciasTests
         var g = Programa.Campo<DataGridView>(forma, "gridlic");
         var fila = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["name_file"].Value?.ToString() == nombre);
         g.CurrentCell = fila.Cells["name_file"];
-        try { Programa.Llama(forma, "gridlic_CellClick", g, new DataGridViewCellEventArgs(g.Columns[columna].Index, fila.Index)); }
-        catch (Win32Exception) { } // Mono no abre aquí un documento con su aplicación (Process.Start de un archivo que no es programa)
+        Programa.Llama(forma, "gridlic_CellClick", g, new DataGridViewCellEventArgs(g.Columns[columna].Index, fila.Index));
         Application.DoEvents();
     }
 

@@ -174,8 +174,7 @@ public class NominaTests
         Logos(n);
         Programa.Respuestas.Enqueue(ini);                // fecha de pago
         Programa.Respuestas.Enqueue(DialogResult.Yes);   // ¿generar el CFDI?
-        try { Boton(n, "button15"); }
-        catch (System.ComponentModel.Win32Exception) { n.Enabled = true; }   // abrir el PDF del recibo: Mono no halla visor en esta máquina
+        Boton(n, "button15");
     }
 
     // logos de la empresa y la hoja de la cadena original en c:\\galbelix\\SAT4
@@ -307,8 +306,7 @@ public class NominaTests
         // el reporte PDF de los niveles de autorizacion de todos los empleados
         string pdf = C<string>(n, "directorio") + "DEMO\\autoriza.pdf";
         File.Delete(pdf);
-        try { Menu(n, "nivelesAutorizacionToolStripMenuItem"); }
-        catch (System.ComponentModel.Win32Exception) { }             // abrir el PDF: sin visor en esta máquina
+        Menu(n, "nivelesAutorizacionToolStripMenuItem");
         Assert.True(new FileInfo(pdf).Length > 0);
         n.Close();
     }
@@ -373,14 +371,7 @@ public class NominaTests
         Menu(n, "verYaCalculadaToolStripMenuItem");              // el aguinaldo grabado, listo para timbrar
         Programa.Respuestas.Enqueue("19/12/2026");                 // fecha de pago
         Programa.Respuestas.Enqueue(DialogResult.Yes);             // ¿generar el CFDI?
-        try { Boton(n, "button13"); }                             // Timbrar aguinaldo, en la pestaña Nomina que muestra Ver ya calculada
-        catch (System.ComponentModel.Win32Exception)
-        {
-            // abrir el PDF: sin visor en esta máquina; la excepción deja abierto el registro de errores c:\galbelix\nom_RFC_.txt
-            n.Enabled = true;
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-        }
+        Boton(n, "button13");                             // Timbrar aguinaldo, en la pestaña Nomina que muestra Ver ya calculada
         h = Programa.Sql("select * from nom_historia_aguinaldo where num_empleado=" + num);
         Assert.True(h.Rows[0]["uuid"].ToString().Length == 36, string.Join("|", Programa.Mensajes));
         string xml = File.ReadAllText(C<string>(n, "directorio") + "DEMO\\" + Recibo(h.Rows[0]["consecutivo"].ToString()) + ".xml");
@@ -527,8 +518,7 @@ public class NominaTests
         n.Close();
         n = Abre();                                                 // sesion nueva: nada ha escrito aun en la etiqueta factura
         VerCalculada(n, p.Item2);
-        try { Boton(n, "button18"); }                               // reimprimir los PDF timbrados del periodo
-        catch (System.ComponentModel.Win32Exception) { n.Enabled = true; }
+        Boton(n, "button18");                               // reimprimir los PDF timbrados del periodo
         Assert.True(File.Exists(recibo + ".pdf"), string.Join("|", Programa.Mensajes));
         File.Delete(recibo + ".pdf");
         n.Close();
@@ -537,8 +527,7 @@ public class NominaTests
         var g = C<DataGridView>(n, "gridacalcular");
         g.CurrentCell = g.Rows[0].Cells["consecutivo"];
         Programa.Respuestas.Enqueue("O");                           // O = ordinaria: vuelve a hacer el PDF
-        try { Programa.Llama(n, "gridacalcular_CellContentClick", g, new DataGridViewCellEventArgs(0, 0)); }
-        catch (System.ComponentModel.Win32Exception) { }            // abrir el PDF: sin visor en esta máquina
+        Programa.Llama(n, "gridacalcular_CellContentClick", g, new DataGridViewCellEventArgs(0, 0));
         Assert.True(File.Exists(recibo + ".pdf"), string.Join("|", Programa.Mensajes));
         // D = descargar el XML timbrado del PAC por su UUID (la prueba confía en el certificado de prueba del sustituto)
         System.Net.ServicePointManager.ServerCertificateValidationCallback = (s, c, ch, e) => c.Subject.Contains("sat.sifei.com.mx");
@@ -721,8 +710,7 @@ public class NominaTests
         Boton(n, "button33");                                        // subir el documento
         Assert.Equal(File.ReadAllBytes(doc), File.ReadAllBytes(Path.Combine(Programa.Datos, "ftp", "evsarel.net", "wwwroot", "lema", "nomina", num, "NOMINA", "ine" + num + ".jpg")));
         Assert.Equal(1, Programa.Sql("select * from nomina_picture where noempleado=" + num).Rows.Count);
-        try { Boton(n, "button38"); }                                // bajarlo a c:\EvsaRel\<num>
-        catch (System.ComponentModel.Win32Exception) { n.Enabled = true; }
+        Boton(n, "button38");                                // bajarlo a c:\EvsaRel\<num>
         Assert.Equal(File.ReadAllBytes(doc), File.ReadAllBytes("c:\\EvsaRel\\" + num + "\\ine" + num + ".jpg"));
         Boton(n, "button35");                                        // codigo QR del empleado
         Assert.True(File.Exists(C<string>(n, "directorio") + "DEMO\\PER" + Convert.ToInt32(num).ToString("0000000") + ".jpg"));

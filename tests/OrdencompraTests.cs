@@ -125,12 +125,10 @@ public class OrdencompraTests
         Boton(o, "button7");
     }
 
-    // una opcion que termina abriendo el archivo hecho con Process.Start: Mono no abre aqui un documento por su
-    // asociacion (Win32Exception) y eso ocurre despues de escribir el archivo, que es lo que revisan las pruebas
+    // una opcion que termina abriendo el archivo hecho con Process.Start (xdg-open aqui): las pruebas revisan el archivo
     static void MenuQueAbre(ordencompra o, string item)
     {
-        try { Menu(o, item); }
-        catch (Win32Exception) { }
+        Menu(o, item);
     }
 
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }

@@ -85,10 +85,10 @@ public class ProducTests : IDisposable
             return x.Worksheets.SelectMany(h => h.RowsUsed()).Select(r => r.CellsUsed().Select(c => c.GetString()).ToArray()).ToArray();
     }
 
-    // un manejador que al final abre un documento con su aplicacion (Process.Start): Mono no lo abre; se revisa el archivo
+    // un manejador que al final abre un documento con su aplicacion (Process.Start, xdg-open aqui); se revisa el archivo
     static void SinVisor(Action a)
     {
-        try { a(); } catch (Win32Exception) { }
+        a();
         Application.DoEvents();
     }
 

@@ -79,16 +79,10 @@ public class Venta_MostradorTests : IDisposable
         combo.SelectedIndex = i;
     }
 
-    // el programa abre cada PDF con el visor del equipo (Process.Start): bajo Mono eso da "Access denied"; la prueba revisa el archivo
-    // (timbrar deshabilita la forma y la vuelve a habilitar despues de abrir el PDF: esa excepcion la deja deshabilitada, lo que
-    // en Windows no pasa; se habilita como al terminar)
+    // el programa abre cada PDF con el visor del equipo (Process.Start, xdg-open aqui); la prueba revisa el archivo
     static void Abriendo(Action accion)
     {
-        try { accion(); }
-        catch (System.ComponentModel.Win32Exception)
-        {
-            foreach (var v in Application.OpenForms.OfType<Venta_Mostrador>()) v.Enabled = true;
-        }
+        accion();
     }
 
     // cuenta de CAJA del catalogo contable: el timbrado la revisa con la contabilidad encendida (empresa.ctaisr)
@@ -241,9 +235,7 @@ public class Venta_MostradorTests : IDisposable
         Assert.Contains("UUID=\"" + p["uuid"] + "\"", File.ReadAllText(Archivo(nombre + ".xml")));
         Assert.True(File.Exists(Archivo(nombre + ".pdf")));
         Assert.Equal(p["uuid"].ToString(), C<Label>(v, "UUID").Text);
-        // el correo al cliente con el PDF y el XML (bajo Mono el visor del PDF corta el envio que sigue al timbrado: se manda por su menu)
-        // en el buzon del sustituto de SMTP
-        Menu(v, "timbreToolStripMenuItem");
+        // el correo al cliente con el PDF y el XML, que sigue al timbrado, en el buzon del sustituto de SMTP
         Assert.True(Directory.GetFiles(Path.Combine(Programa.Datos, "correo"), "*.eml").Select(File.ReadAllText)
             .Any(m => m.Contains("cliente@demo.example") && m.Contains("Factura electronica " + factura) && m.Contains(nombre + ".xml")), string.Join("|", Programa.Mensajes));
         // Reportes > Factura: el PDF otra vez desde el XML timbrado
