@@ -1,5 +1,7 @@
 // Diseñador de Form1 (no estaba en el primer commit): crea los controles declarados en Form1.cs, el menu,
 // los nodos de ayuda de treeView1 y conecta cada manejador de Form1*.cs con el control que su nombre indica.
+// Sublinea y Management (Users Management, Management Schedule) no se crean: no tienen manejador y nada los usa. Los manejadores
+// sin control declarado en Form1.cs (vacios, salvo button12_Click, que repite catalogoDeAplicacionContable) quedan sueltos.
 namespace test2
 {
     partial class Form1
@@ -77,7 +79,6 @@ namespace test2
             this.produccionToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.unidadMedidaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lineasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.sublineaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.coloresToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.marcasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tamanosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -182,8 +183,6 @@ namespace test2
             this.button7 = new System.Windows.Forms.Button();
             this.button8 = new System.Windows.Forms.Button();
             this.label26 = new System.Windows.Forms.Label();
-            this.managementToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.usersManagementToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.groupBox9 = new System.Windows.Forms.GroupBox();
             this.pagosmes = new System.Windows.Forms.Label();
             this.groupBox10 = new System.Windows.Forms.GroupBox();
@@ -191,7 +190,6 @@ namespace test2
             this.chart2 = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.groupBox11 = new System.Windows.Forms.GroupBox();
             this.label24 = new System.Windows.Forms.Label();
-            this.managementScheduleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mal = new System.Windows.Forms.PictureBox();
             this.bien = new System.Windows.Forms.PictureBox();
             this.nada = new System.Windows.Forms.PictureBox();
@@ -424,7 +422,6 @@ namespace test2
             this.obradorToolStripMenuItem,
             this.unidadMedidaToolStripMenuItem,
             this.lineasToolStripMenuItem,
-            this.sublineaToolStripMenuItem,
             this.coloresToolStripMenuItem,
             this.marcasToolStripMenuItem,
             this.tamanosToolStripMenuItem,
@@ -483,11 +480,6 @@ namespace test2
             this.lineasToolStripMenuItem.Name = "lineasToolStripMenuItem";
             this.lineasToolStripMenuItem.Text = "Lineas";
             this.lineasToolStripMenuItem.Click += new System.EventHandler(this.lineasToolStripMenuItem_Click);
-            // 
-            // sublineaToolStripMenuItem
-            // 
-            this.sublineaToolStripMenuItem.Name = "sublineaToolStripMenuItem";
-            this.sublineaToolStripMenuItem.Text = "Sublinea";
             // 
             // coloresToolStripMenuItem
             // 
@@ -753,8 +745,7 @@ namespace test2
             this.proyectosToolStripMenuItem,
             this.relPersonaProyectoToolStripMenuItem,
             this.usuariosToolStripMenuItem,
-            this.proyectosToolStripMenuItem1,
-            this.managementToolStripMenuItem});
+            this.proyectosToolStripMenuItem1});
             this.controlGestionToolStripMenuItem.Name = "controlGestionToolStripMenuItem";
             this.controlGestionToolStripMenuItem.Text = "Control Gestion";
             this.controlGestionToolStripMenuItem.Click += new System.EventHandler(this.controlGestionToolStripMenuItem_Click);
@@ -910,24 +901,6 @@ namespace test2
             this.proteccionCivilToolStripMenuItem.Name = "proteccionCivilToolStripMenuItem";
             this.proteccionCivilToolStripMenuItem.Text = "Proteccion Civil";
             this.proteccionCivilToolStripMenuItem.Click += new System.EventHandler(this.proteccionCivilToolStripMenuItem_Click);
-            // 
-            // managementToolStripMenuItem
-            // 
-            this.managementToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.usersManagementToolStripMenuItem,
-            this.managementScheduleToolStripMenuItem});
-            this.managementToolStripMenuItem.Name = "managementToolStripMenuItem";
-            this.managementToolStripMenuItem.Text = "Management";
-            // 
-            // usersManagementToolStripMenuItem
-            // 
-            this.usersManagementToolStripMenuItem.Name = "usersManagementToolStripMenuItem";
-            this.usersManagementToolStripMenuItem.Text = "Users Management";
-            // 
-            // managementScheduleToolStripMenuItem
-            // 
-            this.managementScheduleToolStripMenuItem.Name = "managementScheduleToolStripMenuItem";
-            this.managementScheduleToolStripMenuItem.Text = "Management Schedule";
             // 
             // groupBox2
             // 

@@ -3053,7 +3053,7 @@ namespace test2
             this.elmensaje.Name = "elmensaje";
             this.elmensaje.Size = new System.Drawing.Size(35, 13);
             this.elmensaje.TabIndex = 5;
-            this.elmensaje.Text = "label8";
+            this.elmensaje.Text = "";
             // 
             // label8
             // 
@@ -3072,7 +3072,7 @@ namespace test2
             this.ticket.Name = "ticket";
             this.ticket.Size = new System.Drawing.Size(35, 13);
             this.ticket.TabIndex = 3;
-            this.ticket.Text = "label8";
+            this.ticket.Text = "";
             // 
             // hrasol
             // 
@@ -3081,7 +3081,7 @@ namespace test2
             this.hrasol.Name = "hrasol";
             this.hrasol.Size = new System.Drawing.Size(35, 13);
             this.hrasol.TabIndex = 2;
-            this.hrasol.Text = "label8";
+            this.hrasol.Text = "";
             // 
             // solicita
             // 
@@ -3090,7 +3090,7 @@ namespace test2
             this.solicita.Name = "solicita";
             this.solicita.Size = new System.Drawing.Size(35, 13);
             this.solicita.TabIndex = 1;
-            this.solicita.Text = "label8";
+            this.solicita.Text = "";
             // 
             // gridhrs
             // 

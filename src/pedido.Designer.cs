@@ -1,5 +1,6 @@
 // Diseñador de pedido: el primer commit trae sólo los métodos (pedido.cs, pedidoesp.cs); aquí van el constructor,
 // los controles que el código usa y los manejadores unidos a su control.
+// button3_Click, button10_Click, button15_Click y button17_Click (vacíos; button10 usa su _1) no tienen botón: nada los usa.
 using System.Windows.Forms;
 
 namespace test2
@@ -183,9 +184,6 @@ namespace test2
         private System.Windows.Forms.Panel panelpredio;
         private System.Windows.Forms.Label labelpanelpredio;
         private System.Windows.Forms.Button localizado;
-        private System.Windows.Forms.Button button17;
-        private System.Windows.Forms.Button button15;
-        private System.Windows.Forms.Button button3;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.DataGridView gridclientes;
         private System.Windows.Forms.DataGridView gridarticulos;
@@ -383,9 +381,6 @@ namespace test2
             this.panelpredio = new System.Windows.Forms.Panel();
             this.labelpanelpredio = new System.Windows.Forms.Label();
             this.localizado = new System.Windows.Forms.Button();
-            this.button17 = new System.Windows.Forms.Button();
-            this.button15 = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.gridclientes = new System.Windows.Forms.DataGridView();
             this.gridarticulos = new System.Windows.Forms.DataGridView();
@@ -1578,30 +1573,6 @@ namespace test2
             this.localizado.Text = "Localizado";
             this.localizado.Click += new System.EventHandler(this.localizado_Click);
             //
-            // button17
-            //
-            this.button17.Location = new System.Drawing.Point(1245, 53);
-            this.button17.Name = "button17";
-            this.button17.Size = new System.Drawing.Size(75, 24);
-            this.button17.Text = "button17";
-            this.button17.Click += new System.EventHandler(this.button17_Click);
-            //
-            // button15
-            //
-            this.button15.Location = new System.Drawing.Point(1245, 79);
-            this.button15.Name = "button15";
-            this.button15.Size = new System.Drawing.Size(75, 24);
-            this.button15.Text = "button15";
-            this.button15.Click += new System.EventHandler(this.button15_Click);
-            //
-            // button3
-            //
-            this.button3.Location = new System.Drawing.Point(1245, 105);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(75, 24);
-            this.button3.Text = "button3";
-            this.button3.Click += new System.EventHandler(this.button3_Click);
-            //
             // groupBox2
             //
             this.groupBox2.Location = new System.Drawing.Point(1190, 360);
@@ -1798,9 +1769,6 @@ namespace test2
             this.Controls.Add(this.groupBox15);
             this.Controls.Add(this.textBox28);
             this.Controls.Add(this.localizado);
-            this.Controls.Add(this.button17);
-            this.Controls.Add(this.button15);
-            this.Controls.Add(this.button3);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;

@@ -1,5 +1,8 @@
 // polizas: InitializeComponent (el primer commit declara los controles en polizas.cs pero no trae el diseñador).
 // Cada manejador va al control que su nombre dice; los textos siguen los nombres.
+// Los campos sin manejador que ningun codigo usa (Numero Poliza, Factura, Cambio Cuenta, Ajustar Fecha, Backup, Restore, Transfer,
+// toolStripMenuItem7, Cerrar Pantalla, button2, button4) no se crean: no hacen nada. Los manejadores vacios sin control declarado
+// (actualizar..., aperturaAnualToolStripMenuItem, button7, button8, cambioNoFactura...) y los reemplazados por su _1 quedan sueltos.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -43,11 +46,7 @@ namespace test2
             buscarPolizaToolStripMenuItem = new ToolStripMenuItem(); toolStripMenuItem1 = new ToolStripMenuItem(); toolStripMenuItem5 = new ToolStripMenuItem();
             toolStripMenuItem2 = new ToolStripMenuItem(); irCatalogoCuentasToolStripMenuItem = new ToolStripMenuItem(); buscarNumPolizaToolStripMenuItem = new ToolStripMenuItem();
             cierreAnualToolStripMenuItem = new ToolStripMenuItem(); importarToolStripMenuItem = new ToolStripMenuItem(); excelToolStripMenuItem = new ToolStripMenuItem();
-            ajustarFechaToolStripMenuItem = new ToolStripMenuItem(); backupToolStripMenuItem = new ToolStripMenuItem(); restoreToolStripMenuItem = new ToolStripMenuItem();
-            transferToolStripMenuItem = new ToolStripMenuItem(); numeroPolizaToolStripMenuItem = new ToolStripMenuItem(); facturaToolStripMenuItem = new ToolStripMenuItem();
-            cambioCuentaToolStripMenuItem = new ToolStripMenuItem(); cambioCuentaTodosLosPeriodosToolStripMenuItem = new ToolStripMenuItem();
-            cambioCuentaSoloEnPolizaDeVideoToolStripMenuItem = new ToolStripMenuItem(); newVerToolStripMenuItem = new ToolStripMenuItem();
-            toolStripMenuItem6 = new ToolStripMenuItem(); toolStripMenuItem7 = new ToolStripMenuItem(); cerrarPantallaToolStripMenuItem = new ToolStripMenuItem();
+            newVerToolStripMenuItem = new ToolStripMenuItem(); toolStripMenuItem6 = new ToolStripMenuItem();
             aperturaAnualToolStripMenuItem1 = new ToolStripMenuItem(); newVerToolStripMenuItem1 = new ToolStripMenuItem(); importFromOtherDatabaseToolStripMenuItem = new ToolStripMenuItem();
             toolStripMenuItem3 = new ToolStripMenuItem(); toolStripMenuItem4 = new ToolStripMenuItem(); toolStripMenuItem8 = new ToolStripMenuItem();
             toolStripMenuItem9 = new ToolStripMenuItem(); toolStripMenuItem10 = new ToolStripMenuItem(); uUIDToolStripMenuItem = new ToolStripMenuItem();
@@ -75,10 +74,7 @@ namespace test2
             Item(excelToolStripMenuItem, "excelToolStripMenuItem", "Excel", null);
             excelToolStripMenuItem.DropDownItems.Add(Item(porPeriodoToolStripMenuItem, "porPeriodoToolStripMenuItem", "Por Periodo", porPeriodoToolStripMenuItem_Click));
             Item(buscarNumPolizaToolStripMenuItem, "buscarNumPolizaToolStripMenuItem", "Buscar Num Poliza", buscarNumPolizaToolStripMenuItem_Click);
-            buscarNumPolizaToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-                Item(numeroPolizaToolStripMenuItem, "numeroPolizaToolStripMenuItem", "Numero Poliza", null),
-                Item(facturaToolStripMenuItem, "facturaToolStripMenuItem", "Factura", null),
-                Item(uUIDToolStripMenuItem, "uUIDToolStripMenuItem", "UUID", uUIDToolStripMenuItem_Click) });
+            buscarNumPolizaToolStripMenuItem.DropDownItems.Add(Item(uUIDToolStripMenuItem, "uUIDToolStripMenuItem", "UUID", uUIDToolStripMenuItem_Click));
             Item(cierreAnualToolStripMenuItem, "cierreAnualToolStripMenuItem", "Cierre Anual", cierreAnualToolStripMenuItem_Click);
             Item(aperturaAnualToolStripMenuItem1, "aperturaAnualToolStripMenuItem1", "Apertura Anual", aperturaAnualToolStripMenuItem1_Click);
             Item(utileriaToolStripMenuItem, "utileriaToolStripMenuItem", "Utileria", null);
@@ -86,16 +82,8 @@ namespace test2
             importarToolStripMenuItem.DropDownItems.Add(Item(importFromOtherDatabaseToolStripMenuItem, "importFromOtherDatabaseToolStripMenuItem", "Import From Other Database", importFromOtherDatabaseToolStripMenuItem_Click));
             Item(newVerToolStripMenuItem, "newVerToolStripMenuItem", "New Ver", null);
             newVerToolStripMenuItem.DropDownItems.Add(Item(newVerToolStripMenuItem1, "newVerToolStripMenuItem1", "New Ver", newVerToolStripMenuItem1_Click));
-            Item(cambioCuentaToolStripMenuItem, "cambioCuentaToolStripMenuItem", "Cambio Cuenta", null);
-            cambioCuentaToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-                Item(cambioCuentaTodosLosPeriodosToolStripMenuItem, "cambioCuentaTodosLosPeriodosToolStripMenuItem", "Cambio Cuenta Todos Los Periodos", null),
-                Item(cambioCuentaSoloEnPolizaDeVideoToolStripMenuItem, "cambioCuentaSoloEnPolizaDeVideoToolStripMenuItem", "Cambio Cuenta Solo En Poliza De Video", null) });
             utileriaToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-                importarToolStripMenuItem, newVerToolStripMenuItem, cambioCuentaToolStripMenuItem,
-                Item(ajustarFechaToolStripMenuItem, "ajustarFechaToolStripMenuItem", "Ajustar Fecha", null),
-                Item(backupToolStripMenuItem, "backupToolStripMenuItem", "Backup", null),
-                Item(restoreToolStripMenuItem, "restoreToolStripMenuItem", "Restore", null),
-                Item(transferToolStripMenuItem, "transferToolStripMenuItem", "Transfer", null),
+                importarToolStripMenuItem, newVerToolStripMenuItem,
                 Item(transferirToolStripMenuItem, "transferirToolStripMenuItem", "Transferir", transferirToolStripMenuItem_Click),
                 Item(ver5ToVer4ToolStripMenuItem, "ver5ToVer4ToolStripMenuItem", "Ver5 To Ver4", ver5ToVer4ToolStripMenuItem_Click),
                 Item(recorrerPolizasToolStripMenuItem, "recorrerPolizasToolStripMenuItem", "Recorrer Polizas", recorrerPolizasToolStripMenuItem_Click),
@@ -189,12 +177,11 @@ namespace test2
             tabPage1.Controls.Add(groupBox3);
             cbonewcta = Pon(groupBox3, new ComboBox(), "cbonewcta", 8, 20, 300, 21, null);
             textBox8 = Pon(groupBox3, new TextBox(), "textBox8", 315, 20, 120, 20, "");
-            button1 = Pon(groupBox3, new Button(), "button1", 442, 18, 90, 24, "button1");
+            button1 = Pon(groupBox3, new Button(), "button1", 442, 18, 90, 24, "Cambiar");
             button1.Click += new EventHandler(button1_Click);
             textBox9 = Pon(groupBox3, new TextBox(), "textBox9", 8, 47, 120, 20, "");
             pwd = Pon(groupBox3, new TextBox(), "pwd", 135, 47, 100, 20, "");
             pwd.PasswordChar = '*';
-            button2 = Pon(groupBox3, new Button(), "button2", 442, 45, 90, 24, "button2");
             tabPage1.Controls.SetChildIndex(groupBox3, 0);
 
             // consulta de polizas
@@ -262,16 +249,12 @@ namespace test2
             ctaatomar = Pon(groupBox6, new ComboBox(), "ctaatomar", 8, 19, 330, 21, null);
             button5 = Pon(groupBox6, new Button(), "button5", 345, 17, 80, 25, "Agregar");
             button5.Click += new EventHandler(button5_Click);
-            button4 = Pon(groupBox6, new Button(), "button4", 430, 17, 80, 25, "button4");
             button6 = Pon(tabPage2, new Button(), "button6", 660, 530, 110, 26, "Grabar Renglon");
             button6.Click += new EventHandler(button6_Click);
 
             // cierre anual (se muestra con Cierre Anual)
             menuStrip4.Name = "menuStrip4";
-            menuStrip4.Items.AddRange(new ToolStripItem[] {
-                Item(toolStripMenuItem6, "toolStripMenuItem6", "Cierre", toolStripMenuItem6_Click),
-                Item(toolStripMenuItem7, "toolStripMenuItem7", "toolStripMenuItem7", null),
-                Item(cerrarPantallaToolStripMenuItem, "cerrarPantallaToolStripMenuItem", "Cerrar Pantalla", null) });
+            menuStrip4.Items.Add(Item(toolStripMenuItem6, "toolStripMenuItem6", "Cierre", toolStripMenuItem6_Click));
             groupBox5.Name = "groupBox5"; groupBox5.Text = "Cierre Anual"; groupBox5.Location = new Point(350, 88); groupBox5.Size = new Size(600, 190);
             tabPage2.Controls.Add(groupBox5);
             groupBox5.Controls.Add(menuStrip4);
