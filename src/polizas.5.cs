@@ -60,7 +60,7 @@ namespace test2
                         haber += milibreria.retornanumero(r["haber"].ToString());
                     }
                 bool deudora = tipo.ToUpper().StartsWith("DEUD");
-                double sfin = deudora ? sini + debe - haber : sini + haber - debe;
+                double sfin = sini + debe - haber;   // con el signo del cierre (toolStripMenuItem6): cargos positivos, abonos negativos
                 dtmemory.Rows.Add(new object[] { cuenta, cuentas.Rows[i]["descripcion"].ToString(), tipo, sini, debe, haber, sfin, (short)(i % short.MaxValue) });
                 if (milibreria.retornaentero(cuenta.Substring(0, Math.Min(1, cuenta.Length))) > 3 && (debe != 0 || haber != 0))
                 {

@@ -46,6 +46,12 @@ public class PolizasTests
         Application.DoEvents();
     }
 
+    static void Boton(polizas p, string boton)
+    {
+        C<Button>(p, boton).PerformClick();
+        Application.DoEvents();
+    }
+
     static void Vacia() { object r; while (Programa.Respuestas.TryDequeue(out r)) { } lock (Programa.Mensajes) Programa.Mensajes.Clear(); }
 
     static string[] Mensajes() { lock (Programa.Mensajes) return Programa.Mensajes.ToArray(); }
@@ -67,9 +73,10 @@ public class PolizasTests
 
     static DataTable Partidas(int no) => Programa.Sql("select * from poliza_itemIII where usuario='DEMO' and nopoliza=" + no + " order by numid");
 
-    // busca por fechas (pestaña Consulta) y escoge la poliza en gridpoliza como lo hace el clic del usuario
+    // en la pestaña Consulta busca por fechas y escoge la poliza en gridpoliza como lo hace el clic del usuario
     static void Escoge(polizas p, DateTime del, DateTime al, int no)
     {
+        C<TabControl>(p, "tabControl1").SelectedIndex = 1;
         C<DateTimePicker>(p, "lFecha").Value = del;
         C<DateTimePicker>(p, "lFecha2").Value = al;
         Clic(p, "buscarPolizaToolStripMenuItem");
@@ -177,13 +184,13 @@ public class PolizasTests
         int no = Siembra(new DateTime(2023, 7, 10), "D", "Para agregar", ("501-0001-000", "GASTOS GENERALES", 40, 0, ""), ("101-0001-000", "CAJA", 0, 40, ""));
         var p = Abre();
         Escoge(p, new DateTime(2023, 7, 1), new DateTime(2023, 7, 31), no);
-        Programa.Llama(p, "button3_Click_1");
+        Boton(p, "button3");
         var cta = C<ComboBox>(p, "ctaatomar");
         cta.SelectedItem = cta.Items.Cast<string>().First(x => x.EndsWith("208-0001-000"));
-        Programa.Llama(p, "button5_Click");
+        Boton(p, "button5");
         var b = C<DataGridView>(p, "gridbody");
         b.Rows[2].Cells["Haber"].Value = 6.4;
-        Programa.Llama(p, "button6_Click");
+        Boton(p, "button6");
         var l = Partidas(no);
         Assert.Equal(3, l.Rows.Count);
         Assert.Equal("208-0001-000", l.Rows[2]["cuenta"].ToString());
@@ -325,6 +332,29 @@ public class PolizasTests
     }
 
     [Fact]
+    public void CierreAnualDaALasCuentasAcreedorasElSignoDelAbono()
+    {
+        // venta a credito con IVA y cobro de la mitad: CLIENTES y BANCOS quedan con cargo, IVA POR PAGAR con abono
+        Siembra(new DateTime(2013, 3, 1), "I", "Venta 2013", ("105-0001-000", "CLIENTES", 1160, 0, ""), ("401-0001-000", "VENTAS", 0, 1000, ""), ("208-0001-000", "IVA POR PAGAR", 0, 160, ""));
+        Siembra(new DateTime(2013, 5, 1), "I", "Cobro 2013", ("102-0001-000", "BANCOS", 580, 0, ""), ("105-0001-000", "CLIENTES", 0, 580, ""));
+        var p = Abre();
+        C<DateTimePicker>(p, "lfecha4").Value = new DateTime(2013, 12, 31);
+        Clic(p, "cierreAnualToolStripMenuItem");
+        Assert.Equal("1000", C<Label>(p, "elhabono").Text);
+        C<ComboBox>(p, "comboBox6").SelectedValue = "301-0001-000";
+        Clic(p, "toolStripMenuItem6");
+        var aux = Programa.Sql("select cuenta,balance from auxiliar_DEMO132013");
+        double Saldo(string c) => aux.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == c).Sum(r => Convert.ToDouble(r["balance"]));
+        Assert.Equal(580.0, Saldo("105-0001-000"));
+        Assert.Equal(580.0, Saldo("102-0001-000"));
+        Assert.Equal(-160.0, Saldo("208-0001-000"));
+        Assert.Equal(-1000.0, Saldo("301-0001-000"));
+        // el cierre cuadra: cargos y abonos de los saldos suman cero
+        Assert.Equal(0.0, aux.Rows.Cast<DataRow>().Sum(r => Convert.ToDouble(r["balance"])), 2);
+        p.Close();
+    }
+
+    [Fact]
     public void BuscaPartidasPorUuidYCopiaUnRenglon()
     {
         int no = Siembra(new DateTime(2023, 10, 10), "D", "Con UUID", ("501-0001-000", "GASTOS GENERALES", 70, 0, "ABCD-1234-UUID-COPIA"), ("101-0001-000", "CAJA", 0, 70, "ABCD-1234-UUID-COPIA"));
@@ -357,7 +387,7 @@ public class PolizasTests
             if (cat == null || !cat.Visible) return;
             t.Stop();
             Programa.Todos(cat).OfType<TextBox>().First().Text = "GASTOS";
-            Programa.Llama(cat, "aceptar_Click");
+            Programa.Campo<Button>(cat, "aceptar").PerformClick();
         };
         t.Start();
         Clic(p, "irCatalogoCuentasToolStripMenuItem");
