@@ -374,7 +374,7 @@ namespace test2
                 ocupado.Refresh();
                 Enabled = false;
                 DataTable gg = new DataTable();
-                gg = milibreria.readdataset("select * from unidades where vin='" + textBox1.Text.Replace("'", "''") + "'", "unidades");
+                gg = milibreria.readdataset("select * from unidades where serie='" + textBox1.Text.Replace("'", "''") + "'", "unidades");
                 if (gg.Rows.Count == 0)
                 {
                     ocupado.Image = Properties.Resources.HAPPY;

@@ -45,7 +45,11 @@ public class UnidadesTests : IDisposable
 
     static void Boton(unidades u, string boton)
     {
-        Programa.Llama(u, boton + "_Click");
+        var b = C<Button>(u, boton);
+        // el boton de una pestaña: el usuario abre antes su pestaña
+        for (Control c = b.Parent; c != null; c = c.Parent)
+            if (c is TabPage t) ((TabControl)t.Parent).SelectedTab = t;
+        b.PerformClick();
         Application.DoEvents();
     }
 
@@ -105,14 +109,9 @@ public class UnidadesTests : IDisposable
 
     static string Carpeta(string vin, string tipo) => @"c:\EvsaRel\" + vin + @"\" + tipo;
 
-    // ---------------- trabajos ----------------
-
-    [Fact]
-    public void AltaDeUnidadGuardaLaUnidadConSuOperador()
+    // da de alta una unidad con la forma (menu Nueva Relacion, Grabar), VIN = "VIN" + placas; devuelve el combo de configuracion
+    static ComboBox Alta(unidades u, string placas, string eco)
     {
-        string placas = Nuevo("AL"), eco = Nuevo("U");
-        Operador(placas);
-        var u = Abre();
         Menu(u, "nuevaRelacionToolStripMenuItem");
         Assert.Equal("Alta", C<Label>(u, "modo").Text);
         C<TextBox>(u, "unidad").Text = "TRACTO KW";
@@ -128,6 +127,18 @@ public class UnidadesTests : IDisposable
         var oper = C<ComboBox>(u, "operador1");
         oper.SelectedIndex = oper.FindStringExact("OPERADOR " + placas);
         Menu(u, "grabarToolStripMenuItem");
+        return conf;
+    }
+
+    // ---------------- trabajos ----------------
+
+    [Fact]
+    public void AltaDeUnidadGuardaLaUnidadConSuOperador()
+    {
+        string placas = Nuevo("AL"), eco = Nuevo("U");
+        Operador(placas);
+        var u = Abre();
+        var conf = Alta(u, placas, eco);
         Assert.Equal("informacion almacenada", UltimoMensaje());
         var r = Programa.Sql("select * from unidades where placas='" + placas + "'");
         Assert.Equal(1, r.Rows.Count);
@@ -136,6 +147,25 @@ public class UnidadesTests : IDisposable
         Assert.Equal("OPERADOR " + placas, r.Rows[0]["nombre1"].ToString());
         Assert.Equal("TPAF01", r.Rows[0]["permisosct"].ToString());
         Assert.Equal(conf.SelectedValue.ToString(), r.Rows[0]["configvehicular"].ToString());
+        u.Close();
+    }
+
+    [Fact]
+    public void UnaUnidadDadaDeAltaSeEncuentraPorSuVin()
+    {
+        string placas = Nuevo("AV"), eco = Nuevo("U");
+        Operador(placas);
+        var u = Abre();
+        Alta(u, placas, eco);
+        C<TextBox>(u, "placas").Text = "";
+        C<TextBox>(u, "noeconomico").Text = "";
+        Menu(u, "busquedaToolStripMenuItem");
+        C<ComboBox>(u, "Finduni").SelectedItem = "VIN/Serie";
+        C<TextBox>(u, "textBox1").Text = "VIN" + placas;
+        Boton(u, "button9");
+        Assert.NotEqual("esa unidad no existe!", UltimoMensaje());
+        Assert.Equal(placas, C<TextBox>(u, "placas").Text);
+        Assert.Equal(eco, C<TextBox>(u, "noeconomico").Text);
         u.Close();
     }
 
@@ -185,11 +215,13 @@ public class UnidadesTests : IDisposable
         Assert.Equal(eco, C<TextBox>(u, "noeconomico").Text);
         Assert.Equal("IAVE-" + placas, C<TextBox>(u, "iave").Text);
         C<TextBox>(u, "noeconomico").Text = "";
+        Menu(u, "busquedaToolStripMenuItem");
         C<ComboBox>(u, "Finduni").Text = "VIN/Serie";
         C<TextBox>(u, "textBox1").Text = vin;
         Boton(u, "button9");
         Assert.Equal(eco, C<TextBox>(u, "noeconomico").Text);
         C<TextBox>(u, "placas").Text = "";
+        Menu(u, "busquedaToolStripMenuItem");
         C<ComboBox>(u, "Finduni").Text = "No. Economico";
         C<TextBox>(u, "textBox1").Text = eco;
         Boton(u, "button9");
@@ -383,7 +415,7 @@ public class UnidadesTests : IDisposable
         Programa.Sql("update unidades set activo='Siniestro' where placas='" + placas + "'");
         var u = Abre();
         Programa.Respuestas.Enqueue("S");
-        try { Programa.Llama(u, "modoToolStripMenuItem_Click"); }
+        try { C<ToolStripMenuItem>(u, "modoToolStripMenuItem").PerformClick(); }
         catch (System.ComponentModel.Win32Exception) { }
         string pdf = @"c:\EvsaRel\" + milibreria.Usuario + @"\modo_unidades.pdf";
         var contenido = File.ReadAllBytes(pdf);
