@@ -897,7 +897,7 @@ namespace test2
                              gridbudget.Rows[mx].Cells["codigo"].FormattedValue.ToString() + "','" +
                              gridbudget.Rows[mx].Cells["descripcion"].FormattedValue.ToString() + "')");
                             System.Windows.Forms.Application.DoEvents();
-                            milibreria.actualiza("update budget set requis=" + consecutivo.Text + ",fecha_solicitud='" + ff1 + "' where consecutivo=" +
+                            milibreria.actualiza("update budget set requis='SI',fecha_solicitud='" + ff1 + "' where consecutivo=" +
                              gridbudget.Rows[mx].Cells["consecutivo"].FormattedValue.ToString(), "budget");
                             System.Windows.Forms.Application.DoEvents();
                             if (milibreria.insertaregistro("insert into " + tablaMOVnorequisition + "(usuario,nick,noreq,fecha,precio,almacen,cc,cant,codigo,descripcion) values ('" + milibreria.Usuario + "','"
@@ -976,7 +976,7 @@ namespace test2
                              gridbudget.Rows[mx].Cells["codigo"].FormattedValue.ToString() + "','" +
                              gridbudget.Rows[mx].Cells["descripcion"].FormattedValue.ToString() + "')");
                             System.Windows.Forms.Application.DoEvents();
-                            milibreria.actualiza("update budget set requis=" + consecutivo.Text + ",fecha_solicitud='" + ff1 + "' where consecutivo=" +
+                            milibreria.actualiza("update budget set requis='SI',fecha_solicitud='" + ff1 + "' where consecutivo=" +
                              gridbudget.Rows[mx].Cells["consecutivo"].FormattedValue.ToString(), "budget");
                             System.Windows.Forms.Application.DoEvents();
                             if (milibreria.insertaregistro("insert into " + tablaMOVnorequisition + "(usuario,nick,noreq,fecha,precio,almacen,cc,cant,codigo,descripcion) values ('" + milibreria.Usuario + "','"

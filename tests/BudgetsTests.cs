@@ -154,10 +154,26 @@ public class BudgetsTests
         Assert.Equal(new[] { 2m, 80m }, mov.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["cant"])).ToArray());
         Assert.Equal(300m, Convert.ToDecimal(mov.Rows[0]["precio"]));
         Assert.Equal("BLOCK HUECO 15", Sql("select descripcion from reqdesc_DEMO where noreq=" + noreq + " and codigo='B" + k + "'").Rows[0][0]);
-        Assert.All(Sql("select requis from budget where cc=" + cc).Rows.Cast<DataRow>(), r => Assert.Equal(noreq, r[0].ToString()));
+        Assert.All(Sql("select requis from budget where cc=" + cc).Rows.Cast<DataRow>(), r => Assert.Equal("SI", r[0].ToString()));
         // la requisicion aparece en su lista
         Menu(b, "catalogosToolStripMenuItem");
         Assert.Contains(C<DataGridView>(b, "gridreq").Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && r.Cells["noreq"].Value.ToString() == noreq);
+        b.Close();
+    }
+
+    [Fact]
+    public void LaSegundaRequisicionSoloTomaLasPartidasNuevas()
+    {
+        string k = Llave();
+        int cc = CentroCostos("OBRA " + k);
+        var b = Abre(cc);
+        Partida(cc, "A" + k, "ARENA", 300, 2);
+        string primera = Requisicion(b);
+        Partida(cc, "B" + k, "BLOCK", 12.5m, 100);
+        string segunda = Requisicion(b);
+        Assert.NotEqual(primera, segunda);
+        Assert.Equal(new[] { "B" + k }, Sql("select codigo from req_DEMO where noreq=" + segunda).Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
+        Assert.Equal(new[] { "B" + k }, Sql("select codigo from movreq_DEMO where noreq=" + segunda).Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
         b.Close();
     }
 
@@ -251,9 +267,9 @@ public class BudgetsTests
     static string Carpeta() => Application.StartupPath + "\\COMPRAS\\" + milibreria.Usuario;
 
     // corre un reporte: el PDF se escribe y luego el programa lo abre con el visor del sistema (que aqui no hay)
-    static void Reporte(Budgets b, string manejador)
+    static void Reporte(Budgets b, string item)
     {
-        try { Programa.Llama(b, manejador); } catch (System.ComponentModel.Win32Exception) { }
+        try { C<ToolStripMenuItem>(b, item).PerformClick(); } catch (System.ComponentModel.Win32Exception) { }
         Application.DoEvents();
     }
 
@@ -269,11 +285,11 @@ public class BudgetsTests
         using (var bmp = new System.Drawing.Bitmap(120, 40))
             bmp.Save(Carpeta() + "\\logo.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
         string pdf = Carpeta() + "\\P" + Convert.ToInt32(noreq).ToString("000000") + ".pdf";
-        Reporte(b, "requisicionToolStripMenuItem_Click");
+        Reporte(b, "requisicionToolStripMenuItem");
         Assert.True(File.Exists(pdf));
         Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
         File.Delete(pdf);
-        Reporte(b, "existenciaAlmacenToolStripMenuItem_Click");
+        Reporte(b, "existenciaAlmacenToolStripMenuItem");
         Assert.True(File.Exists(pdf));
         Assert.DoesNotContain("cuidado nohay datos orden de compra..", Mensajes());
         b.Close();
