@@ -482,6 +482,10 @@ ALTER TABLE unidades ADD inciso varchar(50);
 -- nofactura, nick, serie); contador_facturas es el nombre de milibreria.tablafactura antes de entrar a una empresa
 CREATE TABLE contador_facturas (nofactura int, nick varchar(50), serie varchar(15));
 INSERT INTO contador_facturas (nofactura, nick, serie) VALUES (0, 'admin', 'A');
+-- pedido: folios_factura (empresa.tablafactura) como la deja "Check Table" (maketables.parafacturas): con su columna serie y
+-- el renglon que inserta tras preguntar el numero inicial de las facturas (1: nofactura 0, nick 'inicial')
+ALTER TABLE folios_factura ADD serie varchar(15);
+INSERT INTO folios_factura (nofactura, nick) VALUES (0, 'inicial');
 -- Venta_Mostrador (issue 14): el punto de venta lee del cliente paisorigen (tickets y factura) y descp (descuento, button12);
 -- abre con el cliente "A VENTA DE MOSTRADOR" (el codigo lo pone en cbocliente y graba su numero en cada venta)
 INSERT INTO clientes_admin (nocli, tipo, nombre, direccion, colonia, ciudad, estado, cp, rfc, usuario, RegFiscal, email, diascred, credito, pais, paisorigen, descp)

@@ -16,8 +16,6 @@ public class PedidoTests
     {
         foreach (var viejo in Application.OpenForms.OfType<pedido>().ToArray()) viejo.Close();   // la deja abierta una prueba fallida
         var f = Programa.Entrar();
-        // la empresa sembrada lleva sus folios en folios_factura (forma de Venta_Mostrador); pedido usa nofactura/nick/serie
-        milibreria.tablafactura = "contador_facturas";
         Programa.Menu(f, "pedidosToolStripMenuItem");
         return Programa.Abierto<pedido>();
     }
@@ -112,7 +110,7 @@ public class PedidoTests
     public void FacturaNuevaTraeElUltimoNumeroYElArticulo()
     {
         var ped = Pedido();
-        Programa.Sql("insert into contador_facturas (nofactura,nick,serie) values (" + (ped.Item2 + 7000) + ",'admin','A')");
+        Programa.Sql("insert into folios_factura (nofactura,nick,serie) values (" + (ped.Item2 + 7000) + ",'admin','A')");
         var p = Abre();
         var cli = C<ComboBox>(p, "cbocliente");
         cli.SelectedValue = ped.Item2;
@@ -188,11 +186,11 @@ public class PedidoTests
     public void GrabarLaFacturaCFDI40()
     {
         var ped = Pedido();
-        int ultima = Convert.ToInt32(Programa.Sql("select max(nofactura) from contador_facturas").Rows[0][0]);
+        int ultima = Convert.ToInt32(Programa.Sql("select max(nofactura) from folios_factura").Rows[0][0]);
         var p = Abre();
         int fac = Factura(p, ped);
         Assert.Equal(ultima + 1, fac);
-        Assert.Equal(1, Programa.Sql("select * from contador_facturas where nofactura=" + fac).Rows.Count);
+        Assert.Equal(1, Programa.Sql("select * from folios_factura where nofactura=" + fac).Rows.Count);
         var pd = Programa.Sql("select * from pedidos where nopedido=" + ped.Item2);
         Assert.Equal(fac.ToString(), pd.Rows[0]["nofactura"].ToString());
         Assert.Equal("F", pd.Rows[0]["tipo"].ToString());
