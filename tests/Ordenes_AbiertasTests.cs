@@ -167,7 +167,7 @@ public class Ordenes_AbiertasTests : IDisposable
         Assert.Equal("Orden Servicio", C<DataGridView>(o, "dataot").Columns["id"].HeaderText);
         string xls = Path.Combine(Programa.Datos, Nuevo("os") + ".xls");
         Programa.EligeArchivo(xls);   // el cuadro de guardar el Excel
-        Programa.Llama(o, "button1_Click");
+        Programa.Campo<Button>(o, "button1").PerformClick();
         Assert.True(File.Exists(xls));
         Assert.True(new FileInfo(xls).Length > 0);
     }

@@ -84,6 +84,12 @@ public class PlaneacionTests : IDisposable
         return Programa.Abierto<Planeacion>();
     }
 
+    static void Boton(Form f, string boton)
+    {
+        Programa.Campo<Button>(f, boton).PerformClick();
+        Application.DoEvents();
+    }
+
     static void Menu(Planeacion p, string item)
     {
         C<ToolStripMenuItem>(p, item).PerformClick();
@@ -276,11 +282,11 @@ public class PlaneacionTests : IDisposable
         Assert.Equal("SEGUROS DEMO", C<TextBox>(p, "aseguradora").Text);
         Assert.Equal("CTR002", C<TextBox>(p, "SubTipoRem").Text);
         // claves del SAT de la base central: unidad de peso, bienes transportados, clave de unidad
-        Programa.Llama(p, "button5_Click");
+        Boton(p, "button5");
         ClickRenglon(p, "gridunidadpeso", "gridunidadpeso_CellContentClick", Renglon(C<DataGridView>(p, "gridunidadpeso"), "clave", "KGM"));
-        Programa.Llama(p, "button6_Click");
+        Boton(p, "button6");
         ClickRenglon(p, "gridunidadpeso", "gridunidadpeso_CellContentClick", Renglon(C<DataGridView>(p, "gridunidadpeso"), "clave", "24121500"));
-        Programa.Llama(p, "button7_Click");
+        Boton(p, "button7");
         ClickRenglon(p, "gridunidadpeso", "gridunidadpeso_CellContentClick", Renglon(C<DataGridView>(p, "gridunidadpeso"), "clave", "H87"));
         Assert.Equal("KGM", C<TextBox>(p, "unidadpeso").Text);
         Assert.Equal("24121500", C<TextBox>(p, "bienestrans").Text);
@@ -289,7 +295,7 @@ public class PlaneacionTests : IDisposable
         C<TextBox>(p, "pesob").Text = "1250.5";
         C<TextBox>(p, "descripcioncp").Text = "CAJAS DE CARTON";
         C<DateTimePicker>(p, "dateTimePicker1").Value = new DateTime(2026, 12, 21);
-        Programa.Llama(p, "button8_Click");
+        Boton(p, "button8");
         Assert.Equal("Almacenado correcto...", UltimoMensaje());
         var cp = Sql("select * from cartaporte where shipment='" + shipment + "'");
         Assert.Single(cp.Rows);
@@ -326,7 +332,7 @@ public class PlaneacionTests : IDisposable
         string shipment = Nuevo("SH");
         Orden(r, shipment);
         var p = CartaPorte(r, shipment);
-        Programa.Llama(p, "button2_Click");
+        Boton(p, "button2");
         var items = Programa.Abierto<Items_CP>();
         for (int i = 1; i <= 2; i++)
         {
@@ -336,7 +342,7 @@ public class PlaneacionTests : IDisposable
             C<TextBox>(items, "unidad").Text = "PIEZA";
             C<TextBox>(items, "cantidad").Text = "10";
             C<TextBox>(items, "peso").Text = "25.5";
-            Programa.Llama(items, "button1_Click");
+            Boton(items, "button1");
         }
         var dt = Sql("select * from cartaporte_item where shipment='" + shipment + "' order by renglon");
         Assert.Equal(2, dt.Rows.Count);
@@ -346,7 +352,7 @@ public class PlaneacionTests : IDisposable
         Assert.Equal(25.5, Convert.ToDouble(dt.Rows[0]["Peso"]));
         var grid = C<DataGridView>(items, "griditems");
         grid.CurrentCell = grid.Rows[0].Cells[0];
-        Programa.Llama(items, "button2_Click");
+        Boton(items, "button2");
         dt = Sql("select * from cartaporte_item where shipment='" + shipment + "'");
         Assert.Single(dt.Rows);
         Assert.Equal("TORNILLOS 2", dt.Rows[0]["Descripcion"].ToString());
@@ -355,9 +361,12 @@ public class PlaneacionTests : IDisposable
     [Fact]
     public void MercanciasSinShipmentAvisa()
     {
-        var p = Abre();
+        var r = Siembra();
+        string shipment = Nuevo("SH");
+        Orden(r, shipment);
+        var p = CartaPorte(r, shipment);
         C<TextBox>(p, "shipmentCP").Text = "";
-        Programa.Llama(p, "button2_Click");
+        Boton(p, "button2");
         Assert.Equal("Escribe el shipment de la carta porte", UltimoMensaje());
         Assert.Empty(Application.OpenForms.OfType<Items_CP>());
     }

@@ -42,6 +42,8 @@ public static class Programa
         Datos = Path.Combine(Path.GetTempPath(), "test2-pruebas-" + Process.GetCurrentProcess().Id);
         if (Directory.Exists(Datos)) Directory.Delete(Datos, true);   // la de una corrida anterior con el mismo número de proceso
         Directory.CreateDirectory(Datos);
+        // el cuadro de abrir de Mono vuelve a su ultima carpeta, "Desktop://": si ~/Desktop no existe avisa sin fin y no se cierra
+        Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
         // los servidores de una corrida anterior terminan un segundo después que ella
         for (int i = 0; i < 40 && new[] { 1433, 8733, 9000, 21, 25, 80 }.Any(Escucha); i++) Thread.Sleep(500);
         if (Escucha(1433) || Escucha(8733)) throw new Exception("Los puertos 1433 u 8733 ya están ocupados: detenga ./start u otra corrida de pruebas");
@@ -194,10 +196,17 @@ public static class Programa
         Form ultimo = null;
         t.Tick += (s, e) =>
         {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible && x != ultimo);
-            if (dlg == null) return;
-            ultimo = dlg;
-            if (--veces == 0) { t.Stop(); t.Dispose(); }
+            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
+            if (dlg != ultimo)
+            {
+                if (veces == 0) { t.Stop(); t.Dispose(); return; }   // ya respondio los suyos y se cerraron
+                if (dlg == null) return;
+                ultimo = dlg;
+                veces--;
+                return;   // se responde en la siguiente vuelta: oprimir en cuanto aparece puede trabar a Mono, que aun llena la carpeta
+            }
+            else if (dlg == null) return;
+            // mientras siga abierto se oprime otra vez
             var fd = dlg.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
                 .Select(x => x.GetValue(dlg)).OfType<FileDialog>().First();
             var campo = BindingFlags.NonPublic | BindingFlags.Instance;

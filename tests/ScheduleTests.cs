@@ -24,6 +24,12 @@ public class ScheduleTests : IDisposable
 
     static string Nuevo(string prefijo) => prefijo + DateTime.Now.ToString("HHmmss") + (++cuenta);
     static DataTable Sql(string sql, string baseDatos = "demo") => Programa.Sql(sql, baseDatos);
+    static void Boton(Form f, string boton)
+    {
+        Programa.Campo<Button>(f, boton).PerformClick();
+        Application.DoEvents();
+    }
+
     static T C<T>(object f, string nombre) => Programa.Campo<T>(f, nombre);
     static string[] Mensajes() { lock (Programa.Mensajes) return Programa.Mensajes.ToArray(); }
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }
@@ -75,7 +81,7 @@ public class ScheduleTests : IDisposable
         Sql("insert into gestion_seguimiento(nick_origen,fecha,seguimiento,nick_destino,key_info,modo) values ('operaciones@demo.example','" + DateTime.Now.ToString("MM/dd/yyyy") + "','va la copia','admin@demo.example','" + clave + "','P')");
         var s = Abre();
         C<ComboBox>(s, "opciones").SelectedIndex = 1; // RP: recibidas pendientes
-        Programa.Llama(s, "button3_Click");
+        Boton(s, "button3");
         int k = Casilla(25);
         Assert.Equal("25", C<Label>(s, "LD" + (k + 1)).Text);
         Assert.Contains(mensaje, C<Label>(s, "LT" + (k + 1)).Text);
@@ -116,7 +122,7 @@ public class ScheduleTests : IDisposable
         string mensaje = Nuevo("Cotizar flete ");
         C<TextBox>(s, "textBox1").Text = mensaje;
         C<DateTimePicker>(s, "frespuesta").Value = DateTime.Now.Date.AddDays(3);
-        Programa.Llama(s, "button4_Click");
+        Boton(s, "button4");
         var t = Sql("select * from gestion where mensaje='" + mensaje + "'");
         Assert.Single(t.Rows);
         Assert.Equal("operaciones@demo.example", t.Rows[0]["nick_destino"].ToString());
@@ -138,7 +144,7 @@ public class ScheduleTests : IDisposable
         ClickHora(s, "10:00 am");
         Destinatario(s, "operaciones@demo.example");
         C<TextBox>(s, "textBox1").Text = "ya se envio la tarifa";
-        Programa.Llama(s, "button4_Click");
+        Boton(s, "button4");
         // la respuesta al destinatario marcado (en su base: domain_local vacio = la de la empresa) y la copia del primer
         // usuario no marcado en la base de la empresa
         var t = Sql("select * from gestion_seguimiento where key_info='" + clave + "'").Rows.Cast<DataRow>().ToArray();
@@ -153,8 +159,10 @@ public class ScheduleTests : IDisposable
     public void SinDestinatariosNoEnvia()
     {
         var s = Abre();
+        Programa.Llama(s, "Ib" + (Casilla(12) + 1) + "_Click");
+        ClickHora(s, "3:00 pm");
         C<TextBox>(s, "textBox1").Text = "sin destino";
-        Programa.Llama(s, "button4_Click");
+        Boton(s, "button4");
         Assert.Equal("Deberas de seleccionar a los destinatarios!", UltimoMensaje());
         Assert.Empty(Sql("select * from gestion where mensaje='sin destino'").Rows);
     }
@@ -162,16 +170,17 @@ public class ScheduleTests : IDisposable
     [Fact]
     public void AnexaUnaImagenPorFtp()
     {
+        string ticket = Ticket(27, Nuevo("Foto "));
         var s = Abre();
-        string ticket = Nuevo("K");
+        Programa.Llama(s, "Ib" + (Casilla(27) + 1) + "_Click");
+        ClickHora(s, "10:00 am");
         // la carpeta del sitio en el servidor FTP (en el servidor original ya existe; upweb crea la de la empresa y la del ticket)
         Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "evsarel.net", "wwwroot", "GESTION"));
         string jpg = Path.Combine(Programa.Datos, Nuevo("evidencia") + ".jpg");
         using (var b = new Bitmap(40, 30)) b.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
-        C<Label>(s, "ticket").Text = ticket;
         C<TextBox>(s, "descripcion").Text = "foto de la carga";
         Programa.EligeArchivo(jpg, 2); // el boton pide el archivo y arriba lo vuelve a pedir
-        Programa.Llama(s, "button2_Click");
+        Boton(s, "button2");
         string subido = Path.Combine(Programa.Datos, "ftp", "evsarel.net", "wwwroot", "GESTION", "DEMO", ticket, Path.GetFileName(jpg));
         Assert.True(File.Exists(subido));
         Assert.Equal(File.ReadAllBytes(jpg), File.ReadAllBytes(subido));
@@ -185,8 +194,10 @@ public class ScheduleTests : IDisposable
     public void ImagenSinDescripcionNoSeAnexa()
     {
         var s = Abre();
+        Programa.Llama(s, "Ib" + (Casilla(12) + 1) + "_Click");
+        ClickHora(s, "3:00 pm");
         C<TextBox>(s, "descripcion").Text = "";
-        Programa.Llama(s, "button2_Click");
+        Boton(s, "button2");
         Assert.Equal("Describe para que es el archivo a enviar!", UltimoMensaje());
     }
 
