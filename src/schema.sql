@@ -247,7 +247,7 @@ CREATE TABLE nom_puestos (consecutivo int IDENTITY(1,1), puesto varchar(30), usu
 CREATE TABLE nom_departamento (departamento varchar(30), usuario varchar(30));
 CREATE TABLE centrocostos (id int IDENTITY(1,1), centro varchar(50), cuenta varchar(30), usuario varchar(30));
 CREATE TABLE banco (id int IDENTITY(1,1), banco varchar(50), cuenta varchar(30), usuario varchar(30), direccion varchar(100), ciudad varchar(50), estado varchar(50), cp varchar(9), clabe varchar(20), moneda varchar(10), ctacontable varchar(30), desccontable varchar(100), saldofin decimal(18,2));
-CREATE TABLE catalogo (cuenta varchar(30), descripcion varchar(100), debe decimal(18,2), haber decimal(18,2), tipo varchar(10), nivel int, capturable varchar(2), grupo varchar(10), concatena varchar(60), nick varchar(30), clase varchar(10), balance varchar(10), perdidayganancia varchar(10), usuario varchar(30), escompras varchar(2), esventas varchar(2), esnomina varchar(2));
+CREATE TABLE catalogo (cuenta varchar(30), descripcion varchar(100), debe decimal(18,2), haber decimal(18,2), tipo varchar(10), nivel int, capturable varchar(2), grupo varchar(10), concatena varchar(60), nick varchar(30), clase varchar(10), balance varchar(10), perdidayganancia varchar(10), usuario varchar(30), escompras varchar(30), esventas varchar(30), esnomina varchar(30));
 CREATE TABLE poliza_item_temp (id int, nopoliza int, cuenta varchar(30), desccta varchar(100), debe decimal(18,2), haber decimal(18,2), usuario varchar(30), tipocta varchar(10), uuid varchar(40), referencia varchar(100));
 CREATE TABLE vacaciones_pay (id int IDENTITY(1,1), usuario varchar(30), fechaini datetime, fechafin datetime, no_empleado varchar(10), dias_vac varchar(10), dias_pagados varchar(10), resta varchar(10));
 CREATE TABLE estados (pais varchar(3), edo varchar(3), estado varchar(50));
@@ -484,6 +484,10 @@ ALTER TABLE unidades ADD inciso varchar(50);
 -- nofactura, nick, serie); contador_facturas es el nombre de milibreria.tablafactura antes de entrar a una empresa
 CREATE TABLE contador_facturas (nofactura int, nick varchar(50), serie varchar(15));
 INSERT INTO contador_facturas (nofactura, nick, serie) VALUES (0, 'admin', 'A');
+-- pedido: folios_factura (empresa.tablafactura) como la deja "Check Table" (maketables.parafacturas): con su columna serie y
+-- el renglon que inserta tras preguntar el numero inicial de las facturas (1: nofactura 0, nick 'inicial')
+ALTER TABLE folios_factura ADD serie varchar(15);
+INSERT INTO folios_factura (nofactura, nick) VALUES (0, 'inicial');
 -- Venta_Mostrador (issue 14): el punto de venta lee del cliente paisorigen (tickets y factura) y descp (descuento, button12);
 -- abre con el cliente "A VENTA DE MOSTRADOR" (el codigo lo pone en cbocliente y graba su numero en cada venta)
 INSERT INTO clientes_admin (nocli, tipo, nombre, direccion, colonia, ciudad, estado, cp, rfc, usuario, RegFiscal, email, diascred, credito, pais, paisorigen, descp)

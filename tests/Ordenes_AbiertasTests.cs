@@ -115,13 +115,13 @@ public class Ordenes_AbiertasTests : IDisposable
         int id = Siembra(shipment, Nuevo("T"));
         var o = Detalle(shipment);
         var antes = Archivos();
-        try { Menu(o, "notificacionInicioRutaToolStripMenuItem"); } catch (Win32Exception) { } // WhatsApp: Mono no abre la URL
+        Menu(o, "notificacionInicioRutaToolStripMenuItem");
         Assert.False(Sql("select solicitudsalida from planeacion_rutas where id=" + id).Rows[0][0] is DBNull);
         Assert.Equal("S", Sql("select modo from carga_descarga where noos='" + id + "'").Rows[0][0].ToString());
         var g = Sql("select * from gestion where key_info='PRG-" + id + "'");
         Assert.Equal(2, g.Rows.Count);
         Assert.Contains(Nuevos(antes), c => c.Contains("Orden Salida a Ruta Servicio No:" + id) && c.Contains("pedro@demo.example"));
-        try { Menu(o, "notificacionTerminoRutaToolStripMenuItem"); } catch (Win32Exception) { }
+        Menu(o, "notificacionTerminoRutaToolStripMenuItem");
         Assert.False(Sql("select terminoruta from planeacion_rutas where id=" + id).Rows[0][0] is DBNull);
         Assert.Equal("C", Sql("select modo from carga_descarga where noos='" + id + "'").Rows[0][0].ToString());
         Assert.Equal(4, Sql("select * from gestion where key_info='PRG-" + id + "'").Rows.Count);
@@ -149,7 +149,7 @@ public class Ordenes_AbiertasTests : IDisposable
         File.WriteAllBytes(dir + "\\logo2.jpg", PlaneacionTests.Jpg());
         string pdf = dir + "\\complemento" + id.ToString("000000") + ".pdf";
         if (File.Exists(pdf)) File.Delete(pdf);
-        try { Menu(o, opcion); } catch (Win32Exception) { } // Mono no abre el PDF con un visor
+        Menu(o, opcion);
         Assert.True(File.Exists(pdf));
         string texto = File.ReadAllText(pdf);
         Assert.StartsWith("%PDF", texto);
@@ -167,7 +167,7 @@ public class Ordenes_AbiertasTests : IDisposable
         Assert.Equal("Orden Servicio", C<DataGridView>(o, "dataot").Columns["id"].HeaderText);
         string xls = Path.Combine(Programa.Datos, Nuevo("os") + ".xls");
         Programa.EligeArchivo(xls);   // el cuadro de guardar el Excel
-        Programa.Llama(o, "button1_Click");
+        Programa.Campo<Button>(o, "button1").PerformClick();
         Assert.True(File.Exists(xls));
         Assert.True(new FileInfo(xls).Length > 0);
     }

@@ -84,6 +84,12 @@ public class PlaneacionTests : IDisposable
         return Programa.Abierto<Planeacion>();
     }
 
+    static void Boton(Form f, string boton)
+    {
+        Programa.Campo<Button>(f, boton).PerformClick();
+        Application.DoEvents();
+    }
+
     static void Menu(Planeacion p, string item)
     {
         C<ToolStripMenuItem>(p, item).PerformClick();
@@ -106,12 +112,6 @@ public class PlaneacionTests : IDisposable
     // los correos que llegaron al buzon despues de la lista dada
     static string[] Nuevos(string[] antes) => Archivos().Except(antes).Select(File.ReadAllText).ToArray();
 
-    // el aviso por WhatsApp abre una URL con Process.Start: bajo Mono no hay quien la abra y lanza Win32Exception
-    static void ConWhats(Action a)
-    {
-        try { a(); } catch (Win32Exception) { }
-    }
-
     [Fact]
     public void AltaDeServicioPlaneadoConAvisoAlGrupo()
     {
@@ -133,7 +133,7 @@ public class PlaneacionTests : IDisposable
         Programa.Llama(p, "cbosegS_Leave");
         Assert.Equal("08:30:00", C<Label>(p, "lhorasalida").Text);
         var antes = Archivos();
-        ConWhats(() => Menu(p, "grabarToolStripMenuItem"));
+        Menu(p, "grabarToolStripMenuItem");
         var fila = Sql("select * from planeacion_rutas where shipment='" + shipment + "'");
         Assert.Single(fila.Rows);
         Assert.Equal(r.Id, Convert.ToInt32(fila.Rows[0]["noruta"]));
@@ -234,7 +234,7 @@ public class PlaneacionTests : IDisposable
         C<TextBox>(p, "noos").Text = os.ToString();
         string pdf = dir + "\\" + string.Format("{0:000000}", r.Id) + ".pdf";
         if (File.Exists(pdf)) File.Delete(pdf);
-        try { Menu(p, "imprimirToolStripMenuItem"); } catch (Win32Exception) { } // Mono no abre el PDF con un visor
+        Menu(p, "imprimirToolStripMenuItem");
         Assert.True(File.Exists(pdf));
         string texto = File.ReadAllText(pdf);
         Assert.StartsWith("%PDF", texto);
@@ -276,11 +276,11 @@ public class PlaneacionTests : IDisposable
         Assert.Equal("SEGUROS DEMO", C<TextBox>(p, "aseguradora").Text);
         Assert.Equal("CTR002", C<TextBox>(p, "SubTipoRem").Text);
         // claves del SAT de la base central: unidad de peso, bienes transportados, clave de unidad
-        Programa.Llama(p, "button5_Click");
+        Boton(p, "button5");
         ClickRenglon(p, "gridunidadpeso", "gridunidadpeso_CellContentClick", Renglon(C<DataGridView>(p, "gridunidadpeso"), "clave", "KGM"));
-        Programa.Llama(p, "button6_Click");
+        Boton(p, "button6");
         ClickRenglon(p, "gridunidadpeso", "gridunidadpeso_CellContentClick", Renglon(C<DataGridView>(p, "gridunidadpeso"), "clave", "24121500"));
-        Programa.Llama(p, "button7_Click");
+        Boton(p, "button7");
         ClickRenglon(p, "gridunidadpeso", "gridunidadpeso_CellContentClick", Renglon(C<DataGridView>(p, "gridunidadpeso"), "clave", "H87"));
         Assert.Equal("KGM", C<TextBox>(p, "unidadpeso").Text);
         Assert.Equal("24121500", C<TextBox>(p, "bienestrans").Text);
@@ -289,7 +289,7 @@ public class PlaneacionTests : IDisposable
         C<TextBox>(p, "pesob").Text = "1250.5";
         C<TextBox>(p, "descripcioncp").Text = "CAJAS DE CARTON";
         C<DateTimePicker>(p, "dateTimePicker1").Value = new DateTime(2026, 12, 21);
-        Programa.Llama(p, "button8_Click");
+        Boton(p, "button8");
         Assert.Equal("Almacenado correcto...", UltimoMensaje());
         var cp = Sql("select * from cartaporte where shipment='" + shipment + "'");
         Assert.Single(cp.Rows);
@@ -326,7 +326,7 @@ public class PlaneacionTests : IDisposable
         string shipment = Nuevo("SH");
         Orden(r, shipment);
         var p = CartaPorte(r, shipment);
-        Programa.Llama(p, "button2_Click");
+        Boton(p, "button2");
         var items = Programa.Abierto<Items_CP>();
         for (int i = 1; i <= 2; i++)
         {
@@ -336,7 +336,7 @@ public class PlaneacionTests : IDisposable
             C<TextBox>(items, "unidad").Text = "PIEZA";
             C<TextBox>(items, "cantidad").Text = "10";
             C<TextBox>(items, "peso").Text = "25.5";
-            Programa.Llama(items, "button1_Click");
+            Boton(items, "button1");
         }
         var dt = Sql("select * from cartaporte_item where shipment='" + shipment + "' order by renglon");
         Assert.Equal(2, dt.Rows.Count);
@@ -346,7 +346,7 @@ public class PlaneacionTests : IDisposable
         Assert.Equal(25.5, Convert.ToDouble(dt.Rows[0]["Peso"]));
         var grid = C<DataGridView>(items, "griditems");
         grid.CurrentCell = grid.Rows[0].Cells[0];
-        Programa.Llama(items, "button2_Click");
+        Boton(items, "button2");
         dt = Sql("select * from cartaporte_item where shipment='" + shipment + "'");
         Assert.Single(dt.Rows);
         Assert.Equal("TORNILLOS 2", dt.Rows[0]["Descripcion"].ToString());
@@ -355,9 +355,12 @@ public class PlaneacionTests : IDisposable
     [Fact]
     public void MercanciasSinShipmentAvisa()
     {
-        var p = Abre();
+        var r = Siembra();
+        string shipment = Nuevo("SH");
+        Orden(r, shipment);
+        var p = CartaPorte(r, shipment);
         C<TextBox>(p, "shipmentCP").Text = "";
-        Programa.Llama(p, "button2_Click");
+        Boton(p, "button2");
         Assert.Equal("Escribe el shipment de la carta porte", UltimoMensaje());
         Assert.Empty(Application.OpenForms.OfType<Items_CP>());
     }
@@ -371,7 +374,7 @@ public class PlaneacionTests : IDisposable
         C<TextBox>(p, "noprog").Text = id.ToString();
         C<TextBox>(p, "noos").Text = id.ToString();
         var antes = Archivos();
-        ConWhats(() => Menu(p, "emailToolStripMenuItem"));
+        Menu(p, "emailToolStripMenuItem");
         var g = Sql("select * from gestion where key_info='PRG-" + id + "'");
         Assert.Equal(2, g.Rows.Count);
         Assert.Contains(g.Rows.Cast<DataRow>(), x => x["nick_destino"].ToString() == "operaciones@demo.example" && x["telefono"].ToString() == "8110000001");
