@@ -264,13 +264,6 @@ public class BudgetsTests
     // la carpeta como la arma el programa (Application.StartupPath + "\\COMPRAS\\" + Usuario): en Linux, nombres de archivo con barras invertidas
     static string Carpeta() => Application.StartupPath + "\\COMPRAS\\" + milibreria.Usuario;
 
-    // corre un reporte: el PDF se escribe y luego el programa lo abre con el visor del sistema
-    static void Reporte(Budgets b, string item)
-    {
-        C<ToolStripMenuItem>(b, item).PerformClick();
-        Application.DoEvents();
-    }
-
     [Fact]
     public void LosPdfDeLaRequisicionYDeExistencias()
     {
@@ -283,11 +276,11 @@ public class BudgetsTests
         using (var bmp = new System.Drawing.Bitmap(120, 40))
             bmp.Save(Carpeta() + "\\logo.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
         string pdf = Carpeta() + "\\P" + Convert.ToInt32(noreq).ToString("000000") + ".pdf";
-        Reporte(b, "requisicionToolStripMenuItem");
+        Menu(b, "requisicionToolStripMenuItem");
         Assert.True(File.Exists(pdf));
         Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
         File.Delete(pdf);
-        Reporte(b, "existenciaAlmacenToolStripMenuItem");
+        Menu(b, "existenciaAlmacenToolStripMenuItem");
         Assert.True(File.Exists(pdf));
         Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
         Assert.DoesNotContain("cuidado nohay datos orden de compra..", Mensajes());

@@ -187,7 +187,7 @@ public class CtrlftpTests
         Assert.Equal(2, g.Rows.Count);                    // el renglon y el de captura
         Assert.Equal("FERRETERIA ADA 7201", g.Rows[0].Cells["proveedor_cliente"].Value);
         Assert.Equal("1", C<Label>(a, "cuantos").Text);
-        // columna PDF: QR junto al xml y un PDF con los datos del xml (el visor del anfitrion no se abre en Mono)
+        // columna PDF: QR junto al xml y un PDF con los datos del xml, que se abre con el visor del equipo
         string pdf = xml.Replace(".xml", ".pdf");
         File.Delete(pdf);
         Celda(a, "PDF", 0);
@@ -393,19 +393,12 @@ public class CtrlftpTests
         a.Close();
     }
 
-    // Egresos o Ingresos > Excel: escribe c:\evsarel\ada.xls y luego lo abre con el Excel del anfitrion, que aqui no hay
+    // Egresos o Ingresos > Excel: escribe c:\evsarel\ada.xls y luego lo abre con la aplicacion del equipo
     static void Excel(ctrlftp a, string item)
     {
         File.Delete("c:\\evsarel\\ada.xls");
-        Exception visor = null;
-        System.Threading.ThreadExceptionEventHandler anota = (s, e) => visor = e.Exception;
-        Application.ThreadException += anota;
-        try
-        {
-            Clic(a, item);
-            Espera(a, () => visor != null || !C<Panel>(a, "panel4").Visible);   // el libro queda escrito al ocultarse el aviso
-        }
-        finally { Application.ThreadException -= anota; }
+        Clic(a, item);
+        Espera(a, () => !C<Panel>(a, "panel4").Visible);   // el libro queda escrito al ocultarse el aviso
     }
 
     static System.Drawing.Color Color(DataGridView g, string uuid) =>

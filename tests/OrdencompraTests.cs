@@ -125,12 +125,6 @@ public class OrdencompraTests
         Boton(o, "button7");
     }
 
-    // una opcion que termina abriendo el archivo hecho con Process.Start (xdg-open aqui): las pruebas revisan el archivo
-    static void MenuQueAbre(ordencompra o, string item)
-    {
-        Menu(o, item);
-    }
-
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }
 
     static DataTable Sql(string sql) => Programa.Sql(sql);
@@ -408,7 +402,7 @@ public class OrdencompraTests
         File.Delete(pdf);   // el de una corrida anterior (la carpeta queda junto al ejecutable)
         var o = Abre();
         Selecciona(o, no);
-        MenuQueAbre(o, "formato2ToolStripMenuItem");
+        Menu(o, "formato2ToolStripMenuItem");
         string texto = TextoPdf(pdf);
         Assert.Contains("ORDEN COMPRA " + no, texto);
         Assert.Contains("EMPRESA DEMO SA DE CV", texto);
@@ -420,7 +414,7 @@ public class OrdencompraTests
         o.Close();
         o = Abre();
         Selecciona(o, no);
-        MenuQueAbre(o, "formato1ToolStripMenuItem");
+        Menu(o, "formato1ToolStripMenuItem");
         texto = TextoPdf(pdf);
         Assert.Contains("Fecha Alta: 01-12-2026", texto);
         Assert.Contains("TORNILLO HEXAGONAL 1/2", texto);
@@ -440,7 +434,7 @@ public class OrdencompraTests
         string correo = Path.Combine(Programa.Datos, "correo");
         int antes = Directory.Exists(correo) ? Directory.GetFiles(correo).Length : 0;
         Selecciona(o, no);
-        MenuQueAbre(o, "formato2ToolStripMenuItem");
+        Menu(o, "formato2ToolStripMenuItem");
         C<TextBox>(o, "toemail2").Text = "ventas@aceros.example";
         Menu(o, "enviarEmailToolStripMenuItem");
         Assert.Equal("Mensaje enviado satisfactoriamente", UltimoMensaje());
@@ -479,7 +473,7 @@ public class OrdencompraTests
         var o = Abre();
         var combo = C<ComboBox>(o, "cc");
         combo.SelectedIndex = combo.FindStringExact("PLANTA " + no);
-        MenuQueAbre(o, "consumosCentroCostosToolStripMenuItem");
+        Menu(o, "consumosCentroCostosToolStripMenuItem");
         string cc = File.ReadAllText(Carpeta() + "/porcentrocostos.csv");
         Assert.StartsWith("Reporte por Centro de Costos", cc);
         Assert.Contains(art + ",TORNILLO HEXAGONAL 1/2,01/12/2026,", cc);
@@ -487,7 +481,7 @@ public class OrdencompraTests
         Menu(o, "oCPorProductoToolStripMenuItem");
         C<DateTimePicker>(o, "fecini").Value = new DateTime(2026, 11, 30);
         C<DateTimePicker>(o, "fecfin").Value = new DateTime(2026, 12, 2);
-        MenuQueAbre(o, "toolStripMenuItem7");
+        Menu(o, "toolStripMenuItem7");
         string prod = File.ReadAllText(Carpeta() + "/poproveedor.csv");
         Assert.StartsWith("Reporte OC por Productor", prod);
         Assert.Contains("," + art + ",TORNILLO HEXAGONAL 1/2,12.500000,10.00,0.16," + no + ",", prod);

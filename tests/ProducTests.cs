@@ -85,13 +85,6 @@ public class ProducTests : IDisposable
             return x.Worksheets.SelectMany(h => h.RowsUsed()).Select(r => r.CellsUsed().Select(c => c.GetString()).ToArray()).ToArray();
     }
 
-    // un manejador que al final abre un documento con su aplicacion (Process.Start, xdg-open aqui); se revisa el archivo
-    static void SinVisor(Action a)
-    {
-        a();
-        Application.DoEvents();
-    }
-
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }
 
     // un articulo con su existencia en los almacenes dados, escrito en la base
@@ -235,7 +228,8 @@ public class ProducTests : IDisposable
         Captura(p, codigo, "4");
         Elige(C<ComboBox>(p, "almacenentrada"), "SUC1");
         // Grabar Transferencia: sale de CENTRAL, entra a SUC1 y se imprime el comprobante (print)
-        SinVisor(() => C<Button>(p, "button3").PerformClick());
+        C<Button>(p, "button3").PerformClick();
+        Application.DoEvents();
         Assert.Equal(6.0, Existencia(id, "CENTRAL"));
         Assert.Equal(14.0, Existencia(id, "SUC1"));
         var m = Programa.Sql("select movi,almacen,cantidad from movimiento_articul where idarticul=" + id + " order by consecutivo");
@@ -394,7 +388,7 @@ public class ProducTests : IDisposable
         Almacen(p, almacen);
         string pdf = Application.StartupPath + @"\ARTICULOS\\" + "Kardex009999.pdf";
         if (File.Exists(pdf)) File.Delete(pdf);
-        SinVisor(() => Menu(p, "pDFToolStripMenuItem1"));
+        Menu(p, "pDFToolStripMenuItem1");
         Assert.True(File.Exists(pdf));
         Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
     }
@@ -408,10 +402,10 @@ public class ProducTests : IDisposable
         Kardex(codigo, almacen);
         Almacen(p, almacen);
         string pdf = Application.StartupPath + @"\ARTICULOS\\" + "Kardex009999.pdf";
-        SinVisor(() => Menu(p, "pDFToolStripMenuItem1"));
+        Menu(p, "pDFToolStripMenuItem1");
         lock (Programa.Mensajes) Programa.Mensajes.Clear();
         Programa.Respuestas.Enqueue(codigo);
-        SinVisor(() => Menu(p, "pdfToolStripMenuItem"));
+        Menu(p, "pdfToolStripMenuItem");
         lock (Programa.Mensajes) Assert.Empty(Programa.Mensajes);
         Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
     }
@@ -423,7 +417,7 @@ public class ProducTests : IDisposable
         string almacen = Nuevo("KCSV"), codigo = Nuevo("KCS");
         Kardex(codigo, almacen);
         Almacen(p, almacen);
-        SinVisor(() => Menu(p, "cSVToolStripMenuItem"));
+        Menu(p, "cSVToolStripMenuItem");
         string csv = File.ReadAllText(@"c:\galbelix\kardexuni.csv");
         Assert.Contains(codigo, csv);
     }
@@ -451,7 +445,7 @@ public class ProducTests : IDisposable
         Almacen(p, almacen);
         string pdf = Application.StartupPath + @"\ARTICULOS\\" + "Kardex001000.pdf";
         if (File.Exists(pdf)) File.Delete(pdf);
-        SinVisor(() => Menu(p, "pDFToolStripMenuItem3"));
+        Menu(p, "pDFToolStripMenuItem3");
         Assert.True(File.Exists(pdf));
     }
 
@@ -512,7 +506,7 @@ public class ProducTests : IDisposable
         }
         Programa.Respuestas.Enqueue("CHANGE_ME");
         Programa.EligeArchivo(archivo);
-        SinVisor(() => Menu(p, "formatoGralToolStripMenuItem"));
+        Menu(p, "formatoGralToolStripMenuItem");
         var a = Programa.Sql("select id,descripcion from articul where codigo='" + codigo + "'");
         Assert.Equal("TORNILLO " + codigo, a.Rows[0]["descripcion"].ToString());
         Assert.Equal(8.0, Convert.ToDouble(Programa.Sql("select existencia from articul_almacen where idarticul=" + a.Rows[0]["id"]).Rows[0][0]));
@@ -581,7 +575,7 @@ public class ProducTests : IDisposable
         string codigo = Nuevo("CAT");
         Siembra(codigo, "ACME", 1);
         Menu(p, "modificarServiciosToolStripMenuItem");
-        SinVisor(() => Menu(p, "catalogoGeneralXMLToolStripMenuItem"));
+        Menu(p, "catalogoGeneralXMLToolStripMenuItem");
         var renglon = File.ReadAllLines(@"c:\galbelix\product.csv").First(x => x.Contains("," + codigo + ","));
         Assert.StartsWith(Programa.Sql("select id from articul where codigo='" + codigo + "'").Rows[0][0] + "," + codigo + ",ARTICULO " + codigo, renglon);
     }
@@ -699,7 +693,8 @@ public class ProducTests : IDisposable
         Captura(p, codigo, "4");
         // el almacen de entrada aun no esta en la lista: el usuario lo escribe
         C<ComboBox>(p, "almacenentrada").Text = nuevo;
-        SinVisor(() => C<Button>(p, "button3").PerformClick());
+        C<Button>(p, "button3").PerformClick();
+        Application.DoEvents();
         var a = Programa.Sql("select codigo,descripcion,existencia from articul_almacen where idarticul=" + id + " and almacen='" + nuevo + "'").Rows[0];
         Assert.Equal(codigo + " ARTICULO " + codigo + " 4", a["codigo"] + " " + a["descripcion"] + " " + a["existencia"]);
         // Kardex > un codigo en Excel, en el almacen nuevo
@@ -774,7 +769,7 @@ public class ProducTests : IDisposable
         var cb = Etiquetas(out codigo);
         string pdf = Application.StartupPath + @"\codigo.pdf";
         if (File.Exists(pdf)) File.Delete(pdf);
-        SinVisor(() => Menu(cb, "individualALoSeleccionadoToolStripMenuItem"));
+        Menu(cb, "individualALoSeleccionadoToolStripMenuItem");
         Assert.True(File.Exists(pdf));
         Assert.True(File.Exists(Application.StartupPath + @"\" + codigo + ".jpg"));
         // la etiqueta es la tira en que se dibujó el QR del código (no un cuadro del tamaño de la imagen de relleno)
@@ -788,7 +783,7 @@ public class ProducTests : IDisposable
         var cb = Etiquetas(out codigo);
         string pdf = Application.StartupPath + @"\codigo.pdf";
         if (File.Exists(pdf)) File.Delete(pdf);
-        SinVisor(() => Menu(cb, "uPSCodeBarToolStripMenuItem"));
+        Menu(cb, "uPSCodeBarToolStripMenuItem");
         Assert.True(File.Exists(pdf));
         Assert.True(File.Exists(@"c:\images\" + codigo + ".gif"));
     }

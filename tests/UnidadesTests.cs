@@ -99,9 +99,6 @@ public class UnidadesTests : IDisposable
         Application.DoEvents();
     }
 
-    // la celda que descarga un documento: al final el programa lo abre con Process.Start
-    static void Descarga(unidades u, string grid, string columna) => Celda(u, grid, columna);
-
     static string Carpeta(string vin, string tipo) => @"c:\EvsaRel\" + vin + @"\" + tipo;
 
     // da de alta una unidad con la forma (menu Nueva Relacion, Grabar), VIN = "VIN" + placas; devuelve el combo de configuracion
@@ -329,7 +326,7 @@ public class UnidadesTests : IDisposable
         Assert.Equal(1, Programa.Sql("select * from archivos where vinnumber='" + vin + "' and tipo_doc='unidad' and name_file='" + nombre + "'").Rows.Count);
         Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(Programa.Datos, "ftp", "evsarel.example", "wwwroot", "nortex", vin, "unidad", nombre)));
         Assert.Equal(1, C<DataGridView>(u, "gridunidades").Rows.Count);
-        Descarga(u, "gridunidades", "descarga_unidad");
+        Celda(u, "gridunidades", "descarga_unidad");
         string bajado = Carpeta(vin, "unidad") + "/" + nombre;
         Assert.Equal(bytes, File.ReadAllBytes(bajado));
         Programa.Respuestas.Enqueue("OK");
@@ -357,7 +354,7 @@ public class UnidadesTests : IDisposable
             Programa.EligeArchivo(origen);
             Boton(u, caso[0]);
             Assert.Equal(1, C<DataGridView>(u, caso[1]).Rows.Count);
-            Descarga(u, caso[1], caso[2]);
+            Celda(u, caso[1], caso[2]);
             Assert.Equal(bytes, File.ReadAllBytes(Carpeta(vin, caso[3]) + "/" + nombre));
         }
         u.Close();
@@ -377,7 +374,7 @@ public class UnidadesTests : IDisposable
         Programa.EligeArchivo(origen);
         Boton(u, "button3");
         Assert.Equal(1, C<DataGridView>(u, "gridsct").Rows.Count);
-        Descarga(u, "gridsct", "descargaSCT");
+        Celda(u, "gridsct", "descargaSCT");
         Assert.Equal(bytes, File.ReadAllBytes(Carpeta(vin, "sct") + @"\" + nombre));
         u.Close();
     }
@@ -410,7 +407,7 @@ public class UnidadesTests : IDisposable
         Programa.Sql("update unidades set activo='Siniestro' where placas='" + placas + "'");
         var u = Abre();
         Programa.Respuestas.Enqueue("S");
-        C<ToolStripMenuItem>(u, "modoToolStripMenuItem").PerformClick();
+        Menu(u, "modoToolStripMenuItem");
         string pdf = @"c:\EvsaRel\" + milibreria.Usuario + @"\modo_unidades.pdf";
         var contenido = File.ReadAllBytes(pdf);
         Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(contenido, 0, 4));
@@ -448,20 +445,14 @@ public class UnidadesTests : IDisposable
         var u = Abre();
         string xls = @"c:\EvsaRel\unidades.xls";
         if (File.Exists(xls)) File.Delete(xls);
-        System.Threading.ThreadExceptionEventHandler ignora = (s, e) => { };
-        Application.ThreadException += ignora;
-        try
+        Boton(u, "button12");
+        // el libro se escribe en otra tarea; al terminar, cierras() regresa el icono ocupado a 37 x 33 y abre el archivo
+        var hasta = DateTime.Now.AddSeconds(60);
+        while (DateTime.Now < hasta && (C<PictureBox>(u, "ocupado").Width != 37 || !File.Exists(xls)))
         {
-            Boton(u, "button12");
-            // el libro se escribe en otra tarea; al terminar, cierras() regresa el icono ocupado a 37 x 33 y abre el archivo
-            var hasta = DateTime.Now.AddSeconds(60);
-            while (DateTime.Now < hasta && (C<PictureBox>(u, "ocupado").Width != 37 || !File.Exists(xls)))
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(50);
         }
-        finally { Application.ThreadException -= ignora; }
         using (var flujo = File.OpenRead(xls))
         using (var libro = new ClosedXML.Excel.XLWorkbook(flujo))
         {

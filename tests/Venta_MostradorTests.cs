@@ -79,12 +79,6 @@ public class Venta_MostradorTests : IDisposable
         combo.SelectedIndex = i;
     }
 
-    // el programa abre cada PDF con el visor del equipo (Process.Start, xdg-open aqui); la prueba revisa el archivo
-    static void Abriendo(Action accion)
-    {
-        accion();
-    }
-
     // cuenta de CAJA del catalogo contable: el timbrado la revisa con la contabilidad encendida (empresa.ctaisr)
     static void CuentaDeCaja()
     {
@@ -223,7 +217,7 @@ public class Venta_MostradorTests : IDisposable
         CuentaDeCaja();
         C<TextBox>(v, "toemail").Text = "cliente@demo.example";
         Programa.Respuestas.Enqueue(DialogResult.Yes);
-        Abriendo(() => Menu(v, "timbrarToolStripMenuItem"));
+        Menu(v, "timbrarToolStripMenuItem");
         var p = Programa.Sql("select uuid,timbrado,metodopago,formapago from pedidos where nofactura=" + factura).Rows[0];
         Assert.True(p["uuid"].ToString().Length == 36, string.Join("|", Programa.Mensajes));
         Assert.Equal("S", p["timbrado"].ToString());
@@ -240,7 +234,7 @@ public class Venta_MostradorTests : IDisposable
             .Any(m => m.Contains("cliente@demo.example") && m.Contains("Factura electronica " + factura) && m.Contains(nombre + ".xml")), string.Join("|", Programa.Mensajes));
         // Reportes > Factura: el PDF otra vez desde el XML timbrado
         File.Delete(Archivo(nombre + ".pdf"));
-        Abriendo(() => Menu(v, "facturaToolStripMenuItem1"));
+        Menu(v, "facturaToolStripMenuItem1");
         Assert.True(File.Exists(Archivo(nombre + ".pdf")), string.Join("|", Programa.Mensajes));
         // Recuperar XML: el CFDI timbrado otra vez del PAC
         File.Delete(Archivo(nombre + ".xml"));
@@ -264,7 +258,7 @@ public class Venta_MostradorTests : IDisposable
         string pdf = Archivo("A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf");
         File.Delete(pdf);
         Programa.Respuestas.Enqueue(DialogResult.Yes);
-        Abriendo(() => Menu(v, "timbrarToolStripMenuItem"));
+        Menu(v, "timbrarToolStripMenuItem");
         Assert.True(File.Exists(pdf), string.Join("|", Programa.Mensajes));
     }
 
@@ -290,7 +284,7 @@ public class Venta_MostradorTests : IDisposable
         string factura = VentaGrabada(v, out codigo);
         CuentaDeCaja();
         Programa.Respuestas.Enqueue(DialogResult.Yes);
-        Abriendo(() => Menu(v, "timbrarToolStripMenuItem"));
+        Menu(v, "timbrarToolStripMenuItem");
         string acuse = Archivo("AAcuseCancelacion" + string.Format("{0:000000}", Convert.ToInt32(factura)));
         File.Delete(acuse + ".txt");
         File.Delete(acuse + ".XML");
@@ -314,13 +308,13 @@ public class Venta_MostradorTests : IDisposable
         string factura = VentaGrabada(v, out _);
         string pdf = Archivo("A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf");
         File.Delete(pdf);
-        Abriendo(() => Menu(v, "remisionToolStripMenuItem2"));
+        Menu(v, "remisionToolStripMenuItem2");
         Assert.True(File.Exists(pdf), string.Join("|", Programa.Mensajes));
         File.Delete(Archivo("vtadia.pdf"));
-        Abriendo(() => Menu(v, "sucursalToolStripMenuItem1"));
+        Menu(v, "sucursalToolStripMenuItem1");
         Assert.True(File.Exists(Archivo("vtadia.pdf")));
         File.Delete(Archivo("relacion.pdf"));
-        Abriendo(() => Menu(v, "generalToolStripMenuItem"));
+        Menu(v, "generalToolStripMenuItem");
         Assert.True(File.Exists(Archivo("relacion.pdf")));
         // ventas por fecha (del dia) y por cliente, en sus rejillas
         Pestana(v, "tabPage2");
@@ -343,7 +337,7 @@ public class Venta_MostradorTests : IDisposable
         string pdf = Archivo("A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf");
         File.Delete(pdf);
         Programa.Respuestas.Enqueue("Precios por 15 dias");
-        Abriendo(() => Menu(v, "cotizacionToolStripMenuItem1"));
+        Menu(v, "cotizacionToolStripMenuItem1");
         Assert.True(File.Exists(pdf), string.Join("|", Programa.Mensajes));
     }
 
@@ -566,7 +560,7 @@ public class Venta_MostradorTests : IDisposable
         string factura = VentaGrabada(v, out _);
         CuentaDeCaja();
         Programa.Respuestas.Enqueue(DialogResult.Yes);
-        Abriendo(() => Menu(v, "timbrarToolStripMenuItem"));
+        Menu(v, "timbrarToolStripMenuItem");
         Menu(v, "cancelarFacturaToolStripMenuItem1");
         Assert.Contains("no se puede cancelar una factura timbrada", UltimoMensaje());
         Assert.Equal("F", Programa.Sql("select tipo from pedidos where nofactura=" + factura).Rows[0][0].ToString());
