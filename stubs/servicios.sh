@@ -7,10 +7,12 @@ grep -v '^#' "$RAIZ/stubs/hosts" | while read -r ip nombres; do
   for n in $nombres; do grep -qE "[[:space:]]$n([[:space:]]|\$)" /etc/hosts || echo "$ip $n" >> /etc/hosts; done
 done
 export LANG=es_MX.UTF-8; unset LC_ALL  # cultura es-MX del programa (Mono la toma de LANG)
+# Xvfb toma una pantalla libre y dice cuál (un /tmp/.X99-lock viejo con un número de proceso vivo dejaría :99 sin servidor)
 if [ -z "${DISPLAY:-}" ]; then
-  Xvfb :99 -screen 0 1600x1000x24 >/dev/null 2>&1 &
-  export DISPLAY=:99
-  sleep 1
+  pantalla=$(mktemp)
+  Xvfb -displayfd 3 -screen 0 1600x1000x24 3>"$pantalla" >/dev/null 2>&1 &
+  for _ in $(seq 1 100); do [ -s "$pantalla" ] && break; sleep 0.1; done
+  export DISPLAY=:$(cat "$pantalla")
 fi
 # impresora de esta maquina (cheques de Compras3 por PrintDocument): CUPS con la impresora PDF de cups-pdf (~/PDF)
 if command -v cupsd >/dev/null; then
