@@ -514,12 +514,13 @@ CREATE TABLE poliza_item (nopoliza int, cuenta varchar(30), debe decimal(18,2), 
 CREATE TABLE bancos_rfc (rfc varchar(15), nombre varchar(100));
 ALTER TABLE banco ADD rfcbanco varchar(15);
 -- cobranza: cuentas de la empresa sembrada DEMO que piden las polizas de cobranza y que solo formas fuera de esta parte capturan:
--- el catalogo (una cuenta por cada esventas que pide: pago cancelado, aplicacion de anticipo, nota de credito), los conceptos
+-- el catalogo (una cuenta por cada esventas que pide: pago cancelado, aplicacion de anticipo, nota de credito; CAJA, TARJETA y
+-- VENTAS las piden la poliza de ventas de polizas y el timbrado del punto de venta), los conceptos
 -- VENTAS de la poliza de ventas desde los XML (cobranza.3.cs traeme_cta_venta_catalogo) y los de Cobranza del pago (metecobranza;
 -- CLIENTES es la cuenta base de las subcuentas de cada cliente, 4-4-3), un banco destino; anticipos.cuenta es la cuenta de banco del
 -- anticipo que lee la pestaña Anticipos (gridanticipos). CAJA, BANCOS y el banco son los mismos que siembra Compras3
-INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1101-0001-000', 'CAJA', 'Deudora', 3, 'S', 'DEMO', '', '');
-INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1103-0001-000', 'TARJETAS DE CREDITO', 'Deudora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1101-0001-000', 'CAJA', 'Deudora', 3, 'S', 'DEMO', '', 'CAJA');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1103-0001-000', 'TARJETAS DE CREDITO', 'Deudora', 'S', 'TARJETA', 'DEMO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1105-0000-000', 'CLIENTES', 'Deudora', 'S', 'CLIENTES', 'DEMO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('1107-0001-000', 'CLIENTES POR CUENTA DE TERCEROS', 'Deudora', 'S', '', 'DEMO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1120-0001-000', 'BANCOS', 'Deudora', 3, 'S', 'DEMO', '', 'BANCO');
@@ -528,7 +529,7 @@ INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) 
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('2060-0001-000', 'ANTICIPO DE CLIENTES', 'Acreedora', 'S', 'ANTICIPO', 'DEMO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('2080-0001-000', 'IVA TRASLADADO NO COBRADO', 'Acreedora', 'S', 'IVA TRASLADADO', 'DEMO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('2080-0002-000', 'IVA POR PAGAR', 'Acreedora', 'S', 'IVA POR PAGAR', 'DEMO');
-INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('4100-0001-000', 'VENTAS', 'Acreedora', 'S', '', 'DEMO');
+INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('4100-0001-000', 'VENTAS', 'Acreedora', 'S', 'VENTAS', 'DEMO');
 INSERT INTO catalogo (cuenta, descripcion, tipo, capturable, esventas, usuario) VALUES ('4103-0001-000', 'DEVOLUCIONES SOBRE VENTAS', 'Deudora', 'S', 'NOTA CREDITO', 'DEMO');
 INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CLIENTES POR CUENTA DE TERCEROS', '1107-0001-000', 'Deudora', 'VENTAS', 'CXCTA3ROS', 'DEMO');
 INSERT INTO nom_conceptos (concepto, cuenta, origen, tipo, clave, usuario) VALUES ('CAJA', '1101-0001-000', 'Deudora', 'VENTAS', 'CAJA', 'DEMO');

@@ -18,12 +18,13 @@ public class PolizasTests
         {
             // poliza_Contador_DEMO la crea "Verificar Tablas" (contraseña, S/N de nomina y los numeros iniciales de los contadores)
             MaketablesTests.Verifica("checking", "N", "1", "1", "1", "1", "1").Close();
-            // catalogo de cuentas de la empresa y una cuenta de banco (lo que la empresa captura antes de hacer polizas)
+            // cuentas de la empresa para las polizas capturadas y una cuenta de banco (lo que la empresa captura antes de hacer
+            // polizas); las que pide la poliza de ventas (esventas CAJA, IVA POR PAGAR, VENTAS) vienen sembradas (schema.sql)
             foreach (var c in new[] {
-                "'101-0001-000','CAJA','Deudora','CAJA'", "'102-0001-000','BANCOS','Deudora',''", "'105-0001-000','CLIENTES','Deudora','CLIENTES'",
-                "'208-0001-000','IVA POR PAGAR','Acreedora','IVA POR PAGAR'", "'301-0001-000','RESULTADO DEL EJERCICIO','Acreedora',''",
-                "'401-0001-000','VENTAS','Acreedora','VENTAS'", "'501-0001-000','GASTOS GENERALES','Deudora',''" })
-                Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,esventas,capturable,usuario) values (" + c + ",'S','DEMO')");
+                "'101-0001-000','CAJA','Deudora'", "'102-0001-000','BANCOS','Deudora'", "'105-0001-000','CLIENTES','Deudora'",
+                "'208-0001-000','IVA POR PAGAR','Acreedora'", "'301-0001-000','RESULTADO DEL EJERCICIO','Acreedora'",
+                "'401-0001-000','VENTAS','Acreedora'", "'501-0001-000','GASTOS GENERALES','Deudora'" })
+                Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario) values (" + c + ",'S','DEMO')");
             Programa.Sql("insert into banco(banco,cuenta,usuario) values ('BANAMEX','0123456789','DEMO')");
             Directory.CreateDirectory(@"c:\galbelix\DEMO");
             sembrado = true;
@@ -279,9 +280,9 @@ public class PolizasTests
         Clic(p, "toolStripMenuItem3");
         var l = Programa.Sql("select cuenta,debe,haber from poliza_item_vtas where usuario='DEMO' and venta=9101 order by id");
         Assert.Equal(3, l.Rows.Count);
-        Assert.Equal(("101-0001-000", 116.0, 0.0), (l.Rows[0][0].ToString(), Convert.ToDouble(l.Rows[0][1]), Convert.ToDouble(l.Rows[0][2])));
+        Assert.Equal(("1101-0001-000", 116.0, 0.0), (l.Rows[0][0].ToString(), Convert.ToDouble(l.Rows[0][1]), Convert.ToDouble(l.Rows[0][2])));
         Assert.Equal(("2080-0002-000", 0.0, 16.0), (l.Rows[1][0].ToString(), Convert.ToDouble(l.Rows[1][1]), Convert.ToDouble(l.Rows[1][2])));
-        Assert.Equal(("401-0001-000", 0.0, 100.0), (l.Rows[2][0].ToString(), Convert.ToDouble(l.Rows[2][1]), Convert.ToDouble(l.Rows[2][2])));
+        Assert.Equal(("4100-0001-000", 0.0, 100.0), (l.Rows[2][0].ToString(), Convert.ToDouble(l.Rows[2][1]), Convert.ToDouble(l.Rows[2][2])));
         Assert.Equal("116.00", C<Label>(p, "qdebe").Text);
         Assert.Equal("116.00", C<Label>(p, "qhaber").Text);
         p.Close();

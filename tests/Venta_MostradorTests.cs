@@ -79,13 +79,6 @@ public class Venta_MostradorTests : IDisposable
         combo.SelectedIndex = i;
     }
 
-    // cuenta de CAJA del catalogo contable: el timbrado la revisa con la contabilidad encendida (empresa.ctaisr)
-    static void CuentaDeCaja()
-    {
-        if (Programa.Sql("select * from catalogo where esventas='CAJA' and usuario='DEMO'").Rows.Count == 0)
-            Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,nivel,capturable,esventas,usuario) values ('1101-0001-000','CAJA','Deudora',3,'Si','CAJA','DEMO')");
-    }
-
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }
 
     // un articulo dado de alta en el almacen del usuario, con su entrada inicial en el kardex
@@ -214,7 +207,6 @@ public class Venta_MostradorTests : IDisposable
         Programa.Sql("update empresa set timbres=5 where dirdata='DEMO'");
         var v = Abre();
         string factura = VentaGrabada(v, out _);
-        CuentaDeCaja();
         C<TextBox>(v, "toemail").Text = "cliente@demo.example";
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Menu(v, "timbrarToolStripMenuItem");
@@ -254,7 +246,6 @@ public class Venta_MostradorTests : IDisposable
         // empresa de transporte: opcion de la sesion que ninguna tabla guarda
         milibreria.ftransporte = true;
         string factura = VentaGrabada(v, out _);
-        CuentaDeCaja();
         string pdf = Archivo("A" + string.Format("{0:000000}", Convert.ToInt32(factura)) + ".pdf");
         File.Delete(pdf);
         Programa.Respuestas.Enqueue(DialogResult.Yes);
@@ -282,7 +273,6 @@ public class Venta_MostradorTests : IDisposable
         var v = Abre();
         string codigo;
         string factura = VentaGrabada(v, out codigo);
-        CuentaDeCaja();
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Menu(v, "timbrarToolStripMenuItem");
         string acuse = Archivo("AAcuseCancelacion" + string.Format("{0:000000}", Convert.ToInt32(factura)));
@@ -558,7 +548,6 @@ public class Venta_MostradorTests : IDisposable
         Programa.Sql("update empresa set timbres=5 where dirdata='DEMO'");
         var v = Abre();
         string factura = VentaGrabada(v, out _);
-        CuentaDeCaja();
         Programa.Respuestas.Enqueue(DialogResult.Yes);
         Menu(v, "timbrarToolStripMenuItem");
         Menu(v, "cancelarFacturaToolStripMenuItem1");
