@@ -49,18 +49,7 @@ public class CobranzaTests
     static T C<T>(cobranza c, string nombre) => Programa.Campo<T>(c, nombre);
 
     static void Menu(cobranza c, string item) { C<ToolStripMenuItem>(c, item).PerformClick(); Application.DoEvents(); }
-    // el usuario abre la pestaña del botón (un botón que no se ve no responde) y lo oprime
-    static void Boton(cobranza c, string boton)
-    {
-        var b = C<Button>(c, boton);
-        for (Control p = b.Parent; p != null; p = p.Parent)
-            if (p is TabPage) C<TabControl>(c, "tabControl1").SelectedTab = (TabPage)p;
-        Application.DoEvents();
-        b.PerformClick();
-        Application.DoEvents();
-    }
-    // los textos que dibuja la primera página de un PDF
-    static string TextoPdf(string pdf) => System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
+    static void Boton(cobranza c, string boton) => Programa.Oprime(C<Button>(c, boton));
 
     static string[] Mensajes() { lock (Programa.Mensajes) return Programa.Mensajes.ToArray(); }
 
@@ -336,7 +325,7 @@ public class CobranzaTests
         string st = Directorio(c) + "Statement_CSI010101AB1.pdf";
         Assert.StartsWith("%PDF", File.ReadAllText(st).Substring(0, 4));
         // las facturas abiertas del cliente, cada una con su saldo, y el total
-        string texto = TextoPdf(st);
+        string texto = Programa.TextoPdf(st);
         Assert.Contains("(" + n + ")", texto);
         Assert.Contains("(1,160.00)", texto);
         Assert.Contains("(Total)", texto);

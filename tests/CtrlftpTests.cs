@@ -32,16 +32,7 @@ public class CtrlftpTests
 
     static void Clic(ctrlftp a, string item) { C<ToolStripMenuItem>(a, item).PerformClick(); Application.DoEvents(); }
 
-    // oprime un botón como el usuario: primero muestra la pestaña donde está
-    static void Boton(ctrlftp a, string nombre)
-    {
-        var b = C<Button>(a, nombre);
-        for (Control c = b; c != null; c = c.Parent)
-            if (c is TabPage p) ((TabControl)p.Parent).SelectedTab = p;
-        Application.DoEvents();
-        b.PerformClick();
-        Application.DoEvents();
-    }
+    static void Boton(ctrlftp a, string nombre) => Programa.Oprime(C<Button>(a, nombre));
 
     static void Vacia() { object r; while (Programa.Respuestas.TryDequeue(out r)) { } lock (Programa.Mensajes) Programa.Mensajes.Clear(); }
 

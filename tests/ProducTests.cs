@@ -52,20 +52,12 @@ public class ProducTests : IDisposable
         Application.DoEvents();
     }
 
-    // escoge en la lista del combo el renglon con ese texto, como el usuario
-    static void Elige(ComboBox combo, string texto)
-    {
-        int i = combo.FindStringExact(texto);
-        Assert.True(i >= 0, texto + " no esta en la lista de " + combo.Name);
-        combo.SelectedIndex = i;
-    }
-
     // impuesto, tipo factor y objeto del impuesto que grabar pide, escogidos de sus listas
     static void Impuestos(produc p)
     {
-        Elige(C<ComboBox>(p, "cboimpuesto"), "IVA");
-        Elige(C<ComboBox>(p, "cbotipofactor"), "Tasa");
-        Elige(C<ComboBox>(p, "objeto"), "Sí objeto de impuesto.");
+        Programa.Elige(C<ComboBox>(p, "cboimpuesto"), "IVA");
+        Programa.Elige(C<ComboBox>(p, "cbotipofactor"), "Tasa");
+        Programa.Elige(C<ComboBox>(p, "objeto"), "Sí objeto de impuesto.");
     }
 
     // los renglones (textos de sus celdas) del libro que Excel (su sustituto) deja abierto al usuario: lo guarda como LibroN.xlsx
@@ -106,7 +98,7 @@ public class ProducTests : IDisposable
     static void Almacen(produc p, string almacen)
     {
         Menu(p, "consultaToolStripMenuItem");
-        Elige(C<ComboBox>(p, "finder"), almacen);
+        Programa.Elige(C<ComboBox>(p, "finder"), almacen);
     }
 
     // captura en la columna Salida (columna 0) del renglon del codigo dado
@@ -226,7 +218,7 @@ public class ProducTests : IDisposable
         Menu(p, "toolStripMenuItem2");
         Assert.True(C<GroupBox>(p, "groupBox3").Visible);
         Captura(p, codigo, "4");
-        Elige(C<ComboBox>(p, "almacenentrada"), "SUC1");
+        Programa.Elige(C<ComboBox>(p, "almacenentrada"), "SUC1");
         // Grabar Transferencia: sale de CENTRAL, entra a SUC1 y se imprime el comprobante (print)
         C<Button>(p, "button3").PerformClick();
         Application.DoEvents();
@@ -249,7 +241,7 @@ public class ProducTests : IDisposable
         Almacen(p, "CENTRAL");
         Menu(p, "transferenciaToolStripMenuItem");
         Assert.True(C<GroupBox>(p, "groupBox8").Visible);
-        Elige(C<ComboBox>(p, "combopersonal"), "EMPLEADO " + codigo);
+        Programa.Elige(C<ComboBox>(p, "combopersonal"), "EMPLEADO " + codigo);
         Captura(p, codigo, "3");
         C<Button>(p, "button9").PerformClick();
         Application.DoEvents();
@@ -308,8 +300,8 @@ public class ProducTests : IDisposable
         });
         int id = Siembra(codigo, marca, 10, "AJUSTES");
         Almacen(p, "AJUSTES");
-        Elige(C<ComboBox>(p, "marca2"), marca);
-        Elige(C<ComboBox>(p, "findline"), "LINEA " + marca);
+        Programa.Elige(C<ComboBox>(p, "marca2"), marca);
+        Programa.Elige(C<ComboBox>(p, "findline"), "LINEA " + marca);
         C<TextBox>(p, "pwdinv").Text = "Ajuste";
         Menu(p, "ajusteInventarioToolStripMenuItem");
         Captura(p, codigo, "-3");
@@ -752,9 +744,9 @@ public class ProducTests : IDisposable
         Programa.Sql("update articul set marcanum='" + idm + "',inv_linea=" + idl + ",line_desc='L" + marca + "' where id=" + id);
         Menu(p, "codigoBarrasToolStripMenuItem1");
         var cb = Programa.Abierto<CodigoBarras>();
-        Elige(C<ComboBox>(cb, "marca"), marca);
+        Programa.Elige(C<ComboBox>(cb, "marca"), marca);
         Programa.Llama(cb, "marca_Leave");
-        Elige(C<ComboBox>(cb, "cbolinea"), "L" + marca);
+        Programa.Elige(C<ComboBox>(cb, "cbolinea"), "L" + marca);
         Menu(cb, "buscarToolStripMenuItem");
         var g = C<DataGridView>(cb, "gridinvent");
         Assert.Equal(codigo, g.Rows[0].Cells["codigo"].Value.ToString());

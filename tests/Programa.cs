@@ -238,6 +238,27 @@ public static class Programa
         Application.DoEvents();
     }
 
+    /// <summary>Oprime un botón como el usuario: antes abre las pestañas donde está (un botón que no se ve no responde).</summary>
+    public static void Oprime(Button b)
+    {
+        for (Control c = b.Parent; c != null; c = c.Parent)
+            if (c is TabPage p) ((TabControl)p.Parent).SelectedTab = p;
+        Application.DoEvents();
+        b.PerformClick();
+        Application.DoEvents();
+    }
+
+    /// <summary>Escoge en la lista del combo el renglón con ese texto, como el usuario.</summary>
+    public static void Elige(ComboBox combo, string texto)
+    {
+        int i = combo.FindStringExact(texto);
+        Xunit.Assert.True(i >= 0, texto + " no esta en la lista de " + combo.Name);
+        combo.SelectedIndex = i;
+    }
+
+    /// <summary>Los textos que dibuja la primera página de un PDF.</summary>
+    public static string TextoPdf(string pdf) => System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
+
     /// <summary>El formulario abierto de tipo T (el que abrió el menú).</summary>
     public static T Abierto<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
 

@@ -43,15 +43,7 @@ public class UnidadesTests : IDisposable
         Application.DoEvents();
     }
 
-    static void Boton(unidades u, string boton)
-    {
-        var b = C<Button>(u, boton);
-        // el boton de una pestaña: el usuario abre antes su pestaña
-        for (Control c = b.Parent; c != null; c = c.Parent)
-            if (c is TabPage t) ((TabControl)t.Parent).SelectedTab = t;
-        b.PerformClick();
-        Application.DoEvents();
-    }
+    static void Boton(unidades u, string boton) => Programa.Oprime(C<Button>(u, boton));
 
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }
 
@@ -412,23 +404,11 @@ public class UnidadesTests : IDisposable
         var contenido = File.ReadAllBytes(pdf);
         Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(contenido, 0, 4));
         // la pagina lista las unidades en siniestro (la opcion S)
-        string pagina = System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
+        string pagina = Programa.TextoPdf(pdf);
         Assert.Contains("E" + placas, pagina);
         Assert.Contains("Siniestro", pagina);
-        u.Close();
-    }
-
-    // la tabla del reporte (celdas de Rowspan 2) sale en renglones: cada dato bajo su encabezado y al final el total
-    [Fact]
-    public void ReporteDeUnidadesPorEstadoTieneCadaDatoEnSuColumna()
-    {
-        string placas = Nuevo("RC");
-        Siembra(placas, "VIN" + placas);
-        Programa.Sql("update unidades set activo='Siniestro' where placas='" + placas + "'");
-        var u = Abre();
-        Programa.Respuestas.Enqueue("S");
-        Menu(u, "modoToolStripMenuItem");
-        var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"c:\\EvsaRel\\" + milibreria.Usuario + "\\modo_unidades.pdf\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+        // la tabla del reporte (celdas de Rowspan 2) sale en renglones: cada dato bajo su encabezado y al final el total
+        var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
         var lineas = pdftotext.StandardOutput.ReadToEnd().Split('\n');
         string encabezado = lineas.First(l => l.Contains("No. Economico")), renglon = lineas.First(l => l.Contains("E" + placas));
         Assert.Equal(encabezado.IndexOf("No. Economico"), renglon.IndexOf("E" + placas));

@@ -71,14 +71,6 @@ public class Venta_MostradorTests : IDisposable
         Application.DoEvents();
     }
 
-    // escoge en la lista del combo el renglon con ese texto, como el usuario
-    static void Elige(ComboBox combo, string texto)
-    {
-        int i = combo.FindStringExact(texto);
-        Assert.True(i >= 0, texto + " no esta en la lista de " + combo.Name);
-        combo.SelectedIndex = i;
-    }
-
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }
 
     // un articulo dado de alta en el almacen del usuario, con su entrada inicial en el kardex
@@ -108,7 +100,7 @@ public class Venta_MostradorTests : IDisposable
     static string Vende(Venta_Mostrador v, string efectivo)
     {
         Oprime(v, "button15");
-        Elige(C<ComboBox>(v, "metodo"), "Efectivo");
+        Programa.Elige(C<ComboBox>(v, "metodo"), "Efectivo");
         Programa.Llama(v, "metodo_Leave");
         C<TextBox>(v, "efectivo").Text = efectivo;
         Programa.Llama(v, "pago2_Leave");
@@ -358,7 +350,7 @@ public class Venta_MostradorTests : IDisposable
             foreach (var f in salida.Exists ? salida.GetFiles("*.pdf").Where(x => x.LastWriteTime >= antes && !vistos.Contains(x.Name)) : new FileInfo[0])
                 try
                 {
-                    string contenido = System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(f.FullName).GetPageContent(1));
+                    string contenido = Programa.TextoPdf(f.FullName);
                     if (string.Concat(System.Text.RegularExpressions.Regex.Matches(contenido, @"\(([^)]*)\)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value)).Contains(texto))
                         hallados.Add(f.Name);
                 }
@@ -445,9 +437,9 @@ public class Venta_MostradorTests : IDisposable
         Oprime(v, "button11");
         Assert.True(C<Panel>(v, "panel3").Enabled);
         C<TextBox>(v, "tsubt").Text = "Gracias por su compra";
-        Elige(C<ComboBox>(v, "changep"), "SI");
-        Elige(C<ComboBox>(v, "introgrid"), "NO");
-        Elige(C<ComboBox>(v, "noalta"), "S");
+        Programa.Elige(C<ComboBox>(v, "changep"), "SI");
+        Programa.Elige(C<ComboBox>(v, "introgrid"), "NO");
+        Programa.Elige(C<ComboBox>(v, "noalta"), "S");
         try
         {
             Oprime(v, "button13");
@@ -486,7 +478,7 @@ public class Venta_MostradorTests : IDisposable
         var r = Programa.Sql("select nocli from clientes_admin where nombre='" + nombre + "'");
         Assert.Single(r.Rows);
         var combo = C<ComboBox>(v, "cbocliente");
-        Elige(combo, nombre);
+        Programa.Elige(combo, nombre);
         Assert.Equal(r.Rows[0][0].ToString(), combo.SelectedValue?.ToString());
     }
 
@@ -532,7 +524,7 @@ public class Venta_MostradorTests : IDisposable
         string codigo = Articulo(10, 25);
         Captura(v, "2*" + codigo);
         Oprime(v, "button15");
-        Elige(C<ComboBox>(v, "metodo"), "Efectivo");
+        Programa.Elige(C<ComboBox>(v, "metodo"), "Efectivo");
         C<TextBox>(v, "efectivo").Text = "30";
         Programa.Llama(v, "pago2_Leave");
         Assert.Equal(20.0, milibreria.retornanumero(C<TextBox>(v, "cambio").Text));
