@@ -722,9 +722,9 @@ namespace test2
                 mo = string.Format("{0:n}", Math.Round(milibreria.retornanumero(dt.Rows[n1]["cant"].ToString()), 2).ToString());
 
                 milibreria.addCell(tbl2, mo, 2, 0, ftsize, "Derecha", 1);
-                subtotal = preci * cantr;
+                subtotal += preci * cantr;
 
-                milibreria.addCell(tbl2, subtotal.ToString(), 2, 0, ftsize, "Derecha", 1);
+                milibreria.addCell(tbl2, (preci * cantr).ToString(), 2, 0, ftsize, "Derecha", 1);
 
                 dts = milibreria.readdataset("select * from " + tablarequisition_newdesc + " where noreq=" + numeroreq +
                     " and usuario='" + milibreria.Usuario + "' and codigo='" + dt.Rows[n1]["codigo"].ToString() + "'",
@@ -1150,9 +1150,9 @@ namespace test2
                 mo = string.Format("{0:n}", Math.Round(milibreria.retornanumero(dt.Rows[n1]["cant"].ToString()), 2).ToString());
 
                 milibreria.addCell(tbl2, mo, 2, 0, ftsize, "Derecha", 1);
-                subtotal = preci * cantr;
+                subtotal += preci * cantr;
 
-                milibreria.addCell(tbl2, subtotal.ToString(), 2, 0, ftsize, "Derecha", 1);
+                milibreria.addCell(tbl2, (preci * cantr).ToString(), 2, 0, ftsize, "Derecha", 1);
 
                 dts = milibreria.readdataset("select * from articul where usuario='" + milibreria.Usuario +
                     "' and codigo='" + dt.Rows[n1]["codigo"].ToString() + "'",

@@ -6,6 +6,7 @@ namespace test2.FacturaInteligente
     using System.Configuration;
     using System.Runtime.Serialization;
     using System.ServiceModel;
+    using System.Threading;
 
     [CollectionDataContract(Name = "ArrayOfString", Namespace = "http://tempuri.org/", ItemName = "string")]
     public class ArrayOfString : System.Collections.Generic.List<string> { }
@@ -36,17 +37,28 @@ namespace test2.FacturaInteligente
 
         public ArrayOfString TimbrarCFD(string usuario, string password, string cadenaXML, string referencia)
         {
-            return base.Channel.TimbrarCFD(usuario, password, cadenaXML, referencia);
+            return SinContexto(() => Channel.TimbrarCFD(usuario, password, cadenaXML, referencia));
         }
 
         public ArrayOfString TimbrarCFDIPrueba(string usuario, string password, string cadenaXML)
         {
-            return base.Channel.TimbrarCFDIPrueba(usuario, password, cadenaXML);
+            return SinContexto(() => Channel.TimbrarCFDIPrueba(usuario, password, cadenaXML));
         }
 
         public ArrayOfString CancelarCFDI(string usuario, string password, string rFCEmisor, ArrayOfString listaCFDI, string certificadoPFX, string password2)
         {
-            return base.Channel.CancelarCFDI(usuario, password, rFCEmisor, listaCFDI, certificadoPFX, password2);
+            return SinContexto(() => Channel.CancelarCFDI(usuario, password, rFCEmisor, listaCFDI, certificadoPFX, password2));
+        }
+
+        // En Mono, el canal HTTP de WCF termina la petición en continuaciones que van al contexto de sincronización del hilo que
+        // llama: desde el hilo de la ventana, que espera la respuesta bloqueado, a veces quedan sin correr y la llamada acaba en
+        // TimeoutException. La llamada se hace sin ese contexto.
+        static ArrayOfString SinContexto(System.Func<ArrayOfString> llamada)
+        {
+            SynchronizationContext contexto = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try { return llamada(); }
+            finally { SynchronizationContext.SetSynchronizationContext(contexto); }
         }
     }
 }

@@ -578,6 +578,7 @@ namespace test2
                 cfile = directo.Rows[e.RowIndex].Cells["ruta"].FormattedValue.ToString();
                 cfile = cfile.Replace(".xml", ".pdf");
                 CodigoBidimensional(varchivo);//genera la imagen con codigo bidimensional de datos
+                dtInvoice.Clear();
                 LeerDatosdelxml(varchivo); // con este pdf carga en un grid datos del xml ya que esta ingresado en grid superior datos de los excels, pdfs..
                 reporteforma2(cfile);
                 invoice = true;

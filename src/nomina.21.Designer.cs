@@ -2285,12 +2285,12 @@ namespace test2
             this.panel4.Controls.Add(this.label107);
             this.lbl_diaspago = new System.Windows.Forms.Label();
             this.lbl_diaspago.Text = "Dias pago";
-            this.lbl_diaspago.Location = new System.Drawing.Point(328, 11);
+            this.lbl_diaspago.Location = new System.Drawing.Point(728, 51);
             this.lbl_diaspago.Size = new System.Drawing.Size(100, 20);
-            this.panel4.Controls.Add(this.lbl_diaspago);
-            this.diaspago.Location = new System.Drawing.Point(430, 8);
+            this.groupBox1.Controls.Add(this.lbl_diaspago);
+            this.diaspago.Location = new System.Drawing.Point(830, 48);
             this.diaspago.Size = new System.Drawing.Size(128, 22);
-            this.panel4.Controls.Add(this.diaspago);
+            this.groupBox1.Controls.Add(this.diaspago);
             this.lbl_grabprima = new System.Windows.Forms.Label();
             this.lbl_grabprima.Text = "Prima gravada";
             this.lbl_grabprima.Location = new System.Drawing.Point(568, 11);

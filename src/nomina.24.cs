@@ -14,7 +14,7 @@ namespace test2
         {
             string vnom = "c:\\galbelix\\nom_RFC_.txt";
             bool nohuboerror = false;
-            rutinamodule2.Module2.esnomina = true;
+            rutinamodule2.Module2.esnomina = false;   // CrearCFD2 arma el complemento ordinario (CrearNodoComplemento)
             rutinamodule2.Module2.tiponomina = esaguinaldo == "SI" ? "E" : "O";
             milibreria.eliminadatos("delete nom_empleados_calc");
             milibreria.checafechamex(perinical.Text);
@@ -65,9 +65,14 @@ namespace test2
                     rutinamodule2.Module2.data_deduc = new DataSet();
                     rutinamodule2.Module2.data_deduc.Tables.Add(milibreria.readdataset("select * from nom_deducciones where " + periodo + " and num_empleado=" + xn.ToString(), "nom_deducciones"));
                     rutinamodule2.Module2.data_deduc.Tables[0].TableName = "nom_deducciones";
-                    double vcp = 0, vtotdeducciones = 0;
+                    double vcp = 0, vtotdeducciones = 0, vgrabado = 0, vexento = 0;
                     foreach (DataRow vper in rutinamodule2.Module2.data_percep.Tables[0].Rows)
-                        if (!vper["concepto"].ToString().Contains("SUBSIDIO")) vcp += milibreria.retornanumero(vper["grabado"].ToString()) + milibreria.retornanumero(vper["exento"].ToString());
+                        if (!vper["concepto"].ToString().Contains("SUBSIDIO"))
+                        {
+                            vgrabado += milibreria.retornanumero(vper["grabado"].ToString());
+                            vexento += milibreria.retornanumero(vper["exento"].ToString());
+                        }
+                    vcp = vgrabado + vexento;
                     foreach (DataRow vded in rutinamodule2.Module2.data_deduc.Tables[0].Rows)
                         vtotdeducciones += milibreria.retornanumero(vded["grabado"].ToString()) + milibreria.retornanumero(vded["exento"].ToString());
                     vcp = Math.Round(vcp, 2);
@@ -87,7 +92,7 @@ namespace test2
                     rutinamodule2.Module2.EmpleadoPuesto = r["PUESTO"].ToString();
                     rutinamodule2.Module2.EmpleadoTipoContrato = r["TIPOCONTRATO"].ToString();
                     rutinamodule2.Module2.EmpleadoTipoJornada = r["TIPOJORNADA"].ToString();
-                    rutinamodule2.Module2.EmpleadoPeriocidadPago = esaguinaldo == "SI" ? "99" : r["Periocidad"].ToString();
+                    rutinamodule2.Module2.EmpleadoPeriocidadPago = esaguinaldo == "SI" ? "99" : vperiocidad;
                     rutinamodule2.Module2.EmpleadoSalarioBaseCotApor = Math.Round(Convert.ToDouble(r["salariodiario"].ToString()), 2).ToString();
                     rutinamodule2.Module2.EmpleadoRiesgoPuesto = r["riesgo"].ToString();
                     rutinamodule2.Module2.EmpleadoCurp = r["CURP"].ToString();
@@ -138,8 +143,8 @@ namespace test2
                     rutinamodule2.Module2.EmpleadoCLABE = cbometodo.Text == "TRANSFERENCIA BANCARIA" ? r["clabe"].ToString() : "";
                     rutinamodule2.Module2.EmpleadoBanco = r["banco"].ToString();
                     rutinamodule2.Module2.EmpleadoSubsidioCausado = "0";
-                    rutinamodule2.Module2.EmpleadoPersTotExento = milibreria.retornanumero(r["invalidez"].ToString());
-                    rutinamodule2.Module2.EmpleadoPersTotGrabado = milibreria.retornanumero(r["cesentia"].ToString());
+                    rutinamodule2.Module2.EmpleadoPersTotExento = vexento;
+                    rutinamodule2.Module2.EmpleadoPersTotGrabado = vgrabado;
                     rutinamodule2.Module2.EmpleadoPerTotExento = r["invalidez"].ToString();
                     rutinamodule2.Module2.EmpleadoPerTotGrabado = r["cesentia"].ToString();
                     rutinamodule2.Module2.EmpleadoDedsTotexento = r["invalidez"].ToString();
@@ -170,7 +175,6 @@ namespace test2
                     string recibo = directorio + milibreria.DirDatos + "\\R2" + string.Format("{0:000000}", Convert.ToInt32(factura.Text));
                     vexiste = recibo + ".xml";
                     ModuloGenerarCFD2.CrearCFD2(vexiste, versiones);
-                    rutinamodule2.Module2.esnomina = true;
                     milibreria.PAC = "Sifei";
                     System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
                     SifeiVer33Produccion.SIFEIService Sifei = new SifeiVer33Produccion.SIFEIService();

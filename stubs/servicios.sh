@@ -22,7 +22,7 @@ fi
 [ "$1" = "-" ] && return 0
 DATOS="$(mkdir -p "$1" && cd "$1" && pwd)"
 espera() { for _ in $(seq 1 100); do grep -q listo "$1" 2>/dev/null && return 0; sleep 0.2; done; echo "no arrancó: $1" >&2; cat "$1" >&2; return 1; }
-mkdir -p "$DATOS/ftp/portal.example/wwwroot/lema/DRIVERS" "$DATOS/ftp/portal.example/wwwroot/docs" "$DATOS/ftp/evsarel.example/wwwroot/lema/DRIVERS" "$DATOS/ftp/evsarel.example/wwwroot/nortex" "$DATOS/ftp/evsarel.net/wwwroot/GESTION" "$DATOS/correo"
+mkdir -p "$DATOS/correo"   # las carpetas de los sitios del FTP las crea stubs/Ftp/ftp.py
 /usr/bin/python3 "$RAIZ/stubs/Ftp/ftp.py" "$DATOS/ftp" 21 > "$DATOS/ftp.log" 2>&1 &
 /usr/bin/python3 "$RAIZ/stubs/Correo/smtp.py" "$DATOS/correo" 25 587 > "$DATOS/smtp.log" 2>&1 &
 /usr/bin/python3 "$RAIZ/stubs/Web/web.py" "$DATOS/ftp" 80 > "$DATOS/web.log" 2>&1 &

@@ -271,18 +271,18 @@ public class BudgetsTests
         int cc = CentroCostos("OBRA " + k);
         var b = Abre(cc);
         Partida(cc, "A" + k, "ARENA", 300, 2);
+        Partida(cc, "B" + k, "BLOCK", 12.5m, 4);
         string noreq = Requisicion(b);
         Directory.CreateDirectory(Carpeta());
         using (var bmp = new System.Drawing.Bitmap(120, 40))
             bmp.Save(Carpeta() + "\\logo.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
         string pdf = Carpeta() + "\\P" + Convert.ToInt32(noreq).ToString("000000") + ".pdf";
+        // en cada reporte el Subtotal suma los importes de las partidas (600 + 50)
         Menu(b, "requisicionToolStripMenuItem");
-        Assert.True(File.Exists(pdf));
-        Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+        Assert.Contains("(650)", Programa.TextoPdf(pdf));
         File.Delete(pdf);
         Menu(b, "existenciaAlmacenToolStripMenuItem");
-        Assert.True(File.Exists(pdf));
-        Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+        Assert.Contains("(650)", Programa.TextoPdf(pdf));
         Assert.DoesNotContain("cuidado nohay datos orden de compra..", Mensajes());
         b.Close();
     }

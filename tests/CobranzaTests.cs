@@ -93,7 +93,6 @@ public class CobranzaTests
         Assert.Contains(g.Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells["nofactura"].Value.ToString() == n.ToString());
         Assert.Equal("cliente7@demo.example", C<TextBox>(c, "email").Text);
         for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-        System.Diagnostics.Process.Start("/bin/sh", "-c \"import -window root /tmp/m13-cobranza.png\"").WaitForExit();
         c.Close();
     }
 
@@ -665,18 +664,27 @@ public class CobranzaTests
         C<ComboBox>(c, "cbocli").SelectedValue = "COC010101AB8";
         Menu(c, "facturasTimbradasToolStripMenuItem");
         milibreria.upxml = "SI";   // la empresa guarda sus archivos en el servidor
+        // el abridor de documentos anota el nombre que recibe (el programa abre c:\Galbelix\\<factura>\<evidencia>)
+        string abiertos = Path.Combine(Programa.Datos, "abiertos" + n), anota = abiertos + ".sh";
+        File.WriteAllText(anota, "#!/bin/sh\necho \"$1\" >> " + abiertos + "\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + anota).WaitForExit();
+        Environment.SetEnvironmentVariable("ABRIDOR", anota);
         try
         {
             Programa.Respuestas.Enqueue("SI");   // descarga las evidencias
             Programa.Respuestas.Enqueue("SI");   // y las facturas
             Menu(c, "descargarFacturasPorFechaYClienteToolStripMenuItem");
             Func<string, bool> bajado = f => File.Exists(f) && new FileInfo(f).Length == bytes.Length;
-            for (int i = 0; i < 60 && !(bajado("c:\\Galbelix\\" + n + "\\evi" + n + ".jpg") && bajado("c:\\Galbelix\\facturas\\DEMO\\" + zip)); i++)
+            for (int i = 0; i < 60 && !(bajado("c:\\Galbelix\\" + n + "\\evi" + n + ".jpg") && bajado("c:\\Galbelix\\facturas\\DEMO\\" + zip) && File.Exists(abiertos) && File.ReadAllText(abiertos).Contains("/evi" + n + ".jpg")); i++)
             { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
         }
-        finally { milibreria.upxml = ""; }
+        finally { milibreria.upxml = ""; Environment.SetEnvironmentVariable("ABRIDOR", "/bin/true"); }
         Assert.Equal(bytes, File.ReadAllBytes("c:\\Galbelix\\" + n + "\\evi" + n + ".jpg"));
         Assert.Equal(bytes, File.ReadAllBytes("c:\\Galbelix\\facturas\\DEMO\\" + zip));
+        // recibe la evidencia bajada (y el zip de la factura), con un nombre sin "\" que xdg-open no cambia
+        string abierto = File.ReadAllLines(abiertos).Single(x => x.EndsWith("/evi" + n + ".jpg"));
+        Assert.DoesNotContain("\\", abierto);
+        Assert.Equal(bytes, File.ReadAllBytes(abierto));
         c.Close();
     }
 }

@@ -526,7 +526,6 @@ public class CtrlftpTests
         string uuid = NuevoUuid();
         var a = Abre();
         string xml = Factura(uuid, "7405");
-        Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "evsarel.example", "wwwroot", "acero"));   // la carpeta del sitio
         C<TextBox>(a, "pwd").Text = "upload";
         Vacia();
         Boton(a, "button28");

@@ -200,6 +200,16 @@ public class NominaTests
         string recibo = "R2" + Convert.ToInt32(h.Rows[0]["consecutivo"]).ToString("000000");
         string xml = File.ReadAllText(C<string>(n, "directorio") + "DEMO\\" + recibo + ".xml");
         Assert.Contains("tfd:TimbreFiscalDigital", xml);
+        // el complemento ordinario lleva las percepciones y deducciones grabadas del periodo, las del recibo
+        System.Xml.Linq.XNamespace n12 = "http://www.sat.gob.mx/nomina12";
+        var nom = System.Xml.Linq.XDocument.Parse(xml).Descendants(n12 + "Nomina").Single();
+        Func<string, string> grabados = t => string.Join("|", Programa.Sql("select concepto, grabado+exento from " + t + " where num_empleado=" + p.Item1 + " order by id").Rows.Cast<DataRow>().Select(r => r[0] + " " + Convert.ToDouble(r[1])));
+        Func<System.Xml.Linq.XElement, string, double> a = (x, nombre) => double.Parse(x.Attribute(nombre).Value, System.Globalization.CultureInfo.InvariantCulture);
+        Assert.Equal("O", nom.Attribute("TipoNomina").Value);
+        Assert.Equal(grabados("nom_percepciones"), string.Join("|", nom.Descendants(n12 + "Percepcion").Select(x => x.Attribute("Concepto").Value + " " + (a(x, "ImporteGravado") + a(x, "ImporteExento")))));
+        Assert.Equal(grabados("nom_deducciones"), string.Join("|", nom.Descendants(n12 + "Deduccion").Select(x => x.Attribute("Concepto").Value + " " + a(x, "Importe"))));
+        Assert.Equal(Convert.ToDouble(h.Rows[0]["sdn"]), a(nom.Element(n12 + "Percepciones"), "TotalSueldos"));
+        Assert.Equal("04", nom.Element(n12 + "Receptor").Attribute("PeriodicidadPago").Value);   // quincenal, clave del SAT
         Assert.True(File.Exists(C<string>(n, "directorio") + "DEMO\\" + recibo + ".pdf"));
         Assert.Equal(9, Convert.ToInt32(Programa.Sql("select timbres from empresa where usuario='DEMO'").Rows[0][0]));
         n.Close();
@@ -233,11 +243,15 @@ public class NominaTests
         Texto(n, "qnumero", h["consecutivo"].ToString());
         Boton(n, "button20");                                 // buscar el recibo
         Assert.True(uuid == C<Label>(n, "QUUID").Text, uuid + " " + h["consecutivo"] + " " + string.Join("|", Programa.Mensajes));
-        // por FacturaInteligente: el PAC rechaza el usuario escrito en el código y el recibo sigue timbrado
+        // por FacturaInteligente: el PAC rechaza el usuario escrito en el código y el recibo sigue timbrado; contesta cada vez
+        // (la llamada WCF desde la ventana a veces no recibía la respuesta y terminaba en TimeoutException: se repite)
         Texto(n, "acceso", "CANCEL_PASSWORD_PLACEHOLDER");
-        Programa.Respuestas.Enqueue(DialogResult.Yes);
-        Boton(n, "button21");
-        Assert.Equal("Usuario o contraseña inválidos", UltimoMensaje());
+        for (int i = 0; i < 25; i++)
+        {
+            Programa.Respuestas.Enqueue(DialogResult.Yes);
+            Boton(n, "button21");
+            Assert.Equal("Usuario o contraseña inválidos", UltimoMensaje());
+        }
         Assert.Equal(uuid, Programa.Sql("select uuid from nom_empleados_historia where num_empleado=" + p.Item1).Rows[0][0].ToString());
         Texto(n, "acceso", "CANCEL_PASSWORD");
         Programa.Respuestas.Enqueue(DialogResult.Yes);        // ¿cancelar este recibo?
@@ -703,7 +717,6 @@ public class NominaTests
         var n = Abre();
         string num = Empleado(AltaEmpleado(n, "DORA DOCUMENTOS", 420)).Rows[0]["num_empleado"].ToString();
         Texto(n, "tnum", num);
-        Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "evsarel.net", "wwwroot", "lema", "nomina"));
         string doc = Path.Combine(Programa.Datos, "ine" + num + ".jpg");
         new System.Drawing.Bitmap(8, 8).Save(doc, System.Drawing.Imaging.ImageFormat.Jpeg);
         LicenciasTests.EligeArchivo(doc);

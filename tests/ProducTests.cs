@@ -667,11 +667,17 @@ public class ProducTests : IDisposable
         Menu(p, "inventarioFisicoMatrizTodosArticulosAlmacenToolStripMenuItem");
         Captura(p, codigo, "7");
         Menu(p, "grabarInventairoToolStripMenuItem");
+        // una transferencia a otro almacen: su movimiento de salida no escribe costprom (queda en 0)
+        Menu(p, "toolStripMenuItem2");
+        Captura(p, codigo, "4");
+        C<ComboBox>(p, "almacenentrada").Text = Nuevo("OTR");
+        C<Button>(p, "button3").PerformClick();
+        Application.DoEvents();
         // Utileria > Cierre Inventario: un INV con la existencia y el costo promedio del ultimo movimiento del articulo
         Programa.Respuestas.Enqueue("PASSWORD_PLACEHOLDER_2");
         Menu(p, "cierreInventarioToolStripMenuItem");
-        var m = Programa.Sql("select movi,existencia,costprom from movimiento_articul where idarticul=" + id + " order by consecutivo");
-        Assert.Equal(new[] { "INV 7 10", "INV 7 10" }, m.Rows.Cast<DataRow>().Select(x => x["movi"] + " " + x["existencia"] + " " + x["costprom"]).ToArray());
+        var m = Programa.Sql("select movi,existencia,costprom from movimiento_articul where idarticul=" + id + " and almacen='" + almacen + "' order by consecutivo");
+        Assert.Equal(new[] { "INV 7 10", "S 3 0", "INV 3 0" }, m.Rows.Cast<DataRow>().Select(x => x["movi"] + " " + x["existencia"] + " " + x["costprom"]).ToArray());
     }
 
     [Fact]

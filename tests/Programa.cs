@@ -64,11 +64,6 @@ public static class Programa
         }
         Process.Start("/bin/bash", "\"" + Path.Combine(Raiz, "stubs", "Pac", "csd.sh") + "\" \"" + Application.StartupPath + "\" DEMO").WaitForExit();
         Arranca("/usr/bin/mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pac", "Pac.exe"), "8733", Path.Combine(Datos, "pac"), "9000", "EDE010101AB1");
-        foreach (var sitio in new[] { "portal.example", "evsarel.example" })
-            Directory.CreateDirectory(Path.Combine(Datos, "ftp", sitio, "wwwroot", "lema", "DRIVERS"));
-        Directory.CreateDirectory(Path.Combine(Datos, "ftp", "evsarel.example", "wwwroot", "nortex"));
-        Directory.CreateDirectory(Path.Combine(Datos, "ftp", "portal.example", "wwwroot", "docs"));
-        Directory.CreateDirectory(Path.Combine(Datos, "ftp", "evsarel.net", "wwwroot", "GESTION"));
         if (!Escucha(21)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Ftp", "ftp.py"), Path.Combine(Datos, "ftp"), "21");
         if (!Escucha(80)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Web", "web.py"), Path.Combine(Datos, "ftp"), "80");
         if (!Escucha(25)) Arranca("/usr/bin/python3", Path.Combine(Raiz, "stubs", "Correo", "smtp.py"), Path.Combine(Datos, "correo"), "25", "587");

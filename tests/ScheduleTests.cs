@@ -174,8 +174,6 @@ public class ScheduleTests : IDisposable
         var s = Abre();
         Programa.Llama(s, "Ib" + (Casilla(27) + 1) + "_Click");
         ClickHora(s, "10:00 am");
-        // la carpeta del sitio en el servidor FTP (en el servidor original ya existe; upweb crea la de la empresa y la del ticket)
-        Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "evsarel.net", "wwwroot", "GESTION"));
         string jpg = Path.Combine(Programa.Datos, Nuevo("evidencia") + ".jpg");
         using (var b = new Bitmap(40, 30)) b.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
         C<TextBox>(s, "descripcion").Text = "foto de la carga";

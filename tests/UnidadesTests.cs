@@ -29,8 +29,6 @@ public class UnidadesTests : IDisposable
         typeof(Form1).Assembly.GetType("test2.creartablas").GetMethod("crearlogfile").Invoke(null, null);
         // config_transporte se lee por la conexion 4 (strCadConexionLocal), que solo llena Schedule: aqui la de la empresa
         if (string.IsNullOrEmpty(milibreria.strCadConexionLocal)) milibreria.strCadConexionLocal = milibreria.strCadConexion;
-        // la carpeta del sitio en el servidor FTP (en el servidor original ya existe; upweb solo crea la del VIN y la del tipo)
-        Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "evsarel.example", "wwwroot", "nortex"));
         Programa.Menu(f, "unidadesToolStripMenuItem");
         return Programa.Abierto<unidades>();
     }

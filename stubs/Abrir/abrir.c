@@ -3,7 +3,9 @@
  * programa quiere mostrar lanza Win32Exception. Esta biblioteca, cargada con LD_PRELOAD junto con lineas.so, deja que
  * Mono tome un documento (archivo sin permiso de ejecucion) o un URL por ejecutable y, en el proceso hijo, se lo da a
  * xdg-open en lugar de ejecutarlo, como Windows lo abre con su aplicacion. Mono cambia "c:\dir\archivo" por "/dir/archivo";
- * si ese no existe se busca el nombre con "\" en la carpeta actual (como el programa guarda esas rutas en Linux).
+ * si ese no existe se busca el nombre con "\" en la carpeta actual (como el programa guarda esas rutas en Linux), con dos
+ * separadores seguidos leidos como uno (como Windows). xdg-open es un guion de shell que interpreta las "\" de un nombre: recibe
+ * un enlace simbolico al documento con el nombre sin carpetas.
  * La variable ABRIDOR cambia xdg-open por otro programa (las pruebas: /bin/true, sin visores que llenen la pantalla).
  * Cualquier otra llamada va a la libc. Compilar: gcc -shared -fPIC -O2 -o lineas.so ../Bascula/lineas.c abrir.c -ldl */
 #define _GNU_SOURCE
@@ -54,6 +56,15 @@ static int arma(char *otro, size_t len, size_t n, const char *resto)
     return arma(otro, len + k + 1, n, fin + 1);
 }
 
+/* Windows lee varios separadores seguidos como uno ("c:\\dir\\\\archivo"): se juntan las "/" seguidas de la ruta de Mono */
+static void unsolo(char *s)
+{
+    char *o = s;
+    for (const char *p = s; *p; p++)
+        if (*p != '/' || o == s || o[-1] != '/') *o++ = *p;
+    *o = 0;
+}
+
 /* el documento o URL que se abriria con la ruta dada, o 0 si es otra cosa. Mono cambia los "\\" de la ruta por "/" y quita
  * la unidad "c:": si la ruta no existe se busca el archivo cuyo nombre lleva esos "\\", desde la raiz o, con la unidad,
  * en la carpeta actual */
@@ -64,11 +75,14 @@ static const char *documento(const char *ruta, char *otro, size_t n)
     if (esdocumento(ruta)) return ruta;
     if (!access_real) access_real = (int (*)(const char *, int))dlsym(RTLD_NEXT, "access");
     if (ruta[0] != '/' || access_real(ruta, F_OK) == 0) return 0;
+    char r[4096];
+    snprintf(r, sizeof r, "%s", ruta);
+    unsolo(r);
     for (const char *d = "cC/"; *d; d++)
     {
         size_t len = *d == '/' ? 1 : 3;
         snprintf(otro, n, *d == '/' ? "/" : "%c:\\", *d);
-        if (arma(otro, len, n, ruta + 1)) return otro;
+        if (arma(otro, len, n, r + 1)) return otro;
     }
     return 0;
 }
@@ -104,6 +118,14 @@ int execve(const char *ruta, char *const argv[], char *const envp[])
     if (!real) real = (int (*)(const char *, char *const[], char *const[]))dlsym(RTLD_NEXT, "execve");
     if ((d = documento(ruta, otro, sizeof otro)))
     {
+        char absoluta[4096], dir[] = "/tmp/abrir-XXXXXX", enlace[4200];
+        const char *base = strrchr(d, '\\');
+        if (d != url(ruta) && base && realpath(d, absoluta) && mkdtemp(dir))
+        {
+            if (strrchr(d, '/') > base) base = strrchr(d, '/');
+            snprintf(enlace, sizeof enlace, "%s/%s", dir, base + 1);
+            if (symlink(absoluta, enlace) == 0) d = enlace;
+        }
         const char *abridor = getenv("ABRIDOR") ? getenv("ABRIDOR") : "/usr/bin/xdg-open";
         char *const args[] = { (char *)abridor, (char *)d, 0 };
         return real(abridor, args, envp);

@@ -1,5 +1,5 @@
 # Sustituto del servidor FTP (pwd_ftp y los nombres de host del código): servidor FTP en 127.0.0.1 sobre python3-pyftpdlib
-# de Debian. Acepta cualquier usuario y contraseña y guarda los archivos en una carpeta.
+# de Debian. Acepta cualquier usuario y contraseña y guarda los archivos en una carpeta, con las carpetas de los sitios.
 # Uso: python3 ftp.py <carpeta> [puerto]
 import os, sys
 from pyftpdlib.authorizers import DummyAuthorizer
@@ -8,6 +8,12 @@ from pyftpdlib.servers import FTPServer
 
 raiz = os.path.abspath(sys.argv[1])
 os.makedirs(raiz, exist_ok=True)
+# las carpetas de los sitios de las que parten las subidas del código (las de abajo las crea el programa con MKD, o sube sin MKD a la
+# de la empresa DEMO): Licencias, aptitudpsico, cobranza (comprobantes e imagenes), unidades, Schedule, ctrlftp, nomina, Venta_Mostrador
+for sitio in ('portal.example/wwwroot/lema/DRIVERS', 'portal.example/wwwroot/docs', 'evsarel.example/wwwroot/lema/DRIVERS',
+              'evsarel.example/wwwroot/nortex', 'evsarel.net/wwwroot/GESTION', 'evsarel.example/wwwroot/acero',
+              'evsarel.net/wwwroot/lema/nomina', 'evsarel.net/backup/DEMO', 'respaldo.example/backup/DEMO'):
+    os.makedirs(os.path.join(raiz, sitio), exist_ok=True)
 
 class Cualquiera(DummyAuthorizer):
     def validate_authentication(self, username, password, handler): pass
