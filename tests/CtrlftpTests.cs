@@ -188,6 +188,10 @@ public class CtrlftpTests
         var texto = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
         Assert.StartsWith("%PDF", texto);
         Assert.Equal(uuid, C<Label>(a, "UUID").Text);
+        // otra vez: el PDF lleva solo los conceptos de este CFDI, no tambien los leidos antes
+        File.Delete(pdf);
+        Celda(a, "PDF", 0);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Programa.TextoPdf(pdf), "TORNILLO HEXAGONAL"));
         a.Close();
     }
 

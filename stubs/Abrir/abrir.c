@@ -77,13 +77,13 @@ static const char *documento(const char *ruta, char *otro, size_t n)
     if (ruta[0] != '/' || access_real(ruta, F_OK) == 0) return 0;
     char r[4096];
     snprintf(r, sizeof r, "%s", ruta);
-    unsolo(r);
-    for (const char *d = "cC/"; *d; d++)
-    {
-        size_t len = *d == '/' ? 1 : 3;
-        snprintf(otro, n, *d == '/' ? "/" : "%c:\\", *d);
-        if (arma(otro, len, n, r + 1)) return otro;
-    }
+    for (int vez = 0; vez < 2; vez++, unsolo(r))   /* como la dejo Mono ("//": carpeta cuyo nombre acaba en "\\"), luego sin "/" dobles */
+        for (const char *d = "cC/"; *d; d++)
+        {
+            size_t len = *d == '/' ? 1 : 3;
+            snprintf(otro, n, *d == '/' ? "/" : "%c:\\", *d);
+            if (arma(otro, len, n, r + 1)) return otro;
+        }
     return 0;
 }
 
