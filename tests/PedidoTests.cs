@@ -237,6 +237,8 @@ public class PedidoTests
         Assert.Equal(4, Convert.ToInt32(Programa.Sql("select timbres from empresa where usuario='DEMO'").Rows[0][0]));
         Assert.Equal(1, Programa.Sql("select * from movimiento_timbres where no_fac_nom='" + fac + "'").Rows.Count);
         Assert.Contains("TimbreFiscalDigital", File.ReadAllText(Archivo(p, fac, ".xml")));
+        // los Impuestos del comprobante: el total trasladado y un Traslado al 16% sobre el subtotal
+        Assert.Equal("32.00|200.00|002|Tasa|0.160000|32.00", Programa.Traslados(Archivo(p, fac, ".xml")));
         Menu(p, "timbrarToolStripMenuItem");                 // otra vez: ya timbrado, no gasta otro timbre
         Assert.Equal(4, Convert.ToInt32(Programa.Sql("select timbres from empresa where usuario='DEMO'").Rows[0][0]));
         p.Close();

@@ -254,6 +254,17 @@ public static class Programa
     /// <summary>Los textos que dibuja la primera página de un PDF.</summary>
     public static string TextoPdf(string pdf) => System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
 
+    /// <summary>Los Impuestos de un CFDI, que siguen a sus Conceptos: "total trasladado|Base|Impuesto|TipoFactor|TasaOCuota|Importe" de cada Traslado.</summary>
+    public static string Traslados(string archivo)
+    {
+        var xml = new System.Xml.XmlDocument();
+        xml.LoadXml(File.ReadAllText(archivo));   // Load lo tomaría como URI: \ pasa a /
+        var imp = xml.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().SingleOrDefault(n => n.LocalName == "Impuestos");
+        Assert.True(imp != null && imp.PreviousSibling.LocalName == "Conceptos", xml.OuterXml);
+        return imp.GetAttribute("TotalImpuestosTrasladados") + string.Concat(imp.GetElementsByTagName("cfdi:Traslado").Cast<System.Xml.XmlElement>()
+            .Select(t => "|" + string.Join("|", new[] { "Base", "Impuesto", "TipoFactor", "TasaOCuota", "Importe" }.Select(t.GetAttribute))));
+    }
+
     /// <summary>El formulario abierto de tipo T (el que abrió el menú).</summary>
     public static T Abierto<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
 

@@ -211,6 +211,8 @@ public class Venta_MostradorTests : IDisposable
         Assert.Single(Programa.Sql("select * from movimiento_timbres where no_fac_nom='" + factura + "'").Rows);
         string nombre = "A" + string.Format("{0:000000}", Convert.ToInt32(factura));
         Assert.Contains("UUID=\"" + p["uuid"] + "\"", File.ReadAllText(Archivo(nombre + ".xml")));
+        // los Impuestos del comprobante (CFDI 3.3: el Traslado sin Base): 2 x 25 al 16%
+        Assert.Equal("8.00||002|Tasa|0.160000|8.00", Programa.Traslados(Archivo(nombre + ".xml")));
         Assert.True(File.Exists(Archivo(nombre + ".pdf")));
         Assert.Equal(p["uuid"].ToString(), C<Label>(v, "UUID").Text);
         // el correo al cliente con el PDF y el XML, que sigue al timbrado, en el buzon del sustituto de SMTP

@@ -403,6 +403,7 @@ namespace rutinamodule1
                 }
                
                
+                cantidadiva16 = 0; cantidadiva0 = 0;
                 if (oDataset.Tables["PEDIDOS"].Rows.Count > 0)
                 {
                     int i;
@@ -466,6 +467,9 @@ namespace rutinamodule1
                         ImpuestoXML.Add(drPartidas["impuesto"]);
                         TasaoFactorXML.Add(drPartidas["tipofactor"]);
                         ivaXML.Add(drPartidas["iva"]);
+                        // conceptos por tasa de IVA (16% y 0%): con ellos los generadores escriben los Impuestos del comprobante
+                        if (System.Math.Round(System.Convert.ToDouble(drPartidas["iva"]), 2) == 0.16) cantidadiva16++;
+                        else if (drPartidas["tipofactor"].ToString() == "Tasa") cantidadiva0++;
                         //folio añandido---------------
                         Vglobal = drPartidas["global"].ToString();
                         Vperiocidad = drPartidas["periocidad"].ToString();
