@@ -20,6 +20,7 @@ namespace test2
             Boolean nohuboerror = false;
 
             rutinamodule2.Module2.esnomina = true;
+            rutinamodule2.Module2.subsidiopagado = 0;   // el aguinaldo no lleva el subsidio que dejo el timbrado ordinario (crearcfdi)
 
 
             int i;

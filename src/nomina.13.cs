@@ -491,7 +491,7 @@ namespace test2
                     {
                         if (milibreria.checafechamex(fechacelda))
                         {
-                            milibreria.actualiza("update "+milibreria.nom_empleados_aguinaldo+" set fecha_alta='"+fechacelda+"' where num_empleado="+Gridaguinaldo.Rows[i].Cells["num_empleado"].Value.ToString(),milibreria.nom_empleados_aguinaldo);
+                            milibreria.actualiza("update "+milibreria.nom_empleados_aguinaldo+" set fecha_alta='"+milibreria.fechamex+"' where num_empleado="+Gridaguinaldo.Rows[i].Cells["num_empleado"].Value.ToString(),milibreria.nom_empleados_aguinaldo);
                         }
                         else
                         {

@@ -1009,6 +1009,10 @@ namespace test2
             this.verificaPeriodosToolStripMenuItem.Name = "verificaPeriodosToolStripMenuItem";
             this.SuspendLayout();
             this.Gridaguinaldo.AllowUserToAddRows = true;
+            // las capturas que lee graba_change_agui (Cells[0..2]), antes de las columnas de los empleados
+            this.Gridaguinaldo.Columns.Add("nvafecha", "Fecha alta (dd/mm/aaaa)");
+            this.Gridaguinaldo.Columns.Add("nvopago", "Dias de aguinaldo");
+            this.Gridaguinaldo.Columns.Add("nvosalario", "Salario diario");
             this.QUUID.Text = "";
             this.aquefe.Text = "";
             this.button1.Text = "Grabar";

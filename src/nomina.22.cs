@@ -14,7 +14,8 @@ namespace test2
         string NoCertificado = "", NoCertificado2 = "", NoCertificadoSAT = "", NumSeguridadSocial = "";
         string ReceptorDesc = "", Receptordescripcion = "", ReceptorDomicilioCalle = "", ReceptorDomicilioCp = "", ReceptorDomicilioEstado = "", ReceptorDomicilioMunicipio = "";
         string ReceptorImporte = "", ReceptorNombre = "", ReceptorTotal = "", RFCEmisorCancelacion = "", RFCReceptor = "";
-        string SelloDigital2 = "", SelloDigitalSAT = "", SelloDigitalSAT2 = "", Total = "", UUIDCancelacion = "", VersionTimbre = "", CodigoDeRespuesta = "";
+        string SelloDigital2 = "", SelloDigitalSAT = "", Total = "", UUIDCancelacion = "", VersionTimbre = "", CodigoDeRespuesta = "";
+        string SelloDigitalSAT2 { get { return SelloDigitalSAT; } }   // el que imprime el recibo: el SelloSAT que lee LeerDatosdelxml
         string lFechausa = "", vfechaini = "", vfechafin = "", gnomemp = "", gnumemp = "";
         public static string noempleado_autoriza = "";
         double patron_dinero, patron_inghasta, patron_ingmas, patron_prestacion, patron_invalidez, patron_guarderia, patron_gastosmedicos, patron_seguroretiro, patron_cesantia, patron_infonavit;

@@ -92,7 +92,7 @@ namespace test2
                 double isr = milibreria.retornanumero(r["cisr"].ToString());
                 double imss = milibreria.retornanumero(r["cimss"].ToString());
                 grabaconcepto("nom_percepciones", num, fechaini, fechafin, "001", "SUELDO", sueldo, 0);
-                if (subsidio > 0) grabaconcepto("nom_percepciones", num, fechaini, fechafin, "002", "SUBSIDIO AL EMPLEO", 0, subsidio);
+                if (subsidio > 0) grabaconcepto("nom_percepciones", num, fechaini, fechafin, "017", "SUBSIDIO AL EMPLEO", 0, subsidio);
                 if (isr > 0) grabaconcepto("nom_deducciones", num, fechaini, fechafin, "002", "ISR", 0, isr);
                 if (imss > 0) grabaconcepto("nom_deducciones", num, fechaini, fechafin, "001", "IMSS", 0, imss);
                 // incidencias del periodo: las de nom_conceptos deducibles van a deducciones, las demas a percepciones

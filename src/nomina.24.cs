@@ -142,7 +142,8 @@ namespace test2
                     rutinamodule2.Module2.EmpleadoFechaPago = string.Format("{0:yyyy-MM-dd}", Convert.ToDateTime(r["fechapago"].ToString()));
                     rutinamodule2.Module2.EmpleadoCLABE = cbometodo.Text == "TRANSFERENCIA BANCARIA" ? r["clabe"].ToString() : "";
                     rutinamodule2.Module2.EmpleadoBanco = r["banco"].ToString();
-                    rutinamodule2.Module2.EmpleadoSubsidioCausado = "0";
+                    rutinamodule2.Module2.subsidiopagado = rutinamodule2.Module2.IngresosOtros;   // el subsidio del periodo, que el complemento lee
+                    rutinamodule2.Module2.EmpleadoSubsidioCausado = rutinamodule2.Module2.IngresosOtros.ToString();
                     rutinamodule2.Module2.EmpleadoPersTotExento = vexento;
                     rutinamodule2.Module2.EmpleadoPersTotGrabado = vgrabado;
                     rutinamodule2.Module2.EmpleadoPerTotExento = r["invalidez"].ToString();

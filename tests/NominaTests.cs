@@ -192,7 +192,7 @@ public class NominaTests
         Programa.Sql("update empresa set timbres=10 where usuario='DEMO'");   // la prueba compra sus timbres
         var n = Abre();
         SoloNuevos();
-        var p = PeriodoGrabado(n, "PEDRO RUIZ TIMBRE", 650);
+        var p = PeriodoGrabado(n, "PEDRO RUIZ TIMBRE", 350);    // con subsidio al empleo, menor que su ISR
         Timbra(n, p.Item2);
         var h = Programa.Sql("select * from nom_empleados_historia where num_empleado=" + p.Item1);
         Assert.True(h.Rows[0]["uuid"].ToString().Length == 36, string.Join("|", Programa.Mensajes));
@@ -200,17 +200,26 @@ public class NominaTests
         string recibo = "R2" + Convert.ToInt32(h.Rows[0]["consecutivo"]).ToString("000000");
         string xml = File.ReadAllText(C<string>(n, "directorio") + "DEMO\\" + recibo + ".xml");
         Assert.Contains("tfd:TimbreFiscalDigital", xml);
-        // el complemento ordinario lleva las percepciones y deducciones grabadas del periodo, las del recibo
+        // el complemento ordinario lleva las percepciones y deducciones grabadas del periodo, las del recibo; el subsidio va en
+        // OtrosPagos (OtroPago 002 con el SubsidioCausado del calculo), no como percepcion
         System.Xml.Linq.XNamespace n12 = "http://www.sat.gob.mx/nomina12";
         var nom = System.Xml.Linq.XDocument.Parse(xml).Descendants(n12 + "Nomina").Single();
-        Func<string, string> grabados = t => string.Join("|", Programa.Sql("select concepto, grabado+exento from " + t + " where num_empleado=" + p.Item1 + " order by id").Rows.Cast<DataRow>().Select(r => r[0] + " " + Convert.ToDouble(r[1])));
+        Func<string, string> grabados = t => string.Join("|", Programa.Sql("select concepto, grabado+exento from " + t + " where concepto<>'SUBSIDIO AL EMPLEO' and num_empleado=" + p.Item1 + " order by id").Rows.Cast<DataRow>().Select(r => r[0] + " " + Convert.ToDouble(r[1])));
         Func<System.Xml.Linq.XElement, string, double> a = (x, nombre) => double.Parse(x.Attribute(nombre).Value, System.Globalization.CultureInfo.InvariantCulture);
         Assert.Equal("O", nom.Attribute("TipoNomina").Value);
         Assert.Equal(grabados("nom_percepciones"), string.Join("|", nom.Descendants(n12 + "Percepcion").Select(x => x.Attribute("Concepto").Value + " " + (a(x, "ImporteGravado") + a(x, "ImporteExento")))));
         Assert.Equal(grabados("nom_deducciones"), string.Join("|", nom.Descendants(n12 + "Deduccion").Select(x => x.Attribute("Concepto").Value + " " + a(x, "Importe"))));
         Assert.Equal(Convert.ToDouble(h.Rows[0]["sdn"]), a(nom.Element(n12 + "Percepciones"), "TotalSueldos"));
         Assert.Equal("04", nom.Element(n12 + "Receptor").Attribute("PeriodicidadPago").Value);   // quincenal, clave del SAT
-        Assert.True(File.Exists(C<string>(n, "directorio") + "DEMO\\" + recibo + ".pdf"));
+        double subsidio = Convert.ToDouble(h.Rows[0]["csubempleo"]);
+        Assert.True(subsidio > 0 && subsidio < Convert.ToDouble(h.Rows[0]["isrcalculado"]));
+        var otro = nom.Descendants(n12 + "OtroPago").Single();
+        Assert.Equal("002|0.00", otro.Attribute("TipoOtroPago").Value + "|" + otro.Attribute("Importe").Value);
+        Assert.Equal(subsidio, a(otro.Element(n12 + "SubsidioAlEmpleo"), "SubsidioCausado"));
+        // el recibo en PDF: el subsidio causado y el sello del SAT del XML timbrado
+        string pdf = Programa.TextoPdf(C<string>(n, "directorio") + "DEMO\\" + recibo + ".pdf");
+        Assert.Contains("(" + subsidio.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")", pdf);
+        Assert.Contains(System.Xml.Linq.XDocument.Parse(xml).Descendants().Single(x => x.Name.LocalName == "TimbreFiscalDigital").Attribute("SelloSAT").Value.Substring(0, 20), pdf);
         Assert.Equal(9, Convert.ToInt32(Programa.Sql("select timbres from empresa where usuario='DEMO'").Rows[0][0]));
         n.Close();
     }
@@ -360,7 +369,21 @@ public class NominaTests
         Texto(n, "nodias", "15");
         Programa.Respuestas.Enqueue("Si");                         // ¿creas aguinaldo en el periodo?
         Menu(n, "leerEmpleadosToolStripMenuItem");                 // empleados a la tabla del aguinaldo
+        // en el grid, la fecha de alta y los dias de aguinaldo del empleado (20 en lugar de 15), tecleados en sus celdas
+        var g = C<DataGridView>(n, "Gridaguinaldo");
+        var renglon = g.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && r.Cells["num_empleado"].Value.ToString() == num);
+        foreach (var (columna, valor) in new[] { (0, "15/06/2025"), (1, "20") })
+        {
+            g.CurrentCell = renglon.Cells[columna];
+            g.BeginEdit(true);
+            g.EditingControl.Text = valor;
+            g.EndEdit();
+        }
+        int mensajes = Programa.Mensajes.Count;
         Menu(n, "grabarCambiosGridToolStripMenuItem1");            // graba los dias y fechas del grid
+        Assert.Equal("Proceso terminado...", string.Join("|", Programa.Mensajes.Skip(mensajes)));
+        var agui = Programa.Sql("select pago, fecha_alta from nom_empleados_aguinaldo where num_empleado=" + num).Rows[0];
+        Assert.Equal("20|2025-06-15", Convert.ToDouble(agui["pago"]) + "|" + Convert.ToDateTime(agui["fecha_alta"]).ToString("yyyy-MM-dd"));
         Programa.Respuestas.Enqueue("Si");                         // ¿crear la incidencia en base a los cambios de LEY?
         Menu(n, "calcularAguinaldoToolStripMenuItem");
         var c = Programa.Sql("select * from nom_empleados_calc where num_empleado=" + num);
@@ -372,10 +395,10 @@ public class NominaTests
         Boton(n, "button28");
         var h = Programa.Sql("select * from nom_historia_aguinaldo where num_empleado=" + num);
         Assert.Equal(1, h.Rows.Count);
-        // 15 dias a 600 = 9,000; exento hasta 30 UMA (30 x 117.31 = 3,519.30), el resto gravado
-        Assert.Equal(9000.0, Convert.ToDouble(h.Rows[0]["sdn"]));
+        // 20 dias a 600 = 12,000; exento hasta 30 UMA (30 x 117.31 = 3,519.30), el resto gravado
+        Assert.Equal(12000.0, Convert.ToDouble(h.Rows[0]["sdn"]));
         Assert.Equal(3519.30, Convert.ToDouble(h.Rows[0]["invalidez"]), 2);
-        Assert.Equal(5480.70, Convert.ToDouble(h.Rows[0]["cesentia"]), 2);
+        Assert.Equal(8480.70, Convert.ToDouble(h.Rows[0]["cesentia"]), 2);
         Assert.True(Convert.ToDouble(h.Rows[0]["cisr"]) > 0);
         // timbrar el aguinaldo (nomina extraordinaria) por el PAC
         C<ComboBox>(n, "cbometodo").SelectedValue = "PUE";
@@ -391,7 +414,9 @@ public class NominaTests
         string xml = File.ReadAllText(C<string>(n, "directorio") + "DEMO\\" + Recibo(h.Rows[0]["consecutivo"].ToString()) + ".xml");
         Assert.Contains("TipoNomina=\"E\"", xml);
         Assert.Contains(h.Rows[0]["uuid"].ToString(), xml);
-        Assert.True(File.Exists(C<string>(n, "directorio") + "DEMO\\" + Recibo(h.Rows[0]["consecutivo"].ToString()) + ".pdf"));
+        // el recibo en PDF con el sello del SAT del XML timbrado
+        Assert.Contains(System.Xml.Linq.XDocument.Parse(xml).Descendants().Single(x => x.Name.LocalName == "TimbreFiscalDigital").Attribute("SelloSAT").Value.Substring(0, 20),
+            Programa.TextoPdf(C<string>(n, "directorio") + "DEMO\\" + Recibo(h.Rows[0]["consecutivo"].ToString()) + ".pdf"));
         n.Close();
     }
 
