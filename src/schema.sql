@@ -715,3 +715,9 @@ INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, des
 -- copia la plantilla PRUEBA solo a una empresa sin ninguno: los conceptos de la plantilla se le copian aqui, al final, como los copia
 -- checaconceptos la primera vez que se calcula una nomina
 INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) SELECT num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, 'DEMO' FROM nom_conceptos WHERE usuario='PRUEBA';
+-- produc: el tipo de articulo se elige de la lista de obrador_tipos (lecturaclientes); la tabla es la de maketables.tipos, y los
+-- tipos de la empresa (la forma Tipos que los captura no es parte del programa): Arrendamiento es el que lee TxtTipo_Leave
+CREATE TABLE obrador_tipos(id int IDENTITY(1,1), tipo varchar(20), usuario varchar(30));
+INSERT INTO obrador_tipos (tipo, usuario) VALUES ('PRODUCTO', 'DEMO');
+INSERT INTO obrador_tipos (tipo, usuario) VALUES ('SERVICIO', 'DEMO');
+INSERT INTO obrador_tipos (tipo, usuario) VALUES ('Arrendamiento', 'DEMO');

@@ -118,7 +118,7 @@ public class ProducTests : IDisposable
         C<TextBox>(p, "codigo").Text = codigo;
         C<TextBox>(p, "clave").Text = codigo;
         C<TextBox>(p, "Descripcion").Text = "FILTRO DE ACEITE " + codigo;
-        C<ComboBox>(p, "TxtTipo").Text = "PRODUCTO";
+        Programa.Elige(C<ComboBox>(p, "TxtTipo"), "PRODUCTO");
         C<ComboBox>(p, "unidad").Text = "PZA";
         foreach (var t in new[] { "costo", "precio", "maximo", "minimo", "existencia", "kms", "peso" })
             C<TextBox>(p, t).Text = t == "precio" ? "150" : t == "maximo" ? "40" : "4";
