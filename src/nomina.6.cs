@@ -364,6 +364,7 @@ namespace test2
                 MessageBox.Show("Cuidado el archivo de impresion no existe " + filename);
                 return;
             }
+            rutinamodule2.Module2.SubsidioCausado = 0;   // el del recibo: 0 si su XML no trae SubsidioAlEmpleo
             using (XmlTextReader leer = new XmlTextReader(File.OpenRead(filename)))
             {
                 while (leer.Read())

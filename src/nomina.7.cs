@@ -315,7 +315,7 @@ namespace test2
             addCell(pdftable, SelloDigitalSAT2, 2, 0, 5, "Izquierda", 0);
             addCell(pdftable, "Cadena Original del Complemento de certificacion digital del SAT:", 2, 0, 5, "Izquierda", 0);
 
-            addCell(pdftable, "||" + VersionTimbre + "|" + FolioFiscal + "|" + FechaEmision2 + "|" + SelloDigital2 + "|" + NoCertificado + "||", 2, 0, 5, "Izquierda", 0);
+            addCell(pdftable, "||" + VersionTimbre + "|" + FolioFiscal + "|" + FechaEmision2 + "|" + SelloDigital2 + "|" + NoCertificadoSAT + "||", 2, 0, 5, "Izquierda", 0);
             addCell(pdftable, "No. de Serie de Certificado del SAT:", 2, 0, 5, "Izquierda", 0);
             addCell(pdftable, NoCertificadoSAT, 2, 0, 5, "Izquierda", 0);
             addCell(pdftable, "", 2, 0, 5, "Derecha", 0);

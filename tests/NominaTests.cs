@@ -192,6 +192,8 @@ public class NominaTests
         Programa.Sql("update empresa set timbres=10 where usuario='DEMO'");   // la prueba compra sus timbres
         var n = Abre();
         SoloNuevos();
+        C<TabControl>(n, "tabControl1").SelectedIndex = 0;
+        string sin = Empleado(AltaEmpleado(n, "RAUL SIN SUBSIDIO", 900)).Rows[0]["num_empleado"].ToString();   // se timbra despues (por nombre)
         var p = PeriodoGrabado(n, "PEDRO RUIZ TIMBRE", 350);    // con subsidio al empleo, menor que su ISR
         Timbra(n, p.Item2);
         var h = Programa.Sql("select * from nom_empleados_historia where num_empleado=" + p.Item1);
@@ -219,8 +221,15 @@ public class NominaTests
         // el recibo en PDF: el subsidio causado y el sello del SAT del XML timbrado
         string pdf = Programa.TextoPdf(C<string>(n, "directorio") + "DEMO\\" + recibo + ".pdf");
         Assert.Contains("(" + subsidio.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")", pdf);
-        Assert.Contains(System.Xml.Linq.XDocument.Parse(xml).Descendants().Single(x => x.Name.LocalName == "TimbreFiscalDigital").Attribute("SelloSAT").Value.Substring(0, 20), pdf);
-        Assert.Equal(9, Convert.ToInt32(Programa.Sql("select timbres from empresa where usuario='DEMO'").Rows[0][0]));
+        var tfd = System.Xml.Linq.XDocument.Parse(xml).Descendants().Single(x => x.Name.LocalName == "TimbreFiscalDigital");
+        Assert.Contains(tfd.Attribute("SelloSAT").Value.Substring(0, 20), pdf);
+        Assert.Contains("|" + tfd.Attribute("NoCertificadoSAT").Value + "||)", pdf);   // la cadena original del timbre termina en el certificado del SAT
+        // el recibo sin subsidio, timbrado despues, no imprime el subsidio del anterior
+        string recibo2 = "R2" + Convert.ToInt32(Programa.Sql("select consecutivo from nom_empleados_historia where num_empleado=" + sin).Rows[0][0]).ToString("000000");
+        Assert.DoesNotContain("SubsidioAlEmpleo", File.ReadAllText(C<string>(n, "directorio") + "DEMO\\" + recibo2 + ".xml"));
+        Assert.Contains("(Subsidio Causado)", pdf = Programa.TextoPdf(C<string>(n, "directorio") + "DEMO\\" + recibo2 + ".pdf"));
+        Assert.DoesNotContain("(" + subsidio.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")", pdf);
+        Assert.Equal(8, Convert.ToInt32(Programa.Sql("select timbres from empresa where usuario='DEMO'").Rows[0][0]));
         n.Close();
     }
 
