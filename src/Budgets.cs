@@ -215,6 +215,7 @@ namespace test2
                 string myStringValue = "";
                 for (int rowCnt = 2; rowCnt <= range.Rows.Count; rowCnt++)
                 {
+                    qcant = "0"; qdes = ""; qpre = "0"; qcodigo = ""; qcredito = "0";
                     for (int colCnt = 1; colCnt <= range.Columns.Count; colCnt++)
                     {
                         if (range.Cells[rowCnt, colCnt] != null && range.Cells[rowCnt, colCnt].Value != null)
@@ -227,7 +228,7 @@ namespace test2
                             switch (colCnt)
                             {
                                 case 1:
-                                    qcant = myStringValue;
+                                    qcant = milibreria.retornanumero(myStringValue).ToString();
                                     break;
                                 case 2:
                                     qdes = milibreria.quitaespeciales(myStringValue);
@@ -236,7 +237,7 @@ namespace test2
                                     qpre = milibreria.retornanumero(myStringValue).ToString();
                                     break;
                                 case 4:
-                                    qcodigo = myStringValue;
+                                    qcodigo = myStringValue.Replace("'", "''");
                                     break;
                                 case 5:
                                     qcredito = milibreria.retornanumero(myStringValue).ToString();
@@ -257,6 +258,8 @@ namespace test2
                     }
 
                 }
+                workbook.Close(false, Missing.Value, Missing.Value);
+                excelApp.Quit();
 
             }
             MessageBox.Show("Proceso finalizado... ");
@@ -384,6 +387,8 @@ namespace test2
             Double acumulado = 0;
             for (int rx = 0; rx < (gridmov.Rows.Count - 1); rx++)
             {
+                if (gridmov.Rows[rx].DefaultCellStyle.BackColor != System.Drawing.Color.Lavender)
+                    continue;
 
 
                 subtotal = milibreria.retornanumero(gridmov.Rows[rx].Cells["precoc"].FormattedValue.ToString());
@@ -518,18 +523,18 @@ namespace test2
                     carga = " Insert into orden_compra(usuario,id,nick,nopedido,nocliente,nombrecliente,tipo,fechaentrega," +
                         "precio1,precio2,fechaalta,diascred,credito,pago,almacen,moneda,paridad,slinea,codigo,descripcion,cantcliente,claveoc,iva,cantidad) " +
                       " Values ('" + milibreria.Usuario + "'," + (m + 1).ToString() + ",'" + milibreria.NickUser + "'," +
-                      consecutivoactivo + "," + nocliente.Text + ",'" + cbocliente.Text + "','B','" + f1 + "'," +
+                      consecutivoactivo + "," + nocliente.Text + ",'" + cbocliente.Text.Replace("'", "''") + "','B','" + f1 + "'," +
                         milibreria.retornanumero(gridmov.Rows[m].Cells["precoc"].FormattedValue.ToString()) + "," + montooc.Text + ",'" + f2 +
-                        "'," + textBox1.Text + "," + montocred.Text + ",0,'" + cboalmacen.Text + "','" + moneda.Text +
-                        "'," + TC.Text + ",1,'" +
-                      gridmov.Rows[m].Cells["codigo"].FormattedValue.ToString() + "','" + gridmov.Rows[m].Cells["descripcion"].FormattedValue.ToString() + "'," +
-                      gridmov.Rows[m].Cells["cantoc"].FormattedValue.ToString() + ",'" + nooc + "'," +
-                      ".16," + gridmov.Rows[m].Cells["cantoc"].FormattedValue.ToString() + ")";
+                        "'," + milibreria.retornanumero(textBox1.Text).ToString() + "," + milibreria.retornanumero(montocred.Text).ToString() + ",0,'" + cboalmacen.Text.Replace("'", "''") + "','" + moneda.Text.Replace("'", "''") +
+                        "'," + milibreria.retornanumero(TC.Text).ToString() + ",1,'" +
+                      gridmov.Rows[m].Cells["codigo"].FormattedValue.ToString().Replace("'", "''") + "','" + gridmov.Rows[m].Cells["descripcion"].FormattedValue.ToString().Replace("'", "''") + "'," +
+                      milibreria.retornanumero(gridmov.Rows[m].Cells["cantoc"].FormattedValue.ToString()).ToString() + ",'" + nooc + "'," +
+                      ".16," + milibreria.retornanumero(gridmov.Rows[m].Cells["cantoc"].FormattedValue.ToString()).ToString() + ")";
 
                     if (milibreria.insertaregistro(carga) != "OK")
                         MessageBox.Show("no se almaceno la orden de compra");
 
-                    milibreria.actualiza("update " + tablaMOVnorequisition + " set oc=" + ocompra.Text + ",cantoc=" + gridmov.Rows[m].Cells["cantoc"].FormattedValue.ToString() + ",precoc=" + gridmov.Rows[m].Cells["precoc"].FormattedValue.ToString() + " where id=" +
+                    milibreria.actualiza("update " + tablaMOVnorequisition + " set oc=" + ocompra.Text + ",cantoc=" + milibreria.retornanumero(gridmov.Rows[m].Cells["cantoc"].FormattedValue.ToString()).ToString() + ",precoc=" + milibreria.retornanumero(gridmov.Rows[m].Cells["precoc"].FormattedValue.ToString()).ToString() + " where id=" +
                        gridmov.Rows[m].Cells["id"].FormattedValue.ToString(), tablaMOVnorequisition);
 
                 }
@@ -911,8 +916,8 @@ namespace test2
                             {
                                 if (milibreria.insertaregistro("insert into " + tablarequisition_newdesc +
                                  "(usuario,nick,noreq,codigo,descripcion) values ('" + milibreria.Usuario + "','"
-                            + milibreria.NickUser + "'," + consecutivo.Text + ",'" + gridbudget.Rows[mx].Cells["codigo"].FormattedValue.ToString() + "','"
-                            + gridbudget.Rows[mx].Cells["nuevadescripcion"].FormattedValue.ToString() + "')") != "OK")
+                            + milibreria.NickUser + "'," + consecutivo.Text + ",'" + gridbudget.Rows[mx].Cells["codigo"].FormattedValue.ToString().Replace("'", "''") + "','"
+                            + gridbudget.Rows[mx].Cells["nuevadescripcion"].FormattedValue.ToString().Replace("'", "''") + "')") != "OK")
                                     MessageBox.Show("Cuidado no se almaceno la nueva descripcion!");
                             }
 

@@ -176,7 +176,7 @@ public class BudgetsTests
     }
 
     // prepara la orden de compra de la requisicion: elige sus partidas con la cantidad y precio de la orden
-    static void OrdenDe(Budgets b, string noreq, int noprov, decimal precioA)
+    static void OrdenDe(Budgets b, string noreq, int noprov, decimal precioA, string soloCodigosDe = "")
     {
         Menu(b, "catalogosToolStripMenuItem");                 // vuelve a leer las requisiciones del centro
         var gr = C<DataGridView>(b, "gridreq");
@@ -187,7 +187,8 @@ public class BudgetsTests
             if (r.IsNewRow) continue;
             r.Cells["CantOC"].Value = r.Cells["Cant"].Value.ToString();
             r.Cells["PrecOC"].Value = r.Cells["Codigo"].Value.ToString().StartsWith("A") ? precioA.ToString() : r.Cells["Precio"].Value.ToString();
-            Clic(b, "gridmov", "gridmov_CellContentClick", "OC", r.Index);
+            if (r.Cells["Codigo"].Value.ToString().StartsWith(soloCodigosDe))
+                Clic(b, "gridmov", "gridmov_CellContentClick", "OC", r.Index);
         }
         Menu(b, "generarOCToolStripMenuItem1");
         var prov = C<ComboBox>(b, "cbocliente");
@@ -241,6 +242,20 @@ public class BudgetsTests
         var correo = Correos().OrderBy(File.GetLastWriteTime).Skip(antes).Select(File.ReadAllText).Single();
         Assert.Contains("Subject: Diferencias entre Requisicion y Orden De Compra", correo);
         Assert.Contains("To: ventas" + k.ToLower() + "@materiales.example", correo);
+        b.Close();
+    }
+
+    [Fact]
+    public void LaOrdenDeCompraSumaSoloLosRenglonesSeleccionados()
+    {
+        string k = Llave();
+        int cc = CentroCostos("OBRA " + k);
+        int noprov = Proveedor(k);
+        var b = Abre(cc);
+        Partida(cc, "A" + k, "ARENA", 300, 2);
+        Partida(cc, "B" + k, "BLOCK", 12.5m, 100);
+        OrdenDe(b, Requisicion(b), noprov, 320, "A");
+        Assert.Equal(2 * 320, milibreria.retornanumero(C<Label>(b, "montooc").Text));
         b.Close();
     }
 
