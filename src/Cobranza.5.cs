@@ -14,7 +14,7 @@ namespace test2
     {
         private void gridcompra_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex < 0) return;
+            if (e.ColumnIndex < 0 || e.RowIndex < 0) return;
             if (gridcompra.Columns[e.ColumnIndex].Name == "XML")
             {
                 string elmodo = "";
@@ -316,7 +316,7 @@ namespace test2
 
         private void gridtodas_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex < 0) return;
+            if (e.ColumnIndex < 0 || e.RowIndex < 0) return;
             if (gridtodas.Columns[e.ColumnIndex].Name == "Borrar")
             {
                 // vamos a eliminar elemento
@@ -357,7 +357,6 @@ namespace test2
                     double IVA2016 = 0;
                     double saldoanterior = milibreria.retornanumero(gridtodas.Rows[elrenglon].Cells["saldooriginal"].FormattedValue.ToString()); ;
                     double factorDesdeXml = milibreria.retornanumero(gridtodas.Rows[elrenglon].Cells["bruto"].FormattedValue.ToString()) / saldoanterior; // tomo el factor
-                    factorDesdeXml = 0.9608;
                     _Pivat = milibreria.retornanumero(gridtodas.Rows[elrenglon].Cells["tasaocuotaivat"].FormattedValue.ToString());
                     _Pisrr = milibreria.retornanumero(gridtodas.Rows[elrenglon].Cells["porcentajeisr"].FormattedValue.ToString()) / 100;
                     _Pivar = milibreria.retornanumero(gridtodas.Rows[elrenglon].Cells["porcentajeiva"].FormattedValue.ToString()) / 100;
@@ -419,8 +418,8 @@ namespace test2
                         {
                             dtcobros.Rows[i]["pagoiva"] = pagoiva;
                             dtcobros.Rows[i]["bruto"] = (milibreria.retornanumero(dtcobros.Rows[i]["ImportePago"].ToString()) -
-                                milibreria.retornanumero(pagoiva) - milibreria.retornanumero(dtcobros.Rows[i]["pagoivaret"].ToString())
-                                - milibreria.retornanumero(dtcobros.Rows[i]["pagoisrret"].ToString()));
+                                milibreria.retornanumero(pagoiva) + milibreria.retornanumero(dtcobros.Rows[i]["pagoivaret"].ToString())
+                                + milibreria.retornanumero(dtcobros.Rows[i]["pagoisrret"].ToString()));
                             dtcobros.Rows[i]["antesiva"] = (milibreria.retornanumero(dtcobros.Rows[i]["ImportePago"].ToString()) -
                                 milibreria.retornanumero(pagoiva) - milibreria.retornanumero(dtcobros.Rows[i]["pagoivaret"].ToString())
                                 - milibreria.retornanumero(dtcobros.Rows[i]["pagoisrret"].ToString()));
