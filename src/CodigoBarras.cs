@@ -93,6 +93,7 @@ namespace test2
 
     private void marca_Leave(object sender, EventArgs e)
     {
+      if (this.marca.SelectedValue == null) return;
       milibreria.llenacombo(cbolinea, "select DISTINCT inv_linea,line_desc from ARTICUL where usuario='" + sqltexto(milibreria.Usuario) + "' and marcanum=" + this.marca.SelectedValue.ToString(), "articul", "inv_linea", "line_desc", 2);
       nomarca.Text = this.marca.SelectedValue.ToString();
     }
@@ -242,7 +243,7 @@ namespace test2
 
     private void cbosub_Leave(object sender, EventArgs e)
     {
-      nosub.Text = cbosub.SelectedValue.ToString();
+      nosub.Text = Convert.ToString(cbosub.SelectedValue);
     }
 
     private void individualALoSeleccionadoToolStripMenuItem_Click(object sender, EventArgs e)
@@ -265,6 +266,7 @@ namespace test2
         return;
       }
       string direccionimagen ;
+      iTextSharp.text.Image im = null;
       reporte.Open();
       iTextSharp.text.pdf.PdfPTable t = new iTextSharp.text.pdf.PdfPTable(1);
       t.HorizontalAlignment = 0;
@@ -291,7 +293,7 @@ namespace test2
           contcb++;
           imagen(gridinvent.Rows[i].Cells["codigo"].Value.ToString(), primeracolumna,gridinvent.Rows[i].Cells["descripcion"].Value.ToString());
           direccionimagen = image1 + codigobarra + ".jpg";
-          iTextSharp.text.Image im = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(direccionimagen));
+          im = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(direccionimagen));
           im.ScaleToFit(610f, 74.3f);
           primeracolumna++;
           if (primeracolumna > 3)
@@ -303,7 +305,7 @@ namespace test2
 
             primeracolumna = 1;
           }//fn limite
-          if ((primeracolumna > 1) && (!(i<gridinvent.Rows.Count-2)))
+          if ((primeracolumna > 1) && (i == gridinvent.Rows.Count-2) && (g == cuantoscb-1))
           {
 
             reporte.Add(im);
@@ -317,6 +319,11 @@ namespace test2
       }//fn for couant
         
     }//fn gridinvent
+      if (primeracolumna > 1)
+      {
+        reporte.Add(im);
+        reporte.Add(t);
+      }
       reporte.Close();
       System.Diagnostics.Process proceso = new System.Diagnostics.Process();
       proceso.StartInfo.FileName = reppdf;
@@ -411,7 +418,7 @@ namespace test2
       int cuantoscb = 1;
       Bitmap bb=new Bitmap(this.logo2.Image);
       string direccionimagenupc = midirectorio + "\\test.jpg";
-      iTextSharp.text.Image im = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(direccionimagenupc));
+      iTextSharp.text.Image im = null;
       int cuantosesta = 1;
       string nombredescrip = "";
       bool ajustupd=false;

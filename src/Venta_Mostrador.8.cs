@@ -511,7 +511,7 @@ namespace test2
 
         private void metodo2_Leave(object sender, EventArgs e)
         {
-            if (metodo2.SelectedValue.ToString() == "03")
+            if (Convert.ToString(metodo2.SelectedValue) == "03")
             {
                 label11.Visible = true;
                 lastfour2.Visible = true;

@@ -433,7 +433,7 @@ namespace test2
 		}
 		private void objeto_Leave(object sender, EventArgs e)
 		{
-			if (milibreria.retornanumero(iva.Text) > 0.0 && objeto.SelectedValue.ToString() == "01")
+			if (milibreria.retornanumero(iva.Text) > 0.0 && Convert.ToString(objeto.SelectedValue) == "01")
 			{
 				milibreria.mensajeerror("Cuidado", "Definiste iva y no puedes dejar sin objeto de impuesto!");
 				objeto.Focus();
