@@ -12,7 +12,7 @@ namespace test2
     {
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex > 0)
+            if (e.ColumnIndex > 0 && e.RowIndex >= 0)
                 if (dataGridView1.Columns[e.ColumnIndex].Name == "Cuenta")
                 {
                     string kl = "";
@@ -27,8 +27,8 @@ namespace test2
                             {
                                 dataGridView1.Rows[i].Cells["debe"].Value = milibreria.retornanumero(dataGridView1.Rows[i].Cells["debe"].FormattedValue.ToString()) * milibreria.retornanumero(kl);
                                 dataGridView1.Rows[i].Cells["haber"].Value = milibreria.retornanumero(dataGridView1.Rows[i].Cells["haber"].FormattedValue.ToString()) * milibreria.retornanumero(kl);
+                                dataGridView1.Rows[i].Cells["paridad"].Value = milibreria.retornanumero(kl).ToString();
                             }
-                            dataGridView1.Rows[i].Cells["paridad"].Value = milibreria.retornanumero(kl).ToString();
                         }
 
                         for (int i = 0; i < partidas.Rows.Count - 1; i++)
@@ -44,7 +44,7 @@ namespace test2
                         calculagrid();
                     }
                 }
-            if (e.ColumnIndex < 0)
+            if (e.ColumnIndex < 0 || e.RowIndex < 0)
                 return;
             if (dataGridView1.Columns[e.ColumnIndex].Name == "XML")
             {
@@ -88,7 +88,7 @@ namespace test2
         {
             int a = milibreria.retornaentero(dataGridView1.CurrentRow.Cells["id"].EditedFormattedValue.ToString()) - 1;
             int uno;
-            uno = dataGridView1.Rows.Count;
+            uno = -1;
             for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
             {
                 if (dataGridView1.Rows[i].Cells["id"].FormattedValue.ToString() == "")
@@ -98,6 +98,7 @@ namespace test2
                 }
             }
 
+            if (uno < 0) { MessageBox.Show("Cuidado no hay renglon libre para copiar"); return; }
             string ley;
             ley = dataGridView1.Rows[a].Cells[7].FormattedValue.ToString();
             dataGridView1.Rows[uno].Cells[7].Value = ley;
@@ -229,7 +230,8 @@ namespace test2
                     {
                         ult4.Text = "";
                         bcodestino.Text = "";
-                        comboBox1.Text = "";
+                        if (comboBox1.Text != "Flujo" && comboBox1.Text != "Provision")
+                            comboBox1.Text = "";
                     }
 
 
@@ -458,11 +460,9 @@ namespace test2
                 MessageBox.Show("Cuidado selecciona el proveedor!");
                 return;
             }
-            DataRow[] rows;
-            DataTable borrarr = new DataTable();
-            borrarr = dt_pagobk;
-            rows = dt_pagobk.Select("rfcprov='" + sqltexto(cboprov.SelectedValue.ToString()) + "'");
-            gridtodas.DataSource = new DataView(borrarr); // una vista nueva: el DataGridView de Mono pierde el primer renglon agregado a la tabla ya ligada
+            DataView borrarr = new DataView(dt_pagobk);
+            borrarr.RowFilter = "rfcprov='" + sqltexto(cboprov.SelectedValue.ToString()) + "'";
+            gridtodas.DataSource = borrarr; // una vista nueva: el DataGridView de Mono pierde el primer renglon agregado a la tabla ya ligada
             gridtodas.Refresh();
             double tsaldo = 0;
             double tpago = 0;
