@@ -245,7 +245,7 @@ namespace test2
 					monto.Text = cambiotc(milibreria.retornanumero(pgousd.Text), num5);
 					if (milibreria.retornanumero(monto.Text) < num6)
 					{
-						num14 += milibreria.retornanumero(monto.Text);
+						num14 -= milibreria.retornanumero(monto.Text);
 					}
 					else
 					{
@@ -308,11 +308,11 @@ namespace test2
 				if (milibreria.retornanumero(pagoecho.Text) == 0.0)
 				{
 					Application.DoEvents();
-					dataTable3 = milibreria.readdataset("select sum(pagos) as cuanto from cobranza_movs where usuario='" + milibreria.Usuario + "' and nofactura=" + text + " and serie='" + serie.Text + "' and nombrecliente='" + cboprov.Text + "'", "cobranza_movs");
+					dataTable3 = milibreria.readdataset("select sum(pagos) as cuanto from cobranza_movs where usuario='" + milibreria.Usuario + "' and nofactura=" + text + " and serie='" + serie.Text + "' and nombrecliente='" + cboprov.Text.Replace("'", "''") + "'", "cobranza_movs");
 					if (dataTable3.Rows.Count > 0)
 					{
 						Application.DoEvents();
-						milibreria.llenargrid(gridpagos, "select * from cobranza_movs where usuario='" + milibreria.Usuario + "' and nofactura=" + text + " and serie='" + serie.Text + "' and nombrecliente='" + cboprov.Text + "'");
+						milibreria.llenargrid(gridpagos, "select * from cobranza_movs where usuario='" + milibreria.Usuario + "' and nofactura=" + text + " and serie='" + serie.Text + "' and nombrecliente='" + cboprov.Text.Replace("'", "''") + "'");
 						if (milibreria.retornanumero(dataTable3.Rows[0]["cuanto"].ToString()) > 0.0)
 						{
 							MessageBox.Show("CUIDADO HAY PAGOS NO REGISTRADOS !!!!!", "CUIDADO", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -357,6 +357,8 @@ namespace test2
 					dataTable = milibreria.readdataset("select * from nom_conceptos where clave='IVA Hon' and tipo='COMPRAS' and usuario='" + milibreria.Usuario + "'", "nom_conceptos");
 					if (dataTable.Rows.Count == 0)
 					{
+						base.Enabled = true;
+						ocupado.Image = global::test2.Properties.Resources.HAPPY;
 						MessageBox.Show("Cuidado no ha cuenta asignada a iva retenido ");
 						return;
 					}
@@ -375,6 +377,8 @@ namespace test2
 					dataTable = milibreria.readdataset("select * from nom_conceptos where clave='ISRHon' and tipo='COMPRAS' and usuario='" + milibreria.Usuario + "'", "nom_conceptos");
 					if (dataTable.Rows.Count == 0)
 					{
+						base.Enabled = true;
+						ocupado.Image = global::test2.Properties.Resources.HAPPY;
 						MessageBox.Show("Cuidado no ha cuenta asignada a iva retenido ");
 						return;
 					}
@@ -430,7 +434,7 @@ namespace test2
 				MessageBox.Show("No tienes acceso a esta opcion");
 				return;
 			}
-			if (e.ColumnIndex < 0)
+			if (e.ColumnIndex < 0 || e.RowIndex < 0)
 			{
 				return;
 			}
