@@ -617,10 +617,10 @@ namespace test2
                         xlWorkSheet.Cells[i + x, 3] = stemp1;
                         xlWorkSheet.Cells[i + x, 4] = gridfacturas.Rows[x].Cells["monto"].FormattedValue.ToString();
 
-                        lastpolsum2 = lastpolsum2 + lastpolsum;
+                        double saldofactura = milibreria.retornanumero(gridfacturas.Rows[x].Cells[3].FormattedValue.ToString()) - milibreria.retornanumero(gridfacturas.Rows[x].Cells[4].FormattedValue.ToString());
 
                         if (diasliability <= 0)
-                            lastpolsum2 = lastpolsum2 + lastpolsum;
+                            lastpolsum2 = lastpolsum2 + saldofactura;
 
 
                         ts = Convert.ToDateTime(mes);
@@ -657,21 +657,21 @@ namespace test2
                         {
                             mes = cuentas.Rows[x2]["fechapago"].ToString();
                            
-                            xlWorkSheet.Cells[i + x + x2, 8] = ts;
-                            xlWorkSheet.Cells[i + x + x2, 9] = cuentas.Rows[x2]["cuenta"].ToString();
-                            xlWorkSheet.Cells[i + x + x2, 10] = cuentas.Rows[x2]["metodopago"].ToString();
-                            xlWorkSheet.Cells[i + x + x2, 11] = cuentas.Rows[x2]["pagos"].ToString();
+                            xlWorkSheet.Cells[i + x + x2 + 1, 8] = ts;
+                            xlWorkSheet.Cells[i + x + x2 + 1, 9] = cuentas.Rows[x2]["cuenta"].ToString();
+                            xlWorkSheet.Cells[i + x + x2 + 1, 10] = cuentas.Rows[x2]["metodopago"].ToString();
+                            xlWorkSheet.Cells[i + x + x2 + 1, 11] = cuentas.Rows[x2]["pagos"].ToString();
 
-                            xlWorkSheet.Cells[i + x + x2, 12] = cuentas.Rows[x2]["documento"].ToString();
+                            xlWorkSheet.Cells[i + x + x2 + 1, 12] = cuentas.Rows[x2]["documento"].ToString();
 
-                            xlWorkSheet.Cells[i + x + x2, 13] = "";
+                            xlWorkSheet.Cells[i + x + x2 + 1, 13] = "";
                         }
-                        i++;
+                        i = i + Math.Max(1, cuentas.Rows.Count);
 
                     }
 
 
-                    i = (gridfacturas.Rows.Count * 2) + 10;
+                    i = i + gridfacturas.Rows.Count + 7;
                     if (gridfacturas.Rows.Count - 1 > 0)
                     {
                         xlWorkSheet.Cells[i, 1] = "";
