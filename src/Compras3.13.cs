@@ -265,6 +265,8 @@ namespace test2
                             fechadeposito = milibreria.fechamex;
                             elproveedor = cboprov.SelectedValue.ToString();
                             this.Enabled = false;
+                            try
+                            {
                             System.Data.DataTable dtp = new System.Data.DataTable();
                             string laposi = "";
                             double ii = 0;
@@ -293,7 +295,7 @@ namespace test2
                                 if (d3.Rows.Count == 0)
                                 {
                                     System.Windows.Forms.Application.DoEvents();
-                                    milibreria.insertaregistro("insert into bancos_proveedores(rfc,cuenta,banco,nombre,usuario) values('" + elrfc.Text + "','" + ctadest.Text + "','" + bcodest.SelectedValue.ToString() + "','" + bcodest.Text + "','" + milibreria.Usuario + "')");
+                                    milibreria.insertaregistro("insert into bancos_proveedores(rfc,cuenta,banco,nombre,usuario) values('" + elrfc.Text + "','" + ctadest.Text + "','" + bcodest.SelectedValue?.ToString() + "','" + bcodest.Text + "','" + milibreria.Usuario + "')");
 
                                 }
                             }
@@ -509,7 +511,11 @@ namespace test2
                                     dt5.Dispose();
                                 }
                             }
-                            this.Enabled = true;
+                            }
+                            finally
+                            {
+                                this.Enabled = true;
+                            }
                             MessageBox.Show("Informacion almacenada");
                         }
                     }
