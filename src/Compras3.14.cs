@@ -97,13 +97,14 @@ namespace test2
             OpenFileDialog ofdialog = new OpenFileDialog();
             ofdialog.Filter = "Xml|*.xml";
             ofdialog.Multiselect = true;
-            ofdialog.ShowDialog();
+            if (ofdialog.ShowDialog() != DialogResult.OK) return;
             DataTable dt = new DataTable();
             dtcomplemento.Clear();
             groupBox7.Enabled = false;
             label45.Visible = true;
             double suma;
             suma = 0;
+            double totalarchivos = 0;
             n1 = 0;
             foreach (string file in ofdialog.SafeFileNames)
             {
@@ -115,12 +116,14 @@ namespace test2
                     System.Windows.Forms.Application.DoEvents();
                     TasaRetencionIva = "";
                     System.Windows.Forms.Application.DoEvents();
+                    int inicio = dtcomplemento.Rows.Count;
                     descomponexmlComplemento(elpdf, n1);
                     if (TipoComprobante != "P")
                     {
                         MessageBox.Show("Cuidado no es un complemento...");
                         return;
                     }
+                    totalarchivos += TotalFactura;
                     gridcomplemento.DataSource = dtcomplemento;
                     System.Windows.Forms.Application.DoEvents();
                     dt = milibreria.readdataset("select * from " + milibreria.tablaproveedores + " where rfc='" + textoSql(EmisorRfc) + "'", milibreria.tablaproveedores);
@@ -131,7 +134,7 @@ namespace test2
                         nameprov.Text = elnombre.Text;
 
                     }
-                    for (int j = 0; j < dtcomplemento.Rows.Count; j++)
+                    for (int j = inicio; j < dtcomplemento.Rows.Count; j++)
                     {
                         suma += milibreria.retornanumero(dtcomplemento.Rows[j]["monto"].ToString());
                         System.Windows.Forms.Application.DoEvents();
@@ -150,7 +153,7 @@ namespace test2
             dt.Dispose();
             rfc2.Text = EmisorRfc;
             eltotal.Text = string.Format("{0:n}", suma);
-            if (TotalFactura != Math.Round( suma,2))
+            if (Math.Round(totalarchivos, 2) != Math.Round( suma,2))
             {
                 MessageBox.Show("cuidado no cuadra el total de partidas con el total del complemento!");
             }
@@ -174,7 +177,7 @@ namespace test2
             OpenFileDialog ofdialog = new OpenFileDialog();
             ofdialog.Filter = "Xml|*.xml";
             ofdialog.Multiselect = false;
-            ofdialog.ShowDialog();
+            if (ofdialog.ShowDialog() != DialogResult.OK) return;
             string f1;
 
             f1 = ofdialog.FileName.ToString();
@@ -392,7 +395,7 @@ namespace test2
                             excelSheet.Cells[f + i + j, 12] = paso.Rows[j]["documento"].ToString();
                             excelSheet.Cells[f + i + j, 13] = "";
                         }
-                        f++;
+                        f += Math.Max(1, paso.Rows.Count - 1);
                     }
                 }
             }
