@@ -348,7 +348,7 @@ namespace test2
                 tLinea3 = cadena.Substring(lastlng, lastlng2);
             }
             lastlng = cadena.IndexOf("<cfdi:Retenciones>") + "<cfdi:Retenciones>".Length;
-            lastlng2 = cadena.IndexOf("</cfdi:Retencion") - "</cfdi:Retencion".Length;
+            lastlng2 = cadena.IndexOf("</cfdi:Retencion");
             if (lastlng2 > 0)
             {
                 linea2 = cadena.Substring(lastlng, lastlng2 - lastlng);
@@ -416,6 +416,7 @@ namespace test2
                                     tmodv = tvalores;
                                     tPropiedad = "";
                                 }
+                                tPropiedad = "";
                             }
                         }
                         rep2 = true;
@@ -426,7 +427,7 @@ namespace test2
                 }
                 rep = true;
                 int poseq = tLinea3.IndexOf("cfdi:Traslado") + "cfdi:Traslado".Length+1;
-                lcCadena = tLinea3.Substring(poseq, tLinea3.Length - poseq);
+                lcCadena = tLinea3.Length > 0 ? tLinea3.Substring(poseq, tLinea3.Length - poseq) : "";
                 tPropiedad = "";
                 i = 0;
                 while (rep)
@@ -550,8 +551,8 @@ namespace test2
                         else
                             rep = false;
                     }
-                    dtconcepto.Rows.Add(tmodv, timporte, tvalorU, tdescrip, tun, tdesc, StClaveProdServ, StNoIdentificacion, tfactor, timpuesto, tbase, tbase2, timportetotal, tfactortotal, timpuestototal, timpuestoret, tbaseret, tfactortotal, timpuestoret);
                 }
+                dtconcepto.Rows.Add(tmodv, timporte, tvalorU, tdescrip, tun, tdesc, StClaveProdServ, StNoIdentificacion, tfactor, timpuesto, tbase, tbase2, timportetotal, tfactortotal, timpuestototal, timpuestoret, tbaseret);
         }
         private void separaconcepto(string cadena)
         {
