@@ -289,7 +289,7 @@ namespace test2
                     x++;
                     i = "";
                     Application.DoEvents();
-                    while (w[x] != '"')
+                    while (y >= 0 && w[x] != '"')
                     {
                         i += w[x].ToString();
                         if (char.IsDigit(w[x]))
@@ -508,7 +508,6 @@ namespace test2
                         i += w[z].ToString();
                         z++;
                     }
-                    FormaPago = i;
                     stTasaOCuotaT = i;
                     ivafactura16 = 0;
                     gg = w.IndexOf("Importe");
@@ -694,7 +693,7 @@ namespace test2
                             {
                                 dtImpTraslado.Rows.Add(new object[] { VersionNomina, stImporteT, stTasaOCuotaT, stTipoFactorT, stImpuestoT, stBaseT, NumeroFactura, 0, EmisorRfc, SerieFiscal, FechaEmision });
                                 Application.DoEvents();
-                                for (int h = 0; h < dtconcepto.Rows.Count; h++)
+                                for (int h = Math.Max(0, dtconcepto.Rows.Count - 1); h < dtconcepto.Rows.Count; h++)
                                 {
                                     if (dtconcepto.Rows[h]["factura"].ToString() == NumeroFactura.ToString())
                                     {
@@ -725,7 +724,7 @@ namespace test2
                                 dtImpRetenido.Rows.Add(new object[] { VersionNomina, stImporteR, stBaseR, stTasaOCuotaR, stTipoFactorR, stImpuestoR,  NumeroFactura, 0, EmisorRfc, SerieFiscal, FechaEmision });
                                 
                                 Application.DoEvents();
-                                for (int h = 0; h < dtconcepto.Rows.Count; h++)
+                                for (int h = Math.Max(0, dtconcepto.Rows.Count - 1); h < dtconcepto.Rows.Count; h++)
                                 {
                                     if (dtconcepto.Rows[h]["factura"].ToString() == NumeroFactura.ToString())
                                     {
@@ -744,6 +743,7 @@ namespace test2
                     if (uuu.Contains("Concepto "))
                     {
                         StObjetoImp = ""; StImporte = ""; StvalorUnitario = ""; StDescripcion = ""; StlaveUnidad = ""; StCantidad = ""; StClaveProdServ = ""; StNoIdentificacion = ""; StUnidad = "";
+                        stTasaOCuotaR = ""; stImporteR = "";
                         k++;
                         z = uuu.IndexOf("<cfdi:Concepto ") + "<cfdi:Concepto ".Length;
                         gg = uuu.IndexOf(">");
@@ -861,6 +861,7 @@ namespace test2
                         }
                         if (qq==false)
                         {
+                            if (gg == ch.Length) Array.Resize(ref ch, ch.Length * 2);
                             ch[gg] = rr;
                             gg++;
                         }
