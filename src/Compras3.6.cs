@@ -136,6 +136,7 @@ namespace test2
             Impuestoret.Clear();
             dtretencion.Clear();
             ivafactura32 = 0;
+            IvaFactura = 0.0;
             NumeroFactura = 0L;
             EmisorRfc = "";
             EmisorNombre = "";
@@ -143,7 +144,6 @@ namespace test2
             {
                 while (xmlTextReader.Read())
                 {
-                    IvaFactura = 0.0;
                     XmlNodeType nodeType = xmlTextReader.NodeType;
                     if (nodeType != XmlNodeType.Element)
                     {
@@ -858,6 +858,10 @@ namespace test2
             catch (Exception)
             {
                 MessageBox.Show("Cuidado este xml tiene problemas en su estructura " + archivo2);
+            }
+            finally
+            {
+                xmlTextReader.Close();
             }
             if (faclamoneda == "")
             {
