@@ -74,7 +74,7 @@ namespace test2
 							}
 							if (reader.Name=="cfdi:Impuestos" || reader.Name=="Impuestos")
 							{
-								if(bretencion)
+								if(reader.Depth==1)
 									btraslado=true;
 							}
 							if (reader.Name=="cfdi:Retencion" || reader.Name=="Retencion")
@@ -221,6 +221,8 @@ namespace test2
 										factcone=Math.Round(Convert.ToDouble(reader.Value),2);
 										if(DescuentoFactura>0)
 											DescuentoFactura=DescuentoFactura*factcone;
+										if(SubtotalFactura>0)
+											SubtotalFactura=SubtotalFactura*factcone;
 									}									
 									if (reader.Name.ToUpper() == "DESCUENTO")
 									{
@@ -372,6 +374,11 @@ namespace test2
 										impo = reader.Value;
 									}
 								}
+                                FCantidad.Add(cantidad);
+                                ClaveProdServ.Add(idproducto);
+                                Funidad.Add(cveunidad);
+                                Fdescripcion.Add(desclimpia);
+                                Fimporte.Add(impo);
                                 MessageBox.Show(cantidad + ":" + idproducto + ":" + cveunidad + ":" + nunidad + ":" + desc + ":" + impo);
                             }
 
@@ -383,6 +390,7 @@ namespace test2
 			catch(Exception e)
 			{
 				 MessageBox.Show("Cuidado este xml tiene problemas en su estructura " + archivo2);
+				 return;
 			}
 			if (faclamoneda=="")
 			{
