@@ -190,7 +190,7 @@ namespace test2
 								{
 									comentario.Text = "Provision";
 									if (VersionNomina == "3.3")
-										dtpolizaarray.Rows.Add(new object[] { vctaprov, vdesprov, 0, Math.Round(valor,2), quuid, qnoprov, nameprov, vtipoprov, "prov", vmoneda, vparidad, vfactura, rutas, rfc, StClaveProdServ, global, elxmlxml, qnoprov, "", fechareg, numren, VersionNomina, stregimenfiscal, milibreria.retornanumero(diascredito) });
+										dtpolizaarray.Rows.Add(new object[] { vctaprov, vdesprov, 0, Math.Round(valor,2), quuid, qnoprov, nameprov, vtipoprov, "prov", vmoneda, vparidad, vfactura, rutas, rfc, StClaveProdServ, global, elxmlxml, qnoprov, "", fechareg, numren, VersionNomina, stregimenfiscal, 0, milibreria.retornanumero(diascredito) });
 									else
 										dtpolizaarray.Rows.Add(new object[] { vctaprov, vdesprov, 0, valor, quuid, qnoprov, nameprov, vtipoprov, "prov", vmoneda, vparidad, vfactura, rutas, rfc, StClaveProdServ, ivafactura32, elxmlxml, qnoprov, "", fechareg, numren, VersionNomina, stregimenfiscal, 0, milibreria.retornanumero(diascredito) });
 									numren = numren + 1;
@@ -238,12 +238,12 @@ namespace test2
                                     }
                                     if (whois != "Flujo" && whois != "CK" && whois != "Tarjeta C")
                                     {
-                                        dtpolizaarray.Rows.Add(new object[] { dtctas.Rows[0]["cuenta"].ToString(), dtctas.Rows[0]["descripcion"].ToString(), algoelse, 0, quuid, qnoprov, nameprov, vtipoprov, "", vmoneda, vparidad, vfactura, rutas, rfc, "", 0, elxmlxml, "", "", fechareg, numren, VersionNomina, 0, milibreria.retornanumero(diascredito) });
+                                        dtpolizaarray.Rows.Add(new object[] { dtctas.Rows[0]["cuenta"].ToString(), dtctas.Rows[0]["descripcion"].ToString(), algoelse, 0, quuid, qnoprov, nameprov, vtipoprov, "", vmoneda, vparidad, vfactura, rutas, rfc, "", 0, elxmlxml, "", "", fechareg, numren, VersionNomina, stregimenfiscal, 0, milibreria.retornanumero(diascredito) });
                                         numren = numren + 1;
                                     }
                                     else
                                     {
-                                        dtpolizaarray.Rows.Add(new object[] { "", "", algoelse, 0, quuid, qnoprov, nameprov, vtipoprov, variablelinea, vmoneda, vparidad, vfactura, rutas, rfc, "", 0, elxmlxml, "", "", fechareg, numren, VersionNomina, algoelse, milibreria.retornanumero(diascredito) });
+                                        dtpolizaarray.Rows.Add(new object[] { "", "", algoelse, 0, quuid, qnoprov, nameprov, vtipoprov, variablelinea, vmoneda, vparidad, vfactura, rutas, rfc, "", 0, elxmlxml, "", "", fechareg, numren, VersionNomina, stregimenfiscal, algoelse, milibreria.retornanumero(diascredito) });
                                         numren = numren + 1;
                                     }
                                 }
