@@ -30,6 +30,7 @@ namespace test2
             for (int il = 0; il < dtImpTraslado.Rows.Count; il++) {
                 Application.DoEvents();
                 dR = dtInvoice.Select("factura='" + dtImpTraslado.Rows[il]["facturaT"].ToString() + "'");
+                ok = false;
                 if (dR.Length > 0) {
                     if (dtImpTraslado.Rows[il]["TasaOCuotaT"].ToString().Contains("16") || dtImpTraslado.Rows[il]["TasaOCuotaT"].ToString() == "IVA") {
                         if (comboBox1.Text == "Provision") { cuentadestino = "IVA 16%"; }
@@ -113,6 +114,7 @@ namespace test2
             for (int ik = 0; ik < dtImpRetenido.Rows.Count; ik++) {
                 Application.DoEvents();
                 dR = dtInvoice.Select("factura='" + dtImpRetenido.Rows[ik]["facturaR"].ToString() + "'");
+                ok = false;
 
                 if (dtImpRetenido.Rows[ik]["TasaOCuotaR"].ToString().Contains("16") || dtImpRetenido.Rows[ik]["TasaOCuotaR"].ToString() == "IVA") {
                     if (dR.Length > 0) {
@@ -222,6 +224,7 @@ namespace test2
 
                 if (!factura_existe(dtInvoice.Rows[i1]["uuid"].ToString())) {
                     workprov(dtInvoice.Rows[i1]["RFC"].ToString(), dtInvoice.Rows[i1]);
+                    h = -1;
                     for (int il = 0; il < dtiva.Rows.Count; il++) {
                         if (dtInvoice.Rows[i1]["factura"].ToString() == dtiva.Rows[il]["factura"].ToString()) {
                             h = il;
@@ -233,7 +236,7 @@ namespace test2
                     if (comboBox1.Text == "Provision") {
                         Gnoprov = dtInvoice.Rows[i1]["Total"].ToString();
                         double globalSel = 0;
-                        if (dtiva.Rows.Count == 0) { globalSel = 0; }
+                        if (dtiva.Rows.Count == 0 || h < 0) { globalSel = 0; }
                         else { globalSel = milibreria.retornanumero(dtiva.Rows[h]["global"].ToString()); }
 
                         findcount("Proveedores", milibreria.retornanumero(dtInvoice.Rows[i1]["Total"].ToString()), dtInvoice.Rows[i1]["UUID"].ToString(), dtInvoice.Rows[i1]["RFC"].ToString(), nombreADA, dtInvoice.Rows[i1]["Serie"].ToString(), dtInvoice.Rows[i1]["Moneda"].ToString(), milibreria.retornanumero(dtInvoice.Rows[i1]["Paridad"].ToString()), dtInvoice.Rows[i1]["ruta"].ToString(), Convert.ToInt64(dtInvoice.Rows[i1]["factura"].ToString()), dtInvoice.Rows[i1]["nocliente"].ToString(), dtInvoice.Rows[i1]["fecha"].ToString(), globalSel, x1, i1, dtInvoice.Rows[i1]["CondicionesDePago"].ToString());
@@ -258,7 +261,7 @@ namespace test2
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.Filter = "Xml|*.xml";
             ofd.Multiselect = true;
-            ofd.ShowDialog();
+            if (ofd.ShowDialog() != DialogResult.OK) return;
             string petit = ofd.InitialDirectory;
             Enabled = false;
             numren = 1;
@@ -448,6 +451,8 @@ namespace test2
                     if (!File.Exists(cb))
                     {
                         MessageBox.Show("el archivo " + cb + " no existe");
+                        Enabled = true;
+                        ocupado.Image = Properties.Resources.HAPPY;
                         return;
                     }
 
