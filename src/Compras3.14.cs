@@ -738,6 +738,7 @@ namespace test2
             catch (SqlException)
             {
             }
+            finally { parser.Close(); }
 
         }
 

@@ -736,6 +736,7 @@ namespace test2
                 MessageBox.Show("Cuidado el proceso de respaldo no funciona..");
                 return;
             }
+            finally { xmlReader.Close(); }
 
 
         }

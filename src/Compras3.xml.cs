@@ -125,6 +125,10 @@ namespace test2
 			{
 				MessageBox.Show("Error en el file "+archivo2);
 			}
+			finally
+			{
+				xmlr.Close();
+			}
 		}	
 
 		private void notacredxml(string archivo2,string onlynamefile)
@@ -350,6 +354,10 @@ namespace test2
 			catch(Exception n)	
 			{
 				MessageBox.Show("Error en el file "+archivo2);
+			}
+			finally
+			{
+				xmlr.Close();
 			}
 		}		
 	}

@@ -633,6 +633,7 @@ namespace test2
             {
                 MessageBox.Show("Error en el file " + archivo2);
             }
+            finally { reader.Close(); }
 
         }
 
