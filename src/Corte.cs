@@ -70,6 +70,9 @@ namespace test2
             dos.Text = "0";
             cien.Text = "0";
             cincu.Text = "0";
+            veinte.Text = "0";
+            moneda.Text = "0";
+            sumas();
         }
 
         private void grabarFacturaToolStripMenuItem_Click(object sender, System.EventArgs e)
