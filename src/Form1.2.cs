@@ -196,7 +196,7 @@ namespace test2
             lalmes.Text = mes.ToString();
             alanio.Text = String.Format("{0:n}", tacumuladofact);
             lalmes.Text = String.Format("{0:n}", tmesfact);
-            lporc.Text = String.Format("{0:n}", tmesfact / tacumuladocobro);
+            lporc.Text = String.Format("{0:n}", tacumuladofact != 0 ? tacumuladocobro / tacumuladofact : 0);
 
             cobro.Text = String.Format("{0:n}", tacumuladocobro);
 
