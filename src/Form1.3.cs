@@ -521,7 +521,7 @@ namespace test2
         public static bool DisplayFileFromServer(string server,string user,string pass, string origen, string rutadestino, string nombredestino)
         {
             
-               System.Net.FtpWebRequest ftpRequest = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(server + nombredestino);
+               System.Net.FtpWebRequest ftpRequest = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(server + rutadestino + nombredestino);
                ftpRequest.Credentials = new System.Net.NetworkCredential(user, pass);
                ftpRequest.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;
 
