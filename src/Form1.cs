@@ -18,7 +18,7 @@ namespace test2
             if (!AccesoInternet())
             {
                 MessageBox.Show("Cuidado no hay internet!!!");
-                this.Close();
+                this.Load += (s, e) => this.Close();
 
             }
             groupBox3.Visible = false;
@@ -343,7 +343,7 @@ namespace test2
                 {
                     System.IO.Directory.CreateDirectory(dircarga);
                 }
-                if (DisplayFileFromServer(path, "FTP_USER","FTP_PASSWORD", dircarga, path, filename))
+                if (DisplayFileFromServer(path, "FTP_USER","FTP_PASSWORD", dircarga, "", filename))
                 {
                 }
             }
