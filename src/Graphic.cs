@@ -12,7 +12,8 @@ namespace test2 {
         }
         private void creatitulo(string mes, string periodo) {
             mes = mes.ToUpper();
-            Graphics g = Pic_panel.CreateGraphics();
+            Pic_panel.BackgroundImage = new Bitmap(Math.Max(1, Pic_panel.ClientSize.Width), Math.Max(1, Pic_panel.ClientSize.Height));
+            Graphics g = Graphics.FromImage(Pic_panel.BackgroundImage);
             string chartString, espacio;
             int DiaMax, EXinicio;
             using (Font B = new Font("Arial", 10)) {
@@ -46,7 +47,7 @@ namespace test2 {
             }
         }
         private void creabarra(string name, int x, int y, float x1, int y1, string proceso, string tiempo, int inicial) {
-            Graphics g = Pic_panel.CreateGraphics();
+            Graphics g = Graphics.FromImage(Pic_panel.BackgroundImage);
             Pen myPen = new Pen(Color.Red);
             SolidBrush br = new SolidBrush(Color.Red);
             if (tiempo == "AT") br = new SolidBrush(Color.Green);
@@ -100,6 +101,7 @@ namespace test2 {
                 creabarra(dt1.Rows[i]["desarrolla"].ToString() + "-" + dt1.Rows[i]["id"].ToString(), 10, posicion, 31.94f * duracion, 20, dt1.Rows[i]["proyecto"].ToString(), "AT", inicial);
                 posicion += 30;
             }
+            Pic_panel.Refresh();
         }
     }
 }
