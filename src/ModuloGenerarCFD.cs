@@ -65,12 +65,6 @@ public class ModuloGenerarCFD
         CrearNodoImpuestos(xelComprobante);
         IndentarNodo(xelComprobante);
 
-        if (rutinamodule1.Module1.varaddenda)
-        {
-            CrearNodoAddenda(xelComprobante);
-            IndentarNodo(xelComprobante);
-        }
-
         //codigo de impuestos locales
 
         if (rutinamodule1.Module1.implocalarray.Count > 0)
@@ -87,6 +81,12 @@ public class ModuloGenerarCFD
         if (test2.milibreria.Complemento_Venta == "Si")
         {
             CrearNodoComplementoVenta(xelComprobante);
+        }
+
+        if (rutinamodule1.Module1.varaddenda)
+        {
+            CrearNodoAddenda(xelComprobante);
+            IndentarNodo(xelComprobante);
         }
 
         SellarCFD(xelComprobante);
@@ -120,7 +120,7 @@ public class ModuloGenerarCFD
             XmlElement xelinterno = m_xmlDOM.CreateElement("implocal:RetencionesLocales", "http://www.sat.gob.mx/implocal");
 
             suma = rutinamodule1.Module1.implocalarraymonto[i].ToString();
-            xelinterno.SetAttribute("Importe", string.Format("{0:0.00}", suma));
+            xelinterno.SetAttribute("Importe", string.Format("{0:0.00}", Convert.ToDouble(suma)));
             xelinterno.SetAttribute("TasadeRetencion", string.Format("{0:0.00}", Convert.ToDouble(rutinamodule1.Module1.implocalarray[i].ToString())));
             xelinterno.SetAttribute("ImpLocRetenido", rutinamodule1.Module1.implocalarraydesc[i].ToString());
             xelcomplemento.AppendChild(xelinterno);
@@ -854,7 +854,7 @@ public class ModuloGenerarCFD
                 xelimpuestos.AppendChild(retenciones);
                 System.Xml.XmlElement itemImpuestos4 = m_xmlDOM.CreateElement("cfdi", "Retencion", URI_SAT);
                 itemImpuestos4 = m_xmlDOM.CreateElement("cfdi", "Retencion", URI_SAT);
-                itemImpuestos4.SetAttribute("Impuesto", "IVA");
+                itemImpuestos4.SetAttribute("Impuesto", "002");
                 itemImpuestos4.SetAttribute("Importe", rutinamodule1.Module1.IVA4.ToString());    //IVA RETENIDO DE LA FACTURA 
                 retenciones.AppendChild(itemImpuestos4);
                 IndentarNodo(retenciones);
