@@ -209,7 +209,7 @@ public class ModuloGenerarCFD2
         Percepciones.SetAttribute("TotalExento", Math.Round(rutinamodule2.Module2.EmpleadoPersTotExento, 2).ToString());
         if (rutinamodule2.Module2.subsidiopagado - rutinamodule2.Module2.Visrcalculado > 0)
         {
-            Percepciones.SetAttribute("TotalOtrosPagos", string.Format("{0:0.00}", Math.Round(rutinamodule2.Module2.subsidiopagado, 2) - Math.Round(rutinamodule2.Module2.Visrcalculado, 2)));
+            Nomina.SetAttribute("TotalOtrosPagos", string.Format("{0:0.00}", Math.Round(rutinamodule2.Module2.subsidiopagado, 2) - Math.Round(rutinamodule2.Module2.Visrcalculado, 2)));
         }
         Nomina.AppendChild(Percepciones);
 
@@ -303,7 +303,7 @@ public class ModuloGenerarCFD2
         Nodo.SetAttribute("Fecha", DateTime.Now.ToString("s"));
         //Establece el total de los descuentos
         double val2 = Math.Round(rutinamodule2.Module2.DescuentoFactura, 2);
-        double val3 = Math.Round(rutinamodule2.Module2.SubtotalFactura, 2);
+        double val3 = Math.Round(rutinamodule2.Module2.SubtotalFactura - rutinamodule2.Module2.SubsidioPagado, 2);
         Nodo.SetAttribute("SubTotal", string.Format("{0:0.00}", val3));
         //Establece el tipo de cambio
         Nodo.SetAttribute("Moneda", rutinamodule2.Module2.MonedaPago.ToString());
@@ -355,9 +355,9 @@ public class ModuloGenerarCFD2
             _Concepto.SetAttribute("Descripcion", "Pago de nómina");
 
         _Concepto.SetAttribute("Descuento", Math.Round(rutinamodule2.Module2.DescuentoFactura, 2).ToString());
-        rutinamodule2.Module2.SubtotalFactura = rutinamodule2.Module2.SubtotalFactura - rutinamodule2.Module2.SubsidioPagado;
-        _Concepto.SetAttribute("ValorUnitario", string.Format("{0:0.00}", Math.Round(rutinamodule2.Module2.SubtotalFactura, 2)));
-            _Concepto.SetAttribute("Importe", string.Format("{0:0.00}", Math.Round(rutinamodule2.Module2.SubtotalFactura, 2)));
+        double subtotalconcepto = rutinamodule2.Module2.SubtotalFactura - rutinamodule2.Module2.SubsidioPagado;
+        _Concepto.SetAttribute("ValorUnitario", string.Format("{0:0.00}", Math.Round(subtotalconcepto, 2)));
+            _Concepto.SetAttribute("Importe", string.Format("{0:0.00}", Math.Round(subtotalconcepto, 2)));
         
             _Concepto.SetAttribute("ObjetoImp", "01");
             _Concepto.SetAttribute("ClaveUnidad", "ACT");
@@ -712,7 +712,7 @@ public class ModuloGenerarCFD2
                 {
                     double totaldeduccion = 0;
                     if (Convert.ToDouble(rutinamodule2.Module2.data_deduc.Tables["nom_deducciones"].Rows[i]["exento"].ToString()) < 0) totaldeduccion = Convert.ToDouble(rutinamodule2.Module2.data_deduc.Tables["nom_deducciones"].Rows[i]["exento"].ToString()) * -1; else totaldeduccion = Convert.ToDouble(rutinamodule2.Module2.data_deduc.Tables["nom_deducciones"].Rows[i]["exento"].ToString());
-                    totaldeduccion += Convert.ToDouble(rutinamodule2.Module2.data_deduc.Tables["nom_deducciones"].Rows[i]["grabado"].ToString());
+                    totaldeduccion += Math.Abs(Convert.ToDouble(rutinamodule2.Module2.data_deduc.Tables["nom_deducciones"].Rows[i]["grabado"].ToString()));
                     if (totaldeduccion > 0)
                     {
                         XmlElement _deduccion = m_xmlDOM.CreateElement("nomina12", "Deduccion", "http://www.sat.gob.mx/nomina12");
