@@ -51,17 +51,11 @@ public class ModuloGenerarCFD4
         CrearNodoConceptos(nodoComprobante);
         IndentarNodo(nodoComprobante);
         // NODO IMPUESTOS
-        if (rutinamodule1.Module1.ObjetoImp[0].ToString() != "01")
+        if (rutinamodule1.Module1.ObjetoImp.Cast<object>().Any(o => o.ToString() != "01"))
         {
             CrearNodoImpuestos(nodoComprobante);
             IndentarNodo(nodoComprobante);
         }
-        if (rutinamodule1.Module1.varaddenda)
-        {
-            CrearNodoAddenda(nodoComprobante);
-            IndentarNodo(nodoComprobante);
-        }
-
         if (rutinamodule1.Module1.implocalarray.Count > 0)
         {
             CrearNodoComplementoImpuesotslocales(nodoComprobante);
@@ -77,6 +71,11 @@ public class ModuloGenerarCFD4
         if (rutinamodule1.Module1.RefAddenda.Length > 0)
         {
             CrearNodoComplementoCartaPorte(nodoComprobante);
+        }
+        if (rutinamodule1.Module1.varaddenda)
+        {
+            CrearNodoAddenda(nodoComprobante);
+            IndentarNodo(nodoComprobante);
         }
 
 
@@ -625,7 +624,7 @@ public class ModuloGenerarCFD4
                         {
                             vardoserie = myTextReader.Value;
                         }
-                        if (myTextReader.Name=="impsaldoinsoluto")
+                        if (myTextReader.Name=="ImpSaldoInsoluto")
                         {
                             varimpsaldoinsoluto = myTextReader.Value;
                         }
@@ -1445,7 +1444,7 @@ public class ModuloGenerarCFD4
                     }
                     else
                     {
-                        ToStr = String.Format("{0:N}", (varimporte5));
+                        ToStr = String.Format("{0:N}", (varbaseiva2));
                         ToStr = ToStr.Replace(",", "");
 
                         noTrasladoP.SetAttribute("BaseP", ToStr);
@@ -1722,7 +1721,7 @@ public class ModuloGenerarCFD4
             nodoReceptor.SetAttribute("UsoCFDI", "CP01");
         }
 
-        if (rutinamodule1.Module1.NumRegIdTrib == "")
+        if (!string.IsNullOrEmpty(rutinamodule1.Module1.NumRegIdTrib))
         {
             nodoReceptor.SetAttribute("ResidenciaFiscal", rutinamodule1.Module1.ResidenciaFiscal);
             nodoReceptor.SetAttribute("NumRegIdTrib", rutinamodule1.Module1.NumRegIdTrib);
@@ -1798,7 +1797,7 @@ public class ModuloGenerarCFD4
             XmlElement nodoConceptoimpuestos = null;
 
             
-            if (rutinamodule1.Module1.ObjetoImp[0].ToString() != "01")
+            if (rutinamodule1.Module1.ObjetoImp[i].ToString() != "01")
             {
                 if (Convert.ToDouble(rutinamodule1.Module1.ivaXML[i].ToString()) > 0 || Convert.ToDouble(rutinamodule1.Module1.RetencionIsr.ToString()) > 0 || Convert.ToDouble(rutinamodule1.Module1.RetencionIva) > 0 || rutinamodule1.Module1.ivaexento>0)
                 {
@@ -1919,10 +1918,9 @@ public class ModuloGenerarCFD4
                 if (Convert.ToDouble(rutinamodule1.Module1.ivaXML[i].ToString()) > 0 || Convert.ToDouble(rutinamodule1.Module1.RetencionIsr.ToString()) > 0 || Convert.ToDouble(rutinamodule1.Module1.RetencionIva) > 0 || rutinamodule1.Module1.ivaexento > 0)
                     nodoConceptos2.AppendChild(nodoConceptoimpuestos);
 
-                nodoConceptos.AppendChild(nodoConceptos2);
-                IndentarNodo(nodoConceptos);
-
             }
+            nodoConceptos.AppendChild(nodoConceptos2);
+            IndentarNodo(nodoConceptos);
 
 
             if (rutinamodule1.Module1.predio.Length > 0)
@@ -1960,7 +1958,7 @@ public class ModuloGenerarCFD4
         // Crear elemento Impuestos
         XmlElement nodoImpuestos = m_xmlDOM.CreateElement("cfdi", "Impuestos", URI_SAT);
         if (vartotalisr + rutinamodule1.Module1.RetencionIva>0) nodoImpuestos.SetAttribute("TotalImpuestosRetenidos", String.Format("{0:0.00}", Math.Round(vartotalisr+ rutinamodule1.Module1.RetencionIva, 2)));
-        if (vartotalisr + rutinamodule1.Module1.IvaFactura > 0) nodoImpuestos.SetAttribute("TotalImpuestosTrasladados", String.Format("{0:0.00}",Math.Round( vartotaliva,2)));
+        if (rutinamodule1.Module1.IvaFactura > 0) nodoImpuestos.SetAttribute("TotalImpuestosTrasladados", String.Format("{0:0.00}",Math.Round( vartotaliva,2)));
 
         XmlElement nodoImpuestosRetenidos = m_xmlDOM.CreateElement("cfdi", "Retenciones", URI_SAT);
 
@@ -2003,7 +2001,7 @@ public class ModuloGenerarCFD4
                 nodoImpuestos.AppendChild(nodoImpuestosRetenidos);
                 XmlElement nodoRetencion = m_xmlDOM.CreateElement("cfdi", "Retencion", URI_SAT);
                 nodoRetencion = m_xmlDOM.CreateElement("cfdi", "Retencion", URI_SAT);
-                nodoRetencion.SetAttribute("Impuesto", "IVA");
+                nodoRetencion.SetAttribute("Impuesto", "002");
                 nodoRetencion.SetAttribute("Importe", rutinamodule1.Module1.IVA4.ToString());
                 nodoImpuestosRetenidos.AppendChild(nodoRetencion);
                 IndentarNodo(nodoImpuestosRetenidos);
@@ -2082,6 +2080,11 @@ public class ModuloGenerarCFD4
                 IndentarNodo(nodoImpuestos);
                 Nodo.AppendChild(nodoImpuestos);
             }
+        }
+
+        if (nodoImpuestos.ParentNode == null && nodoImpuestos.HasChildNodes)
+        {
+            Nodo.AppendChild(nodoImpuestos);
         }
 
         return Nodo;

@@ -27,14 +27,14 @@ public class PedidoTests
     static string UltimoMensaje() { lock (Programa.Mensajes) return Programa.Mensajes.LastOrDefault() ?? ""; }
 
     // un cliente, un articulo con sus claves del SAT y un pedido de 2 x 100 con IVA 16%; devuelve (nombre del cliente, nopedido)
-    static Tuple<string, int> Pedido(double iva4 = 0, string shipment = "")
+    static Tuple<string, int> Pedido(double iva4 = 0, string shipment = "", string objetoimp = "02")
     {
         int n = 100 + ++cuenta;
         string cliente = "CLIENTE PEDIDO " + n;
         Programa.Sql("insert into clientes_admin (nocli,tipo,nombre,direccion,colonia,ciudad,estado,cp,rfc,usuario,RegFiscal,email,diascred,numid) values (" + n +
             ",'C','" + cliente + "','CALLE 5','CENTRO','MONTERREY','NUEVO LEON','64000','XAXX010101000','DEMO','616','cliente@demo.example',15,'" + n + "')");
         Programa.Sql("insert into articul (codigo,descripcion,unidad,marca,modelo,linea,precio1,iva,codesersat,claveunidad,impuesto,tipofactor,c_objetoimp,usuario) values " +
-            "('FLETE" + n + "','FLETE MONTERREY " + n + "','SERVICIO','','','1',100,0.16,'78101800','E48','002','Tasa','02','DEMO')");
+            "('FLETE" + n + "','FLETE MONTERREY " + n + "','SERVICIO','','','1',100,0.16,'78101800','E48','002','Tasa','" + objetoimp + "','DEMO')");
         int idart = Convert.ToInt32(Programa.Sql("select max(id) from articul").Rows[0][0]);
         Programa.Sql("insert into pedidos (nopedido,nocliente,nombrecliente,rfc,linea,codigo,clave,descripcion,unidad,cantidad,precio1,precio2,precio3,iva,ivaretenido,isr,isrretenido," +
             "impuesto,tipofactor,moneda,paridad,metodopago,formapago,usocfdi,diascred,credito,fechaalta,fechaultmov,tipo,serie,qserie,seriefac,noserie,marca,modelo,concatena,global,iva4,descuentodiva,usuario) values (" +
@@ -206,6 +206,18 @@ public class PedidoTests
         Assert.Equal("232.00", comp.GetAttribute("Total"));
         Assert.NotEqual("", comp.GetAttribute("Sello"));
         Assert.True(C<ToolStripMenuItem>(p, "timbrarToolStripMenuItem").Enabled);
+        p.Close();
+    }
+
+    [Fact]
+    public void UnConceptoNoObjetoDeImpuestoVaEnLaFactura()
+    {
+        var ped = Pedido(0, "", "01");
+        var p = Abre();
+        int fac = Factura(p, ped);
+        var xml = new System.Xml.XmlDocument();
+        xml.LoadXml(File.ReadAllText(Archivo(p, fac, ".xml")));
+        Assert.Equal(1, xml.GetElementsByTagName("cfdi:Concepto").Count);
         p.Close();
     }
 
