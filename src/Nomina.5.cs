@@ -17,7 +17,10 @@ namespace test2
             int ub;
             string vnom = "c:\\galbelix\\nom_RFC_.txt";
             StreamWriter txtlog = File.CreateText(vnom);
+            try
+            {
             Boolean nohuboerror = false;
+            Boolean huboerror = false;
 
             rutinamodule2.Module2.esnomina = true;
             rutinamodule2.Module2.subsidiopagado = 0;   // el aguinaldo no lleva el subsidio que dejo el timbrado ordinario (crearcfdi)
@@ -127,7 +130,7 @@ namespace test2
                     vexiste = milibreria.quitarnulos(myrecord.Rows[i]["timbrado"].ToString());
                     if (vexiste == "" || vexiste == "No" || vexiste == "C")
                     {
-                        if ((string)myrecord.Rows[i]["fecha_alta"].ToString() == null)
+                        if ((string)myrecord.Rows[i]["fecha_alta"].ToString() == "")
                         {
                             MessageBox.Show("Cuidado hay empleados con fecha de alta nulas, no se puede timbrar..");
                             return;
@@ -189,6 +192,13 @@ namespace test2
 
 
                         mydatasetexcepciones = milibreria.readdataset("select * from " + milibreria.exepciones_aguinaldo + " where year(fecha_ini)=" + vano.ToString() + " and num_empleado=" + xn.ToString(), milibreria.exepciones_aguinaldo);
+                        if (mydatasetexcepciones.Rows.Count == 0)
+                        {
+                            huboerror = true;
+                            txtlog.WriteLine("Error Empleado No.-> " + vrazon + " sin registro de excepciones");
+                            txtlog.Flush();
+                            continue;
+                        }
                         PvISRaCargo = milibreria.retornanumero(mydatasetexcepciones.Rows[0]["totalexcep_deducible"].ToString());
                         pcsubempleo = milibreria.retornanumero(mydatasetexcepciones.Rows[0]["csubempleo"].ToString());
 
@@ -424,6 +434,7 @@ namespace test2
                             catch (SoapException ex)
                             {
                                 nohuboerror = false;
+                                huboerror = true;
                                 string linea = "Error Empleado No.-> " + rutinamodule2.Module2.EmpleadoNombre + " RFC " + rutinamodule2.Module2.EmpleadoRFC;
                                 txtlog.WriteLine(linea.ToString());
                                 txtlog.Flush();
@@ -442,7 +453,7 @@ namespace test2
                 }
                 txtlog.Close();
                 MessageBox.Show("PROCESO TERMINADO, SI REQUIERES QUE SEA REGISTADO A CONTABILIDAD DE INMEDIATO DEBERAS DE ABRIR LA CEJA DE POLIZA Y GENERA LA POLIZA.....");
-                if (nohuboerror == false)
+                if (nohuboerror == false || huboerror)
                 {
                     System.Diagnostics.Process reportes = new System.Diagnostics.Process();
                     reportes.StartInfo.FileName = vnom;
@@ -453,6 +464,11 @@ namespace test2
             else
                 MessageBox.Show("no hay informacion para procesar. ");
             mydatasetexcepciones.Dispose();
+            }
+            finally
+            {
+                txtlog.Close();
+            }
         }
         private void generapoliza()
         {
@@ -488,7 +504,7 @@ namespace test2
             int xnrecord;
             DataTable myrecord = milibreria.readdataset("select * from nom_empleados where num_empleado=" + numeroempleado.Text + " and usuario='" + textosql(milibreria.Usuario) + "'", "nom_empleados");
             xnrecord = myrecord.Rows.Count;
-            if (myrecord.Rows[0]["email"].ToString() == "" || myrecord.Rows[0]["email"] == null )
+            if (xnrecord == 0 || myrecord.Rows[0]["email"].ToString() == "" || myrecord.Rows[0]["email"] == null )
             {
                 MessageBox.Show("cuidado este empleado no tiene email :" + numeroempleado.Text);
                 return;
@@ -580,8 +596,14 @@ namespace test2
                 ocupado.Image = Properties.Resources.loader_white ;
                 ocupado.Refresh();
                 this.Enabled = false;
-                if (esaguinaldo.ToUpper()=="SI") crearcfdi_aguinaldo(versiones, esaguinaldo); else crearcfdi(versiones, esaguinaldo);
-                this.Enabled = true;
+                try
+                {
+                    if (esaguinaldo.ToUpper()=="SI") crearcfdi_aguinaldo(versiones, esaguinaldo); else crearcfdi(versiones, esaguinaldo);
+                }
+                finally
+                {
+                    this.Enabled = true;
+                }
                 if (!milibreria.checafechamex(comboBox2.Text))
                 {
                 }
