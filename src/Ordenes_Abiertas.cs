@@ -196,7 +196,7 @@ namespace test2
                 Application.DoEvents();
                 otroemail(emailavisar, noos.Text);
 
-                string url = "http://www.evsarel.net/upevicencias.aspx?id=" + noos.Text+" &telefono="+telefono.Text+"&name="+operador.Text+"&llave=YOUR_KEY&nick ="+email_operador.Text;
+                string url = "http://www.evsarel.net/upevicencias.aspx?id=" + Uri.EscapeDataString(noos.Text)+"&telefono="+Uri.EscapeDataString(telefono.Text)+"&name="+Uri.EscapeDataString(operador.Text)+"&llave=YOUR_KEY&nick="+Uri.EscapeDataString(email_operador.Text);
 
                 System.Diagnostics.Process process3 = new Process();
 
@@ -208,7 +208,7 @@ namespace test2
         private void reporte(string titulo,int opcion)
         {
             string path;
-            path = directorio + milibreria.DirDatos + "\\complemento" + String.Format("{0:000000}", Convert.ToInt32(noos.Text)) + ".pdf";
+            path = directorio + milibreria.DirDatos + "\\complemento" + String.Format("{0:000000}", milibreria.retornaentero64(noos.Text)) + ".pdf";
             string pathlogo = directorio + milibreria.DirDatos + "\\logo2.jpg";
             if (!System.IO.File.Exists(pathlogo))
             {
