@@ -127,6 +127,12 @@ namespace test2
             datatable = new PdfPTable(1);
             widths = new float[] { 350 };
             datatable.SetWidths(widths);
+            if (dts1.Rows.Count == 0)
+            {
+                document.Close();
+                System.Windows.Forms.MessageBox.Show("Cuidado no existe la orden de trabajo " + noos.Text);
+                return;
+            }
             datatable.AddCell(milibreria.addCell2(dts1.Rows[0]["nombre_cliente"].ToString(), 2, 0, 8, "Izquierda", 0));
             datatable.AddCell(milibreria.addCell2(dts1.Rows[0]["origen"].ToString(), 2, 0, 8, "Izquierda", 0));
             datatable.AddCell(milibreria.addCell2(dts1.Rows[0]["destino"].ToString(), 2, 0, 8, "Izquierda", 0));
@@ -176,9 +182,9 @@ namespace test2
             datatable.AddCell(milibreria.addCell2("Autorizado", 1, 3, 8, "Izquierda", 0));
             datatable.AddCell(milibreria.addCell2("Viaje", 1, 3, 8, "Izquierda", 0));
 
-            datatable.AddCell(milibreria.addCell2(dts1.Rows[0]["fechacaptura"].ToString().Substring(0,10), 1, 3, 8, "Izquierda", 0));
-            datatable.AddCell(milibreria.addCell2(dts1.Rows[0]["fechaautorizado"].ToString().Substring(0, 10), 1, 3, 8, "Izquierda", 0));
-            datatable.AddCell(milibreria.addCell2(dts1.Rows[0]["fechaviaje"].ToString().Substring(0, 10), 1, 3, 8, "Izquierda", 0));
+            datatable.AddCell(milibreria.addCell2(dts1.Rows[0]["fechacaptura"].ToString().PadRight(10).Substring(0,10), 1, 3, 8, "Izquierda", 0));
+            datatable.AddCell(milibreria.addCell2(dts1.Rows[0]["fechaautorizado"].ToString().PadRight(10).Substring(0, 10), 1, 3, 8, "Izquierda", 0));
+            datatable.AddCell(milibreria.addCell2(dts1.Rows[0]["fechaviaje"].ToString().PadRight(10).Substring(0, 10), 1, 3, 8, "Izquierda", 0));
             datatable.AddCell(milibreria.addCell2("", 2, 0, 8, "Izquierda", 0));
             datatable.AddCell(milibreria.addCell2("", 2, 0, 6, "Izquierda", 0));
             datatable.AddCell(milibreria.addCell2("", 2, 0, 8, "Izquierda", 0));
