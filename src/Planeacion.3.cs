@@ -195,13 +195,14 @@ namespace test2
             if ((e.KeyChar == '\b') && (this.textBox17.Text.Length > 0))
             {
                 this.textBox17.Text = this.textBox17.Text.Substring(0, this.textBox17.Text.Length - 1);
-                this.label2.Text = this.label2.Text.Substring(0, this.label2.Text.Length - 1);
+                if (this.label2.Text.Length > 0) this.label2.Text = this.label2.Text.Substring(0, this.label2.Text.Length - 1);
             }
             else
             {
                 this.textBox17.Text = this.textBox17.Text + Convert.ToString(e.KeyChar).ToUpper();
                 this.label2.Text = this.label2.Text + Convert.ToString(e.KeyChar).ToUpper();
             }
+            e.Handled = true;
             bool flag = false;
             int num2 = this.textBox17.Text.Length;
             for (int i = 0; i < (this.gridproveedores.Rows.Count - 1); i++)
