@@ -522,7 +522,7 @@ namespace test2
                             }
                             if (emailsG.Length>3) otroemail(emailsG,noprog.Text);
                             modo.Text = "Consulta";
-                            milibreria.llenargrid(dataot, "select * from planeacion_rutas where noos=" + noprog.Text);
+                            milibreria.llenargrid(dataot, "select * from planeacion_rutas where id=" + noprog.Text);
                             System.Windows.Forms.MessageBox.Show("se almaceno sin problemas...");
                             enviawhats();
                         }
