@@ -596,7 +596,7 @@ namespace test2 {
 
         public static void articul_compras()
         {
-            string tablaes = "articul_captura_compras";
+            string tablaes = "orden_compra";
             DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
             if (tablutear.Rows.Count > 0)
             { }
