@@ -534,7 +534,11 @@ namespace test2
                     MessageBox.Show("Informacion almacenada!!");
                 }
                 else
+                {
                     serror = serror + " Mensaje =>" + skey + " de :" + em.Rows[0]["nombre"].ToString();
+                    MessageBox.Show("Cuidado:" + serror);
+                    return;
+                }
 
 
             }
@@ -750,7 +754,7 @@ namespace test2
             else
             {
 
-
+                seq = seq + "no se almaceno " + lemail.Text + " del ticket:" + ltelefono.Text + "\n";
 
             }
 
