@@ -194,6 +194,8 @@ namespace test2
             dlg.Multiselect = todo;
             dlg.ShowDialog();
             this.Enabled = false;
+            try
+            {
             int k = 0;
             string elarchivo;
             string elorigen = "";
@@ -244,7 +246,11 @@ namespace test2
                     }
                 }
             }
-            this.Enabled = true;
+            }
+            finally
+            {
+                this.Enabled = true;
+            }
         }
 
 
