@@ -162,7 +162,7 @@ namespace test2
 
                 etiqueft = "";
 
-                for (int i = 0; i < diasdemes + prediaini; i++)
+                for (int i = 0; i < diasdemes + prediaini && i < mib.Length; i++)
                 {
                     if (i >= prediaini)
                     {
@@ -220,7 +220,7 @@ namespace test2
 
                     mibusca = "select * from gestion where nick_destino='" + milibreria.Myemail.ToString().Replace("'", "''") +
                               "' and atendido='NO' and month(fecha_max)=" + imes.ToString() +
-                              " and year(fecha)=" + miaen.ToString();
+                              " and year(fecha_max)=" + miaen.ToString();
                 }
 
 
@@ -229,7 +229,7 @@ namespace test2
 
                     mibusca = "select * from gestion where nick_destino='" + milibreria.Myemail.ToString().Replace("'", "''") +
                               "' and atendido='SI' and month(fecha_max)=" + imes.ToString() +
-                              " and year(fecha)=" + miaen.ToString();
+                              " and year(fecha_max)=" + miaen.ToString();
                 }
 
 
@@ -237,7 +237,7 @@ namespace test2
                 {
                     mibusca = "select * from gestion where nick='" + milibreria.Myemail.ToString().Replace("'", "''") +
                               "' and atendido='NO' and month(fecha_max)=" + imes.ToString() +
-                              " and year(fecha)=" + miaen.ToString();
+                              " and year(fecha_max)=" + miaen.ToString();
                 }
 
 
@@ -246,7 +246,7 @@ namespace test2
 
                     mibusca = "select * from gestion where nick='" + milibreria.Myemail.ToString().Replace("'", "''") +
                               "' and atendido='SI' and month(fecha_max)=" + imes.ToString() +
-                              " and year(fecha)=" + miaen.ToString();
+                              " and year(fecha_max)=" + miaen.ToString();
                 }
 
 
@@ -272,6 +272,7 @@ namespace test2
                     DateTime k = Convert.ToDateTime(mdtf.Rows[i]["fecha_max"].ToString());
                     mimes = mdtf.Rows[i]["id"].ToString();
                     int xdia = k.Day - 1 + prediaini;
+                    if (xdia >= mib.Length) continue;
                     int milen = mdtf.Rows[i]["mensaje"].ToString().Length;
                     for (int j = 0; j < 200; j++)
                     {
@@ -468,7 +469,7 @@ namespace test2
 
         private void gridhrs_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (gridhrs.Columns[e.ColumnIndex].Name == "Select")
+            if (e.ColumnIndex >= 0 && gridhrs.Columns[e.ColumnIndex].Name == "Select")
             {
                 
                 
