@@ -48,6 +48,8 @@ namespace test2
                 ciu.Text = "";
                 edo.Text = "";
                 rfc.Text = "";
+                toemail.Text = "";
+                tdesc2.Text = "";
             }
             dt.Dispose();
         }
