@@ -425,7 +425,7 @@ namespace test2
             milibreria.addCell(tableTop, string.Format("{0:n}", totalaimprimir - gastos), 2, 0, 10, "Derecha", 0);
             if (gastos > 0)
             {
-                milibreria.addCell(tableTop, gridpedido.Rows[i].Cells["marca"].FormattedValue.ToString(), 2, 0, 10, "Derecha", 0);
+                milibreria.addCell(tableTop, ddx.Rows[0]["marca"].ToString(), 2, 0, 10, "Derecha", 0);
                 milibreria.addCell(tableTop, string.Format("{0:n}", gastos), 2, 0, 10, "Derecha", 0);
                 milibreria.addCell(tableTop, "Gran Total", 2, 0, 10, "Derecha", 0);
                 milibreria.addCell(tableTop, string.Format("{0:n}", totalaimprimir), 2, 0, 10, "Derecha", 0);
@@ -564,6 +564,7 @@ namespace test2
                 string insertar = "";
 
                 bool ok = false;
+                bool fallo = false;
 
                 DataTable qexistencia = new DataTable();
 
@@ -590,8 +591,8 @@ namespace test2
                             "values(" +
                             gridpedido.Rows[i].Cells["id"].EditedFormattedValue.ToString() + ",\'" +
                             fecha + "\',\'" +
-                            gridpedido.Rows[i].Cells["codigo"].EditedFormattedValue.ToString() + "\',\'" +
-                            gridpedido.Rows[i].Cells["descripcion"].EditedFormattedValue.ToString() + "\'," +
+                            gridpedido.Rows[i].Cells["codigo"].EditedFormattedValue.ToString().Replace("'", "''") + "\',\'" +
+                            gridpedido.Rows[i].Cells["descripcion"].EditedFormattedValue.ToString().Replace("'", "''") + "\'," +
                             gridpedido.Rows[i].Cells["precio"].EditedFormattedValue.ToString() + "," +
                             gtot.Text + "," +
                             gridpedido.Rows[i].Cells["iva"].EditedFormattedValue.ToString() + ",\'" +
@@ -600,7 +601,7 @@ namespace test2
                             gridpedido.Rows[i].Cells["cantidad"].EditedFormattedValue.ToString() + "," +
                             consecutivo.Text + "," +
                             nocliente.Text + ",\'" +
-                            cbocliente.Text + "\'," +
+                            cbocliente.Text.Replace("'", "''") + "\'," +
                             factura.Text + ",\'" +
                             fecha + "'," +
                             milibreria.retornaentero(diascred.Text).ToString() + ",\'" +
@@ -616,19 +617,19 @@ namespace test2
                             milibreria.SerieEmpresa + "\'," +
                             gridpedido.Rows[i].Cells["idarticul"].EditedFormattedValue.ToString() + "," +
                             1 + ",\'" +
-                            lastfour.Text + "\'," +
+                            lastfour.Text.Replace("'", "''") + "\'," +
                             milibreria.retornanumero(tc.Text).ToString() + ",\'" +
                             usocfdi.SelectedValue.ToString() + "\',\'" +
                             gridpedido.Rows[i].Cells["tipofactor"].EditedFormattedValue.ToString() + "\',\'" +
                             gridpedido.Rows[i].Cells["impuesto"].EditedFormattedValue.ToString() + "\',\'" +
                             "3.3" + "\',\'" +
-                            ocompra.Text + "')";
-                        if (milibreria.insertaregistro(insertar) != "OK") ok = false; else ok = true;
+                            ocompra.Text.Replace("'", "''") + "')";
+                        if (milibreria.insertaregistro(insertar) != "OK") fallo = true; else ok = true;
                         if (milibreria.cambioprecio_gral.ToUpper() == "SI")
                         {
                             if (changeprice.Checked == false)
                             {
-                                milibreria.actualiza("update articul_almacen set precio1=" + gridpedido.Rows[i].Cells["precio"].EditedFormattedValue.ToString() + " where usuario=\'" + milibreria.Usuario + "\' and codigo=\'" + gridpedido.Rows[i].Cells["codigo"].EditedFormattedValue.ToString() + "\'", "articul_almacen");
+                                milibreria.actualiza("update articul_almacen set precio1=" + milibreria.retornanumero(gridpedido.Rows[i].Cells["precio"].EditedFormattedValue.ToString()).ToString() + " where usuario=\'" + milibreria.Usuario + "\' and codigo=\'" + gridpedido.Rows[i].Cells["codigo"].EditedFormattedValue.ToString().Replace("'", "''") + "\'", "articul_almacen");
                             }
                         }
                         if (milibreria.fexis)
@@ -637,17 +638,17 @@ namespace test2
                             if (!cotizacion.Checked)
                             {
                                 if (!milibreria.actualiza("update articul_almacen set existencia =existencia-" +
-              gridpedido.Rows[i].Cells["cantidad"].EditedFormattedValue.ToString() +
+              milibreria.retornanumero(gridpedido.Rows[i].Cells["cantidad"].EditedFormattedValue.ToString()).ToString() +
               " where usuario=\'" + milibreria.Usuario + "\'" +
-              " and codigo=\'" + gridpedido.Rows[i].Cells["codigo"].EditedFormattedValue.ToString() + "\'" +
+              " and codigo=\'" + gridpedido.Rows[i].Cells["codigo"].EditedFormattedValue.ToString().Replace("'", "''") + "\'" +
               " and almacen=\'" + milibreria.NickAlmacen + "\'", "articul_almacen")) MessageBox.Show("Cuidado no se almaceno la informacion de inventario");
                                 /// aqui agrega movimiento al articul
                                 DataTable qlinea = milibreria.readdataset("select * from articul_almacen where usuario=\'" + milibreria.Usuario + "\'" +
                                                                " and almacen=\'" + milibreria.NickAlmacen + "\'" +
-                                                               " and codigo=\'" + gridpedido.Rows[i].Cells["codigo"].EditedFormattedValue.ToString() + "\'", "articul_almacen");
+                                                               " and codigo=\'" + gridpedido.Rows[i].Cells["codigo"].EditedFormattedValue.ToString().Replace("'", "''") + "\'", "articul_almacen");
                                 if (milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,pedido,costprom) values (\'" +
-                                qlinea.Rows[0]["idarticul"].ToString() + "\',\'" + qlinea.Rows[0]["descripcion"].ToString() + "\'," +
-                                gridpedido.Rows[i].Cells["cantidad"].EditedFormattedValue.ToString() + ",\'" +
+                                qlinea.Rows[0]["idarticul"].ToString() + "\',\'" + qlinea.Rows[0]["descripcion"].ToString().Replace("'", "''") + "\'," +
+                                milibreria.retornanumero(gridpedido.Rows[i].Cells["cantidad"].EditedFormattedValue.ToString()).ToString() + ",\'" +
                                 milibreria.NickAlmacen + "\',\'" + fecha + "\',\'" + "PTOV" + "\',\'" + milibreria.Usuario + "\'," +
                                 qexat.ToString() + "," + factura.Text + "," + milibreria.retornanumero(costoprom.Text).ToString() + ")") != "OK") MessageBox.Show("Cuidado no se almaceno en el kardex");
 
@@ -656,7 +657,7 @@ namespace test2
 
                     }
                 }
-                if (!ok)
+                if (!ok || fallo)
                 {
                     MessageBox.Show("Cuidado no se almaceno el pedido/factura");
                     ocupado.Image = Properties.Resources.HAPPY;
