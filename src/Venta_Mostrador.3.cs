@@ -308,6 +308,10 @@ namespace test2
             this.RFCReceptor = "";
             this.Total = "";
             this.EmisorUUID = "";
+            Module1.RFCEmisor = "";
+            Module1.RFCReceptor = "";
+            Module1.Total = "";
+            Module1.FolioFiscal = "";
             MemoryStream stream = new MemoryStream();
             this.LeerDatosdelxml(cadena);
             string dataToEncode = "";
