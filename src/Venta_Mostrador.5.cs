@@ -245,6 +245,7 @@ namespace test2
                 datatable = new PdfPTable(2);
                 importe = Math.Round(subtotalbruto,dec);
                 double totalfactura = Math.Round(milibreria.retornanumero(gtot.Text),2);
+                double totalsinmarca = totalfactura;
                 double preciomarca = milibreria.retornanumero(dataset.Tables["pedidos"].Rows[0]["margen"].ToString());
                 double preciospecial = milibreria.retornanumero(dataset.Tables["pedidos"].Rows[0]["mtoseg"].ToString());
                 if(preciomarca > 0) {
@@ -294,7 +295,7 @@ namespace test2
                        datatable.AddCell(addCell(datatable,string.Format("{0:n}",IVA4),2,0,10,"Derecha",0));
                 }
                 datatable.AddCell(addCell(datatable,"Total:     ",2,0,10,"Derecha",0));
-                datatable.AddCell(addCell(datatable,String.Format("{0:n2}",totalfactura),2,0,10,"Derecha",0));
+                datatable.AddCell(addCell(datatable,String.Format("{0:n2}",totalsinmarca),2,0,10,"Derecha",0));
                                 if(preciomarca > 0) {
                                 datatable.AddCell(addCell(datatable,dataset.Tables["pedidos"].Rows[0]["marca"].ToString(),2,0,10,"Derecha",0));
                                 datatable.AddCell(addCell(datatable,string.Format("{0:n}",preciomarca),2,0,10,"Derecha",0));
@@ -303,7 +304,7 @@ namespace test2
                                     datatable.AddCell(addCell(datatable,dataset.Tables["pedidos"].Rows[0]["seglinea"].ToString(),2,0,10,"Derecha",0));
                                     datatable.AddCell(addCell(datatable,string.Format("{0:n}",preciospecial),2,0,10,"Derecha",0));
                                 }
-                                if(preciomarca > 0) { 
+                                if(preciomarca > 0 || preciospecial > 0) { 
                                     datatable.AddCell(addCell(datatable,"Gran Total",2,0,10,"Derecha",0));
                                     datatable.AddCell(addCell(datatable,string.Format("{0:n2}",totalfactura),2,0,10,"Derecha",0));
                                 }

@@ -721,6 +721,7 @@ namespace test2
                 }
             }
             iva7 = System.Math.Round(precio2 + x2 - ivaretenido - isr - precio3 - gtivaret - gtimp, dec);
+            double totalsinmarca = iva7;
 
 
 
@@ -790,7 +791,7 @@ namespace test2
                 tabla.AddCell(milibreria.addCell2(string.Format("{0:n}", gtivaret), 2, 0, 8, "Derecha", 0));
             }
             tabla.AddCell(milibreria.addCell2("Total:     ", 2, 0, 8, "Derecha", 0));
-            tabla.AddCell(milibreria.addCell2(string.Format("{0:n}", iva7), 2, 0, 8, "Derecha", 0));
+            tabla.AddCell(milibreria.addCell2(string.Format("{0:n}", totalsinmarca), 2, 0, 8, "Derecha", 0));
             if (vmargen > 0)
             {
                 gt2 = vmargen + iva7;
@@ -805,7 +806,7 @@ namespace test2
                 tabla.AddCell(milibreria.addCell2(chdatos.Tables["pedidos"].Rows[0]["seglinea"].ToString(), 2, 0, 8, "Derecha", 0));
                 tabla.AddCell(addCell(tabla,string.Format("{0:n}", vseg), 2, 0, 8, "Derecha", 0));
             }
-            if (vmargen > 0)
+            if (vmargen > 0 || vseg > 0)
             {
                 tabla.AddCell(milibreria.addCell2("Gran Total", 2, 0, 8, "Derecha", 0));
                 tabla.AddCell(addCell(tabla,string.Format("{0:n}", iva7), 2, 0, 8, "Derecha", 0));
