@@ -332,7 +332,7 @@ namespace test2
                 table.AddCell(addCell(table, string.Format("{0:n}", mseg), 2, 0, 10, "Derecha", 0));
             }
 
-            if(marga>0)
+            if(marga>0 || mseg>0)
             {
                 table.AddCell(addCell(table, "Gran Total", 2, 0, 10, "Derecha", 0));
                 table.AddCell(addCell(table, string.Format("{0:n}", total), 2, 0, 10, "Derecha", 0));
