@@ -32,6 +32,7 @@ namespace test2
 			int i, j;
             double importe =0, importeiva = 0, exentos = 0, descuento = 0;
             double particivaret = 0, particisrret = 0;
+            double ivapartidas = 0;
             string cliente = "";
             string metodopago = "";
             string FormaPago = "";
@@ -58,7 +59,7 @@ namespace test2
                     {
                         string scanti = ds.Tables["pedidos"].Rows[aa]["cantidad"].ToString();
                         string sidarti = ds.Tables["pedidos"].Rows[aa]["linea"].ToString();
-                        DataTable dt = milibreria.readdataset("SELECT * FROM articul_almacen where usuario='" + textosql(milibreria.Usuario) + "' and idarticul=" + sidarti, "articul_almacen");
+                        DataTable dt = milibreria.readdataset("SELECT * FROM articul_almacen where usuario='" + textosql(milibreria.Usuario) + "' and idarticul=" + sidarti + " and almacen='" + textosql(milibreria.NickAlmacen) + "'", "articul_almacen");
                         double aver;
                         if (dt.Rows.Count > 0)
                         {
@@ -96,12 +97,13 @@ namespace test2
                     if (milibreria.retornanumero(ds.Tables["pedidos"].Rows[j]["iva"].ToString()) == 0)
                         exentos = exentos + Math.Round(milibreria.retornanumero(ds.Tables["pedidos"].Rows[j]["precio1"].ToString()) * milibreria.retornanumero(ds.Tables["pedidos"].Rows[j]["cantidad"].ToString()), 2);
                     importe = importe + Math.Round(milibreria.retornanumero(ds.Tables["pedidos"].Rows[j]["precio1"].ToString()) * milibreria.retornanumero(ds.Tables["pedidos"].Rows[j]["cantidad"].ToString()), 2);
+                    ivapartidas = ivapartidas + Math.Round(milibreria.retornanumero(ds.Tables["pedidos"].Rows[j]["precio1"].ToString()) * milibreria.retornanumero(ds.Tables["pedidos"].Rows[j]["cantidad"].ToString()), 2) * milibreria.retornanumero(ds.Tables["pedidos"].Rows[j]["iva"].ToString());
                 }
 
                 descuento = milibreria.retornanumero_decimas(ds.Tables["pedidos"].Rows[0]["precio3"].ToString(), 2);
                 particivaret = milibreria.retornanumero_decimas(ds.Tables["pedidos"].Rows[0]["ivaretenido"].ToString(), 2);
                 particisrret = milibreria.retornanumero_decimas(ds.Tables["pedidos"].Rows[0]["isrretenido"].ToString(), 2);
-                importeiva = importe * importeiva;
+                importeiva = ivapartidas;
             }
             ds.Dispose();
 
