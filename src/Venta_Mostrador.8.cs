@@ -127,6 +127,12 @@ namespace test2
 
             dstemp.Dispose();
 
+            if (milibreria.retornanumero(factura.Text) == 0)
+            {
+                MessageBox.Show("cuidado no hay informacion almacenada ...");
+                return;
+            }
+
             string cPath = directorio + @"\" + milibreria.SerieEmpresa + string.Format("{0:000000}", Convert.ToInt32(factura.Text)) + ".xml";
 
             if (!File.Exists(cPath))
@@ -148,7 +154,11 @@ namespace test2
 
             /* -------------------------Deserializa y Lee la llaveEncriptada------------------------- */
             Chilkat.PrivateKey privKey = new Chilkat.PrivateKey();
-            privKey.LoadPkcs8EncryptedFile(dirpki + milibreria.DirDatos + "\\" + fileLlavePrivada, contrasena);
+            if (!privKey.LoadPkcs8EncryptedFile(dirpki + milibreria.DirDatos + "\\" + fileLlavePrivada, contrasena))
+            {
+                System.Windows.Forms.MessageBox.Show(privKey.LastErrorText);
+                return;
+            }
             byte[] derBytes = privKey.GetPkcs8();
 
             // consume el servicio de factureHoy
@@ -216,16 +226,17 @@ namespace test2
                         for (int i = 0; i < ds.Rows.Count; i++)
                         {
                             // actualiza articul almacen
-                            dstemp2 = milibreria.readdataset("SELECT * FROM articul_almacen where usuario='" + milibreria.Usuario + "' and idarticul='" + ds.Rows[i]["linea"].ToString() + "' and upper(almacen)='" + cbovendedor.Text.ToUpper().Replace("'", "''") + "' order by fecha,consecutivo", "articul_almacen");
+                            string idart = milibreria.retornaentero(ds.Rows[i]["linea"].ToString()).ToString();
+                            dstemp2 = milibreria.readdataset("SELECT * FROM articul_almacen where usuario='" + milibreria.Usuario + "' and idarticul=" + idart + " and almacen='" + milibreria.NickAlmacen + "'", "articul_almacen");
 
                             if (dstemp2.Rows.Count > 0)
                             {
                                 cant1 = milibreria.retornanumero(dstemp2.Rows[dstemp2.Rows.Count - 1]["existencia"].ToString());
                                 cost1 = milibreria.retornanumero(dstemp2.Rows[dstemp2.Rows.Count - 1]["costprom"].ToString());
                                 cant1 = cant1 + milibreria.retornanumero(ds.Rows[i]["cantidad"].ToString());
-                                milibreria.actualiza("update articul_almacen set existencia =" + cant1.ToString() + " where usuario='" + milibreria.Usuario + "' and idarticul=" + milibreria.retornanumero(ds.Rows[i]["codigo"].ToString()).ToString() + " and almacen='" + milibreria.NickAlmacen + "'", "articul_almacen");
+                                milibreria.actualiza("update articul_almacen set existencia =" + cant1.ToString() + " where usuario='" + milibreria.Usuario + "' and idarticul=" + idart + " and almacen='" + milibreria.NickAlmacen + "'", "articul_almacen");
                                 // guarda el movimiento en registro de movimientos de articulos
-                                milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values ('" + ds.Rows[i]["codigo"].ToString()
+                                milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values ('" + idart
                                     + "','" + ds.Rows[i]["descripcion"].ToString().Replace("'", "''") + "'," + ds.Rows[i]["cantidad"].ToString() + ",'" + milibreria.NickAlmacen + "','" + fechacancelacion + "','CAN','" + milibreria.Usuario + "'," + cant1.ToString() + "," + cost1.ToString() + ")");
                             }
 
@@ -318,7 +329,8 @@ namespace test2
                 if (milibreria.UsoBascula == "Si")
                     abrebascula(queft);
                 cantidad.Text = "";
-                this.PuertoSerie.Write("P");
+                if (this.PuertoSerie.IsOpen)
+                    this.PuertoSerie.Write("P");
             }
         }
 
@@ -328,7 +340,8 @@ namespace test2
 
             cantidad.Text = "";
             string cadenode = "P";
-            this.PuertoSerie.Write(cadenode);
+            if (this.PuertoSerie.IsOpen)
+                this.PuertoSerie.Write(cadenode);
 
         }
 

@@ -278,6 +278,7 @@ public class Venta_MostradorTests : IDisposable
         Oprime(v, "button1");
         Assert.True(string.Join("|", Programa.Mensajes).Contains("Cancelacion exitosa"), string.Join("|", Programa.Mensajes));
         Assert.Equal("C", Programa.Sql("select timbrado from pedidos where codigo='" + codigo + "'").Rows[0][0].ToString());
+        Assert.Equal(10.0, Convert.ToDouble(Programa.Sql("select existencia from articul_almacen where codigo='" + codigo + "'").Rows[0][0]));   // regresan las 2 vendidas
         Assert.Equal(3, Convert.ToInt32(Programa.Sql("select timbres from empresa where dirdata='DEMO'").Rows[0][0]));
         Assert.True(File.Exists(acuse + ".txt"));
         // Recepcion Acuse: el acuse de cancelacion del PAC

@@ -13,9 +13,12 @@ namespace Chilkat
     {
         private byte[] pkcs8;
 
+        public string LastErrorText { get; private set; }
+
         public bool LoadPkcs8EncryptedFile(string path, string password)
         {
             pkcs8 = null;
+            LastErrorText = "";
             try
             {
                 byte[] datos = File.ReadAllBytes(path);
@@ -32,8 +35,9 @@ namespace Chilkat
                 pkcs8 = llave.GetDerEncoded();
                 return true;
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                LastErrorText = ex.Message;
                 return false;
             }
         }
