@@ -340,11 +340,13 @@ namespace test2
 
                         if (flagfactura) milibreria.addCell(datatable, legaltiket, 2, 0, 8, "Derecha", 1);
 
-                        if (legaltiket == "CANCEL") milibreria.addCell(datatable, legaltiket, 2, 0, 8, "Derecha", 1);
+                        else if (legaltiket == "CANCEL") milibreria.addCell(datatable, legaltiket, 2, 0, 8, "Derecha", 1);
 
-                        if(flagcotiza) milibreria.addCell(datatable, "Cotiza", 2, 0, 8, "Derecha", 1);
+                        else if(flagcotiza) milibreria.addCell(datatable, "Cotiza", 2, 0, 8, "Derecha", 1);
 
-                        if (flagnotacredito) milibreria.addCell(datatable, "Nota Credito", 2, 0, 8, "Derecha", 1);
+                        else if (flagnotacredito) milibreria.addCell(datatable, "Nota Credito", 2, 0, 8, "Derecha", 1);
+
+                        else milibreria.addCell(datatable, legaltiket, 2, 0, 8, "Derecha", 1);
 
                         milibreria.addCell(datatable, ds2.Tables["pedidos"].Rows[0]["formapago"].ToString(), 2, 0, 8, "Derecha", 1);
 
@@ -595,6 +597,8 @@ namespace test2
 
 
             string lectura = PuertoSerie.ReadExisting();
+            this.BeginInvoke((MethodInvoker)delegate
+            {
             cantidad.Text = cantidad.Text + lectura;
 
             if (cantidad.Text.Length > 0)
@@ -604,6 +608,7 @@ namespace test2
                 if (cantidad.Text.IndexOf('k') > 0) cantidad.Text = cantidad.Text.Substring(1, cantidad.Text.IndexOf('k') - 1);
 
             }
+            });
 
         }
 
