@@ -539,8 +539,9 @@ namespace test2
                     }
                     else
                     {
-                        temporalsubtotal = tsub * (1 + tiva);
+                        temporalsubtotal = tsub;
                         ivat = ivat + (temporalsubtotal * tiva);
+                        totalapagar += temporalsubtotal * tiva;
 
                     }
                     totalapagar += tsub;
@@ -555,7 +556,7 @@ namespace test2
             liva.Text = Math.Round(ivat, 2).ToString();
 
             if (tipoentrada != "modifica")
-                gtot.Text = totalapagar.ToString();
+                gtot.Text = Math.Round(totalapagar, 2).ToString();
 
         }
 

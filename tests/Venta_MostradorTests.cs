@@ -135,7 +135,7 @@ public class Venta_MostradorTests : IDisposable
         Assert.Equal("TORNILLO " + codigo, dt.Rows[0]["Descripcion"].ToString());
         Assert.Equal(3.0, Convert.ToDouble(dt.Rows[0]["Cantidad"]));
         Assert.Equal(25.0, Convert.ToDouble(dt.Rows[0]["Precio"]));
-        Assert.Equal(75.0, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
+        Assert.Equal(87.0, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
     }
 
     [Fact]
@@ -150,7 +150,7 @@ public class Venta_MostradorTests : IDisposable
         var dt = C<DataTable>(v, "dtgrid");
         Assert.Equal("TORNILLO " + dos, dt.Rows[0]["Descripcion"].ToString());
         Assert.Equal("", dt.Rows[1]["Descripcion"].ToString());
-        Assert.Equal(14.0, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
+        Assert.Equal(16.24, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
     }
 
     [Fact]
@@ -165,7 +165,7 @@ public class Venta_MostradorTests : IDisposable
         Assert.True(p.Rows.Count == 1, string.Join("|", Programa.Mensajes));
         Assert.Equal("PUE", p.Rows[0]["metodopago"].ToString());
         Assert.Equal("01", p.Rows[0]["formapago"].ToString());
-        Assert.Equal(50.0, Convert.ToDouble(p.Rows[0]["precio2"]));
+        Assert.Equal(58.0, Convert.ToDouble(p.Rows[0]["precio2"]));
         Assert.Equal(8.0, Convert.ToDouble(Programa.Sql("select existencia from articul_almacen where codigo='" + codigo + "'").Rows[0][0]));
         Assert.Single(Programa.Sql("select * from movimiento_articul m join articul_almacen a on a.idarticul=m.idarticul where m.movi='PTOV' and a.codigo='" + codigo + "'").Rows);
         var fp = Programa.Sql("select * from formapago_ptovta where nopedido=" + p.Rows[0]["nopedido"]);
@@ -386,7 +386,7 @@ public class Venta_MostradorTests : IDisposable
         Oprime(v, "button12");
         Assert.Equal(factura, C<TextBox>(v, "factura").Text);
         Assert.Equal("Modifica", C<Label>(v, "modo").Text);
-        Assert.Equal(50.0, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
+        Assert.Equal(58.0, milibreria.retornanumero(C<TextBox>(v, "gtot").Text));
     }
 
     [Fact]
@@ -530,7 +530,7 @@ public class Venta_MostradorTests : IDisposable
         Programa.Elige(C<ComboBox>(v, "metodo"), "Efectivo");
         C<TextBox>(v, "efectivo").Text = "30";
         Programa.Llama(v, "pago2_Leave");
-        Assert.Equal(20.0, milibreria.retornanumero(C<TextBox>(v, "cambio").Text));
+        Assert.Equal(28.0, milibreria.retornanumero(C<TextBox>(v, "cambio").Text));
         Oprime(v, "button6");
         Assert.Contains("mayor o igual al total", UltimoMensaje());
         Assert.Equal("0", C<TextBox>(v, "factura").Text);
