@@ -270,6 +270,8 @@ namespace test2
             DataTable mitabla;
 
             this.Enabled = false;
+            try
+            {
             int contador = 0;
             string elnombre, desde;
             desde = ""; elnombre = "";
@@ -335,7 +337,11 @@ namespace test2
             }
 
 
-            this.Enabled = true;
+            }
+            finally
+            {
+                this.Enabled = true;
+            }
             
 
         }

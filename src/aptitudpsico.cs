@@ -377,6 +377,8 @@ namespace test2
 			string inDir = fd.InitialDirectory;
 
 			this.Enabled = false;
+			try
+			{
 			
 			int i=0;
 			string s;
@@ -437,7 +439,11 @@ namespace test2
 					}
 				}
 			}
-			this.Enabled = true;
+			}
+			finally
+			{
+				this.Enabled = true;
+			}
 		}
 
 		//---------------------------------------------------------------

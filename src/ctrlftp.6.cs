@@ -165,6 +165,8 @@ namespace test2
 			openFileDialog.ShowDialog();
 			string text = openFileDialog.InitialDirectory;
 			Enabled = false;
+			try
+			{
 			int num = 1;
 			int num2 = 0;
 			DataTable dataTable = new DataTable();
@@ -200,7 +202,11 @@ namespace test2
 				num2++;
 			}
 			MessageBox.Show("Proceso terminado...");
-			Enabled = true;
+			}
+			finally
+			{
+				Enabled = true;
+			}
 		}
 
 		private bool upweb(byte[] qbyte, string vin, string namefile, string archivo, string tipodocumento)

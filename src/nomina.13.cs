@@ -18,6 +18,8 @@ namespace test2
             opnfile.Multiselect = todo;  // si se selecciona igual a true seran muchos archivos si es false solo 1 
             opnfile.ShowDialog();
             this.Enabled = false;
+            try
+            {
             int l = 0;
             string filname = "";
             string loqsea;
@@ -79,7 +81,11 @@ namespace test2
             }
 
 
-            this.Enabled = true;
+            }
+            finally
+            {
+                this.Enabled = true;
+            }
         }
 
         private void button33_Click(object sender, EventArgs e)

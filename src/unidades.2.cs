@@ -338,6 +338,8 @@ namespace test2
             fdlg.ShowDialog();
             string ruta;
             this.Enabled = false;
+            try
+            {
             int jk = 0;
             string lfile = "";
             DataTable dsu = new DataTable();
@@ -399,7 +401,11 @@ namespace test2
                 }
 
             }
-            this.Enabled = true;
+            }
+            finally
+            {
+                this.Enabled = true;
+            }
         }
 
         private void eliminadelweb(bool todo, String tipodoc, String elarchivo)
