@@ -187,7 +187,7 @@ namespace test2
                                 if (dt.Rows[a]["fecha_autorizada"].ToString().Length > 0) tblprueba.AddCell(milibreria.addCell2(dt.Rows[a]["fecha_autorizada"].ToString().Substring(0, 10), 1, 0, 8, "Derecha", 0));
                                 else tblprueba.AddCell(milibreria.addCell2("", 1, 0, 8, "Derecha", 0));
 
-                                tblprueba.AddCell(milibreria.addCell2(myDate1.ToShortDateString().Substring(0, 10), 1, 0, 8, "Derecha", 0));
+                                tblprueba.AddCell(milibreria.addCell2(myDate1.ToShortDateString(), 1, 0, 8, "Derecha", 0));
                             }
                             tblprueba.AddCell(milibreria.addCell2("", 1, 3, 9, "Centro", 0));
                             tblprueba.AddCell(milibreria.addCell2("", 1, 3, 9, "Izquierda", 0));
@@ -353,9 +353,9 @@ namespace test2
                                 tblprueba.AddCell(milibreria.addCell2("TOTAL", 2, 0, 8, "Izquierda", 0));
                                 for (int v = 0; v < dtx.Rows.Count; v++)
                                 {
-                                    tblprueba.AddCell(milibreria.addCell2(dtx.Rows[0]["descripcion"].ToString(), 2, 0, 8, "Izquierda", 0));
-                                    tblprueba.AddCell(milibreria.addCell2(String.Format("{0:dd-MM-yyyy}", Convert.ToDateTime(dts.Rows[f]["fecha"].ToString())), 2, 0, 8, "Izquierda", 0));
-                                    tblprueba.AddCell(milibreria.addCell2(dts.Rows[f]["monto"].ToString(), 2, 0, 8, "Izquierda", 0));
+                                    tblprueba.AddCell(milibreria.addCell2(dtx.Rows[v]["descripcion"].ToString(), 2, 0, 8, "Izquierda", 0));
+                                    tblprueba.AddCell(milibreria.addCell2(v == 0 ? String.Format("{0:dd-MM-yyyy}", Convert.ToDateTime(dts.Rows[f]["fecha"].ToString())) : "", 2, 0, 8, "Izquierda", 0));
+                                    tblprueba.AddCell(milibreria.addCell2(v == 0 ? dts.Rows[f]["monto"].ToString() : "", 2, 0, 8, "Izquierda", 0));
                                 }
                                 tblprueba.AddCell(milibreria.addCell2("", 2, 0, 8, "Izquierda", 0));
                                 tblprueba.AddCell(milibreria.addCell2("", 2, 0, 8, "Izquierda", 0));
