@@ -20,13 +20,12 @@ namespace test2
         {
             StreamWriter w=null;
 
-            if (System.IO.File.Exists("c:\\galbelix\\cobranza.csv"))
-            {
-                System.IO.File.Delete("c:\\galbelix\\cobranza.csv");
-            }
-
             try
             {
+                if (System.IO.File.Exists("c:\\galbelix\\cobranza.csv"))
+                {
+                    System.IO.File.Delete("c:\\galbelix\\cobranza.csv");
+                }
                 w = new StreamWriter("c:\\galbelix\\cobranza.csv", true);
             }
             catch (Exception ex2)
@@ -126,7 +125,9 @@ namespace test2
 
         private void reporteCobranzaPorClienteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            StreamWriter w = new StreamWriter("c:\\galbelix\\cobranza.csv", true);
+            StreamWriter w;
+            try { w = new StreamWriter("c:\\galbelix\\cobranza.csv", false); }
+            catch (Exception) { MessageBox.Show("Cuidado es poesible que el reporte cobranza.csv este abierto o no se pudo elaborar por falta de permisos!"); return; }
 
             string fechaini = findini.Text;
             milibreria.checafechamex(fechaini);
@@ -178,9 +179,9 @@ namespace test2
                 nocliente = milibreria.retornaentero64(registro.Rows[0]["nocliente"].ToString());
                 w.WriteLine(
                     nocliente.ToString() + "," +
-                    registro.Rows[0]["nombrecliente"].ToString() + "," +
+                    campocsv(registro.Rows[0]["nombrecliente"].ToString()) + "," +
                     registro.Rows[0]["nofactura"].ToString() + "," +
-                    string.Format("{0:ddd, MMM d, yyyy}", Convert.ToDateTime(registro.Rows[0]["fechafactura"].ToString())) + "," +
+                    campocsv(string.Format("{0:ddd, MMM d, yyyy}", Convert.ToDateTime(registro.Rows[0]["fechafactura"].ToString()))) + "," +
                     registro.Rows[0]["precio2"].ToString() + "," +
                     registro.Rows[0]["pago"].ToString() + "," +
                     registro.Rows[0]["tipo"].ToString() + "," +
@@ -188,8 +189,8 @@ namespace test2
                     balance.ToString() + "," +
                     registro.Rows[0]["seriefac"].ToString() + "," +
                     registro.Rows[0]["cantidad"].ToString() + "," +
-                    registro.Rows[0]["descripcion"].ToString() + "," +
-                    registro.Rows[0]["descripus"].ToString() + "," +
+                    campocsv(registro.Rows[0]["descripcion"].ToString()) + "," +
+                    campocsv(registro.Rows[0]["descripus"].ToString()) + "," +
                     registro.Rows[0]["moneda"].ToString());
 
 
@@ -641,6 +642,12 @@ namespace test2
         {
 
 
+        }
+
+        private static string campocsv(string valor)
+        {
+            if (valor.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0) return valor;
+            return "\"" + valor.Replace("\"", "\"\"") + "\"";
         }
 
         protected override void Dispose(bool disposing)

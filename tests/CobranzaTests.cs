@@ -618,6 +618,12 @@ public class CobranzaTests
         string csv = File.ReadAllText("c:\\galbelix\\cobranza.csv");
         Assert.Contains(",CLIENTE SIETE SA DE CV," + n + ",", csv);
         Assert.Contains(",TRANSFERENCIA,DEP-" + n, csv);   // su cobro
+        // la fecha lleva comas: va entre comillas y el renglon de la factura conserva sus 14 columnas
+        string linea = csv.Split('\n').First(l => l.Contains(",CLIENTE SIETE SA DE CV," + n + ","));
+        int comas = 0;
+        bool entreComillas = false;
+        foreach (char ch in linea) { if (ch == '"') entreComillas = !entreComillas; else if (ch == ',' && !entreComillas) comas++; }
+        Assert.Equal(13, comas);
         // lo por cobrar queda abierto en Excel: el sustituto lo guarda como LibroN.xlsx junto al programa
         var antes = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Libro*.xlsx");
         Menu(c, "porCobrarToolStripMenuItem");
