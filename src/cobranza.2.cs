@@ -31,6 +31,10 @@ namespace test2
                         {
                             Array_ctadesc.Add(milocal.Rows[0]["descripcion"].ToString());
                         }
+                        else
+                        {
+                            Array_ctadesc.Add("");
+                        }
                         Array_ctatipo.Add(conceptos.Rows[i]["origen"].ToString());
                     }
                     if (cadena == "2") //array del dr acreedor
@@ -40,6 +44,10 @@ namespace test2
                         if (milocal.Rows.Count > 0)
                         {
                             ctadesc_acr.Add(milocal.Rows[0]["descripcion"].ToString());
+                        }
+                        else
+                        {
+                            ctadesc_acr.Add("");
                         }
                         ctatipo_acr.Add(conceptos.Rows[i]["origen"].ToString());
                     }
