@@ -1214,7 +1214,7 @@ namespace test2
                 if (TipoComprobante == "I")
                 {
                     int renglon = 0;
-                    while (renglon < Fdescripcion.Count)
+                    while (renglon < Fdescripcion.Count && renglon < Fimporte.Count)
                     {
                         string tasa;
                         string unidad;
@@ -1234,13 +1234,13 @@ namespace test2
                         else
                             tasa = "16";
 
-                        if (renglon >= 0 && Funidad2.Count == 0)
+                        if (renglon >= Funidad2.Count)
                             unidad = "";
                         else
                             unidad = Funidad2[renglon].ToString();
                         if (TipoComprobante == "I")
                         {
-                            dtitems.Rows.Add(IvaFactura, vclaveprodsat, identificacion, FCantidad[renglon].ToString(), "", unidad, Fdescripcion[renglon].ToString(), FvalorUnidario[renglon].ToString(), Fimporte[renglon].ToString(), IvaFactura, "0", tasa, "", EmisorUUID, ReceptorRfc, milibreria.SerieXML, faclamoneda, tipoCambio, NumeroFactura, "", numeroCliente, 0, 0, 0, 0, VersionXMl, ReceptorNombre, TotalFactura, FechaEmision, MetododePago, FormaPago);
+                            dtitems.Rows.Add(IvaFactura, vclaveprodsat, identificacion, renglon < FCantidad.Count ? FCantidad[renglon].ToString() : "0", "", unidad, Fdescripcion[renglon].ToString(), renglon < FvalorUnidario.Count ? FvalorUnidario[renglon].ToString() : "0", renglon < Fimporte.Count ? Fimporte[renglon].ToString() : "0", IvaFactura, "0", tasa, "", EmisorUUID, ReceptorRfc, milibreria.SerieXML, faclamoneda, tipoCambio, NumeroFactura, "", numeroCliente, 0, 0, 0, 0, VersionXMl, ReceptorNombre, TotalFactura, FechaEmision, MetododePago, FormaPago);
                         }
 
                         renglon++;
@@ -1380,7 +1380,7 @@ namespace test2
                             string descGasto = Fdescripcion[gasto].ToString();
                             if (descCuenta == descGasto)
                             {
-                                milibreria.insertaregistro("insert into poliza_item_vtas(debe,haber,usuario,uuid,beneficiario,descripcion,cuenta,desccta,agencia,noprov,proveedor,nopoliza,id,tipocta,venta,fecha,cadena,nick) values (" + FCantidad[gasto].ToString() + ",0,'" + TextoSql(milibreria.Usuario) + "','" + TextoSql(EmisorUUID) + "','VTA=" + NumeroFactura + "F:" + TextoSql(ReadXML[cuenta].Serie.ToString()) + "','','" + TextoSql(Array_ctacontable[cuenta].ToString()) + "','" + TextoSql(Array_ctadesc[cuenta].ToString()) + "','" + TextoSql(filepdf.Text) + "'," + numeroCliente + ",'" + TextoSql(nombreCliente) + "',0," + numren.ToString() + ",'" + TextoSql(Array_ctatipo[cuenta].ToString()) + "'," + NumeroFactura + ",'" + TextoSql(fechaPoliza) + "','" + TextoSql(MetododePago) + "','" + TextoSql(milibreria.NickUser) + "')");
+                                milibreria.insertaregistro("insert into poliza_item_vtas(debe,haber,usuario,uuid,beneficiario,descripcion,cuenta,desccta,agencia,noprov,proveedor,nopoliza,id,tipocta,venta,fecha,cadena,nick) values (" + FCantidad[gasto].ToString() + ",0,'" + TextoSql(milibreria.Usuario) + "','" + TextoSql(EmisorUUID) + "','VTA=" + NumeroFactura + "F:" + TextoSql(milibreria.SerieXML) + "','','" + TextoSql(Array_ctacontable[cuenta].ToString()) + "','" + TextoSql(Array_ctadesc[cuenta].ToString()) + "','" + TextoSql(filepdf.Text) + "'," + numeroCliente + ",'" + TextoSql(nombreCliente) + "',0," + numren.ToString() + ",'" + TextoSql(Array_ctatipo[cuenta].ToString()) + "'," + NumeroFactura + ",'" + TextoSql(fechaPoliza) + "','" + TextoSql(MetododePago) + "','" + TextoSql(milibreria.NickUser) + "')");
                                 numren++;
                             }
                         }
