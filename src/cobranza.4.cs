@@ -87,29 +87,29 @@ namespace test2
                             if (buscaid > 0 && buscaid <= 30)
                             {
                                 h30 =buscaid.ToString();
-                                m30x = datos.Rows[i]["precio2"].ToString();
+                                m30x = (milibreria.retornanumero(datos.Rows[i]["precio2"].ToString()) - milibreria.retornanumero(datos.Rows[i]["pago"].ToString())).ToString();
                             }
                             if (buscaid > 30 && buscaid <= 60)
                             {
                                 h60 =buscaid.ToString();
-                                m60x = datos.Rows[i]["precio2"].ToString();
+                                m60x = (milibreria.retornanumero(datos.Rows[i]["precio2"].ToString()) - milibreria.retornanumero(datos.Rows[i]["pago"].ToString())).ToString();
                             }
                             if (buscaid >= 61 && buscaid <= 90)
                             {
                                 h90 =buscaid.ToString();
-                                m90x = datos.Rows[i]["precio2"].ToString();
+                                m90x = (milibreria.retornanumero(datos.Rows[i]["precio2"].ToString()) - milibreria.retornanumero(datos.Rows[i]["pago"].ToString())).ToString();
                             }
                             if (buscaid > 90)
                             {
                                 mas =buscaid.ToString();
-                                masx = datos.Rows[i]["precio2"].ToString();
+                                masx = (milibreria.retornanumero(datos.Rows[i]["precio2"].ToString()) - milibreria.retornanumero(datos.Rows[i]["pago"].ToString())).ToString();
                             }
 
 
                                data = milibreria.readdataset("SELECT nocliente FROM cobranza_matriz where usuario='" + milibreria.Usuario + "' and nocliente=" + cliente + " and nofactura=" + fact, "cobranza_matriz");
                             if (data.Rows.Count>0)
                             {
-                                milibreria.actualiza("update cobranza_matriz set a30=" + h30 + ",a60=" + h60 + ",a90=" + h90 + ",amas=" + mas + " where nofactura=" + fact, "cobranza_matriz");
+                                milibreria.actualiza("update cobranza_matriz set a30=" + h30 + ",a60=" + h60 + ",a90=" + h90 + ",amas=" + mas + " where usuario='" + milibreria.Usuario + "' and nocliente=" + cliente + " and nofactura=" + fact, "cobranza_matriz");
                             }
                             else
                             {
@@ -297,7 +297,7 @@ namespace test2
 
                 Application.DoEvents();
 
-            data =milibreria.readdataset("select * from banco where cuenta='" + cbobanco.Text + "' and usuario='" + milibreria.Usuario + "'","banco");
+            data =milibreria.readdataset("select * from banco where cuenta='" + cbobanco.Text.Replace("'", "''") + "' and usuario='" + milibreria.Usuario + "'","banco");
 
               row =data.Rows.Count ;
             if (row > 0)
@@ -447,17 +447,17 @@ namespace test2
                         if (tacc == "")
                         {
                             Application.DoEvents();
-                            milibreria.actualiza("update pedidos set pago=pago+" + tacb + ",descripus='" + refer.Text + "',ubicacion='" + moneda.Text + "' where usuario='" + milibreria.Usuario + "' and nofactura=" + taca, "pedidos");
+                            milibreria.actualiza("update pedidos set pago=pago+" + tacb + ",descripus='" + refer.Text.Replace("'", "''") + "',ubicacion='" + moneda.Text + "' where usuario='" + milibreria.Usuario + "' and nofactura=" + taca, "pedidos");
 
                         }
                         else
                         {
                             Application.DoEvents();
-                            milibreria.actualiza("update pedidos set pago=pago+" + tacb + ",descripus='" + refer.Text + "',ubicacion='" + moneda.Text + "' where usuario='" + milibreria.Usuario + "' and nofactura=" + taca + " and seriefac='" + gridtodas.Rows[i].Cells["seriefac"].Value.ToString() + "'", "pedidos");
+                            milibreria.actualiza("update pedidos set pago=pago+" + tacb + ",descripus='" + refer.Text.Replace("'", "''") + "',ubicacion='" + moneda.Text + "' where usuario='" + milibreria.Usuario + "' and nofactura=" + taca + " and seriefac='" + gridtodas.Rows[i].Cells["seriefac"].Value.ToString() + "'", "pedidos");
                         }
 
                         Application.DoEvents();
-                        if (milibreria.insertaregistro("insert into mov_cobros(nofactura,fecha,cobro,formapago,referencia,nopoliza,usuario,serie) values(" + taca + ",'" + fechax + "'," + tacb + ",'" + metodo.Text + "','" + refer.Text + "'," + numaux + ",'" + milibreria.Usuario + "','" + tacc + "')") != "OK")
+                        if (milibreria.insertaregistro("insert into mov_cobros(nofactura,fecha,cobro,formapago,referencia,nopoliza,usuario,serie) values(" + taca + ",'" + fechax + "'," + tacb + ",'" + metodo.Text + "','" + refer.Text.Replace("'", "''") + "'," + numaux + ",'" + milibreria.Usuario + "','" + tacc + "')") != "OK")
                         {
                             MessageBox.Show("Cuidado existio un error al grabar el moviento de cobro");
                         }
@@ -475,13 +475,13 @@ namespace test2
                             uuid.Text = uuidnc.Text;
                             double cantidadnc = milibreria.retornanumero(monto.Text) - milibreria.retornanumero(ivapago.Text);
                             Application.DoEvents();
-                            milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,noprov,proveedor,nofactura,rfctv) Values (" + numaux + ",'" + cuentanc1 + "'," + cantidadnc.ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentanc1 + "','" + fechax + "','" + refer.Text + "','" + milibreria.NickUser + "','" + refer.Text + "'," + eltc.Text + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuid.Text + "','" + tipocta5 + "'," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "'," + qfactura.Text + ",'" + cbocli.SelectedValue.ToString() + "')");
+                            milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,noprov,proveedor,nofactura,rfctv) Values (" + numaux + ",'" + cuentanc1 + "'," + cantidadnc.ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentanc1 + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + eltc.Text + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuid.Text + "','" + tipocta5 + "'," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "'," + qfactura.Text + ",'" + cbocli.SelectedValue.ToString() + "')");
                         }
                         else
                         {
                             Application.DoEvents();
 
-                            milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,noprov,proveedor,rfctv) Values (" + numaux + ",'" + cuentabancos + "'," + milibreria.retornanumero(monto.Text).ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentabancos + "','" + fechax + "','" + refer.Text + "','" + milibreria.NickUser + "','" + refer.Text + "'," + eltc.Text + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuid.Text + "','',"+ milibreria.retornanumero(monto.Text).ToString() +",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "'," + nocli.Text + ",'" + cbocli.Text + "','" + cbocli.SelectedValue.ToString() + "')");
+                            milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,noprov,proveedor,rfctv) Values (" + numaux + ",'" + cuentabancos + "'," + milibreria.retornanumero(monto.Text).ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentabancos + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + eltc.Text + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuid.Text + "','',"+ milibreria.retornanumero(monto.Text).ToString() +",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "'," + nocli.Text + ",'" + cbocli.Text + "','" + cbocli.SelectedValue.ToString() + "')");
                         }
 
 
@@ -507,23 +507,24 @@ namespace test2
                                 }
 
                                 Application.DoEvents();
-                            milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,uuid,nick,nocheque,tc,bancoorigen,bancodestino,tipocta,monto,metodopago,moneda,cuentadestino,noprov,proveedor,nofactura,serie,rfctv) Values (" + numaux + ",'" + cuentaclientes1 + "',0," + gridtodas.Rows[i].Cells["pago"].Value.ToString() + ",'" + milibreria.Usuario + "','Ventas " + gridtodas.Rows[i].Cells["factura"].Value.ToString() + "','" + descuentaclientes + "','" + fechax + "','" + refer.Text + "','" + uuida2 + "','" + milibreria.NickUser + "','" + refer.Text + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','',"+ milibreria.retornanumero(monto.Text).ToString() +",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "'," + nocli.Text + ",'" + cbocli.Text + "','" + taca + "','" + serieb + "','" + cbocli.SelectedValue.ToString() + "')");
+                            milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,uuid,nick,nocheque,tc,bancoorigen,bancodestino,tipocta,monto,metodopago,moneda,cuentadestino,noprov,proveedor,nofactura,serie,rfctv) Values (" + numaux + ",'" + cuentaclientes1 + "',0," + gridtodas.Rows[i].Cells["pago"].Value.ToString() + ",'" + milibreria.Usuario + "','Ventas " + gridtodas.Rows[i].Cells["factura"].Value.ToString() + "','" + descuentaclientes + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + uuida2 + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','',"+ milibreria.retornanumero(monto.Text).ToString() +",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "'," + nocli.Text + ",'" + cbocli.Text + "','" + taca + "','" + serieb + "','" + cbocli.SelectedValue.ToString() + "')");
 
                                 if (refer.Text.Contains("NC"))
                                 {
                                     Application.DoEvents();
 
-                                milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,rfctv,proveedor,noprov) Values (" + numaux + ",'" + cuentaiva + "'," + milibreria.retornanumero(ivapago.Text).ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentaiva + "','" + fechax + "','" + refer.Text + "','" + milibreria.NickUser + "','" + refer.Text + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuida2 + "','" + oc + "'," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "','" + nocli.Text + "')");
+                                if (i == 0)
+                                milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,rfctv,proveedor,noprov) Values (" + numaux + ",'" + cuentaiva + "'," + milibreria.retornanumero(ivapago.Text).ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentaiva + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuida2 + "','" + oc + "'," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "','" + nocli.Text + "')");
 
                             }
                                 else
                                 {
                                     Application.DoEvents();
 
-                                milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,rfctv,proveedor,nofactura,serie,noprov) Values (" + numaux + ",'" + cuentaiva + "'," + gridtodas.Rows[i].Cells["pagoiva"].Value.ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentaiva + "','" + fechax + "','" + refer.Text + "','" + milibreria.NickUser + "','" + refer.Text + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuida2 + "',''," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "','" + taca + "','" + serieb + "','" + nocli.Text + "')");
+                                milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,rfctv,proveedor,nofactura,serie,noprov) Values (" + numaux + ",'" + cuentaiva + "'," + gridtodas.Rows[i].Cells["pagoiva"].Value.ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentaiva + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuida2 + "',''," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "','" + taca + "','" + serieb + "','" + nocli.Text + "')");
                                     Application.DoEvents();
 
-                                milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,rfctv,proveedor,nofactura,serie,noprov) Values (" + numaux + ",'" + cuentaiva2 + "',0," + gridtodas.Rows[i].Cells["pagoiva"].Value.ToString() + ",'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentaiva2 + "','" + fechax + "','" + refer.Text + "','" + milibreria.NickUser + "','" + refer.Text + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuida2 + "',''," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "','" + taca + "','" + serieb + "','" + nocli.Text + "')");
+                                milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,rfctv,proveedor,nofactura,serie,noprov) Values (" + numaux + ",'" + cuentaiva2 + "',0," + gridtodas.Rows[i].Cells["pagoiva"].Value.ToString() + ",'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentaiva2 + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuida2 + "',''," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "','" + taca + "','" + serieb + "','" + nocli.Text + "')");
 
                         }
                     }

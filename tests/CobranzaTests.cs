@@ -300,6 +300,12 @@ public class CobranzaTests
         Assert.Equal(45, Convert.ToInt32(m.Rows[0]["a60"]));
         Assert.Equal(1160m, Convert.ToDecimal(m.Rows[0]["m60"]));
         Assert.Equal(0, Convert.ToInt32(m.Rows[0]["a30"]));
+        // una factura con abono entra a la cartera por su saldo
+        int abonada = Factura();
+        Programa.Sql("update pedidos set pago=500,fechafactura='" + DateTime.Today.AddDays(-45).ToString("MM/dd/yyyy") + "' where nofactura=" + abonada);
+        Programa.Respuestas.Enqueue("SI");
+        Boton(c, "button11");
+        Assert.Equal(660m, Convert.ToDecimal(Programa.Sql("select m60 from cobranza_matriz where nofactura=" + abonada).Rows[0][0]));
         Boton(c, "button12");
         Assert.Contains(C<DataGridView>(c, "gridcal").Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells[1].Value.ToString() == n.ToString());
         // la cartera a Excel (el sustituto de Excel guarda un .xlsx real en el archivo que elige el usuario)
