@@ -21,6 +21,8 @@ namespace test2
 
         private bool creaxmlcomplemento() {
             this.Enabled = false;
+            try
+            {
             ctadest.Text = ctasemisor.Text;
             rutinamodule1.Module1.NumOperacion = refer.Text;
             rutinamodule1.Module1.XMLtiporelacion = "";
@@ -184,6 +186,11 @@ namespace test2
             dsy.Dispose();
             this.Enabled = true;
             return dotimbre;
+            }
+            finally
+            {
+                this.Enabled = true;
+            }
 
 
         }
@@ -204,7 +211,7 @@ namespace test2
             dataregistro.Clear();
             Application.DoEvents();
             toolStripMenuItem22.Enabled = false;
-            bool pasafinal = false;
+            bool pasafinal = gridtodas.Rows.Count > 1;
             for (int k = 0; k < gridtodas.Rows.Count - 1; k++)
             {
                 if (gridtodas.Rows[k].Cells["c_objetoimp"].Value.ToString().Length == 0)
@@ -221,7 +228,7 @@ namespace test2
                         gridtodas.Rows[k].Cells["c_objetoimp"].Value = leyendax;
                     }
                 }
-                if (gridtodas.Rows[k].Cells["UUID"].Value.ToString().Length > 10) pasafinal = true;
+                if (gridtodas.Rows[k].Cells["UUID"].Value.ToString().Length <= 10) pasafinal = false;
                 Application.DoEvents();
                 dataregistro.Rows.Add(gridtodas.Rows[k].Cells["factura"].Value.ToString(),             //  0
                                              gridtodas.Rows[k].Cells["seriefac"].Value.ToString(),              //  1
