@@ -81,6 +81,12 @@ namespace test2
 
             DataTable dtemp = new DataTable();
             dtemp = milibreria.readdataset("select * from empresa where usuario='" + (milibreria.Usuario ?? "").Replace("'", "''") + "'", "empresa");
+            if (dtemp.Rows.Count == 0)
+            {
+                MessageBox.Show("Cuidado existio un error al imprimir....");
+                doc.Close();
+                return;
+            }
             tblPrueba.AddCell(milibreria.addCell2("", z, 0, 8, "Izquierda", 0));
             tblPrueba.AddCell(milibreria.addCell2(dtemp.Rows[0]["razonsocial"].ToString(), z, 0, 8, "Izquierda", 0));
             tblPrueba.AddCell(milibreria.addCell2("No. Complemento " + consecutivo.Text, z, 0, 8, "Izquierda", 0));
@@ -398,8 +404,9 @@ namespace test2
                         tblPrueba.AddCell(milibreria.addCell2(foundRows[x]["tasaocuota"].ToString(), z, 2, 6, "Izquierda", 1));
                         tblPrueba.AddCell(milibreria.addCell2(String.Format("{0:N}", Math.Round(milibreria.retornanumero(foundRows[x]["importe"].ToString()), 2)).ToString(), z, 2, 6, "Izquierda", 1));
                     }
-                    doc.Add(tblPrueba);
                 }
+                if (tblPrueba.Size > 0)
+                    doc.Add(tblPrueba);
                 tblPrueba = new PdfPTable(1);
                 widths = new float[] {
                     700f };
