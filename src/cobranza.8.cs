@@ -94,6 +94,8 @@ namespace test2
                 }
 
             }
+            else
+                return;
 
             consecutivo.Text = qcomplemento;
             lcomplesel.Text = "";
@@ -146,48 +148,31 @@ namespace test2
 
                 }
             }
-            gridcompra.Columns[destino].Name = "";
             string elqty = gridcompra.Rows[origen].Cells[7].FormattedValue.ToString();
             gridcompra.Rows[destino].Cells[7].Value = elqty;
 
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[8].Value = gridcompra.Rows[origen].Cells[8].FormattedValue.ToString();
 
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[9].Value = gridcompra.Rows[origen].Cells[9].FormattedValue.ToString();
 
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[10].Value = gridcompra.Rows[origen].Cells[10].FormattedValue.ToString();
 
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[12].Value = gridcompra.Rows[origen].Cells[12].FormattedValue.ToString();
 
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[13].Value = gridcompra.Rows[origen].Cells[13].FormattedValue.ToString();
 
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[14].Value = gridcompra.Rows[origen].Cells[14].FormattedValue.ToString();
 
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[15].Value = gridcompra.Rows[origen].Cells[15].FormattedValue.ToString();
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[16].Value = gridcompra.Rows[origen].Cells[16].FormattedValue.ToString();
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[17].Value = gridcompra.Rows[origen].Cells[17].FormattedValue.ToString();
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[18].Value = gridcompra.Rows[origen].Cells[18].FormattedValue.ToString();
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[19].Value = gridcompra.Rows[origen].Cells[19].FormattedValue.ToString();
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[20].Value = gridcompra.Rows[origen].Cells[20].FormattedValue.ToString();
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[21].Value = gridcompra.Rows[origen].Cells[21].FormattedValue.ToString();
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[22].Value = gridcompra.Rows[origen].Cells[22].FormattedValue.ToString();
 
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[23].Value = destino + 1;
-            gridcompra.Columns[destino].Name = "";
             gridcompra.Rows[destino].Cells[24].Value = gridcompra.Rows[origen].Cells[24].FormattedValue.ToString();
         }
 
@@ -203,7 +188,7 @@ namespace test2
             {
                 if (password == "Cancel")
                 {
-                    milibreria.actualiza("update pedidos set precio2=0,precio1=0,tipo='C' where nofactura=" + qfactura.Text + " and usuario='" + milibreria.Usuario + "'","pedidos");
+                    milibreria.actualiza("update pedidos set precio2=0,precio1=0,tipo='C' where nofactura=" + milibreria.retornaentero64(qfactura.Text) + " and usuario='" + milibreria.Usuario + "'","pedidos");
                     string fechatmp = System.DateTime.Now.ToShortDateString();
                     milibreria.checafechamex(fechatmp);
                     fechatmp = milibreria.fechamex;
@@ -225,11 +210,11 @@ namespace test2
                 else
                 {
                     if (lseriefac.Text == "")
-                        milibreria.actualiza("update pedidos set pago=0 where usuario='" + milibreria.Usuario + "' and nofactura=" + qfactura.Text,"pedido");
+                        milibreria.actualiza("update pedidos set pago=0 where usuario='" + milibreria.Usuario + "' and nofactura=" + milibreria.retornaentero64(qfactura.Text),"pedido");
                     else
-                        milibreria.actualiza("update pedidos set pago=0 where usuario='" + milibreria.Usuario + "' and nofactura=" + qfactura.Text + " and seriefac='" + lseriefac.Text + "'","pedido");
+                        milibreria.actualiza("update pedidos set pago=0 where usuario='" + milibreria.Usuario + "' and nofactura=" + milibreria.retornaentero64(qfactura.Text) + " and seriefac='" + lseriefac.Text.Replace("'", "''") + "'","pedido");
 
-                    milibreria.eliminadatos("delete mov_cobros where nofactura=" + qfactura.Text + " and usuario='" + milibreria.Usuario + "' ");
+                    milibreria.eliminadatos("delete mov_cobros where nofactura=" + milibreria.retornaentero64(qfactura.Text) + " and usuario='" + milibreria.Usuario + "' ");
                     string fechatmp = System.DateTime.Now.ToShortDateString();
                     milibreria.checafechamex(fechatmp);
                     fechatmp = milibreria.fechamex;
@@ -251,7 +236,7 @@ namespace test2
             {
                 if (password == "Erase")
                 {
-                    milibreria.actualiza("delete pedidos where nofactura=" + qfactura.Text + " and seriefac='" + lseriefac.Text + "' and usuario='" + milibreria.Usuario + "'","pedidos");
+                    milibreria.actualiza("delete pedidos where nofactura=" + milibreria.retornaentero64(qfactura.Text) + " and seriefac='" + lseriefac.Text.Replace("'", "''") + "' and usuario='" + milibreria.Usuario + "'","pedidos");
                     string fechatmp = System.DateTime.Now.ToShortDateString();
                     milibreria.checafechamex(fechatmp);
                     fechatmp = milibreria.fechamex;
