@@ -35,7 +35,8 @@ namespace test2
             {
                 Directory.CreateDirectory(directorio);
             }
-            string subdirectorio = directorio + this.qfactura.Text;
+            string factura = (string)this.Invoke((Func<string>)(() => this.qfactura.Text));
+            string subdirectorio = directorio + factura;
             if (Directory.Exists(subdirectorio) == false)
             {
                 Directory.CreateDirectory(subdirectorio);
@@ -53,16 +54,19 @@ namespace test2
             {
                 Process proc = new Process();
                 string cadena2 = directorio;
-                cadena2 = directorio + @"\" + this.qfactura.Text + @"\" + name_file;
+                cadena2 = directorio + @"\" + factura + @"\" + name_file;
                 proc.StartInfo.FileName = cadena2;
                 proc.Start();
                 proc.Close();
 
             }
 
-            ocupado.Image = test2.Properties.Resources.HAPPY;
-            ocupado.Refresh();
-            this.Enabled = true;
+            this.Invoke((Action)(() =>
+            {
+                ocupado.Image = test2.Properties.Resources.HAPPY;
+                ocupado.Refresh();
+                this.Enabled = true;
+            }));
         }
        
 
@@ -114,9 +118,9 @@ namespace test2
 
                 
                 if (this.lseriefac.Text.Length == 0)
-                    llave = "select cantidad,precio2,iva,cantidad*precio2 as subtot1,costo,id,isrretenido,ivaretenido,impuesto,tipofactor,line_desc,c_objetoimp,precio1*cantidad as antesiva,isr,descripcion,codigo,pago,paridad,precio1 from pedidos where usuario='" + milibreria.Usuario + "' and tipo='F' and rfc='" + this.cbocli.SelectedValue.ToString() + "' and nofactura=" + this.qfactura.Text;
+                    llave = "select cantidad,precio2,iva,cantidad*precio2 as subtot1,costo,id,isrretenido,ivaretenido,impuesto,tipofactor,line_desc,c_objetoimp,precio1*cantidad as antesiva,isr,descripcion,codigo,pago,paridad,precio1 from pedidos where usuario='" + milibreria.Usuario + "' and tipo='F' and rfc='" + this.cbocli.SelectedValue.ToString() + "' and nofactura=" + sqlnumero(this.qfactura.Text);
                 else
-                    llave = "select cantidad,precio2,iva,cantidad*precio2 as subtot1,costo,id,isrretenido,ivaretenido,impuesto,tipofactor,line_desc,c_objetoimp,precio1*cantidad as antesiva,isr,descripcion,codigo,pago,paridad,precio1 from pedidos where usuario='" + milibreria.Usuario + "' and tipo='F' and rfc='" + this.cbocli.SelectedValue.ToString() + "' and nofactura=" + this.qfactura.Text + " and seriefac='" + this.lseriefac.Text + "'";
+                    llave = "select cantidad,precio2,iva,cantidad*precio2 as subtot1,costo,id,isrretenido,ivaretenido,impuesto,tipofactor,line_desc,c_objetoimp,precio1*cantidad as antesiva,isr,descripcion,codigo,pago,paridad,precio1 from pedidos where usuario='" + milibreria.Usuario + "' and tipo='F' and rfc='" + this.cbocli.SelectedValue.ToString() + "' and nofactura=" + sqlnumero(this.qfactura.Text) + " and seriefac='" + this.lseriefac.Text.Replace("'", "''") + "'";
                 DataTable dt = new DataTable();
                 Application.DoEvents();
                 dt = milibreria.readdataset(llave, "pedidos");
@@ -257,7 +261,7 @@ namespace test2
                 double resulta = 0;
                 resulta = milibreria.retornanumero(debe.Text) - milibreria.retornanumero(haber.Text);
 
-                milibreria.llenargrid(this.gridpagos, "select * from mov_cobros where usuario='" + milibreria.Usuario + "' and nofactura=" + this.qfactura.Text + " and serie='" + this.lseriefac.Text + "'");
+                milibreria.llenargrid(this.gridpagos, "select * from mov_cobros where usuario='" + milibreria.Usuario + "' and nofactura=" + this.qfactura.Text + " and serie='" + this.lseriefac.Text.Replace("'", "''") + "'");
 
 
                 double sumpagos = 0.0;
@@ -348,7 +352,7 @@ namespace test2
             this.sumamat();
                 this.mtoiva.Text = this.ivatot.Text;
                 DataTable dtc = new DataTable();
-                dtc = milibreria.readdataset($"Select * from {milibreria.Complemento_cobranza_CFDI} where nofactura={this.qfactura.Text} order by mynumero desc", milibreria.Complemento_cobranza_CFDI);
+                dtc = milibreria.readdataset($"Select * from {milibreria.Complemento_cobranza_CFDI} where nofactura={sqlnumero(this.qfactura.Text)} order by mynumero desc", milibreria.Complemento_cobranza_CFDI);
                 this.gridcomplemento.DataSource = dtc;
                 this.gridcomplementos.DataSource = dtc;
                 if(dtc.Rows.Count > 0)
@@ -425,7 +429,7 @@ namespace test2
                 Directory.CreateDirectory(subdirectorio);
             }
 
-            string name_file = milibreria.SerieEmpresa + string.Format("{0:000000}", Convert.ToInt32(this.qfactura.Text)) + ".zip";
+            string name_file = milibreria.SerieEmpresa + string.Format("{0:000000}", Convert.ToInt32((string)this.Invoke((Func<string>)(() => this.qfactura.Text)))) + ".zip";
 
             namefile = subdirectorio;
 
@@ -446,9 +450,12 @@ namespace test2
 
             }
 
-            ocupado.Image = test2.Properties.Resources.HAPPY;
-            ocupado.Refresh();
-            this.Enabled = true;
+            this.Invoke((Action)(() =>
+            {
+                ocupado.Image = test2.Properties.Resources.HAPPY;
+                ocupado.Refresh();
+                this.Enabled = true;
+            }));
         }
         public async void downfacturas()
         {
@@ -478,6 +485,12 @@ namespace test2
             this.ocupado2.Size = new System.Drawing.Size(37, 33);
             this.ocupado2.Location = new Point(13, 32);
             this.ocupado2.Refresh();
+        }
+
+        private static string sqlnumero(string valor)
+        {
+            long numero;
+            return long.TryParse(valor, out numero) ? numero.ToString() : "NULL";
         }
 
 
