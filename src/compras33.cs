@@ -281,8 +281,8 @@ namespace test2
             {
                 Application.DoEvents();
 
-                milibreria.actualiza("update poliza_itemIII set uuid2='" + uuid2.Text + "',facturacomp='"+elfactura.Text+"',seriecomp='" + elserie.Text + "',fechacomp='" + elfecha.Text + "' where usuario='" + milibreria.Usuario + "' and nofactura='" + dtcomplemento.Rows[i]["nofactura"].ToString() + "' and noprov=" + elnoprov.Text, "poliza_itemIII");
-                milibreria.actualiza("update filesxml set foliocomplemento='" + uuid2.Text + "',fechacomplemento='"+elfecha.Text+"',nocomplemento='"+elfactura.Text+"' where uuid='" + dtcomplemento.Rows[i]["uuid"].ToString() + "'", "filesxml");
+                milibreria.actualiza("update poliza_itemIII set uuid2='" + uuid2.Text.Replace("'", "''") + "',facturacomp='"+elfactura.Text.Replace("'", "''")+"',seriecomp='" + elserie.Text.Replace("'", "''") + "',fechacomp='" + elfecha.Text.Replace("'", "''") + "' where usuario='" + milibreria.Usuario + "' and nofactura='" + dtcomplemento.Rows[i]["nofactura"].ToString().Replace("'", "''") + "' and noprov=" + milibreria.retornanumero(elnoprov.Text).ToString(System.Globalization.CultureInfo.InvariantCulture), "poliza_itemIII");
+                milibreria.actualiza("update filesxml set foliocomplemento='" + uuid2.Text.Replace("'", "''") + "',fechacomplemento='"+elfecha.Text.Replace("'", "''")+"',nocomplemento='"+elfactura.Text.Replace("'", "''")+"' where uuid='" + dtcomplemento.Rows[i]["uuid"].ToString().Replace("'", "''") + "'", "filesxml");
 
             }
             dt.Dispose();
@@ -318,11 +318,11 @@ namespace test2
 
                 if (serie.Text != "")
                 {
-                    milibreria.actualiza2("update poliza_itemIII set pago=pago-" + ladescontar.Text + " where nopoliza=" + lpoliza.Text + " and nofactura=" + label6.Text + " and serie='" + serie.Text + "'", "poliza_itemIII", 1);
+                    milibreria.actualiza2("update poliza_itemIII set pago=pago-" + milibreria.retornanumero(ladescontar.Text).ToString(System.Globalization.CultureInfo.InvariantCulture) + " where nopoliza=" + milibreria.retornanumero(lpoliza.Text).ToString(System.Globalization.CultureInfo.InvariantCulture) + " and nofactura=" + milibreria.retornanumero(label6.Text).ToString(System.Globalization.CultureInfo.InvariantCulture) + " and serie='" + serie.Text.Replace("'", "''") + "'", "poliza_itemIII", 1);
                 }
                 else
                 {
-                    milibreria.actualiza2("update poliza_itemIII set pago=pago-" + ladescontar.Text + " where nopoliza=" + lpoliza.Text + " and nofactura=" + label6.Text, "poliza_itemIII", 1);
+                    milibreria.actualiza2("update poliza_itemIII set pago=pago-" + milibreria.retornanumero(ladescontar.Text).ToString(System.Globalization.CultureInfo.InvariantCulture) + " where nopoliza=" + milibreria.retornanumero(lpoliza.Text).ToString(System.Globalization.CultureInfo.InvariantCulture) + " and nofactura=" + milibreria.retornanumero(label6.Text).ToString(System.Globalization.CultureInfo.InvariantCulture), "poliza_itemIII", 1);
 
                 }
 
@@ -440,11 +440,11 @@ namespace test2
 
             if (sumahaber + sumadebe > 0)
             {
-                if (milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,uuid,referencia,beneficiario,nick,moneda,tc,noprov,proveedor,nofactura,serie,vercfdi,rfctv) Values (" + numpoliza + ",'" + lacuenta + "',0," + sumadebe.ToString() + ",'" + milibreria.Usuario + "','Deposito " + facxpagar.Text + "','" + ladescuenta + "','" + vfechaentrega + "','" + elUUID + "','" + Nocheque.Text + " serie " + serie.Text + "','" + lafactura + "','" + milibreria.NickUser + "','" + cbomoneda.Text + "'," + eltc.Text + "," + noprov.Text + ",'" + elrfc.Text + "','" + lafactura + "','" + laserie + "','Falta','" + EmisorRfc + "')") != "OK")
+                if (milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,uuid,referencia,beneficiario,nick,moneda,tc,noprov,proveedor,nofactura,serie,vercfdi,rfctv) Values (" + numpoliza + ",'" + lacuenta + "',0," + sumadebe.ToString() + ",'" + milibreria.Usuario + "','Deposito " + facxpagar.Text.Replace("'", "''") + "','" + ladescuenta + "','" + vfechaentrega + "','" + elUUID + "','" + Nocheque.Text.Replace("'", "''") + " serie " + serie.Text.Replace("'", "''") + "','" + lafactura + "','" + milibreria.NickUser + "','" + cbomoneda.Text.Replace("'", "''") + "'," + milibreria.retornanumero(eltc.Text).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + milibreria.retornanumero(noprov.Text).ToString(System.Globalization.CultureInfo.InvariantCulture) + ",'" + elrfc.Text.Replace("'", "''") + "','" + lafactura + "','" + laserie + "','Falta','" + EmisorRfc + "')") != "OK")
                 {
                     return "cuidado no se almaceno informacion a la poliza, favor de verificar..." + lacuenta;
                 }
-                if (milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,uuid,referencia,beneficiario,nick,moneda,tc,noprov,proveedor,nofactura,serie,vercfdi,rfctv) Values (" + numpoliza + ",'" + lacuenta2 + "'," + sumadebe.ToString() + ",0,'" + milibreria.Usuario + "','Deposito " + facxpagar.Text + "','" + ladescuenta2 + "','" + vfechaentrega + "','" + elUUID + "','" + Nocheque.Text + " serie " + serie.Text + "','" + lafactura + "','" + milibreria.NickUser + "','" + cbomoneda.Text + "'," + eltc.Text + "," + noprov.Text + ",'" + elrfc.Text + "','" + lafactura + "','" + laserie + "','Falta','" + EmisorRfc + "')") != "OK")
+                if (milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,uuid,referencia,beneficiario,nick,moneda,tc,noprov,proveedor,nofactura,serie,vercfdi,rfctv) Values (" + numpoliza + ",'" + lacuenta2 + "'," + sumadebe.ToString() + ",0,'" + milibreria.Usuario + "','Deposito " + facxpagar.Text.Replace("'", "''") + "','" + ladescuenta2 + "','" + vfechaentrega + "','" + elUUID + "','" + Nocheque.Text.Replace("'", "''") + " serie " + serie.Text.Replace("'", "''") + "','" + lafactura + "','" + milibreria.NickUser + "','" + cbomoneda.Text.Replace("'", "''") + "'," + milibreria.retornanumero(eltc.Text).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + milibreria.retornanumero(noprov.Text).ToString(System.Globalization.CultureInfo.InvariantCulture) + ",'" + elrfc.Text.Replace("'", "''") + "','" + lafactura + "','" + laserie + "','Falta','" + EmisorRfc + "')") != "OK")
                 {
                     return "cuidado no se almaceno informacion a la poliza, favor de verificar.." + lacuenta2;
                 }
