@@ -619,7 +619,7 @@ namespace test2
 						else vemisornombre = EmisorNombre;
 					}
 					else EmisorNombre = "Sin Nombre";
-					string nombreguardado = EmisorUUID + ".xml";
+					string nombreguardado = Path.GetFileName(EmisorUUID) + ".xml";
 					string nomruta = "c:\\galbelix\\XMLFILES\\";
 					if (!Directory.Exists(nomruta))
 					{
