@@ -310,7 +310,7 @@ namespace test2
                             for (int i = 0; i <= lector.AttributeCount - 1; i++)
                             {
                                 lector.MoveToAttribute(i);
-                                if (lector.Name == "rfc")
+                                if (lector.Name.ToUpper() == "RFC")
                                 {
                                     RFCEmisor = lector.Value;
                                     RFCEmisorCancelacion = lector.Value;
@@ -322,7 +322,7 @@ namespace test2
                             for (int i = 0; i <= lector.AttributeCount - 1; i++)
                             {
                                 lector.MoveToAttribute(i);
-                                if (lector.Name == "rfc")
+                                if (lector.Name.ToUpper() == "RFC")
                                 {
                                     RFCReceptor = lector.Value;
                                 }

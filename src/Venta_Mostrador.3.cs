@@ -267,7 +267,7 @@ namespace test2
                             for (n = 0; n <= reader.AttributeCount - 1; n++)
                             {
                                 reader.MoveToAttribute(n);
-                                if (reader.Name == "rfc")
+                                if (reader.Name.ToUpper() == "RFC")
                                 {
                                     RFCEmisor = reader.Value;
                                     RFCEmisorCancelacion = reader.Value;
@@ -279,7 +279,7 @@ namespace test2
                             for (n = 0; n <= reader.AttributeCount - 1; n++)
                             {
                                 reader.MoveToAttribute(n);
-                                if (reader.Name == "rfc")
+                                if (reader.Name.ToUpper() == "RFC")
                                 {
                                     RFCReceptor = reader.Value;
                                 }

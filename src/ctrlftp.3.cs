@@ -47,15 +47,15 @@ namespace test2
                         if (this.EmisorUUID.Length > 0)
                         {
 
-                            dprov = milibreria.readdataset("select * from prov_nota30 where rfc='" + this.EmisorRfc + "'", "prov_nota30");
+                            dprov = milibreria.readdataset("select * from prov_nota30 where rfc='" + sqltexto(this.EmisorRfc) + "'", "prov_nota30");
                             if (dprov.Rows.Count != 0)
                             {
                                 noprov = dprov.Rows[0]["noprov"].ToString(); 
                                 // primero recorre la orden de compra pegada a esta factura...{
-                                dprov = milibreria.readdataset("select * from orden_compra where nocliente=" + noprov + " and precio2=" + TotalFactura + " and nofactura=" + NumeroFactura, "orden:compra");
+                                dprov = milibreria.readdataset("select * from orden_compra where nocliente=" + noprov + " and precio2=" + TotalFactura + " and nofactura=" + (milibreria.retornaentero64(NumeroFactura) == 0 ? "NULL" : milibreria.retornaentero64(NumeroFactura).ToString()), "orden:compra");
                                 for (int iprov = 0; iprov < dprov.Rows.Count; iprov++) { 
 
-                                    dpoliza_item = milibreria.readdataset("select * from poliza_itemIII where UUID='" + this.EmisorUUID + "'", "poliza_itemIII");
+                                    dpoliza_item = milibreria.readdataset("select * from poliza_itemIII where UUID='" + sqltexto(this.EmisorUUID) + "'", "poliza_itemIII");
                                     if (dpoliza_item.Rows.Count > 0)
                                     {
                                         dpolhd = milibreria.readdataset("select * from polhd_nota30 where nopoliza=" + dpoliza_item.Rows[0]["nopoliza"].ToString(), "polhd_nota30");
@@ -66,7 +66,7 @@ namespace test2
 
                                     }
 
-                                    dpolhd = milibreria.readdataset("select * from polhd_nota30 where referencia='Pago-" + NumeroFactura + "'", "polhd_nota30");
+                                    dpolhd = milibreria.readdataset("select * from polhd_nota30 where referencia='Pago-" + sqltexto(NumeroFactura) + "'", "polhd_nota30");
                                     if (dpolhd.Rows.Count > 0)
                                     {
                                         richTextBox1.Text += "FACTURA:" + NumeroFactura + "-" + dprov.Rows[iprov]["nopedido"].ToString() + " y Fac:" + dprov.Rows[iprov]["nofactura"].ToString() + "\n";
@@ -100,7 +100,7 @@ namespace test2
             }
 
             StreamReader reader = null;
-            StreamWriter writer = null;
+            FileStream writer = null;
             string destinoarchivo = rutadestino + @"\" + nombredestino;
             if (!Directory.Exists(rutadestino))
             {
@@ -109,8 +109,8 @@ namespace test2
             try
             {
                 reader = new StreamReader(responseStream, Encoding.Default);
-                writer = new StreamWriter(destinoarchivo, false, Encoding.Default);
-                writer.Write(reader.ReadToEnd());
+                writer = new FileStream(destinoarchivo, FileMode.Create);
+                responseStream.CopyTo(writer);
                 return true;
             }
             finally
@@ -275,7 +275,7 @@ namespace test2
                             for (int i = 0; i <= lectorXML.AttributeCount - 1; i++)
                             {
                                 lectorXML.MoveToAttribute(i);
-                                if (lectorXML.Name == "rfc")
+                                if (lectorXML.Name.ToUpper() == "RFC")
                                 {
                                     this.RFCReceptor = lectorXML.Value;
                                 }
