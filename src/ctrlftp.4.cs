@@ -69,6 +69,8 @@ namespace test2
                     Microsoft.Office.Interop.Excel.Range usedRange = worksheet.UsedRange;
                     for (int index1 = 1; index1 <= usedRange.Rows.Count; ++index1)
                     {
+                        str1 = "";
+                        str4 = "";
                         for (int index2 = 1; index2 <= usedRange.Columns.Count; ++index2)
                         {
                             if (usedRange.Cells[index1, index2] != null && usedRange.Cells[index1, index2].Value2 != null)
@@ -86,10 +88,15 @@ namespace test2
                             }
                         }
                         System.Windows.Forms.Application.DoEvents();
-                        milibreria.insertaregistro3("insert into " + auditoria_cancelados + "(uuid,cancelado,tipo) values ('" + str1.Replace("'", "''") + "','Cancelado','" + str4.Replace("'", "''") + "')");
+                        if (str1.Length > 0) milibreria.insertaregistro3("insert into " + auditoria_cancelados + "(uuid,cancelado,tipo) values ('" + str1.Replace("'", "''") + "','Cancelado','" + str4.Replace("'", "''") + "')");
                         label14.Text = "No reg:" + usedRange.Rows.Count + " contabilizados:" + index1;
                         label1.Refresh();
                     }
+                    workbook.Close(false, Type.Missing, Type.Missing);
+                    applicationClass.Quit();
+                    foreach (object com in new object[] { usedRange, worksheet, workbook, applicationClass })
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(com))
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(com);
                     string strconsulta = "select * from " + auditoria_cancelados;
                     System.Windows.Forms.Application.DoEvents();
                     DataTable dataTable2 = milibreria.readdataset(strconsulta, "");
