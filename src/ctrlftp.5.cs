@@ -59,7 +59,7 @@ namespace test2
         {
             string entrada = "";
             int mes = 0;
-            if (milibreria.InputBox("Password", "para insertar xml en ada...", ref entrada, true) == DialogResult.OK) { if (entrada != "CHANGE_ME") { MessageBox.Show("Password incorrecto.."); return; } }
+            if (milibreria.InputBox("Password", "para insertar xml en ada...", ref entrada, true) != DialogResult.OK || entrada != "CHANGE_ME") { MessageBox.Show("Password incorrecto.."); return; }
            
             if (milibreria.InputBox("Mes", "Que mes operas?", ref entrada, false) == DialogResult.OK)
             {
@@ -101,8 +101,8 @@ namespace test2
             else
             {                
                 string password = passsat;
-                if (milibreria.InputBox("Password", "cual es la password de acceso al SAT?", ref password, true) == DialogResult.OK)
-                    if (password.Length == 0) { MessageBox.Show("cuidado el password no puede estar vacio"); return; }
+                if (milibreria.InputBox("Password", "cual es la password de acceso al SAT?", ref password, true) != DialogResult.OK) return;
+                if (password.Length == 0) { MessageBox.Show("cuidado el password no puede estar vacio"); return; }
                 string ruta = @"c:\galbelix\scrap.txt";
                 Application.DoEvents();
                 if (File.Exists(ruta)) { File.Delete(ruta); }
@@ -484,6 +484,9 @@ namespace test2
                 if (!Directory.Exists(port2))
                 {
                     milibreria.mensajeerror("Cuidado", "No existen los archivos para auditar!");
+                    tabControl1.Enabled = true;
+                    ocupado.Image = test2.Properties.Resources.HAPPY;
+                    ocupado.Refresh();
                     return;
                 }
                     DirectoryInfo dir = new DirectoryInfo(port2);
@@ -664,7 +667,7 @@ namespace test2
                     valores.Clear();
                     valores.Add("0"); valores.Add("Fecha Pago");
                     string respu = gridauditoria.CurrentRow.Cells["uuid"].EditedFormattedValue.ToString();
-                    InputBox2date("Folio:" + respu, false, lasopciones, ref valores);
+                    if (InputBox2date("Folio:" + respu, false, lasopciones, ref valores) != DialogResult.OK) return;
                         gridauditoria.CurrentRow.Cells["pago"].Value = memoria_pago;
                     gridauditoria.CurrentRow.Cells["fechapago"].Value = string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(memoria_fecha));
             }
