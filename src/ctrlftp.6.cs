@@ -340,7 +340,11 @@ namespace test2
 				return;
 			}
 			string text4 = text2;
-			if (milibreria.InputBox("Password", "cual es la password de acceso al SAT?", ref text4, true) == DialogResult.OK && text4.Length == 0)
+			if (milibreria.InputBox("Password", "cual es la password de acceso al SAT?", ref text4, true) != DialogResult.OK)
+			{
+				return;
+			}
+			if (text4.Length == 0)
 			{
 				MessageBox.Show("cuidado el password no puede estar vacio");
 				return;
