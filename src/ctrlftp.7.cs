@@ -256,8 +256,10 @@ namespace test2
                 if (rs.Rows.Count > 0)
                 {
                     catal = milibreria.readdataset("select * from catalogo where cuenta='" + rs.Rows[0]["cuenta"].ToString() + "' and usuario='" + milibreria.Usuario + "'", "catalogo");
-                    if (catal.Rows.Count > 0)
+                    if (catal.Rows.Count == 0)
                     {
+                        MessageBox.Show("Cuidado la cuenta IVA 16% no esta declarada en el catalogo de cuentas");
+                        return;
                     }
 
                     if (milibreria.insertaregistro("Insert into poliza_itemIII(nopoliza,referencia,cuenta,debe,haber,fecha,desccta,usuario,id,tipocta,beneficiario,uuid,nick,noprov,proveedor,nofactura,moneda,serie,pago,paridad,iva,totparidad,cxp,descripcion,fechafac,iva16,iva0,ivaex,uuid2,agencia) values(" + nopoliza + ",'Prov WEB','" + rs.Rows[0]["cuenta"].ToString() + "'," + iva3.ToString() + ",0,'" + FechaEmision + "','" + catal.Rows[0]["descripcion"].ToString() + "','" + milibreria.Usuario + "'," + ii.ToString() + ",'Acreedora','" + NumeroFactura + "','" + EmisorUUID + "','Impuesto','" + dtprov.Rows[0]["noprov"].ToString() + "','" + dtoc["proveedor_cliente"].ToString() + "'," + NumeroFactura + ",'MXN','" + seriexml + "',0," + 0.ToString() + "," + iva3.ToString() + ",0,'','','" + FechaEmision + "',0,0,0,'','" + nopedido + "')") != "OK")
@@ -277,8 +279,10 @@ namespace test2
                 if (rs.Rows.Count > 0)
                 {
                     catal = milibreria.readdataset("select * from catalogo where cuenta='" + rs.Rows[0]["cuenta"].ToString() + "' and usuario='" + milibreria.Usuario + "'", "catalogo");
-                    if (catal.Rows.Count > 0)
+                    if (catal.Rows.Count == 0)
                     {
+                        MessageBox.Show("Cuidado la cuenta IVA Hon no esta declarada en el catalogo de cuentas");
+                        return;
                     }
                     if (milibreria.insertaregistro("Insert into poliza_itemIII(nopoliza,referencia,cuenta,debe,haber,fecha,desccta,usuario,id,tipocta,beneficiario,uuid,nick,noprov,proveedor,nofactura,moneda,serie,pago,paridad,iva,totparidad,cxp,descripcion,fechafac,iva16,iva0,ivaex,uuid2,agencia) values(" + nopoliza + ",'Prov WEB','" + rs.Rows[0]["cuenta"].ToString() + "',0," + iva.ToString() + ",'" + FechaEmision + "','" + catal.Rows[0]["descripcion"].ToString() + "','" + milibreria.Usuario + "'," + ii.ToString() + ",'Acreedora','" + NumeroFactura + "','" + EmisorUUID + "','Impuesto','" + dtprov.Rows[0]["noprov"].ToString() + "','" + dtoc["proveedor_cliente"].ToString() + "'," + NumeroFactura + ",'MXN','" + seriexml + "',0,1," + iva.ToString() + ",0,'','','" + FechaEmision + "',0,0,0,'','" + nopedido + "')") != "OK")
                     {
@@ -361,8 +365,8 @@ namespace test2
 
                     for (int i = 2; i <= rango.Rows.Count; i++)
                     {
-                        rfc = Convert.ToString(rango.Cells[i, 1].Value2.ToString());
-                        uuid = Convert.ToString(rango.Cells[i, 8].Value2.ToString());
+                        rfc = Convert.ToString((object)rango.Cells[i, 1].Value2);
+                        uuid = Convert.ToString((object)rango.Cells[i, 8].Value2);
                         if (rfc == "BBB010101BB1" || rfc== "CCC010101CC2")
                         { 
                         QueryDs = milibreria.readdataset("select * from filesxml where uuid='"+ uuid.Replace("'", "''") + "'", "filesxml");
@@ -499,7 +503,14 @@ namespace test2
 
             ocupado.Image = Resources.loader_white;
             ocupado.Refresh();
-            milibreria.eliminadatos("delete filesxml where usuario='"+milibreria.MiRFC+"' and id=" + noren.Text);
+            long idren;
+            if (!long.TryParse(noren.Text.Trim(), out idren))
+            {
+                ocupado.Image = Resources.HAPPY;
+                MessageBox.Show("Cuidado el id no es valido");
+                return;
+            }
+            milibreria.eliminadatos("delete filesxml where usuario='"+milibreria.MiRFC+"' and id=" + idren.ToString());
             ocupado.Image = Resources.HAPPY;
             MessageBox.Show("Informacion BORRADA...");
         }
