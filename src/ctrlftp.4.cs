@@ -219,7 +219,7 @@ namespace test2
                 vmonto_complementos = 0;
                 muestra();
                 var task = new Task(continuaegresos);
-                task.Start();
+                task.RunSynchronously();
                 await task;
 
                 cierras();

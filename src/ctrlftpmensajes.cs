@@ -58,7 +58,7 @@ namespace test2
             muestra();
 
             var otask = new Task(continuaegresos);
-            otask.Start();
+            otask.RunSynchronously();
             await otask;
 
 
@@ -535,7 +535,8 @@ namespace test2
 
 
 
-                    if (milibreria.InputBox("Password", "cual es la password de acceso al SAT?", ref vpass, true) == DialogResult.OK)
+                    if (milibreria.InputBox("Password", "cual es la password de acceso al SAT?", ref vpass, true) != DialogResult.OK)
+                        return;
                         if (vpass.Length == 0)
                         {
                             MessageBox.Show("cuidado el password no puede estar vacio");
