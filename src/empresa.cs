@@ -757,7 +757,7 @@ namespace test2
 
                 DataTable dt=new DataTable();
 
-                string vcad = "DBCC CHECKIDENT (" + tablafac.Text+", RESEED, "+milibreria.retornaentero64(cuentapassword).ToString()+")";
+                string vcad = "DBCC CHECKIDENT ('" + tablafac.Text.Replace("'", "''")+"', RESEED, "+milibreria.retornaentero64(cuentapassword).ToString()+")";
                 dt= milibreria.readdataset(vcad, tablafac.Text);
                 MessageBox.Show("termino");
                 dt.Dispose();
