@@ -170,7 +170,7 @@ namespace test2
                                 xnoprov = tabla6.Rows[0]["noprov"].ToString();
                             }
                         }
-                        DataTable vv1 = milibreria.readdataset("select * from articulo_proveedor where idart=" + xno +" and noprov="+ xnoprov+" and usuario='"+comillas(milibreria.Usuario.ToString())+"'", "articul_proveedor");
+                        DataTable vv1 = tabla2.Rows.Count > 0 ? milibreria.readdataset("select * from articulo_proveedor where idart=" + xno +" and noprov="+ xnoprov+" and usuario='"+comillas(milibreria.Usuario.ToString())+"'", "articul_proveedor") : new DataTable();
                         if (vv1.Rows.Count == 0 && tabla2.Rows.Count > 0)
                         {
                             milibreria.insertaregistro("insert into articulo_proveedor (idart,descripcion,noprov," +
