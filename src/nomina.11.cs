@@ -74,6 +74,7 @@ namespace test2
 
                     for (int rCnt = 2; rCnt <= range.Rows.Count; rCnt++)
                     {
+                        nombre = puesto = direccion = colonia = ciudad = estado = cp = rfc = curp = imss = salariodiario = departamento = regimenc = tipocon = tipojor = riesgo = pago = email = tiponomina = regpatron = elpassword = riesgotrabajo = periocidad = plazo = fechaalta = retiroinfonavitsn = retiroinfonavit = "";
                         for (int cCnt = 1; cCnt <= range.Columns.Count; cCnt++)
                         {
                             if (range.Cells[rCnt, cCnt] != null && range.Cells[rCnt, cCnt].Value2 != null)
@@ -93,7 +94,12 @@ namespace test2
                                         break;
                                     case 4:
                                         fechaalta = str;
-                                        fechaalta = "01/01/2019";
+                                        double serialfecha;
+                                        if (double.TryParse(str, out serialfecha))
+                                        {
+                                            milibreria.checafechamex(DateTime.FromOADate(serialfecha).ToShortDateString());
+                                            fechaalta = milibreria.fechamex;
+                                        }
                                         break;
 
                                     case 5:
@@ -185,6 +191,11 @@ namespace test2
                     }
 
                     resultado.Dispose();
+                    xlWorkBook.Close(false, misValue, misValue);
+                    xlApp1.Quit();
+                    foreach (object com in new object[] { range, xlWorkSheet, xlWorkBook, xlApp1 })
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(com))
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(com);
                     System.Windows.Forms.MessageBox.Show("informacion almacenada ");
 
                     ocupado.Image = test2.Properties.Resources.HAPPY;
@@ -250,7 +261,7 @@ namespace test2
                     DateTime checafecha;
                     
                     creartablas.acumnom();
-		            milibreria.eliminaregistro("delete acumnom");
+		            milibreria.eliminaregistro("delete acumnom where usuario='" + milibreria.Usuario + "'");
 
                     for (int rc = 0; rc < dtnom.Rows.Count; rc++)
                     {

@@ -67,7 +67,7 @@ namespace test2
             System.Data.DataTable dsac = new System.Data.DataTable();
 
             creartablas.acumnom();
-            milibreria.eliminaregistro("delete acumnom");
+            milibreria.eliminaregistro("delete acumnom where usuario='" + milibreria.Usuario + "'");
 
             for (int inc = 0; inc < _dataset.Rows.Count; inc++)
             {

@@ -674,6 +674,9 @@ public class NominaTests
             string[] fila = { "IGNACIO IMPORTADO", "CALLE 5", "CENTRO", "01/01/2024", "MONTERREY", "NUEVO LEON", "64000", "02", rfc, "XAXX900101HNLRRR09",
                 "12345678901", "01", "01", "455.5", "VENTAS", "ignacio@demo.example", "1", "04", "15", "N", "0", "", "CHOFER", "O", "A1234567890", "1", "clave" };
             for (int c = 0; c < fila.Length; c++) { h.Cell(1, c + 1).Value = "C" + c; h.Cell(2, c + 1).Value = fila[c]; }
+            // otro empleado sin correo y con la fecha de alta como fecha de Excel
+            for (int c = 0; c < fila.Length; c++) h.Cell(3, c + 1).Value = c == 8 ? "IMPB" + rfc.Substring(4) : c == 15 ? "" : fila[c];
+            h.Cell(3, 4).Value = new DateTime(2024, 3, 15);
             libro.SaveAs(xlsx);
         }
         LicenciasTests.EligeArchivo(xlsx);
@@ -684,6 +687,9 @@ public class NominaTests
         Assert.Equal("IGNACIO IMPORTADO", e.Rows[0]["nombre"].ToString());
         Assert.Equal(455.5, Convert.ToDouble(e.Rows[0]["salariodiario"]));
         Assert.Equal("ignacio@demo.example", e.Rows[0]["email"].ToString());
+        var otro = Empleado("IMPB" + rfc.Substring(4));
+        Assert.Equal("", otro.Rows[0]["email"].ToString());
+        Assert.Equal(new DateTime(2024, 3, 15), Convert.ToDateTime(otro.Rows[0]["fecha_alta"]));
         // CSV (Ver 1.5): nombre, direccion, colonia, delegacion, ciudad, estado, cp, telefono, rfc, curp, imss, salario, -, departamento,
         // email, activo, alta, regimen, contrato, riesgo, periocidad, pago, retiro infonavit S/N, retiro, puesto, registro patronal, nacimiento
         string rfc2 = "CSVX" + rfc.Substring(4);
