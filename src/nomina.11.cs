@@ -244,7 +244,11 @@ namespace test2
             else
             {
                     perini = milibreria.fechamex;
-                    milibreria.checafechamex(this.perfin.Text);
+                    if (!milibreria.checafechamex(this.perfin.Text))
+                    {
+                        System.Windows.Forms.MessageBox.Show("Cuidado con la fecha ..");
+                        return;
+                    }
                     perfin = milibreria.fechamex;
 
                     sqlnom="select DISTINCT num_empleado from nom_empleados_historia WHERE usuario='" + milibreria.Usuario +  "' and fecha_ini>='"+perini+"' and fecha_fin<='"+perfin+"' and len(uuid)>0";

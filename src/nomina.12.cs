@@ -48,7 +48,11 @@ namespace test2
             fechain = milibreria.fechamex;
 
             // verifica la fecha del fin
-            milibreria.checafechamex(perfin.Text);
+            if (!milibreria.checafechamex(perfin.Text))
+            {
+                MessageBox.Show("Cuidado con la fecha ..");
+                return;
+            }
             fechafn = textosql(milibreria.fechamex);
 
             string usuario = textosql(milibreria.Usuario);
@@ -652,7 +656,8 @@ namespace test2
                 }
                 catch (Exception e1)
                 {
-                    continue;
+                    MessageBox.Show("No se pudo leer la imagen " + fileName + ": " + e1.Message);
+                    break;
 
                 }
 
