@@ -277,6 +277,7 @@ namespace test2
         private void cbofornivel_Leave(object sender, EventArgs e)
         {
             DataTable consultar = new DataTable();
+            if (cbofornivel.SelectedValue == null) return;
             consultar = milibreria.readdataset("select * from NivelesAutorizacion where num_empleado="+cbofornivel.SelectedValue.ToString(),"NivelesAutorizacion");
             if (consultar.Rows.Count>0)
             {
@@ -321,6 +322,20 @@ namespace test2
                     return;
                 }
 
+                DateTime lafecha;
+                if (!DateTime.TryParse(perinical.Text, out lafecha) || !milibreria.IsDate(lafecha))
+                {
+                    MessageBox.Show("Cuidado la fecha es erronea DD/MM/YYYY");
+                    perinical.Focus();
+                    return;
+                }
+                if (!DateTime.TryParse(perfin.Text, out lafecha) || !milibreria.IsDate(lafecha))
+                {
+                    MessageBox.Show("Cuidado la fecha es erronea DD/MM/YYYY");
+                    perfin.Focus();
+                    return;
+                }
+
                 string fechaperiodoi=perinical.Text;
                 milibreria.checafechamex(fechaperiodoi);
                 fechaperiodoi=milibreria.fechamex;
@@ -341,21 +356,6 @@ namespace test2
                 if (milibreria.insertaregistro(strsql)!="OK")
                 {
                     MessageBox.Show("Cuidado existio un error al seleccionar los empleados..");
-                    return;
-                }
-
-                DateTime lafecha=Convert.ToDateTime(perinical.Text);
-                if (!milibreria.IsDate(lafecha))
-                {
-                    MessageBox.Show("Cuidado la fecha es erronea DD/MM/YYYY");
-                    perinical.Focus();
-                    return;
-                }
-                lafecha=Convert.ToDateTime(perfin.Text);
-                if (!milibreria.IsDate(lafecha))
-                {
-                    MessageBox.Show("Cuidado la fecha es erronea DD/MM/YYYY");
-                    perfin.Focus();
                     return;
                 }
 
@@ -417,8 +417,10 @@ namespace test2
   
   calculoaguinaldo();
             }
+        private bool aguicreado;
         private void creadatos_agui()
         {
+            aguicreado=false;
             string ensalario="No";
             bool pregunta=false;
             string perfin1 = perinical.Text;
@@ -443,20 +445,20 @@ namespace test2
                 MessageBox.Show("proceso abortado...");
                 return;
             }
-            if (ensalario=="No")
+            if (!string.Equals((ensalario ?? "").Trim(), "Si", StringComparison.OrdinalIgnoreCase))
             {
                 MessageBox.Show("proceso abortado...");
                 return;
             }
 
             Application.DoEvents();
-            milibreria.eliminaregistro("delete "+milibreria.exepciones_aguinaldo+" where year(fecha_ini)="+ejercicio.ToString()+" and periocidad = '"+comboBox3.Text+"'");
+            milibreria.eliminaregistro("delete "+milibreria.exepciones_aguinaldo+" where year(fecha_ini)="+ejercicio.ToString()+" and periocidad = '"+textosql(comboBox3.Text)+"'");
             Application.DoEvents();
-            milibreria.eliminaregistro("delete "+milibreria.nom_empleados_aguinaldo+" where usuario='"+milibreria.Usuario+"' and (year(fecha_fin)="+ejercicio.ToString()+" or fecha_fin is null) and periocidad = '"+comboBox3.Text+"'");
+            milibreria.eliminaregistro("delete "+milibreria.nom_empleados_aguinaldo+" where usuario='"+milibreria.Usuario+"' and (year(fecha_fin)="+ejercicio.ToString()+" or fecha_fin is null) and periocidad = '"+textosql(comboBox3.Text)+"'");
             Application.DoEvents();
-            milibreria.eliminaregistro("delete "+milibreria.nom_historia_aguinaldo+" where usuario='"+milibreria.Usuario+"' and year(fecha_alta)="+ejercicio.ToString()+" and periocidad = '"+comboBox3.Text+"'");
+            milibreria.eliminaregistro("delete "+milibreria.nom_historia_aguinaldo+" where usuario='"+milibreria.Usuario+"' and year(fecha_alta)="+ejercicio.ToString()+" and periocidad = '"+textosql(comboBox3.Text)+"'");
             Application.DoEvents();
-            string souowned=milibreria.insertaregistro("Insert into "+milibreria.nom_empleados_aguinaldo+" select * from nom_empleados where activo='S' and periocidad='"+comboBox3.Text+"' and usuario='"+milibreria.Usuario+"' and fecha_desactivado>='"+perfin1+"' and fecha_alta<='"+periodofin+"'");
+            string souowned=milibreria.insertaregistro("Insert into "+milibreria.nom_empleados_aguinaldo+" select * from nom_empleados where activo='S' and periocidad='"+textosql(comboBox3.Text)+"' and usuario='"+milibreria.Usuario+"' and fecha_desactivado>='"+perfin1+"' and fecha_alta<='"+periodofin+"'");
             if (souowned!="OK")
             {
                 MessageBox.Show("Cuidado no fue posible la lectura de empleados!");
@@ -471,6 +473,7 @@ namespace test2
             Gridaguinaldo.DataSource=leenomina;
             gridacalcular.Visible=true;
             gridincidencia.Visible=false;
+            aguicreado=true;
         }
 
         // graba los cambios capturados en el grid del aguinaldo
@@ -517,7 +520,7 @@ namespace test2
                 {
                     salario=milibreria.retornanumero(Gridaguinaldo.Rows[i].Cells[2].Value.ToString());
                     if (salario==0) MessageBox.Show("Cuidado","el campo "+(i+1).ToString()+" debe ser numerico o mayor de cero");
-                    milibreria.actualiza("update "+milibreria.nom_empleados_aguinaldo+" set salariodiario="+salario.ToString()+" where num_empleado="+Gridaguinaldo.Rows[i].Cells["num_empleado"].Value.ToString(),milibreria.nom_empleados_aguinaldo);
+                    else milibreria.actualiza("update "+milibreria.nom_empleados_aguinaldo+" set salariodiario="+salario.ToString()+" where num_empleado="+Gridaguinaldo.Rows[i].Cells["num_empleado"].Value.ToString(),milibreria.nom_empleados_aguinaldo);
                 }
             }
             MessageBox.Show("Proceso terminado...");
@@ -568,6 +571,7 @@ namespace test2
         private void calculoConModificacionVariablesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             creadatos_agui();
+            if (!aguicreado) return;
             graba_change_agui();
             creacalculoagui(false);
         }
@@ -578,7 +582,7 @@ namespace test2
             ocupado.Refresh();
             this.Enabled = false;
             Application.DoEvents();
-            milibreria.eliminaregistro("delete from nom_empleados_calc");
+            milibreria.eliminaregistro("delete from nom_empleados_calc where usuario='" + milibreria.Usuario + "'");
             int ejercicio = Convert.ToDateTime(perinical.Text).Year;
             Application.DoEvents();
             DataTable consultar = milibreria.readdataset("select * from " + milibreria.nom_historia_aguinaldo + " where year(fecha_ini)=" + ejercicio.ToString() + " and periocidad='" + comboBox3.Text + "'", milibreria.nom_historia_aguinaldo);
