@@ -274,6 +274,9 @@ private void button41_Click_1(object sender, EventArgs e)
                     Microsoft.Office.Interop.Excel.Range range = worksheet.UsedRange;
                     for (int row = 2; row <= range.Rows.Count; row++)
                     {
+                        p_nombre = p_direccion = p_ncolonia = p_ciudad = p_cp = p_estado = p_pais = p_rfc = p_scurp = p_simss = "";
+                        p_fealta = p_tf = p_cinfo = p_salariodo = p_departamento = p_email = p_jornadatrabajo = p_celular = "";
+                        p_baseg = p_riesgo = p_puesto = p_rp = p_sis = p_clave = p_pago = p_regimenc = p_tipocontrato = "";
                         for (int col = 1; col <= range.Columns.Count; col++)
                         {
                             if (range.Cells[row, col] != null && range.Cells[row, col].Value2 != null)
