@@ -15,6 +15,7 @@ using Excel=Microsoft.Office.Interop.Excel;
 using System.Net.Mail;
 using System.Net.Mime;
 using System.IO;
+using System.Runtime.InteropServices;
 using Ionic.Zip;
 namespace test2
 {
@@ -64,7 +65,7 @@ namespace test2
                                 {
                                     domiciliofiscal = reader.Value;
                                 }
-                                if (reader.Name.ToUpper() == "RegimenFiscalReceptor")
+                                if (reader.Name == "RegimenFiscalReceptor")
                                 {
                                     regimenfiscal = reader.Value;
                                 }
@@ -142,7 +143,7 @@ namespace test2
                 string Warnmsg = "";
                 if (ee != empleados.Rows[0]["nombre"].ToString()) Warnmsg = Warnmsg + "diferencia en nombre " + ee + "VS" + empleados.Rows[0]["nombre"].ToString() + "\n";
                 if (domiciliofiscal != empleados.Rows[0]["cp"].ToString()) Warnmsg = Warnmsg + "cp " + domiciliofiscal + "VS" + empleados.Rows[0]["cp"].ToString() + "\n";
-                if (regimenfiscal != empleados.Rows[0]["regimencontratacion"].ToString()) Warnmsg = Warnmsg + "regimen " + regimenfiscal + "VS" + empleados.Rows[0]["regimencontratacion"].ToString() + "\n";
+                if (tiporegimen != empleados.Rows[0]["regimencontratacion"].ToString()) Warnmsg = Warnmsg + "regimen " + tiporegimen + "VS" + empleados.Rows[0]["regimencontratacion"].ToString() + "\n";
                 if (curp != empleados.Rows[0]["curp"].ToString()) Warnmsg = Warnmsg + "curp " + curp + "VS" + empleados.Rows[0]["curp"].ToString() + "\n";
                 if (numss != empleados.Rows[0]["imss"].ToString()) Warnmsg = Warnmsg + "imss " + curp + "VS" + empleados.Rows[0]["imss"].ToString() + "\n";
                 if (fec_alta != empleados.Rows[0]["fecha_alta"].ToString()) Warnmsg = Warnmsg + "alta " + fec_alta + "VS" + empleados.Rows[0]["fecha_alta"].ToString() + "\n";                
@@ -156,7 +157,7 @@ namespace test2
                     ocupado.Refresh();
                     if (sw == "S")
                     {
-                        milibreria.actualiza("update nom_empleados set nombre='" + sqltexto(ee) + "',cp='" + sqltexto(domiciliofiscal) + "',regimencontratacion='" + sqltexto(regimenfiscal) + "',curp='" + sqltexto(curp) + "',imss='" + sqltexto(numss) + "',tipocontrato='" + sqltexto(tipocontrato) + "',sindicalizadO='" + sqltexto(registropatronal) + "',tipojornada='" + sqltexto(tipojornada)  + "' where rfc='" + sqltexto(rfc) + "'","nom_empleados");                        
+                        milibreria.actualiza("update nom_empleados set nombre='" + sqltexto(ee) + "',cp='" + sqltexto(domiciliofiscal) + "',regimencontratacion='" + sqltexto(tiporegimen) + "',curp='" + sqltexto(curp) + "',imss='" + sqltexto(numss) + "',tipocontrato='" + sqltexto(tipocontrato) + "',sindicalizadO='" + sqltexto(registropatronal) + "',tipojornada='" + sqltexto(tipojornada)  + "' where rfc='" + sqltexto(rfc) + "'","nom_empleados");                        
                     }
                     ocupado.Image = test2.Properties.Resources.HAPPY;
                     ocupado.Refresh();
@@ -298,6 +299,8 @@ namespace test2
                             string zelda = asunto;
                             string zelda2 = "";
                             nscc = "";
+                            fnacmm = "";
+                            fechaasistencia = "";
                             bool db = true;
                             int x;
                             int loz = 0;
@@ -337,6 +340,9 @@ namespace test2
 
                         }
                     }
+                    workbook.Close(false);
+                    appxl.Quit();
+                    if (Marshal.IsComObject(appxl)) Marshal.ReleaseComObject(appxl);
                     gridasistencia.DataSource = check_in;
                     gridasistencia.Refresh();
                     MessageBox.Show("procedure finish ..... ");

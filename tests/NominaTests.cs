@@ -705,7 +705,7 @@ public class NominaTests
         // XML de un recibo de nomina (CFDI): compara con el empleado y lo actualiza si se pide
         string xml = Path.Combine(Programa.Datos, "recibo" + rfc + ".xml");
         File.WriteAllText(xml, "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" xmlns:nomina12=\"http://www.sat.gob.mx/nomina12\"><cfdi:Receptor Rfc=\"" + rfc
-            + "\" Nombre=\"IGNACIO IMPORTADO LOPEZ\" DomicilioFiscalReceptor=\"64010\"/><cfdi:Complemento><nomina12:Nomina><nomina12:Receptor Curp=\"XAXX900101HNLRRR08\" NumSeguridadSocial=\"12345678909\" TipoContrato=\"01\" Sindicalizado=\"No\" TipoJornada=\"01\"/></nomina12:Nomina></cfdi:Complemento></cfdi:Comprobante>");
+            + "\" Nombre=\"IGNACIO IMPORTADO LOPEZ\" DomicilioFiscalReceptor=\"64010\" RegimenFiscalReceptor=\"605\"/><cfdi:Complemento><nomina12:Nomina><nomina12:Receptor Curp=\"XAXX900101HNLRRR08\" NumSeguridadSocial=\"12345678909\" TipoContrato=\"01\" Sindicalizado=\"No\" TipoJornada=\"01\" TipoRegimen=\"02\"/></nomina12:Nomina></cfdi:Complemento></cfdi:Comprobante>");
         LicenciasTests.EligeArchivo(xml);
         new System.Threading.Thread(() =>                          // ¿actualizar el empleado por el XML? (después del cuadro de archivo)
         {
@@ -718,6 +718,7 @@ public class NominaTests
         Assert.Equal("IGNACIO IMPORTADO LOPEZ", e.Rows[0]["nombre"].ToString());
         Assert.Equal("64010", e.Rows[0]["cp"].ToString());
         Assert.Equal("12345678909", e.Rows[0]["imss"].ToString());
+        Assert.Equal("02", e.Rows[0]["regimencontratacion"].ToString());   // el tipo de regimen del recibo, no el regimen fiscal
         n.Close();
     }
 
