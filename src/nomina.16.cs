@@ -75,6 +75,11 @@ namespace test2
         Application.DoEvents();
         string mucho = milibreria.insertaregistro("Insert into nom_empleados_calc select * from nom_empleados where activo='S' and periocidad='" + comboBox3.Text + "' and usuario='" + milibreria.Usuario + "' and fecha_desactivado>='" + myper1 + "' and fecha_alta<='" + myper2 + "' and num_empleado=" + dtVAC.Rows[n]["no_empleado"].ToString() );
         dt = milibreria.readdataset("select * from nom_empleados_calc where num_empleado=" + dtVAC.Rows[n]["no_empleado"].ToString(), "");
+        if (dt.Rows.Count == 0)
+        {
+          n++;
+          continue;
+        }
         Module2.EmpleadoRegistroPatronal = dt.Rows[0]["regpatron"].ToString();
 
         factura.Text = milibreria.mynumbernomina("mycount_nomina", "", false).ToString() ;
@@ -140,6 +145,7 @@ namespace test2
           }          
 
           double value2b = 0;
+          TextBox4.Text = "0";
           // INICIO DE CONDICION DE PAGO ISR MENSUAL O QUINCENAL ******************
           if (mytipo_de_contrato == 2)
           {
@@ -254,7 +260,7 @@ namespace test2
     private void button45_Click(object sender, EventArgs e)
     {
       string cad1 = "select num_empleado,nombre,excep1nom,excep1num,fecha_alta,fecha_ini,fecha_fin from nom_periodosII_excepciones where usuario='" + milibreria.Usuario + 
-        "' and num_empleado=" + no2.Text + " and excep1nom='" + exep.Text + "'" ;
+        "' and num_empleado='" + no2.Text.Replace("'", "''") + "' and excep1nom='" + exep.Text.Replace("'", "''") + "'" ;
       DataTable a = new DataTable();
       a = milibreria.readdataset(cad1, "");
       gridincidencia.DataSource = a;
@@ -263,10 +269,10 @@ namespace test2
 
     private void button46_Click(object sender, EventArgs e)
     {
-      string cad1 = "delete nom_periodosII_excepciones where usuario='" + milibreria.Usuario + "' and num_empleado=" + no2.Text + " and excep1nom='" + exep.Text + "'";
+      string cad1 = "delete nom_periodosII_excepciones where usuario='" + milibreria.Usuario + "' and num_empleado='" + no2.Text.Replace("'", "''") + "' and excep1nom='" + exep.Text.Replace("'", "''") + "'";
       milibreria.eliminadatos(cad1);
       cad1 = "select num_empleado,nombre,excep1nom,excep1num,fecha_alta,fecha_ini,fecha_fin from nom_periodosII_excepciones where usuario='" + milibreria.Usuario +
-        "' and num_empleado=" + no2.Text + " and excep1nom='" + exep.Text + "'";
+        "' and num_empleado='" + no2.Text.Replace("'", "''") + "' and excep1nom='" + exep.Text.Replace("'", "''") + "'";
       DataTable a = new DataTable();
       a = milibreria.readdataset(cad1, "");
       gridincidencia.DataSource = a;
