@@ -58,7 +58,7 @@ namespace test2
                         if (consulta.Rows.Count==0) {
                             byte[] abytes = System.IO.File.ReadAllBytes(filname);
                             Application.DoEvents();
-                            if (upweb(abytes,tnum.Text, filname, loqsea,"NOMINA"))
+                            if (upweb(abytes,milibreria.retornaentero64(tnum.Text).ToString(), filname, loqsea,"NOMINA"))
                             {
                                 Application.DoEvents();
 

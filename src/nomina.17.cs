@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using iTextSharp.text;
@@ -216,7 +217,10 @@ private void button39_Click( object sender, EventArgs e )
     for (int i = 0; i < griddeleted.Rows.Count; i++)
     {
         text = griddeleted.Rows[i].Cells["num_empleado"].Value.ToString();
-        flag = milibreria.actualiza( "update nom_empleados set salariodiario=" + griddeleted.Rows[i].Cells["salariodiario"].Value.ToString() + " where num_empleado=" + text, "nom_empleados" );
+        text = milibreria.retornaentero64( text ).ToString();
+        bool esnumero = false;
+        double salario = milibreria.retornanumero2( Convert.ToString( griddeleted.Rows[i].Cells["salariodiario"].Value ), ref esnumero );
+        flag = esnumero && milibreria.actualiza( "update nom_empleados set salariodiario=" + salario.ToString( CultureInfo.InvariantCulture ) + " where usuario='" + milibreria.Usuario + "' and num_empleado=" + text, "nom_empleados" ) && (flag || i == 0);
     }
     if (flag)
         MessageBox.Show( "Actualizacion del salario, terminado" );
@@ -242,13 +246,14 @@ private void button38_Click( object sender, EventArgs e )
     ocupado.Image = test2.Properties.Resources.loader_white;
     ocupado.Refresh();
 
-    string sqlquery = "select * from nomina_picture where noempleado=" + tnum.Text;
+    string numempleado = milibreria.retornaentero64( tnum.Text ).ToString();
+    string sqlquery = "select * from nomina_picture where noempleado=" + numempleado;
     DataTable f = new DataTable();
     f = milibreria.readdataset( sqlquery, "nomina_picture" );
     if (f.Rows.Count > 0)
     {
         string url = string.Format( "ftp://{0}", elservidor );
-        url = url + "/evsarel.net/wwwroot/lema/nomina/" + tnum.Text + "/NOMINA";
+        url = url + "/evsarel.net/wwwroot/lema/nomina/" + numempleado + "/NOMINA";
         this.Enabled = false;
 
         string sourcePath = "";
@@ -259,14 +264,14 @@ private void button38_Click( object sender, EventArgs e )
 
         }
 
-        string destPath = targetPath + "\\" + tnum.Text;
+        string destPath = targetPath + "\\" + numempleado;
 
         if (!System.IO.Directory.Exists( destPath ))
         {
             System.IO.Directory.CreateDirectory( destPath );
 
         }
-        destPath = targetPath + "\\" + tnum.Text + "\\" + f.Rows[0]["nombre_file"].ToString();
+        destPath = targetPath + "\\" + numempleado + "\\" + f.Rows[0]["nombre_file"].ToString();
         url = url + "/" + f.Rows[0]["nombre_file"].ToString();
         sourcePath = destPath;
 
