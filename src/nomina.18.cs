@@ -35,6 +35,8 @@ public partial class nomina : System.Windows.Forms.Form
             string text2 = milibreria.fechamex;
             DataTable dataTable = new DataTable();
             dataTable = milibreria.readdataset("select * from nom_empleados_historia where fecha_ini>='" + sqltexto(text) + "' and fecha_fin<='" + sqltexto(text2) + "' and num_empleado=" + dropempleado.SelectedValue?.ToString() + " order by fecha_ini", "nom_empleado_historia");
+            array = new Report_Entry[Math.Max(20, dataTable.Rows.Count * 6 + 1)];
+            for (int i2 = 0; i2 < array.Length; i2++) { array[i2] = new Report_Entry(); }
             bool flag = false;
             bool flag2 = false;
             string text3 = "";

@@ -55,6 +55,8 @@ namespace test2
             fin = "3";
             consulta = "SELECT nombre, imss, rfc, curp, salariodiario, pago, sdn, excep1nom, excep1num, excep2nom, excep2num,excep3nom, excep3num, csubempleo, cisr, cimss, sneto, totalexcep_deducible" + ",fecha_desactivado, excep4nom, excep4num, excep5nom, excep5num, excep6nom, excep6num " + " FROM nom_empleados_calc where usuario='" + (milibreria.Usuario ?? "").Replace("'", "''") + "'";
             ts = milibreria.readdataset(consulta, "nom_empleados_calc");
+            re = new Report_Entry[Math.Max(20, ts.Rows.Count * 6 + 1)];
+            for (int i = 0; i < re.Length; i++) { re[i] = new Report_Entry(); }
             vv = false;
             vf = false;
             monto = 0;

@@ -222,6 +222,8 @@ namespace test2
                 consulta = "SELECT nombre, imss, rfc, curp, salariodiario, pago, sdn, excep1nom, excep1num, excep2nom, excep2num,excep3nom, excep3num, csubempleo, cisr, cimss, sneto, totalexcep_deducible,fecha_desactivado, excep4nom, excep4num, excep5nom, excep5num, excep6nom, excep6num,pensionados,isrcalculado,nofactura,uuid  FROM nom_empleados_calc where usuario='" + milibreria.Usuario + "'  order by nombre";
                 datos = milibreria.readdataset(consulta, "nom_empleados_calc");
             }
+            conceptos = new Report_Entry[Math.Max(20, datos.Rows.Count * 6 + 1)];
+            for (int n = 0; n < conceptos.Length; n++) { conceptos[n] = new Report_Entry(); }
             bool primerConcepto = false;
             bool esNuevo;
             string concepto;
