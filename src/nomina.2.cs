@@ -452,6 +452,19 @@ namespace test2
             fechafin = milibreria.fechamex;
 
             Application.DoEvents();
+            DateTime fechaprueba;
+            if (!DateTime.TryParse(perinical.Text, out fechaprueba))
+            {
+                MessageBox.Show("Cuidado la fecha es erronea DD/MM/YYYY");
+                perinical.Focus();
+                return;
+            }
+            if (!DateTime.TryParse(perfin.Text, out fechaprueba))
+            {
+                MessageBox.Show("Cuidado la fecha es erronea DD/MM/YYYY");
+                perfin.Focus();
+                return;
+            }
             milibreria.eliminaregistro("delete nom_empleados_calc where usuario='" + milibreria.Usuario + "'");
             string cd = milibreria.insertaregistro("Insert into nom_empleados_calc select * from nom_empleados where activo='S' and periocidad='" + escapa(comboBox3.Text) + "' and usuario='" + milibreria.Usuario + "' and fecha_desactivado>='" + fechaini + "' and fecha_alta<='" + fechafin + "'");
             if (cd != "OK")
