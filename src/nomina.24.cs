@@ -13,7 +13,7 @@ namespace test2
         private void crearcfdi(string versiones, string esaguinaldo)
         {
             string vnom = "c:\\galbelix\\nom_RFC_.txt";
-            bool nohuboerror = false;
+            bool nohuboerror = true;
             rutinamodule2.Module2.esnomina = false;   // CrearCFD2 arma el complemento ordinario (CrearNodoComplemento)
             rutinamodule2.Module2.tiponomina = esaguinaldo == "SI" ? "E" : "O";
             milibreria.eliminadatos("delete nom_empleados_calc");
@@ -184,7 +184,6 @@ namespace test2
                     {
                         byte[] respuesta = Sifei.getCFDI(Seguridad.DesEncriptar(milibreria.userpacs), "SIFEI_PASSWORD", data, "", "SIFEI_EQUIPMENT_ID");
                         Descomprimir(respuesta, vexiste, factura.Text);
-                        nohuboerror = true;
                         FolioFiscal = "";
                         LeerDatosdelxml(vexiste);
                         milibreria.actualiza("update nom_empleados_calc set consecutivo=" + factura.Text + ",UUID = '" + FolioFiscal + "',timbrado='S',moneda='" + textosql(cbomoneda.Text) + "',telefono='" + textosql(lastfour.Text) + "',sar='" + textosql(banco2.Text) + "' where num_empleado=" + xn.ToString(), "nom_empleados_calc");
