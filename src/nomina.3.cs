@@ -114,7 +114,7 @@ public partial class nomina : Form
 			alreadyRegistered = false;
 			for (int j = 0; j < periodExceptions.Rows.Count; j++)
 			{
-				lookupTable = milibreria.readdataset("select * from nom_excepciones where usuario='" + milibreria.Usuario + "' and num_empleado=" + employees.Rows[i]["num_empleado"] + " and fecha_ini='" + startDate + "' and excep1nom='" + periodExceptions.Rows[j]["excep1nom"].ToString() + "'", "nom_excepciones");
+				lookupTable = milibreria.readdataset("select * from nom_excepciones where usuario='" + milibreria.Usuario + "' and num_empleado=" + employees.Rows[i]["num_empleado"] + " and fecha_ini='" + startDate + "' and excep1nom='" + periodExceptions.Rows[j]["excep1nom"].ToString().Replace("'", "''") + "'", "nom_excepciones");
 				if (lookupTable.Rows.Count > 0)
 				{
 					if (lookupTable.Rows[0]["excep1nom"].ToString() == periodExceptions.Rows[j]["excep1nom"].ToString())
@@ -143,7 +143,7 @@ public partial class nomina : Form
 					}
 					if (!alreadyRegistered)
 					{
-						milibreria.insertaregistro("Insert into nom_excepciones (num_empleado,nombre,fecha_ini,fecha_fin,excep1nom,pago,excep1num,activo,salariodiario,comentario,usuario,csubempleo,totalexcep_deducible) values (" + employees.Rows[i]["num_empleado"].ToString() + ",'" + employees.Rows[i]["nombre"].ToString() + "','" + startDate + "','" + endDate + "','" + periodExceptions.Rows[j]["excep1nom"].ToString() + "'," + periodExceptions.Rows[j]["pago"]?.ToString() + "," + periodExceptions.Rows[j]["excep1num"]?.ToString() + ",'S'," + periodExceptions.Rows[j]["salariodiario"]?.ToString() + ",'" + periodExceptions.Rows[j]["excep1nom"].ToString() + "','" + milibreria.Usuario + "'," + periodExceptions.Rows[j]["csubempleo"]?.ToString() + "," + periodExceptions.Rows[j]["totalexcep_deducible"]?.ToString() + ")");
+						milibreria.insertaregistro("Insert into nom_excepciones (num_empleado,nombre,fecha_ini,fecha_fin,excep1nom,pago,excep1num,activo,salariodiario,comentario,usuario,csubempleo,totalexcep_deducible) values (" + employees.Rows[i]["num_empleado"].ToString() + ",'" + employees.Rows[i]["nombre"].ToString().Replace("'", "''") + "','" + startDate + "','" + endDate + "','" + periodExceptions.Rows[j]["excep1nom"].ToString().Replace("'", "''") + "'," + periodExceptions.Rows[j]["pago"]?.ToString() + "," + periodExceptions.Rows[j]["excep1num"]?.ToString() + ",'S'," + periodExceptions.Rows[j]["salariodiario"]?.ToString() + ",'" + periodExceptions.Rows[j]["excep1nom"].ToString().Replace("'", "''") + "','" + milibreria.Usuario + "'," + periodExceptions.Rows[j]["csubempleo"]?.ToString() + "," + periodExceptions.Rows[j]["totalexcep_deducible"]?.ToString() + ")");
 						alreadyRegistered = false;
 					}
 				}
@@ -227,6 +227,7 @@ public partial class nomina : Form
 			int vacationDaysPaid = 0;
 			int commissionDays = 0;
 			absenceDays = 0.0;
+			taxableImss = 0.0;
 			hasCommissions = false;
 			for (int k = 0; k < exceptionCount; k++)
 			{
@@ -275,22 +276,22 @@ public partial class nomina : Form
 				switch (k)
 				{
 				case 0:
-					milibreria.actualiza("update nom_empleados_calc set excep1num=" + milibreria.retornanumero(TextBox2.Text).ToString() + ",excep1nom='" + exceptions.Rows[k]["excep1nom"].ToString() + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
+					milibreria.actualiza("update nom_empleados_calc set excep1num=" + milibreria.retornanumero(TextBox2.Text).ToString() + ",excep1nom='" + exceptions.Rows[k]["excep1nom"].ToString().Replace("'", "''") + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
 					break;
 				case 1:
-					milibreria.actualiza("update nom_empleados_calc set excep2num=" + TextBox2.Text + ",excep2nom='" + exceptions.Rows[k]["excep1nom"].ToString() + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
+					milibreria.actualiza("update nom_empleados_calc set excep2num=" + TextBox2.Text + ",excep2nom='" + exceptions.Rows[k]["excep1nom"].ToString().Replace("'", "''") + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
 					break;
 				case 2:
-					milibreria.actualiza("update nom_empleados_calc set excep3num=" + TextBox2.Text + ",excep3nom='" + exceptions.Rows[k]["excep1nom"].ToString() + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
+					milibreria.actualiza("update nom_empleados_calc set excep3num=" + TextBox2.Text + ",excep3nom='" + exceptions.Rows[k]["excep1nom"].ToString().Replace("'", "''") + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
 					break;
 				case 3:
-					milibreria.actualiza("update nom_empleados_calc set excep4num=" + TextBox2.Text + ",excep4nom='" + exceptions.Rows[k]["excep1nom"].ToString() + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
+					milibreria.actualiza("update nom_empleados_calc set excep4num=" + TextBox2.Text + ",excep4nom='" + exceptions.Rows[k]["excep1nom"].ToString().Replace("'", "''") + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
 					break;
 				case 4:
-					milibreria.actualiza("update nom_empleados_calc set excep5num=" + TextBox2.Text + ",excep5nom='" + exceptions.Rows[k]["excep1nom"].ToString() + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
+					milibreria.actualiza("update nom_empleados_calc set excep5num=" + TextBox2.Text + ",excep5nom='" + exceptions.Rows[k]["excep1nom"].ToString().Replace("'", "''") + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
 					break;
 				case 5:
-					milibreria.actualiza("update nom_empleados_calc set excep6num=" + TextBox2.Text + ",excep6nom='" + exceptions.Rows[k]["excep1nom"].ToString() + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
+					milibreria.actualiza("update nom_empleados_calc set excep6num=" + TextBox2.Text + ",excep6nom='" + exceptions.Rows[k]["excep1nom"].ToString().Replace("'", "''") + "',invalidez=" + subsidyValue.ToString() + ",cesentia=" + deductibleValue.ToString() + " where num_empleado=" + employees.Rows[i]["num_empleado"].ToString() + " and usuario='" + milibreria.Usuario + "' and fecha_ini between '" + startDate + "' and '" + endDate + "'", "nom_empleados_calc");
 					break;
 				}
 			}
