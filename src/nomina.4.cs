@@ -117,12 +117,12 @@ namespace test2
         private void button2_Click(object sender, EventArgs e)
         {
             string respuesta = "";
-            if (milibreria.InputBox("CUIDADO", "Quieres Desactivar al empleado? S/N:", ref respuesta, false) == DialogResult.OK)
+            if (milibreria.InputBox("CUIDADO", "Quieres Desactivar al empleado? S/N:", ref respuesta, false) == DialogResult.OK && respuesta.Trim().ToUpper() == "S")
             {
                 milibreria.actualiza(string.Concat(new string[]
                 {
                     "update nom_empleados set activo='N' where num_empleado=",
-                    this.tnum.Text,
+                    milibreria.retornanumero(this.tnum.Text).ToString(),
                     " and usuario='",
                     milibreria.Usuario,
                     "'"
@@ -139,7 +139,7 @@ namespace test2
                     "','",
                     fecha,
                     "','Cambio Empleado ",
-                    this.tnum.Text,
+                    milibreria.retornanumero(this.tnum.Text).ToString(),
                     "')"
                 }));
                 MessageBox.Show("Informacion Actualizada ..");
@@ -208,7 +208,7 @@ namespace test2
                 consulta = string.Concat(new string[]
                 {
                     "select * from nom_empleados_historia WHERE Periocidad ='",
-                    this.comboBox3.Text.ToUpper(),
+                    this.comboBox3.Text.ToUpper().Replace("'", "''"),
                     "'  AND ACTIVO='S' and usuario='",
                     milibreria.Usuario,
                     "' and fecha_ini='",
@@ -432,7 +432,7 @@ namespace test2
             worksheet.Cells[3, 10] = "ISR";
             worksheet.Cells[4, 9] = "CAUSADO";
             worksheet.Cells[4, 10] = "CAUSADO";
-            worksheet.Cells[4, 21] = "UUID";
+            worksheet.Cells[4, Math.Max(21, 16 + numConceptos)] = "UUID";
             int columna = 11;
             for (int n = 0; n < numConceptos; n++)
             {
@@ -463,7 +463,7 @@ namespace test2
                 worksheet.Cells[renglon, 5] = datos.Rows[i]["salariodiario"].ToString();
                 worksheet.Cells[renglon, 6] = datos.Rows[i]["pago"].ToString();
                 worksheet.Cells[renglon, 7] = datos.Rows[i]["sdn"].ToString();
-                worksheet.Cells[renglon, 21] = datos.Rows[i]["uuid"].ToString();
+                worksheet.Cells[renglon, Math.Max(21, 16 + numConceptos)] = datos.Rows[i]["uuid"].ToString();
                 totalSdn += Math.Round(milibreria.retornanumero(datos.Rows[i]["sdn"].ToString()), 2);
                 columna = 11;
                 for (int n = 0; n < numConceptos; n++)
