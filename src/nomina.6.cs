@@ -19,6 +19,7 @@ using rutinamodule2;
 using System.Data.SqlClient;
 using System.Net.Security;
 using System.Linq;
+using System.Globalization;
 
 
 namespace test2
@@ -32,7 +33,13 @@ namespace test2
             bool b = false;
             if (milibreria.InputBox("FECHA PAGO dd/mm/yyyy ", "ESCRIBIR LA FECHA DE PAGO dd/mm/yyyy ", ref dato, false) == DialogResult.OK)
             {
-                int year = Convert.ToDateTime(dato).Year;
+                DateTime fechaPago;
+                if (!DateTime.TryParseExact(dato, new[] { "dd/MM/yyyy", "d/M/yyyy" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out fechaPago))
+                {
+                    MessageBox.Show("FECHA INVALIDA, USAR dd/mm/yyyy");
+                    return;
+                }
+                int year = fechaPago.Year;
                 milibreria.checafechamex(dato);
                 dato = milibreria.fechamex;
                 milibreria.checafechamex(perinical.Text);
@@ -193,8 +200,8 @@ namespace test2
                 LeerDatosdelxml(rutaxml);
                 Application.DoEvents();
 
-                CodigoBidimensional(rutaxml);
                 factura.Text = factshcp.Text;
+                CodigoBidimensional(rutaxml);
 
                 Application.DoEvents();
                 reporte(rutaxml, CboSeries, factshcp.Text, Rutapdf, Datos, Datos.Rows.Count - 1,false);
@@ -275,8 +282,8 @@ namespace test2
                 LeerDatosdelxml(rutaxml);
                 Application.DoEvents();
 
-                CodigoBidimensional(rutaxml);
                 factura.Text = factshcp.Text;
+                CodigoBidimensional(rutaxml);
 
                 Application.DoEvents();
                 reporte(rutaxml, CboSeries, factshcp.Text, Rutapdf, Datos, Datos.Rows.Count - 1,true);
@@ -365,6 +372,7 @@ namespace test2
                 return;
             }
             rutinamodule2.Module2.SubsidioCausado = 0;   // el del recibo: 0 si su XML no trae SubsidioAlEmpleo
+            rutinamodule2.Module2.ImporteSubsidio = 0;
             using (XmlTextReader leer = new XmlTextReader(File.OpenRead(filename)))
             {
                 while (leer.Read())
@@ -408,7 +416,7 @@ namespace test2
                                     if (leer.Name == "SubsidioCausado") { CausadoSubsidio = leer.Value; }
                                 }
                             }
-                            if (leer.Name == "nomina:Nomina")
+                            if (leer.Name == "nomina:Nomina" || leer.Name == "nomina12:Nomina")
                             {
                                 for (int i = 0; i <= leer.AttributeCount - 1; i++)
                                 {
