@@ -53,14 +53,13 @@ private void button41_Click_1(object sender, EventArgs e)
 				}
 			}
 		}
-		DateTime dateTime = Convert.ToDateTime(perinical.Text);
-		if (!milibreria.IsDate(dateTime)) {
+		DateTime dateTime;
+		if (!DateTime.TryParse(perinical.Text, out dateTime) || !milibreria.IsDate(dateTime)) {
 			MessageBox.Show("Cuidado la fecha es erronea DD/MM/YYYY");
 			perinical.Focus();
 			return;
 		}
-		dateTime = Convert.ToDateTime(perfin.Text);
-		if (!milibreria.IsDate(dateTime)) {
+		if (!DateTime.TryParse(perfin.Text, out dateTime) || !milibreria.IsDate(dateTime)) {
 			MessageBox.Show("Cuidado la fecha es erronea DD/MM/YYYY");
 			perfin.Focus();
 			return;

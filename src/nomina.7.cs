@@ -175,7 +175,7 @@ namespace test2
                         continue;
                     if ((dd.Rows[i]["concepto"].ToString() == "ISR"))
                     {
-                        isrdeducciones = valor;
+                        isrdeducciones = System.Math.Abs(milibreria.retornanumero(dd.Rows[i]["grabado"].ToString()) + milibreria.retornanumero(dd.Rows[i]["exento"].ToString()));
                     }
                 }
                 fe = milibreria.fechamex;
@@ -361,15 +361,14 @@ namespace test2
                 MessageBox.Show("Cuidado existio un error al grabar..");
                 return;
             }
-            DateTime pe = Convert.ToDateTime(perinical.Text);
-            if (!milibreria.IsDate(pe))
+            DateTime pe;
+            if (!DateTime.TryParse(perinical.Text, out pe) || !milibreria.IsDate(pe))
             {
                 MessageBox.Show("Cuidado la fecha es erronea DD/MM/YYYY");
                 perinical.Focus();
                 return;
             }
-            pe = Convert.ToDateTime(perfin.Text);
-            if(!milibreria.IsDate(pe))
+            if(!DateTime.TryParse(perfin.Text, out pe) || !milibreria.IsDate(pe))
             {
                 MessageBox.Show("Cuidado la fecha es erronea DD/MM/YYYY");
                 perfin.Focus();
