@@ -9,12 +9,12 @@ namespace test2
     {
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex >= 0)
+            if (e.ColumnIndex >= 0 && e.RowIndex >= 0)
             {
                 if (dataGridView1.Columns[e.ColumnIndex].Name == "NumCuenta")
                 {
                     DataGridViewComboBoxCell cb = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewComboBoxCell;
-                    if (cb.Value != null)
+                    if (cb != null && cb.Value != null)
                     {
                         string selectedvalue = cb.Value.ToString();
                         string txt = cb.EditedFormattedValue.ToString();
@@ -507,6 +507,10 @@ namespace test2
                             totalfaltas += milibreria.retornanumero(dsc.Rows[i]["excep3num"].ToString());
                         if (dsc.Rows[i]["excep4nom"].ToString() == "AMORTIZACION INFONAVIT")
                             totalfaltas += milibreria.retornanumero(dsc.Rows[i]["excep4num"].ToString());
+                        if (dsc.Rows[i]["excep5nom"].ToString() == "AMORTIZACION INFONAVIT")
+                            totalfaltas += milibreria.retornanumero(dsc.Rows[i]["excep5num"].ToString());
+                        if (dsc.Rows[i]["excep6nom"].ToString() == "AMORTIZACION INFONAVIT")
+                            totalfaltas += milibreria.retornanumero(dsc.Rows[i]["excep6num"].ToString());
                     }
                     if (totalfaltas < 0) totalfaltas = totalfaltas * -1;
                     if (totalfaltas > 0)
@@ -593,8 +597,10 @@ namespace test2
             }
             else
             {
-                milibreria.insertaregistro("Insert into " + milibreria.nom_historia_aguinaldo  + " select * from nom_empleados_calc");
-                MessageBox.Show("Informacion almacenada...");
+                if (milibreria.insertaregistro("Insert into " + milibreria.nom_historia_aguinaldo  + " select * from nom_empleados_calc") == "OK")
+                    MessageBox.Show("Informacion almacenada...");
+                else
+                    MessageBox.Show("cuidado no se almaceno la informacion, favor de verificar");
             }
 
         }
