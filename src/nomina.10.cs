@@ -206,10 +206,10 @@ namespace test2
                 //fin agregada
 
                 xlWorkSheet.Cells[celdas, 1] = datos2.Rows[s]["num_empleado"].ToString();
-                xlWorkSheet.Cells[celdas, 2] = maxis.Rows[0]["nombre"].ToString();
-                xlWorkSheet.Cells[celdas, 3] = maxis.Rows[0]["rfc"].ToString();
-                xlWorkSheet.Cells[celdas, 4] = datos3.Rows[0]["mesini"].ToString();
-                xlWorkSheet.Cells[celdas, 5] = datos3.Rows[0]["mesfin"].ToString();
+                xlWorkSheet.Cells[celdas, 2] = maxis.Rows.Count > 0 ? maxis.Rows[0]["nombre"].ToString() : "";
+                xlWorkSheet.Cells[celdas, 3] = maxis.Rows.Count > 0 ? maxis.Rows[0]["rfc"].ToString() : "";
+                xlWorkSheet.Cells[celdas, 4] = datos3.Rows.Count > 0 ? datos3.Rows[0]["mesini"].ToString() : "";
+                xlWorkSheet.Cells[celdas, 5] = datos3.Rows.Count > 0 ? datos3.Rows[0]["mesfin"].ToString() : "";
                 xlWorkSheet.Cells[celdas, 6] = string.Format("{0:n}",mvsueldo).ToString();
                 xlWorkSheet.Cells[celdas, 7] = string.Format("{0:n}",mvsubsidio).ToString();
                 xlWorkSheet.Cells[celdas, 8] = string.Format("{0:n}",mvisr).ToString();

@@ -393,10 +393,10 @@ namespace test2
                 dtempleadoshistoria = milibreria.readdataset("SELECT * FROM nom_empleados_historia WHERE usuario='" + milibreria.Usuario + "' and num_empleado=" + dtempleados.Rows[px]["num_empleado"].ToString(), "nom_empleados_historia");
                 
                 xlHojaa.Cells[px2, 1] = dtempleados.Rows[px]["num_empleado"].ToString();
-                xlHojaa.Cells[px2, 2] = dtempleadoshistoria.Rows[0]["nombre"].ToString();
-                xlHojaa.Cells[px2, 3] = dtempleadoshistoria.Rows[0]["rfc"].ToString();
-                xlHojaa.Cells[px2, 4] = dtacumnom.Rows[0]["mesini"].ToString();
-                xlHojaa.Cells[px2, 5] = dtacumnom.Rows[0]["mesfin"].ToString();
+                xlHojaa.Cells[px2, 2] = dtempleadoshistoria.Rows.Count > 0 ? dtempleadoshistoria.Rows[0]["nombre"].ToString() : "";
+                xlHojaa.Cells[px2, 3] = dtempleadoshistoria.Rows.Count > 0 ? dtempleadoshistoria.Rows[0]["rfc"].ToString() : "";
+                xlHojaa.Cells[px2, 4] = dtacumnom.Rows.Count > 0 ? dtacumnom.Rows[0]["mesini"].ToString() : "";
+                xlHojaa.Cells[px2, 5] = dtacumnom.Rows.Count > 0 ? dtacumnom.Rows[0]["mesfin"].ToString() : "";
                 xlHojaa.Cells[px2, 6] = string.Format("{0:n}", TotalSueldo).ToString();
                 xlHojaa.Cells[px2, 7] = string.Format("{0:n}", TotalSubsidio).ToString();
                 xlHojaa.Cells[px2, 8] = string.Format("{0:n}", TotalISR).ToString();
