@@ -591,7 +591,7 @@ namespace test2
         private void button27_Click(object sender, System.EventArgs e)
         {
             string sMessage = "";
-            if (milibreria.InputBox("CUIDADO", "Quieres Reactivar al empleado? S/N:", ref sMessage, false) == System.Windows.Forms.DialogResult.OK)
+            if (milibreria.InputBox("CUIDADO", "Quieres Reactivar al empleado? S/N:", ref sMessage, false) == System.Windows.Forms.DialogResult.OK && (sMessage ?? "").Trim().ToUpper() == "S")
             {
                 milibreria.actualiza("update nom_empleados set activo='S' where num_empleado=" + milibreria.retornaentero(tnum.Text).ToString() + " and usuario='" + milibreria.Usuario + "'", "nom_empleados");
                 string hoy = System.DateTime.Now.ToShortDateString();
