@@ -263,7 +263,8 @@ namespace test2
                     date1 = Convert.ToDateTime(vfechaingreso);
 
                     DateTime date2;
-                    date2 = Convert.ToDateTime(dtempleado.Rows[i]["fecha_alta"].ToString());
+                    if (!DateTime.TryParse(dtempleado.Rows[i]["fecha_alta"].ToString(), out date2))
+                        continue;
 
                     double ts3;
 
@@ -279,7 +280,7 @@ namespace test2
             if (encontrocambio) {
                 //Se actualizaran los dias de vacaciones....
                 string vn = "";
-                if (milibreria.InputBox("CUIDADO, Tabla de vacaciones", "Quieres Actualizar las tablas de vacaciones? S/N:", ref vn, false) == DialogResult.OK)
+                if (milibreria.InputBox("CUIDADO, Tabla de vacaciones", "Quieres Actualizar las tablas de vacaciones? S/N:", ref vn, false) == DialogResult.OK && (vn ?? "").Trim().ToUpper().StartsWith("S"))
                 {
                     for (int i = 0; i < dtempleado.Rows.Count; i++)
                     {
