@@ -120,6 +120,8 @@ namespace test2
 				ocupado.Image = Properties.Resources.loader_white;
 				ocupado.Refresh();
 				Enabled = false;
+				try
+				{
 
 				double total = 0;
 				double exento = 0.0;
@@ -200,7 +202,7 @@ namespace test2
 					else
 					{
 						exento = topeExento;
-						lgravado.Text = (exento - (double)milibreria.retornanumero(monto.Text)).ToString();
+						lgravado.Text = (importe - exento).ToString();
 					}
 
 					lexcento.Text = exento.ToString();
@@ -322,14 +324,14 @@ namespace test2
 					{
 						lexcento.Text = fondo.ToString();
 						lgravado.Text = "0";
-						total = topeSalario;
+						total = fondo;
 					}
 					else
 					{
 						MessageBox.Show("el fondo de ahorro capturado excede los limites establecidos por la ley, por lo tanto dicho fondo se grabara", "CUIDADO");
 						lexcento.Text = "0";
 						lgravado.Text = fondo.ToString();
-						total = topeSalario;
+						total = fondo;
 					}
 				}
 
@@ -546,7 +548,7 @@ namespace test2
 					{
 						diasvac.Text = cuantosdiasvacaciones(anios);
 						double sueldoVacaciones = (double)milibreria.retornanumero(monto.Text) * (double)milibreria.retornanumero(tdiasvaca.Text);
-						double prima = sueldoVacaciones * (double)milibreria.retornanumero(porcvaca.Text) / (double)milibreria.retornaentero(tdiasvaca.Text);
+						double prima = sueldoVacaciones * ((double)milibreria.retornanumero(porcvaca.Text) / 100.0) / (double)milibreria.retornaentero(tdiasvaca.Text);
 						prima *= (double)milibreria.retornaentero(nocant.Text);
 						lgravado.Text = prima.ToString();
 						lexcento.Text = "0";
@@ -603,8 +605,12 @@ namespace test2
 				}
 
 				nvototal.Text = (string)Convert.ToString(total);
-				Enabled = true;
-				ocupado.Image = Properties.Resources.HAPPY;
+				}
+				finally
+				{
+					Enabled = true;
+					ocupado.Image = Properties.Resources.HAPPY;
+				}
 			}
 		}
 
@@ -854,7 +860,6 @@ namespace test2
 				return;
 			}
 			text3 = milibreria.fechamex;
-			document.Add(pdfPTable);
 			document.Close();
 			System.Diagnostics.Process process = new System.Diagnostics.Process();
 			process.StartInfo.FileName = filename;
