@@ -449,13 +449,13 @@ namespace test2
                 if (qformato == "cliente")
                 {
                     totpart = milibreria.retornanumero(pe.Rows[t]["precio1"].ToString()) * milibreria.retornanumero(pe.Rows[t]["cantcliente"].ToString());
+                    tp0 = System.Math.Round((totpart - (quitadescp * totpart)), 2);
                 }
                 else
                 {
                     tp0 = System.Math.Round((milibreria.retornanumero(pe.Rows[t]["precio1"].ToString()) - (quitadescp * milibreria.retornanumero(pe.Rows[t]["precio1"].ToString()))), 2);
                 }
 
-                tp0 = System.Math.Round((totpart - (quitadescp * totpart)), 2);
 
                 tp0 = tp0 - (quitadescd2 * tp0);
                 tp0 = tp0 - System.Math.Round((quitadescd3 * tp0), 2);
