@@ -315,6 +315,7 @@ namespace test2
                 if (qformato == "cliente"){
                     pmostrador = milibreria.retornanumero(dt.Rows[n]["precio1"].ToString()) * milibreria.retornanumero(dt.Rows[n]["cantidad"].ToString());
                 }else{
+                    pmostrador = milibreria.retornanumero(dt.Rows[n]["costoprov"].ToString());
                     pcosto = Math.Round(milibreria.retornanumero(dt.Rows[n]["costoprov"].ToString()) - ((desc1) * (milibreria.retornanumero(dt.Rows[n]["costoprov"].ToString()))), 2);
                 }
                 pcosto = Math.Round(pmostrador - ((desc1) * (pmostrador)), 2);
