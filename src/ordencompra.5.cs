@@ -81,9 +81,9 @@ namespace test2
 
                     milibreria.busca_auxiliar(ctaiva.Text, desiva.Text, "Compra:OC=" + ocompra.Text, "Deudora", false, FechaEmision, siva.Text, "0", qpoli, "", "");
 
-                    milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,uuid) Values (" + qpoli + ",'" + textosql(ctacont.Text) + "',0," + numerosql(gtot.Text) + ",'" + milibreria.Usuario + "','Compra:OC=" + textosql(ocompra.Text) + "','" + textosql(ldescprov.Text) + "','" + textosql(FechaEmision) + "','" + textosql(EmisorUUID) + "')");
+                    milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,uuid) Values (" + qpoli + ",'" + textosql(ctacont.Text) + "',0," + numerosql(qmonto.Text) + ",'" + milibreria.Usuario + "','Compra:OC=" + textosql(ocompra.Text) + "','" + textosql(ldescprov.Text) + "','" + textosql(FechaEmision) + "','" + textosql(EmisorUUID) + "')");
 
-                    milibreria.busca_auxiliar(ctacont.Text, ldescprov.Text, "Compra:OC=" + ocompra.Text, "Acreedora", false, FechaEmision, "0", gtot.Text, qpoli, "", "");
+                    milibreria.busca_auxiliar(ctacont.Text, ldescprov.Text, "Compra:OC=" + ocompra.Text, "Acreedora", false, FechaEmision, "0", qmonto.Text, qpoli, "", "");
 
 
                     string hcxp = "Insert into compras_autorizadas (fechaalta,nocliente,nombrecliente,nofactura,fechafactura,factshcp,iva,precio1,pago,totparidad,usuario,UUID,descripus,paridad,nopedido,qserie,marca,modelo,moneda) Values ('" + textosql(FechaEmision) + "'," + numerosql(nocliente.Text) + ",'" + textosql(cbocliente.Text) + "'," + numerosql(qfac.Text) + ",'" + textosql(FechaEmision) + "','XML'," + numerosql(siva.Text) + "," + numerosql(stot.Text) + ",0," + numerosql(qmonto.Text) + ",'" + milibreria.Usuario + "','" + textosql(EmisorUUID) + "',''," +
@@ -623,8 +623,10 @@ namespace test2
             popemail();
             MailMessage message = new MailMessage();
             message.From = new System.Net.Mail.MailAddress(milibreria.emailsmtp);
-            message.To.Add(toemail2.Text);
-            message.CC.Add(toemail.Text);
+            if (toemail2.Text.Length > 0)
+                message.To.Add(toemail2.Text);
+            if (toemail.Text.Length > 0)
+                message.CC.Add(toemail.Text);
             message.Subject = "Orden de Compra" + nopedido;
             message.Attachments.Add(new Attachment(qarchivo));
             string fechasalida = String.Format("{0:dd-MM-yyyy  HH:mm:ss}", DateTime.Now);
@@ -672,8 +674,10 @@ namespace test2
             popemail();
             MailMessage message = new MailMessage();
             message.From = new System.Net.Mail.MailAddress(toemail.Text);
-            message.To.Add(toemail2.Text);
-            message.CC.Add(toemail.Text); // copia
+            if (toemail2.Text.Length > 0)
+                message.To.Add(toemail2.Text);
+            if (toemail.Text.Length > 0)
+                message.CC.Add(toemail.Text); // copia
             message.Subject = "Orden de Compra Autorizada a Pago" + nopedido;
             string q25 = "";
             message.Body = "\n\nFecha y hora GMT: " + System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " \n\n" + q25 + "\n\n Orden de compra enviada por " + milibreria.EmpresaEnUso + "\n\n El proposito de este email es para notificarle que su Orden de Compra " + nopedido + " fue autorizada, si usted cuenta con acceso a WEB\n \n" + "para programar su pago, subra su factura al portal ligandola a esta orden de compra.\n\n" + "AVISO DE PRIVACIDAD Hago constar que he leído, conozco y entiendo los fines y alcances del aviso de privacidad con que " + milibreria.EmpresaEnUso + " cuenta para la relación con sus clientes, por lo que otorgo mi total consentimiento para que lleve a cabo el tratamiento incluyendo, en su caso, la divulgación de mis datos personales, en los términos de dicho aviso de privacidad; siendo mi derecho y obligación contactar al departamento de datos personales para cualquier aclaración y consulta del presente aviso de privacidad. Así mismo manifiesto que el servicio, contrato, convenio, oficio o formato firmado que celebre o tenga celebrado con " + milibreria.EmpresaEnUso + " se tenga como signo inequívoco del consentimiento expreso que he dado para que la empresa mencionada lleve a cabo el tratamiento de mis datos personales en los términos de su aviso de privacidad.\n\n Desarrollado por EvsaRel.net   www.evsarel.net";
