@@ -40,8 +40,9 @@ namespace test2
                                 if (!milibreria.fobrador)
                                 {
                                     dataTable = milibreria.readdataset("select * from articul_almacen where idarticul='" + this.gridpedido.Rows[index].Cells["codigo"].FormattedValue.ToString() + "' and usuario='" + milibreria.Usuario + "' and almacen='" + this.finder.Text + "'", "articul_almacen");
+                                    num = milibreria.retornanumero(this.gridpedido.Rows[index].Cells["cantidad"].FormattedValue.ToString());
                                     if (dataTable.Rows.Count == 0)
-                                        milibreria.insertaregistro("Insert into articul_almacen (linea,fechaultmov,costo,descripcion,unidad,codigo,idarticul,existencia,almacen,usuario) Values (99999,'" + test2.ordencompra.FechaEmision + "'," + milibreria.retornanumero(this.gridpedido.Rows[index].Cells["precio1"].FormattedValue.ToString()).ToString() + ",'" + this.gridpedido.Rows[index].Cells["descripcion"].FormattedValue.ToString() + "','" + this.gridpedido.Rows[index].Cells["unidad"].FormattedValue.ToString() + "',''," + this.gridpedido.Rows[index].Cells["codigo"].FormattedValue.ToString() + "," + this.gridpedido.Rows[index].Cells["cantidad"].FormattedValue.ToString() + ",'" + this.finder.Text + "','" + milibreria.Usuario + "')");
+                                        milibreria.insertaregistro("Insert into articul_almacen (linea,fechaultmov,costo,descripcion,unidad,codigo,idarticul,existencia,almacen,usuario) Values (99999,'" + test2.ordencompra.FechaEmision + "'," + milibreria.retornanumero(this.gridpedido.Rows[index].Cells["precio1"].FormattedValue.ToString()).ToString() + ",'" + this.gridpedido.Rows[index].Cells["descripcion"].FormattedValue.ToString().Replace("'", "''") + "','" + this.gridpedido.Rows[index].Cells["unidad"].FormattedValue.ToString().Replace("'", "''") + "','','" + this.gridpedido.Rows[index].Cells["codigo"].FormattedValue.ToString().Replace("'", "''") + "'," + this.gridpedido.Rows[index].Cells["cantidad"].FormattedValue.ToString() + ",'" + this.finder.Text + "','" + milibreria.Usuario + "')");
                                     else
                                     {
                                         string text3 = this.gridpedido.Rows[index].Cells["codigo"].FormattedValue.ToString();
@@ -135,6 +136,8 @@ namespace test2
             {
                 string text2 = this.gridpedido.Rows[index].Cells["entregada"].FormattedValue.ToString();
                 dataTable = milibreria.readdataset("select * from movimiento_articul where idarticul='" + this.gridpedido.Rows[index].Cells["codigo"].FormattedValue.ToString() + "' and usuario='" + milibreria.Usuario + "' and almacen='" + this.finder.Text + "' order by consecutivo", "movimiento_articul");
+                if (dataTable.Rows.Count == 0)
+                    continue;
                 double num1 = milibreria.retornanumero(dataTable.Rows[dataTable.Rows.Count - 1]["costprom"].ToString());
                 double num2 = milibreria.retornanumero(dataTable.Rows[dataTable.Rows.Count - 1]["existencia"].ToString());
                 double num3 = num2 + milibreria.retornanumero(this.gridpedido.Rows[index].Cells["entregada"].FormattedValue.ToString());
@@ -344,7 +347,7 @@ namespace test2
                             string text = str3.Substring(0, 4) + "-" + string.Format("{0:0000}", (object)Convert.ToInt32(this.nocliente.Text)) + "-000";
                             DataTable dataTable2 = milibreria.readdataset("select * from catalogo where usuario='" + milibreria.Usuario + "' and cuenta='" + text + "'", "catalogo");
                             if (dataTable2.Rows.Count == 0)
-                                milibreria.insertaregistro("Insert into catalogo(cuenta,descripcion,debe,haber,tipo,nivel,capturable,grupo,concatena,nick,clase,balance,perdidayganancia,usuario) Values ('" + text + "','" + this.cbocliente.Text + "',0,0,'Acreedora','3','S','Pasivo Circulante','" + (text + "|" + this.cbocliente.Text) + "','" + milibreria.Usuario + "','N/A','N','N','" + milibreria.Usuario + "')");
+                                milibreria.insertaregistro("Insert into catalogo(cuenta,descripcion,debe,haber,tipo,nivel,capturable,grupo,concatena,nick,clase,balance,perdidayganancia,usuario) Values ('" + text + "','" + this.cbocliente.Text.Replace("'", "''") + "',0,0,'Acreedora','3','S','Pasivo Circulante','" + (text + "|" + this.cbocliente.Text).Replace("'", "''") + "','" + milibreria.Usuario + "','N/A','N','N','" + milibreria.Usuario + "')");
                             dataTable2.Dispose();
                             this.ctacont.Text = text;
                             this.tipocta.Text = str5;
@@ -479,7 +482,7 @@ namespace test2
         {
             if (!(ordencompra.whathapen == "Modifica"))
                 return;
-            if (milibreria.actualiza("update orden_compra set segcoment='" + this.segdesc.Text + "' where nopedido=" + this.consecutivo.Text, "orden_compra"))
+            if (milibreria.actualiza("update orden_compra set segcoment='" + this.segdesc.Text.Replace("'", "''") + "' where usuario='" + milibreria.Usuario + "' and nopedido=" + this.consecutivo.Text, "orden_compra"))
                 MessageBox.Show("Actualizacion finalizada");
             else
                 MessageBox.Show("Cuidado no se almaceno");
