@@ -63,7 +63,7 @@ namespace test2
                                 {
                                     //Grabamos el movimiento que tuvo la orden de compra
                                     Application.DoEvents();
-                                    milibreria.actualiza("update orden_compra set entregada=" + milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString()).ToString() + ",backorder=cantidad-" + milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString()).ToString() + ",claveoc='" + claveoc.Text + "' where usuario='" + milibreria.Usuario + "' and nopedido=" + consecutivo.Text + " and id=" + gridpedido.Rows[i].Cells["id"].FormattedValue.ToString(), "orden_compra");
+                                    milibreria.actualiza("update orden_compra set entregada=" + milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString()).ToString() + ",backorder=cantidad-" + milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString()).ToString() + ",claveoc='" + claveoc.Text.Replace("'", "''") + "' where usuario='" + milibreria.Usuario + "' and nopedido=" + milibreria.retornaentero64(consecutivo.Text).ToString() + " and id=" + gridpedido.Rows[i].Cells["id"].FormattedValue.ToString(), "orden_compra");
                                     if (gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() != "")
                                     {
                                         if (!milibreria.fobrador)
@@ -88,19 +88,19 @@ namespace test2
 
                                             // alta a la existencia del producto comprado
                                             Application.DoEvents();
-                                            mdta = milibreria.readdataset("select * from articul_almacen where idarticul='" + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "' and usuario='" + milibreria.Usuario + "' and almacen='" + finder.Text + "'", "articul_almacen");
+                                            mdta = milibreria.readdataset("select * from articul_almacen where idarticul='" + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "' and usuario='" + milibreria.Usuario + "' and almacen='" + finder.Text.Replace("'", "''") + "'", "articul_almacen");
                                             if (mdta.Rows.Count == 0)
                                             {
-                                                milibreria.insertaregistro("Insert into articul_almacen (linea,fechaultmov,costo,descripcion,unidad,codigo,idarticul,existencia,almacen,usuario) Values (99999,'" + FechaEmision + "'," + milibreria.retornanumero(gridpedido.Rows[i].Cells["precio1"].FormattedValue.ToString()).ToString() + ",'" + gridpedido.Rows[i].Cells["descripcion"].FormattedValue.ToString() + "','" + gridpedido.Rows[i].Cells["unidad"].FormattedValue.ToString() + "','" + "'," + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "," + gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString() + ",'" + finder.Text + "','" + milibreria.Usuario + "')");
+                                                milibreria.insertaregistro("Insert into articul_almacen (linea,fechaultmov,costo,descripcion,unidad,codigo,idarticul,existencia,almacen,usuario) Values (99999,'" + FechaEmision + "'," + milibreria.retornanumero(gridpedido.Rows[i].Cells["precio1"].FormattedValue.ToString()).ToString() + ",'" + gridpedido.Rows[i].Cells["descripcion"].FormattedValue.ToString() + "','" + gridpedido.Rows[i].Cells["unidad"].FormattedValue.ToString() + "','" + "'," + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "," + gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString() + ",'" + finder.Text.Replace("'", "''") + "','" + milibreria.Usuario + "')");
                                             }
                                             else
                                             {
                                                 string qread;
                                                 qread = gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString();
-                                                qrepl = gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString();
+                                                qrepl = (milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString()) - milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada1"].FormattedValue.ToString())).ToString();
                                                 existenciass = milibreria.retornanumero(mdta.Rows[0]["existencia"].ToString()) + milibreria.retornanumero(qrepl);
                                                 Application.DoEvents();
-                                                if (!milibreria.actualiza("update articul_almacen set existencia=" + existenciass.ToString() + ",costo=" + milibreria.retornanumero(gridpedido.Rows[i].Cells["precio1"].FormattedValue.ToString()).ToString() + " where  idarticul=" + qread + " and usuario='" + milibreria.Usuario + "' and almacen='" + finder.Text + "'", "articul_almacen"))
+                                                if (!milibreria.actualiza("update articul_almacen set existencia=" + existenciass.ToString() + ",costo=" + milibreria.retornanumero(gridpedido.Rows[i].Cells["precio1"].FormattedValue.ToString()).ToString() + " where  idarticul=" + qread + " and usuario='" + milibreria.Usuario + "' and almacen='" + finder.Text.Replace("'", "''") + "'", "articul_almacen"))
                                                 {
                                                     MessageBox.Show("No se almaceno la existencia de articul_almacen en " + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString());
                                                 }
@@ -116,14 +116,14 @@ namespace test2
                                             exist = 0;
                                             costp = 0;
                                             nuevocosto = 0;
-                                            qrepl = gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString();
+                                            qrepl = (milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString()) - milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada1"].FormattedValue.ToString())).ToString();
                                             Application.DoEvents();
-                                            dmov = milibreria.readdataset("select * from movimiento_articul where idarticul='" + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "' and usuario='" + milibreria.Usuario + "' and almacen='" + finder.Text + "' order by consecutivo", "movimiento_articul");
+                                            dmov = milibreria.readdataset("select * from movimiento_articul where idarticul='" + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "' and usuario='" + milibreria.Usuario + "' and almacen='" + finder.Text.Replace("'", "''") + "' order by consecutivo", "movimiento_articul");
                                             if (dmov.Rows.Count == 0)
                                             {
                                                 // movimiento de alta del articulo para el kardex de este almacen 
                                                 Application.DoEvents();
-                                                if (milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values ('" + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "','" + gridpedido.Rows[i].Cells["descripcion"].FormattedValue.ToString() + "'," + qrepl + ",'" + finder.Text + "','" + string.Format("{0:MM/dd/yyyy}", DateTime.Now) + "','OC" + consecutivo.Text + "','" + milibreria.Usuario + "'," + qrepl + "," + milibreria.retornanumero(gridpedido.Rows[i].Cells["precio1"].FormattedValue.ToString()).ToString() + ")") != "OK")
+                                                if (milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values ('" + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "','" + gridpedido.Rows[i].Cells["descripcion"].FormattedValue.ToString() + "'," + qrepl + ",'" + finder.Text.Replace("'", "''") + "','" + string.Format("{0:MM/dd/yyyy}", DateTime.Now) + "','OC" + consecutivo.Text + "','" + milibreria.Usuario + "'," + qrepl + "," + milibreria.retornanumero(gridpedido.Rows[i].Cells["precio1"].FormattedValue.ToString()).ToString() + ")") != "OK")
                                                 {
                                                     MessageBox.Show("cuidado el movimiento Kardex no se almaceno ");
                                                 }
@@ -132,9 +132,9 @@ namespace test2
                                             {
                                                 costp = milibreria.retornanumero(dmov.Rows[dmov.Rows.Count - 1]["costprom"].ToString());
                                                 exist = milibreria.retornanumero(dmov.Rows[dmov.Rows.Count - 1]["existencia"].ToString());
-                                                total = exist + milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString());
+                                                total = exist + milibreria.retornanumero(qrepl);
                                                 //CALCULAMOS EL COSTO PROMEDIO CON IF
-                                                nuevocosto = milibreria.retornanumero(gridpedido.Rows[i].Cells["cantidad"].FormattedValue.ToString()) * milibreria.retornanumero(gridpedido.Rows[i].Cells["precio1"].FormattedValue.ToString());
+                                                nuevocosto = milibreria.retornanumero(qrepl) * milibreria.retornanumero(gridpedido.Rows[i].Cells["precio1"].FormattedValue.ToString());
                                                 nuevocosto = nuevocosto - (nuevocosto * milibreria.retornanumero(gridpedido.Rows[i].Cells["descp"].FormattedValue.ToString()));
 
                                                 //SI TUVIERA EXISTENCIA NEGATIVA
@@ -148,17 +148,17 @@ namespace test2
                                                     }
                                                     //GRABAR EL MOVIMIENTO EN EL KARDEX
                                                     Application.DoEvents();
-                                                    if (milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values ('" + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "','" + gridpedido.Rows[i].Cells["descripcion"].FormattedValue.ToString() + "'," + gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString() + ",'" + finder.Text + "','" + string.Format("{0:MM/dd/yyyy}", DateTime.Now) + "','OC" + consecutivo.Text + "','" + milibreria.Usuario + "'," + total.ToString() + "," + nuevocosto.ToString() + ")") != "OK")
+                                                    if (milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values ('" + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "','" + gridpedido.Rows[i].Cells["descripcion"].FormattedValue.ToString() + "'," + qrepl + ",'" + finder.Text.Replace("'", "''") + "','" + string.Format("{0:MM/dd/yyyy}", DateTime.Now) + "','OC" + consecutivo.Text + "','" + milibreria.Usuario + "'," + total.ToString() + "," + (nuevocosto / milibreria.retornanumero(qrepl)).ToString() + ")") != "OK")
                                                     {
                                                         MessageBox.Show("cuidado el movimiento Kardex no se almaceno ");
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    nuevocosto = ((costp * exist) + nuevocosto) / (exist + milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString()));
-                                                    existenciass = (exist + milibreria.retornanumero(gridpedido.Rows[i].Cells["entregada"].FormattedValue.ToString()));
+                                                    nuevocosto = ((costp * exist) + nuevocosto) / (exist + milibreria.retornanumero(qrepl));
+                                                    existenciass = (exist + milibreria.retornanumero(qrepl));
                                                     Application.DoEvents();
-                                                    if (milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values ('" + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "','" + gridpedido.Rows[i].Cells["descripcion"].FormattedValue.ToString() + "'," + qrepl + ",'" + finder.Text + "','" + string.Format("{0:MM/dd/yyyy}", DateTime.Now) + "','OC" + consecutivo.Text + "','" + milibreria.Usuario + "'," + existenciass.ToString() + "," + nuevocosto.ToString() + ")") != "OK")
+                                                    if (milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values ('" + gridpedido.Rows[i].Cells["codigo"].FormattedValue.ToString() + "','" + gridpedido.Rows[i].Cells["descripcion"].FormattedValue.ToString() + "'," + qrepl + ",'" + finder.Text.Replace("'", "''") + "','" + string.Format("{0:MM/dd/yyyy}", DateTime.Now) + "','OC" + consecutivo.Text + "','" + milibreria.Usuario + "'," + existenciass.ToString() + "," + nuevocosto.ToString() + ")") != "OK")
                                                     {
                                                         MessageBox.Show("cuidado el movimiento Kardex no se almaceno ");
                                                     }
@@ -312,7 +312,7 @@ namespace test2
             string qrepl;
             qrepl = "P";
             comboBox1.Enabled = false;
-            milibreria.llenargrid(Gridoc, "SELECT DISTINCT nopedido,nocliente,nombrecliente,nofactura,uuid,tipo,fechaalta FROM orden_compra  where usuario='" + milibreria.Usuario + "' and rfc='"+rfc.Text+"'");
+            milibreria.llenargrid(Gridoc, "SELECT DISTINCT nopedido,nocliente,nombrecliente,nofactura,uuid,tipo,fechaalta FROM orden_compra  where usuario='" + milibreria.Usuario + "' and rfc='"+rfc.Text.Replace("'", "''")+"'");
             if (Gridoc.ColumnCount > 2)
             {
                 Gridoc.Columns[1].HeaderText = "Orden Compra";
@@ -321,7 +321,7 @@ namespace test2
             }
             Gridoc.Visible = true;
             DataTable pr = new DataTable();
-            pr = milibreria.readdataset("select * from " + milibreria.tablaproveedores + " where rfc='"+rfc.Text+"'", milibreria.tablaproveedores);
+            pr = milibreria.readdataset("select * from " + milibreria.tablaproveedores + " where rfc='"+rfc.Text.Replace("'", "''")+"'", milibreria.tablaproveedores);
             if (pr.Rows.Count == 0)
             {
                 MessageBox.Show("Cuidado el proveedor no existe, favor de verificar!");

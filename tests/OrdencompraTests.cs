@@ -377,6 +377,23 @@ public class OrdencompraTests
     }
 
     [Fact]
+    public void EntradaParcialSumaSoloLoQueLlega()
+    {
+        // ya llegaron 4 de 10: la entrada que completa la orden sube 6, no 10
+        string no = Siembra("B", "");
+        Sql("update orden_compra set precio1=3,entregada=4 where nopedido=" + no);
+        Sql("insert into articul_almacen(linea,costo,descripcion,unidad,codigo,idarticul,existencia,almacen,usuario) values (99999,3,'TORNILLO HEXAGONAL 1/2','PZA',''," + art + ",4,'MATRIZ','DEMO')");
+        var o = Abre();
+        SeleccionaEntrada(o, no, "Compra Autorizada");
+        C<DataGridView>(o, "gridpedido").Rows[0].Cells["entregada"].Value = 10;
+        Programa.Respuestas.Enqueue(DialogResult.Yes);
+        Menu(o, "eNTRADAToolStripMenuItem");
+        Assert.Equal(10m, Convert.ToDecimal(Sql("select existencia from articul_almacen where idarticul=" + art + " and almacen='MATRIZ'").Rows[0][0]));
+        Assert.Equal(6m, Convert.ToDecimal(Sql("select cantidad from movimiento_articul where idarticul='" + art + "' and movi='OC" + no + "'").Rows[0][0]));
+        o.Close();
+    }
+
+    [Fact]
     public void UndoDeUnaOrdenConEntradaRegresaLaExistencia()
     {
         string no = Siembra("A", "U-1");
