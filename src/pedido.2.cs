@@ -81,7 +81,9 @@ namespace test2
 		private void cFDI40ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			if (factura.Text == "" && !generaconsecutivofactura()) return;
-			milibreria.actualiza("update pedidos set metodopago='" + metodo.SelectedValue + "',formapago='" + formapago.SelectedValue + "',moneda='" + moneda.SelectedValue + "',usocfdi='" + usocfdi.SelectedValue + "' where nofactura=" + factura.Text + " and usuario='" + milibreria.Usuario + "'", "pedidos");
+			int nofac;
+			if (!int.TryParse(factura.Text, out nofac)) { MessageBox.Show("Cuidado el numero de factura no es valido."); return; }
+			milibreria.actualiza("update pedidos set metodopago='" + metodo.SelectedValue + "',formapago='" + formapago.SelectedValue + "',moneda='" + moneda.SelectedValue + "',usocfdi='" + usocfdi.SelectedValue + "' where nofactura=" + nofac + " and usuario='" + milibreria.Usuario + "'", "pedidos");
 			if (!datoscfdi()) return;
 			Module1.RefAddenda = "";
 			ModuloGenerarCFD4.CrearCFD(archivoxml());
