@@ -88,7 +88,7 @@ namespace test2
 					int ultimorenglon = gridpedido.Rows.Count;
 					for (int j = 1; j < ultimorenglon; j++)
 					{
-						gridpedido.Rows.Remove(gridpedido.CurrentRow);
+						gridpedido.Rows.RemoveAt(0);
 					}
 					gridpedido.ClearSelection();
 
@@ -149,6 +149,11 @@ namespace test2
 						rutinamodule1.Module1.XMLtiporelacion = miTable.Rows[0]["tiporelacion"].ToString();
 						cbotiporel.SelectedItem=rutinamodule1.Module1.XMLtiporelacion;
 					}
+					else
+					{
+						rutinamodule1.Module1.hayuuidrel = false;
+						groupBox10.Visible = false;
+					}
 
 					miTable = milibreria.readdataset("SELECT * FROM ImpuestoLocales where usuario='" + milibreria.Usuario + "' and nofactura=" + factura.Text, "ImpuestoLocales");
 					for (int jj = 0; jj < miTable.Rows.Count; jj++)
@@ -194,6 +199,7 @@ namespace test2
 				else
 				{
 					ok = false;
+					return ok;
 				}
 				//validamos que la fecha de vencimiento sea correcta y que la fecha de la solicitud tmb
 				DateTime vence = DateTime.Now;
@@ -204,7 +210,7 @@ namespace test2
 				string hoyemision=milibreria.fechamex;
                 if (!milibreria.checafechamex(fechaentrega.Text)) { MessageBox.Show("CUIDADO LA FECHA ES INCORRECTA DD/MM/YYYY"); }
 				// a agregar a la cobranza
-					string insertCommand = "Insert into cobranza (nick,nopedido,nocliente,nombrecliente,fechafactura,fechaentrega,diascred,metodopago,formapago,credito,moneda,ivaretenido,isrretenido,montopago,fechapago,abonado,saldo,nofactura,usuario) values ('"+milibreria.Usuario+"',"+idart.Text+","+nocliente.Text+",'"+cliente.Text.Replace("'", "''")+"','"+milibreria.fechamex+"','"+hoyemision+"',"+diascred.Text+",'"+metodo.Text+ "','"+formapago.Text+ "',"+montocredito.Text+",'"+moneda.Text+ "',"+ivaret.Text+","+isrret.Text+","+gtot.Text+ ",'"+hoy + "',0,0,"+factura.Text+",'"+director.Text+"')";
+					string insertCommand = "Insert into cobranza (nick,nopedido,nocliente,nombrecliente,fechafactura,fechaentrega,diascred,metodopago,formapago,credito,moneda,ivaretenido,isrretenido,montopago,fechapago,abonado,saldo,nofactura,usuario) values ('"+milibreria.Usuario+"',"+idart.Text+","+nocliente.Text+",'"+cliente.Text.Replace("'", "''")+"','"+milibreria.fechamex+"','"+hoyemision+"',"+milibreria.retornaentero(diascred.Text).ToString()+",'"+metodo.Text.Replace("'", "''")+ "','"+formapago.Text.Replace("'", "''")+ "',"+milibreria.retornanumero(montocredito.Text).ToString(System.Globalization.CultureInfo.InvariantCulture)+",'"+moneda.Text.Replace("'", "''")+ "',"+ivaret.Text+","+isrret.Text+","+gtot.Text+ ",'"+hoy + "',0,0,"+factura.Text+",'"+director.Text+"')";
 					SqlConnection oConnection = new SqlConnection(milibreria.strCadConexion);
 					SqlCommand oInsertCommand = new SqlCommand(insertCommand, oConnection);
 					milibreria.insertaregistro(insertCommand);
