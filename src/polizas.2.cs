@@ -169,7 +169,7 @@ namespace test2
 
                 elemento.SetAttribute("Tipo", myTipo);
                 elemento.SetAttribute("Num", qtabla.Rows[i]["nopoliza"].ToString());
-                elemento.SetAttribute("Fecha", qtabla.Rows[i]["fecha"].ToString());
+                elemento.SetAttribute("Fecha", Convert.ToDateTime(qtabla.Rows[i]["fecha"]).ToString("yyyy-MM-dd"));
                 elemento.SetAttribute("Concepto", qtabla.Rows[i]["referencia"].ToString());
                 IndentarNodo(elemento);
                 Nodo.AppendChild(elemento);
@@ -189,7 +189,7 @@ namespace test2
 
 
                     XmlElement detalle = m_xmlDOM.CreateElement("Transaccion", "Transaccion", URI_SAT);
-                    cuantos = milibreria.retornanumero(qtabla.Rows[i]["debe"].ToString()) + milibreria.retornanumero(qtabla.Rows[i]["haber"].ToString());
+                    cuantos = milibreria.retornanumero(ds0.Rows[ii]["debe"].ToString()) + milibreria.retornanumero(ds0.Rows[ii]["haber"].ToString());
                     detalle.SetAttribute("NumCta", ds0.Rows[ii]["cuenta"].ToString());
                     detalle.SetAttribute("Concepto", ds0.Rows[ii]["referencia"].ToString());
                     detalle.SetAttribute("Debe", ds0.Rows[ii]["debe"].ToString());
@@ -397,6 +397,16 @@ namespace test2
             return valor.Replace("'", "''");
         }
 
+        private void deshacerpoliza()
+        {
+            milibreria.eliminaregistro("delete poliza_itemIII where usuario='" + milibreria.Usuario + "' and nopoliza=" + textBox1.Text);
+            milibreria.eliminaregistro("delete " + milibreria.contador_poliza + " where nopoliza=" + textBox1.Text);
+            ocupado.Image = Properties.Resources.HAPPY;
+            ocupado.Refresh();
+            menuStrip3.Enabled = true;
+            toolStripMenuItem5.Enabled = true;
+        }
+
         private void grabaToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (modo.Text != "Modifica")
@@ -581,12 +591,14 @@ namespace test2
                     MessageBox.Show("cuidado la cuenta " + dataGridView1.Rows[i].Cells["CuentaS"].FormattedValue.ToString() + " no Existe en el catalogo de cuentas");
                     aposento = "Deudora";
                     this.Enabled = true;
+                    deshacerpoliza();
                     return;
                 }
                 if (bancosdest.SelectedValue == null)
                 {
                     milibreria.mensajeerror("Cuidado", "Selecciona el bando destino!");
                     bancosdest.Focus();
+                    deshacerpoliza();
                     return;
                 }
 
@@ -596,6 +608,7 @@ namespace test2
                 {
                     MessageBox.Show("Cuidado no fue posible almacenar la informacion de poliza!");
                     bandera2 = false;
+                    deshacerpoliza();
                     return;
                 }
 
@@ -654,8 +667,8 @@ namespace test2
         {
             if (((dataGridView1.Columns[e.ColumnIndex]) as DataGridViewColumn).Name == "Borrar")
             {
-                int index = dataGridView1.CurrentRow.Index;
-                if (index < 0) return;
+                int index = e.RowIndex;
+                if (index < 0 || dataGridView1.Rows[index].IsNewRow) return;
                 DialogResult result1 = MessageBox.Show("Estas seguro de borrar el registro ?", "CUIDADO BORRADO DE PARTIDAS DE POLIZA", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result1 == DialogResult.Yes)
                 {

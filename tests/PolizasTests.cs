@@ -245,10 +245,13 @@ public class PolizasTests
         x.Load(@"c:\galbelix\DEMO\polizas.xml");
         var pol = x.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().Single(e => e.GetAttribute("Num") == no.ToString());
         Assert.Equal("1", pol.GetAttribute("Tipo"));
+        Assert.Equal("2014-04-03", pol.GetAttribute("Fecha"));
         var t = pol.ChildNodes.OfType<System.Xml.XmlElement>().Where(e => e.LocalName == "Transaccion").ToArray();
         Assert.Equal(2, t.Length);
         Assert.Equal("102-0001-000", t[0].GetAttribute("NumCta"));
         Assert.Equal("UUID-XML-1", t[0].ChildNodes.OfType<System.Xml.XmlElement>().Single().GetAttribute("UUID_CFDI"));
+        // el monto del comprobante es el de su transaccion, no el de toda la poliza
+        Assert.Equal("116", t[0].ChildNodes.OfType<System.Xml.XmlElement>().Single().GetAttribute("Monto"));
         p.Close();
     }
 
