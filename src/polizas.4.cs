@@ -193,7 +193,7 @@ namespace test2
                                 residuo = abono; // este residuo es el IVA a cuenta del cliente(no es campo 625)
                             }
                             else
-                            { abono = milibreria.retornanumero(lafactura.Rows[0]["pago1"].ToString()); }
+                            { if (residuo == 0) abono = milibreria.retornanumero(lafactura.Rows[0]["pago1"].ToString()); }
 
                             for (int j3 = 0; j3 < 20; j3++)
                             {
@@ -384,7 +384,7 @@ namespace test2
 
 
 
-                                aceite = milibreria.retornanumero(lafactura.Rows[0]["pago1"].ToString()) - residuo;
+                                aceite = pagar - residuo;
                                 milibreria.insertaregistro("insert into poliza_item_vtas" +
                                      "(debe,haber,usuario,uuid,beneficiario,descripcion,cuenta,desccta,agencia,noprov,proveedor" +
                                      ",nopoliza,id,tipocta,venta,fecha,cadena,nick) values (0," + aceite.ToString() + "," +

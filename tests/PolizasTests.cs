@@ -292,6 +292,22 @@ public class PolizasTests
     }
 
     [Fact]
+    public void LaPolizaDeVentasCuadraConUnRenglonSinIva()
+    {
+        // factura con un renglon al 16% y otro sin IVA: el IVA de la poliza no es el cobro completo
+        foreach (var r in new[] { "'X1',1,100,0.16", "'X2',1,50,0" })
+            Programa.Sql("insert into pedidos(nopedido,nofactura,nocliente,nombrecliente,codigo,cantidad,precio1,iva,fechafactura,tipo,seriefac,uuid,metodopago,pago1,pago2,usuario) values (2,9102,7,'CLIENTE UNO'," + r + ",'07/14/2020','F','A','UUID-VTA-9102','01',166,0,'DEMO')");
+        var p = Abre();
+        C<DateTimePicker>(p, "fechaini").Value = new DateTime(2020, 7, 1);
+        C<DateTimePicker>(p, "fechafin").Value = new DateTime(2020, 7, 31);
+        C<DateTimePicker>(p, "fechapol").Value = new DateTime(2020, 7, 31);
+        Clic(p, "toolStripMenuItem3");
+        Assert.Equal("166.00", C<Label>(p, "qdebe").Text);
+        Assert.Equal("166.00", C<Label>(p, "qhaber").Text);
+        p.Close();
+    }
+
+    [Fact]
     public void CierreAnualDejaSaldosYResultadoDelAnio()
     {
         Siembra(new DateTime(2019, 3, 1), "I", "Venta 2019", ("101-0001-000", "CAJA", 500, 0, ""), ("401-0001-000", "VENTAS", 0, 500, ""));
