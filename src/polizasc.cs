@@ -101,7 +101,7 @@ namespace test2
                 string d = "SI";
                 if (milibreria.InputBox("Borrado Poliza", "Estas Seguro de Borrar la poliza=" + nopol2.Text + "? ", ref d, false) == DialogResult.OK)
                 {
-                    milibreria.eliminadatos("delete poliza_itemIII where nopoliza=" + nopol2.Text);
+                    milibreria.eliminadatos("delete poliza_itemIII where nopoliza=" + nopol2.Text + " and usuario='" + milibreria.Usuario + "'");
                     milibreria.actualiza("update " + milibreria.contador_poliza + " set debe=0,haber=0,referencia='Cancelada' where nopoliza=" + nopol2.Text, milibreria.contador_poliza);
 
                 }
@@ -251,7 +251,7 @@ namespace test2
                         DataTable dtpolizas = new DataTable();
                         bool realizo = false;
                         Application.DoEvents();
-                        dtpolizas = milibreria.readdataset("select * from " + M.contador_poliza + " where year(fecha)=" + M.retornaentero64(ano).ToString(), M.contador_poliza);
+                        dtpolizas = milibreria.readdataset("select * from " + M.contador_poliza + " where year(fecha)=" + M.retornaentero64(ano).ToString() + " and month(fecha)=" + M.retornaentero64(clave).ToString(), M.contador_poliza);
                         for (int x = 0; x < dtpolizas.Rows.Count; x++)
                         {
                             usuario = "";
@@ -349,19 +349,22 @@ namespace test2
                         if (dtpolitems2.Rows.Count == 0)
                         {
                             Rmensajes.Text = Rmensajes.Text + " NO " + dtpolizasc.Rows[x]["nopoliza"].ToString() + Environment.NewLine;
-                            fecha = dtpolitems.Rows[0]["fecha"].ToString();
+                            for (int w = 0; w < dtpolitems.Rows.Count; w++)
+                            {
+                            fecha = dtpolitems.Rows[w]["fecha"].ToString();
                             milibreria.checafechamex(fecha);
                             fecha = M.fechamex;
                             cadena = "insert into poliza_itemIII(nopoliza,referencia,cuenta,debe,haber,fecha,descripcion,desccta,agencia,noprov,proveedor,nocheque,usuario,tc,venta,beneficiario," +
-                                "bancoorigen,bancodestino,uuid,id,tipocta,monto,cadena) values(" + dtpolitems.Rows[0]["nopoliza"].ToString() + ",'" + dtpolitems.Rows[0]["referencia"].ToString() + "','" + dtpolitems.Rows[0]["cuenta"].ToString() + "'," +
-                                dtpolitems.Rows[0]["debe"].ToString() + "," + dtpolitems.Rows[0]["haber"].ToString() + ",'" + fecha + "','" + dtpolitems.Rows[0]["descripcion"].ToString() + "','" + dtpolitems.Rows[0]["desccta"].ToString() + "','" +
-                                dtpolitems.Rows[0]["agencia"].ToString() + "'," + M.retornaentero(dtpolitems.Rows[0]["noprov"].ToString()).ToString() + ",'" + dtpolitems.Rows[0]["proveedor"].ToString() + "','" + dtpolitems.Rows[0]["nocheque"].ToString() + "','" + M.Usuario +
-                                "'," + M.retornanumero(dtpolitems.Rows[0]["tc"].ToString()).ToString() + "," + M.retornanumero(dtpolitems.Rows[0]["venta"].ToString()).ToString() + ",'" + dtpolitems.Rows[0]["beneficiario"].ToString() + "','" + dtpolitems.Rows[0]["bancoorigen"].ToString() + "','" +
-                                dtpolitems.Rows[0]["bancodestino"].ToString() + "','" + dtpolitems.Rows[0]["uuid"].ToString() + "'," + M.retornaentero(dtpolitems.Rows[0]["id"].ToString()).ToString() + ",'" + dtpolitems.Rows[0]["tipocta"].ToString() + "'," +
-                                M.retornanumero(dtpolitems.Rows[0]["monto"].ToString()).ToString() + ",'" + dtpolitems.Rows[0]["cadena"].ToString() + "')";
+                                "bancoorigen,bancodestino,uuid,id,tipocta,monto,cadena) values(" + dtpolitems.Rows[w]["nopoliza"].ToString() + ",'" + dtpolitems.Rows[w]["referencia"].ToString() + "','" + dtpolitems.Rows[w]["cuenta"].ToString() + "'," +
+                                dtpolitems.Rows[w]["debe"].ToString() + "," + dtpolitems.Rows[w]["haber"].ToString() + ",'" + fecha + "','" + dtpolitems.Rows[w]["descripcion"].ToString() + "','" + dtpolitems.Rows[w]["desccta"].ToString() + "','" +
+                                dtpolitems.Rows[w]["agencia"].ToString() + "'," + M.retornaentero(dtpolitems.Rows[w]["noprov"].ToString()).ToString() + ",'" + dtpolitems.Rows[w]["proveedor"].ToString() + "','" + dtpolitems.Rows[w]["nocheque"].ToString() + "','" + M.Usuario +
+                                "'," + M.retornanumero(dtpolitems.Rows[w]["tc"].ToString()).ToString() + "," + M.retornanumero(dtpolitems.Rows[w]["venta"].ToString()).ToString() + ",'" + dtpolitems.Rows[w]["beneficiario"].ToString() + "','" + dtpolitems.Rows[w]["bancoorigen"].ToString() + "','" +
+                                dtpolitems.Rows[w]["bancodestino"].ToString() + "','" + dtpolitems.Rows[w]["uuid"].ToString() + "'," + M.retornaentero(dtpolitems.Rows[w]["id"].ToString()).ToString() + ",'" + dtpolitems.Rows[w]["tipocta"].ToString() + "'," +
+                                M.retornanumero(dtpolitems.Rows[w]["monto"].ToString()).ToString() + ",'" + dtpolitems.Rows[w]["cadena"].ToString() + "')";
 
                             Application.DoEvents();
                             milibreria.insertaregistro(cadena);
+                            }
 
                         }
                         else Rmensajes.Text = Rmensajes.Text + " SI " + dtpolizasc.Rows[x]["nopoliza"].ToString() + Environment.NewLine;
@@ -393,8 +396,8 @@ namespace test2
                         milibreria.checafechamex(fecha);
                         fecha = M.fechamex;
                         milibreria.insertaregistro("insert into " + M.contador_poliza + "(nopoliza ,referencia ,fecha , comentario ,debe ,haber  ,tipo , nick ,nopolant) values " +
-                    "(" + xreal.ToString() + ",'" + dtold.Rows[x]["referencia"].ToString() + "','" + fecha + "','" + dtold.Rows[x]["comentario"].ToString() + "'," + "" + M.retornanumero(dtold.Rows[x]["debe"].ToString()).ToString() + "," +
-                    "" + M.retornanumero(dtold.Rows[x]["haber"].ToString()).ToString() + ",'" + dtold.Rows[x]["tipo"].ToString() + "','" + milibreria.NickAlmacen + "',0)");
+                    "(" + xreal.ToString() + ",'" + dtold.Rows[x]["referencia"].ToString().Replace("'", "''") + "','" + fecha + "','" + dtold.Rows[x]["comentario"].ToString().Replace("'", "''") + "'," + "" + M.retornanumero(dtold.Rows[x]["debe"].ToString()).ToString() + "," +
+                    "" + M.retornanumero(dtold.Rows[x]["haber"].ToString()).ToString() + ",'" + dtold.Rows[x]["tipo"].ToString().Replace("'", "''") + "','" + milibreria.NickAlmacen + "',0)");
 
                         dtitems = milibreria.readdataset("select * from poliza_itemIII where nopoliza=" + dtold.Rows[x]["nopoliza"].ToString() + " and fecha='" + fecha.ToString() + "'", "poliza_itemIII");
                         if (dtitems.Rows.Count > 0)

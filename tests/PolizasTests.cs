@@ -203,12 +203,15 @@ public class PolizasTests
     public void BorraUnaPolizaConConfirmacion()
     {
         int no = Siembra(new DateTime(2023, 8, 10), "D", "Para borrar", ("501-0001-000", "GASTOS GENERALES", 10, 0, ""), ("101-0001-000", "CAJA", 0, 10, ""));
+        // la partida de otra empresa con el mismo numero de poliza se queda
+        Programa.Sql("insert into poliza_itemIII(nopoliza,cuenta,debe,haber,usuario) values (" + no + ",'101-0001-000',1,0,'OTRA')");
         var p = Abre();
         Escoge(p, new DateTime(2023, 8, 1), new DateTime(2023, 8, 31), no);
         Vacia();
         Programa.Respuestas.Enqueue("SI");
         Clic(p, "masRenglonesToolStripMenuItem");
         Assert.Equal(0, Partidas(no).Rows.Count);
+        Assert.Equal(1, Programa.Sql("select * from poliza_itemIII where usuario='OTRA' and nopoliza=" + no).Rows.Count);
         var h = Programa.Sql("select * from poliza_Contador_DEMO where nopoliza=" + no).Rows[0];
         Assert.Equal("Cancelada", h["referencia"].ToString());
         Assert.Equal(0.0, Convert.ToDouble(h["debe"]));
