@@ -54,6 +54,7 @@ namespace test2
 	        DataTable dtbooms2 = new DataTable();
             Application.DoEvents();
 	        int month = Convert.ToInt16(fecha.Substring(0, 2));
+	        int year = Convert.ToInt16(fecha.Substring(6, 4));
 	        Application.DoEvents();
             DataTable dt2 = new DataTable();
             string fechactual = fechafinal.Text;
@@ -68,11 +69,12 @@ namespace test2
             for (int vp = 0; vp < dtc.Rows.Count; vp++)
             {
                 Application.DoEvents();
-                dt2 = milibreria.readdataset("select * from movimiento_articul where usuario='" + milibreria.Usuario + "' and idarticul=" + dtc.Rows[vp]["id"].ToString() + " and month(fecha)="+month.ToString()+" order by idarticul,fecha,consecutivo", "movimiento_articul");
+                dt2 = milibreria.readdataset("select * from movimiento_articul where usuario='" + milibreria.Usuario + "' and idarticul=" + dtc.Rows[vp]["id"].ToString() + " and month(fecha)="+month.ToString()+" and year(fecha)="+year.ToString()+" order by idarticul,fecha,consecutivo", "movimiento_articul");
                 if (dt2.Rows.Count == 0)
                 {
                     costo = 0;
                     acostear = 0;
+                    ciudad = "";
                 }
                 else
                 {
@@ -103,13 +105,13 @@ namespace test2
 							if (costo.ToString().Contains("Infi")) MessageBox.Show("error en diviion");
 							recargo = costo * acostear + milibreria.retornanumero(dtables.Rows[zz]["cantcliente"].ToString()) * costonuevo;
 							acostear += milibreria.retornanumero(dtables.Rows[zz]["cantcliente"].ToString());
-							if (acostear.ToString().Contains("Infi"))
+							if (acostear == 0)
 							{
 								recargo = costo;
 							}
 							else costo = recargo / acostear;
 							movi = "OC" + dtables.Rows[zz]["nopedido"].ToString();
-							milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString() + "'," + dtables.Rows[zz]["cantcliente"].ToString() + ",'" + finder.Text + "','" + fecha1 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")");
+							milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString().Replace("'", "''") + "'," + dtables.Rows[zz]["cantcliente"].ToString() + ",'" + finder.Text + "','" + fecha1 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")");
 						}; // la condicion de control en la orden de compra
 
 					}; // lupeeo de orden de compra
@@ -131,7 +133,7 @@ namespace test2
                                 movi = "PT" + dtable2.Rows[0]["consecutivo"].ToString() + "-"+ dtables.Rows[kk]["lote"].ToString();
                                 if (recargo > 0)
                                 {
-                                    milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString() + "'," + recargo.ToString() + ",'Central','" + fecha1 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")");
+                                    milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString().Replace("'", "''") + "'," + recargo.ToString() + ",'Central','" + fecha1 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")");
 
                                 }
                                 
@@ -153,7 +155,7 @@ namespace test2
                                 milibreria.checafechamex(fecha1);
                                 fecha1 = milibreria.fechamex;
                                 Application.DoEvents();
-                                dtbooms2 = milibreria.readdataset("select * from movimiento_articul where usuario='" + milibreria.Usuario + "' and idarticul=" + dtable2.Rows[kb]["codigo_art"].ToString() + " and month(fecha)=" + month.ToString() + " order by idarticul,fecha,consecutivo", "movimiento_articul");
+                                dtbooms2 = milibreria.readdataset("select * from movimiento_articul where usuario='" + milibreria.Usuario + "' and idarticul=" + dtable2.Rows[kb]["codigo_art"].ToString() + " and month(fecha)=" + month.ToString() + " and year(fecha)=" + year.ToString() + " order by idarticul,fecha,consecutivo", "movimiento_articul");
                                 if (dtbooms2.Rows.Count == 0)
                                 {
                                     costo = 0;
@@ -168,7 +170,7 @@ namespace test2
                                 acostear -= recargo;
                                 movi = "PP" + dtables.Rows[kk]["lote"].ToString();
                                 if(milibreria.retornanumero(dtable2.Rows[kb]["cantidad"].ToString())>0)
-                                milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtable2.Rows[kb]["codigo_art"].ToString() + "','" + dtable2.Rows[kb]["descripcion"].ToString() + "'," + recargo.ToString() + ",'Central','" + fecha1 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")");
+                                milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtable2.Rows[kb]["codigo_art"].ToString() + "','" + dtable2.Rows[kb]["descripcion"].ToString().Replace("'", "''") + "'," + recargo.ToString() + ",'Central','" + fecha1 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")");
                                
                             }
                         }
@@ -198,15 +200,15 @@ namespace test2
                             fecha2 = fecha1;
                             milibreria.checafechamex(fecha2);
                             fecha2 = milibreria.fechamex;
-                            milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString() + "'," + dtables.Rows[acom]["cantidad"].ToString() + ",'" + finder.Text + "','" + fecha2 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")");
+                            milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString().Replace("'", "''") + "'," + dtables.Rows[acom]["cantidad"].ToString() + ",'" + finder.Text + "','" + fecha2 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")");
                         }
 
                     }// lupeo de factura
 					if(milibreria.MiRFC == "AAA000000AA0")
 					{
-						string diasub=fecha1.Substring(3,2);
-						string messub = fecha1.Substring(0, 2);
-						string anhosub = fecha1.Substring(6, 4);
+						string diasub=fechainventario1.Day.ToString();
+						string messub = fechainventario1.Month.ToString();
+						string anhosub = fechainventario1.Year.ToString();
 						Application.DoEvents();
 						dtables = milibreria.readdataset("select * from ventaaceite where usuario='" + milibreria.Usuario + "' and (month(fecha)="+ messub+" and day(fecha)="+ diasub+" and year(fecha)="+anhosub+") and movi='S' and idarticul='" + dtc.Rows[vp]["id"].ToString() + "' and almacen='"+ ciudad+ "'  order by idarticul,fecha", "ventaaceite");
 						for (int acom = 0; acom < dtables.Rows.Count; acom++)
@@ -220,7 +222,7 @@ namespace test2
 								fecha2 = fecha1;
 								milibreria.checafechamex(fecha2);
 								fecha2 = milibreria.fechamex;
-								milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString() + "'," + dtables.Rows[acom]["cantidad"].ToString() + ",'" + finder.Text + "','" + fecha2 + "','" + movi + "','" + dtables.Rows[acom]["usuario"].ToString() + "'," + acostear.ToString() + "," + costo.ToString() + ")");
+								milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString().Replace("'", "''") + "'," + dtables.Rows[acom]["cantidad"].ToString() + ",'" + finder.Text + "','" + fecha2 + "','" + movi + "','" + dtables.Rows[acom]["usuario"].ToString() + "'," + acostear.ToString() + "," + costo.ToString() + ")");
 							}
 
 						}// lupeo de notas 
@@ -297,12 +299,12 @@ namespace test2
 						        {
 							        costo = milibreria.retornanumero(dt.Rows[0]["precio1"].ToString()) * (1 - milibreria.retornanumero(dt.Rows[0]["descp"].ToString()));
 							        costo *= milibreria.retornanumero(dt.Rows[0]["cantidad"].ToString());
-							        costo /= milibreria.retornanumero(dt.Rows[0]["umprov"].ToString()) * milibreria.retornanumero(dt.Rows[0]["cantidad"].ToString());
-							        costprom = costprom * existencia + costo * milibreria.retornanumero(dt.Rows[0]["cantidad"].ToString()) * milibreria.retornanumero(dt.Rows[0]["umprov"].ToString());
+							        costo /= (milibreria.retornanumero(dt.Rows[0]["umprov"].ToString()) == 0 ? 1 : milibreria.retornanumero(dt.Rows[0]["umprov"].ToString())) * milibreria.retornanumero(dt.Rows[0]["cantidad"].ToString());
+							        costprom = costprom * existencia + costo * milibreria.retornanumero(dt.Rows[0]["cantidad"].ToString()) * (milibreria.retornanumero(dt.Rows[0]["umprov"].ToString()) == 0 ? 1 : milibreria.retornanumero(dt.Rows[0]["umprov"].ToString()));
 						        }
 						        else costprom = 0;
 
-						        if (existencia + milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString()) == 0) existencia = 1;
+						        if (existencia + milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString()) != 0)
 						        costprom /= existencia + milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
 						        existencia += milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
 						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
@@ -393,7 +395,7 @@ namespace test2
 						        }
 						        else costprom = 0;
 
-						        if (existencia + milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString()) == 0) existencia = 1;
+						        if (existencia + milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString()) != 0)
 						        costprom /= existencia + milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
 						        existencia += milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
 						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
@@ -516,7 +518,7 @@ namespace test2
                 Application.DoEvents();
                 dtarticulo = milibreria.readdataset("select * from movimiento_articul where usuario='" + milibreria.Usuario + "' and idarticul='" + dt5.Rows[zp]["id"].ToString() + "' and almacen='" + finder.Text + "' and fecha<='" + fechainven + "' order by idarticul,fecha,consecutivo", "movimiento_articul");
 		        if(dtarticulo.Rows.Count>0)
-		        milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtarticulo.Rows[dtarticulo.Rows.Count-1]["idarticul"].ToString() + "','" + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["descripcion"].ToString() + "'," + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["existencia"].ToString() + ",'" + finder.Text + "','" + fechafin + "','INV','" + milibreria.Usuario + "'," + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["existencia"].ToString() + ","+ dtarticulo.Rows[dtarticulo.Rows.Count - 1]["costprom"].ToString() + ")");
+		        milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtarticulo.Rows[dtarticulo.Rows.Count-1]["idarticul"].ToString() + "','" + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["descripcion"].ToString().Replace("'", "''") + "'," + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["existencia"].ToString() + ",'" + finder.Text + "','" + fechafin + "','INV','" + milibreria.Usuario + "'," + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["existencia"].ToString() + ","+ dtarticulo.Rows[dtarticulo.Rows.Count - 1]["costprom"].ToString() + ")");
         }
         }//cierre de inventario
 

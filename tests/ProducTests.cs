@@ -578,12 +578,15 @@ public class ProducTests : IDisposable
         var p = Abre();
         string almacen = Nuevo("REC");
         int id = Kardex(Nuevo("RCL"), almacen);
+        // una venta deja la existencia en -3 y una compra la regresa a 0
+        foreach (var v in new[] { "S,8", "OC77,3" })
+            Programa.Sql("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario) values (" + id + ",'X'," + v.Split(',')[1] + ",'" + almacen + "','" + milibreria.fechamex + "','" + v.Split(',')[0] + "','" + U + "')");
         Programa.Sql("update movimiento_articul set existencia=0 where idarticul=" + id);
         Almacen(p, almacen);
         Programa.Respuestas.Enqueue("PASSWORD_PLACEHOLDER");
         Menu(p, "todosToolStripMenuItem");
         var m = Programa.Sql("select movi,existencia from movimiento_articul where idarticul=" + id + " order by consecutivo");
-        Assert.Equal(new[] { "INV 10", "S 7", "AJUSTE 5" }, m.Rows.Cast<DataRow>().Select(r => r["movi"] + " " + Convert.ToDouble(r["existencia"])).ToArray());
+        Assert.Equal(new[] { "INV 10", "S 7", "AJUSTE 5", "S -3", "OC77 0" }, m.Rows.Cast<DataRow>().Select(r => r["movi"] + " " + Convert.ToDouble(r["existencia"])).ToArray());
     }
 
     [Fact]
