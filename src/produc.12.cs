@@ -46,6 +46,7 @@ namespace test2
 				myinvoice.Clear();
 				firsttime = true;
 			}
+			myinvoice.Clear();
 			DataTable dataTable2 = new DataTable();
 			DataTable dataTable3 = new DataTable();
 			string text = fechainventario.Text;
@@ -108,6 +109,7 @@ namespace test2
 				num3 = 0.0;
 				num4 = 0.0;
 				num6 = 7;
+				dataTable.Clear();
 				dataTable2 = milibreria.readdataset("select * from movimiento_articul where fecha>='" + text + "' and fecha<='" + text2 + "' and almacen like '%" + textosql(text3) + "%' and idarticul=" + dataTable3.Rows[num7]["id"].ToString() + " and usuario='" + milibreria.Usuario + "' order by idarticul,consecutivo,fecha", "movimiento_articul");
 				if (dataTable2.Rows.Count > 0)
 				{
@@ -140,7 +142,7 @@ namespace test2
 							myinvoice.Rows.Add(new object[]
 							{
 							dataTable2.Rows[num9]["idarticul"].ToString(),
-							dataTable3.Rows[0]["codigo"].ToString(),
+							dataTable3.Rows[num7]["codigo"].ToString(),
 							dataTable2.Rows[num9]["descripcion"].ToString(),
 							$"{Convert.ToDateTime(dataTable2.Rows[num9]["fecha"].ToString()):dd-MM-yyyy HH:mm:ss}",
 							num4.ToString(),
@@ -181,6 +183,7 @@ namespace test2
 					num6 += 4;
 				}
 			}
+			num5 += dataTable3.Rows.Count;
 			for (int num9 = 0; num9 < myinvoice.Rows.Count; num9++)
 			{
 				worksheet.Cells[num5 + num9, 1] = myinvoice.Rows[num9]["id_row"].ToString();
@@ -434,6 +437,11 @@ namespace test2
 			string result = "";
 			string text = line;
 			int index = text.IndexOf(",");
+			if (index < 0)
+			{
+				line = "";
+				return text;
+			}
 			result = text.Substring(0, index);
 			line = text.Substring(index + 1, text.Length - index - 1);
 			return result;
