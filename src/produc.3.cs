@@ -74,6 +74,8 @@ namespace test2
         var range = hoja.UsedRange;
         for (var xrow = 2; xrow <= range.Rows.Count; xrow++)
         {
+          codigount = codigo = descripcion = tasaiva = tipo = marca = linea = sublinea = color = tamano = largo = unidad = exist = clavearti = itemcat = claveunidad = codesersat = unidadcodigo = impuest = ubicacion = c_objetoimp = string.Empty;
+          costocen = costousad = precio1 = iva2 = 0;
           for (var xcol = 1; xcol <= range.Columns.Count; xcol++)
           {
             if (range.Cells[(object)xrow, (object)xcol] != null && range.Cells[(object)xrow, (object)xcol].Value2 != null)
@@ -259,12 +261,12 @@ namespace test2
 
               pkart = milibreria.insertaregistroconsecutivo(
                 "insert into articul(codigo,descripcion,precio1,iva,usuario,inv_linea,inv_slinea,size,color,vta1,vta2,costo,tipo," +
-                "unidad,marca,marcanum,line_desc,sline_desc,sizenum,codesersat,claveunidad,tipofactor,impuesto,ubicacion) values ('" +
-                sqltexto(codigo) + "','" + sqltexto(descripcion) + "'," + costousad + ",.16,'" + milibreria.Usuario + "'," + tc.Rows[0]["id"] + "," +
+                "unidad,marca,marcanum,line_desc,sline_desc,sizenum,clave,codesersat,claveunidad,tipofactor,impuesto,ubicacion,c_objetoimp) values ('" +
+                sqltexto(codigo) + "','" + sqltexto(descripcion) + "'," + costousad + "," + milibreria.retornanumero(tasaiva) + ",'" + milibreria.Usuario + "'," + tc.Rows[0]["id"] + "," +
                 subline + ",'" + sqltexto(tamano) + "','" + colorid + "'," + milibreria.retornanumero(unidad) + "," + milibreria.retornanumero(exist) +
                 "," + costocen.ToString() + ",'" + sqltexto(tipo) + "','" + sqltexto(itemcat) + "','" + sqltexto(marca) + "'," + marcaid + ",'" + sqltexto(linea) + "','" +
-                sqltexto(sublinea) + "'," + milibreria.retornanumero(tamanoid) + ",'" + sqltexto(codesersat) + "','" + sqltexto(claveunidad) + "','" + sqltexto(unidadcodigo) +
-                "','" + sqltexto(impuest) + "','" + sqltexto(ubicacion) + "')");
+                sqltexto(sublinea) + "'," + milibreria.retornanumero(tamanoid) + ",'" + sqltexto(clavearti) + "','" + sqltexto(codesersat) + "','" + sqltexto(claveunidad) + "','" + sqltexto(unidadcodigo) +
+                "','" + sqltexto(impuest) + "','" + sqltexto(ubicacion) + "','" + sqltexto(c_objetoimp) + "')");
               if (milibreria.retornaentero(pkart) == 0)
               {
                 Application.DoEvents();
@@ -295,26 +297,29 @@ namespace test2
             Application.DoEvents();
             pkart = milibreria.insertaregistroconsecutivo(
               "insert into articul(codigo,descripcion,precio1,iva,usuario,inv_linea,inv_slinea,size,color,vta1,vta2,costo,tipo," +
-              "unidad,marca,marcanum,line_desc,sline_desc,sizenum,clave) values ('" + sqltexto(codigo) + "','" + sqltexto(descripcion) +
+              "unidad,marca,marcanum,line_desc,sline_desc,sizenum,clave,codesersat,claveunidad,tipofactor,impuesto,ubicacion,c_objetoimp) values ('" + sqltexto(codigo) + "','" + sqltexto(descripcion) +
               "'," + costousad + "," + milibreria.retornanumero(tasaiva) + ",'" + milibreria.Usuario + "'," +
               cvelinea + "," + cvesublinea + ",'" + sqltexto(tamano) + "','" + colorid + "'," + milibreria.retornanumero(unidad) +
               "," + milibreria.retornanumero(exist) + "," + costocen.ToString() + ",'" + sqltexto(tipo) + "','" + sqltexto(itemcat) + "','" + sqltexto(marca) + "'," +
-              marcaid + ",'" + sqltexto(linea) + "','" + sqltexto(sublinea) + "'," + tamanoid + ",'" + sqltexto(clavearti) + "')");
+              marcaid + ",'" + sqltexto(linea) + "','" + sqltexto(sublinea) + "'," + tamanoid + ",'" + sqltexto(clavearti) + "','" +
+              sqltexto(codesersat) + "','" + sqltexto(claveunidad) + "','" + sqltexto(unidadcodigo) + "','" + sqltexto(impuest) + "','" + sqltexto(ubicacion) + "','" + sqltexto(c_objetoimp) + "')");
             if (milibreria.retornaentero(pkart) == 0)
             {
               MessageBox.Show("registro no adicionado " + descripcion);
             }
             else if (milibreria.insertaregistro(
-                       "insert into articul_almacen(idarticul,codigo,descripcion,usuario,existencia,almacen,precio1,marca,marcanum,linea,slinea,fechaultmov,iva,clave)" +
+                       "insert into articul_almacen(idarticul,codigo,descripcion,usuario,existencia,almacen,precio1,marca,marcanum,linea,slinea,fechaultmov,iva,clave,ubicacion)" +
                        " values (" + pkart + ",'" + sqltexto(codigo) + "','" + sqltexto(descripcion) + "','" + milibreria.Usuario + "',0,'CENTRAL'," +
                        costousad.ToString() + ",'" + sqltexto(marca) + "'," + marcaid + "," + cvelinea + "," + cvesublinea + ",'" +
-                       fechau + "'," + milibreria.retornanumero(tasaiva) + ",'" + sqltexto(clavearti) + "')") !=
+                       fechau + "'," + milibreria.retornanumero(tasaiva) + ",'" + sqltexto(clavearti) + "','" + sqltexto(ubicacion) + "')") !=
                      "OK")
             {
               MessageBox.Show("cuidado registro no subio " + codigo);
             }
           }
         }
+        workbook.Close(false);
+        xlApp.Quit();
       }
 
       ocupado.Image = Properties.Resources.HAPPY;

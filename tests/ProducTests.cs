@@ -526,11 +526,13 @@ public class ProducTests : IDisposable
         Programa.EligeArchivo(archivo);
         Menu(p, "articulosToolStripMenuItem");
         // el precio de venta sale de la columna 5 (costo USD), la existencia de la hoja queda en vta2; el almacen CENTRAL empieza en 0
-        var a = Programa.Sql("select id,descripcion,precio1,costo,vta2,line_desc from articul where codigo='" + codigo + "'");
+        var a = Programa.Sql("select id,descripcion,precio1,costo,vta2,line_desc,codesersat,c_objetoimp from articul where codigo='" + codigo + "'");
         Assert.Equal("BALERO " + codigo, a.Rows[0]["descripcion"].ToString());
         Assert.Equal(12.0, Convert.ToDouble(a.Rows[0]["precio1"]));
         Assert.Equal(10.0, Convert.ToDouble(a.Rows[0]["costo"]));
         Assert.Equal(9.0, Convert.ToDouble(a.Rows[0]["vta2"]));
+        // la linea es nueva: las claves SAT y el objeto del impuesto de la hoja tambien se graban
+        Assert.Equal("31171504 02", a.Rows[0]["codesersat"] + " " + a.Rows[0]["c_objetoimp"]);
         Assert.Equal(1, Programa.Sql("select * from line where description='RODAMIENTOS " + codigo + "'").Rows.Count);
         Assert.Equal("CENTRAL", Programa.Sql("select almacen from articul_almacen where idarticul=" + a.Rows[0]["id"]).Rows[0][0].ToString());
     }
