@@ -56,10 +56,16 @@ namespace test2
           foreach (string fileName in openFileDialog.SafeFileNames)
           {
             string rutaArchivo = openFileDialog.FileNames[0].ToString();
-            Microsoft.Office.Interop.Excel._Worksheet sheet = (Microsoft.Office.Interop.Excel._Worksheet) new Microsoft.Office.Interop.Excel.Application().Workbooks.Open(rutaArchivo, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing).Sheets[1];
+            Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
+            Microsoft.Office.Interop.Excel.Workbook libro = null;
+            try
+            {
+            libro = excelApp.Workbooks.Open(rutaArchivo, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+            Microsoft.Office.Interop.Excel._Worksheet sheet = (Microsoft.Office.Interop.Excel._Worksheet) libro.Sheets[1];
             Microsoft.Office.Interop.Excel.Range usedRange = sheet.UsedRange;
             for (int Row = 2; Row <= usedRange.Rows.Count; ++Row)
             {
+              idArticulo = textoCodigo = textoDescripcion = textoCosto = textoPrecio = textoIva = textoTipo = textoMarca = textoLinea = textoSublinea = textoColor = textoTamano = textoClave = textoMinimo = textoMaximo = textoUnidad = textoClaveUnidad = textoCodigoSat = textoTipoFactor = textoImpuesto = textoObjetoImpuesto = "";
               for (int Column = 1; Column <= usedRange.Columns.Count; ++Column)
               {
                 if (usedRange.Cells[Row, Column] != null && usedRange.Cells[Row, Column].Value2 != null)
@@ -210,6 +216,17 @@ namespace test2
                 Application.DoEvents();
                 milibreria.actualiza("update articul_almacen set clave='" + EscaparTextoSql(textoClave) + "',codigo='" + EscaparTextoSql(textoCodigo) + "',descripcion='" + EscaparTextoSql(textoDescripcion) + "',costo=" + milibreria.retornanumero(textoCosto).ToString() + ",precio1=" + milibreria.retornanumero(textoPrecio).ToString() + ",linea=" + idLinea + ",slinea=" + idSublinea + ",size='" + EscaparTextoSql(textoTamano) + "',color='" + idColor + "',marca='" + EscaparTextoSql(textoMarca) + "',marcanum=" + idMarca + ",line_desc='" + EscaparTextoSql(textoLinea) + "',sline_desc='" + EscaparTextoSql(textoSublinea) + "',sizenum=" + idTamano + ",minimo=" + milibreria.retornanumero(textoMinimo).ToString() + ",maximo=" + milibreria.retornanumero(textoMaximo).ToString() + ",unidad='" + EscaparTextoSql(textoUnidad) + "',claveunidad='" + EscaparTextoSql(textoClaveUnidad) + "',codesersat='" + EscaparTextoSql(textoCodigoSat) + "',tipofactor='" + EscaparTextoSql(textoTipoFactor) + "',impuesto='" + EscaparTextoSql(textoImpuesto) + "' where idarticul=" + numeroArticulo + " and usuario='" + usuario + "'", "articul_almacen");
               }
+            }
+            }
+            finally
+            {
+              if (libro != null)
+              {
+                libro.Close(false, Type.Missing, Type.Missing);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(libro)) System.Runtime.InteropServices.Marshal.ReleaseComObject(libro);
+              }
+              excelApp.Quit();
+              if (System.Runtime.InteropServices.Marshal.IsComObject(excelApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
             }
           }
           MessageBox.Show("informacion almacenada ");

@@ -547,6 +547,32 @@ public class ProducTests : IDisposable
     }
 
     [Fact]
+    public void ActualizaArticulosPorIdDesdeXlsxSinArrastrarCeldasVacias()
+    {
+        var p = Abre();
+        string a = Nuevo("ACT"), b = Nuevo("ACT");
+        int ida = Siembra(a, "ACME", 1, "CENTRAL"), idb = Siembra(b, "ACME", 1, "CENTRAL");
+        string archivo = Path.Combine(Programa.Datos, a + ".xlsx");
+        using (var x = new ClosedXML.Excel.XLWorkbook())
+        {
+            var h = x.AddWorksheet("Articulos");
+            h.Cell(1, 1).Value = "ID";
+            h.Cell(2, 1).Value = ida; h.Cell(2, 2).Value = a; h.Cell(2, 3).Value = "NUEVA " + a; h.Cell(2, 17).Value = "CLAVE " + a;
+            // el segundo renglon no trae clave (columna 17)
+            h.Cell(3, 1).Value = idb; h.Cell(3, 2).Value = b; h.Cell(3, 3).Value = "NUEVA " + b;
+            x.SaveAs(archivo);
+        }
+        // Upload > Actualizar Articulos Catalogo General: cada renglon actualiza el articulo de su ID
+        Programa.Respuestas.Enqueue("CHANGE_ME_PASSWORD");
+        Programa.EligeArchivo(archivo);
+        Menu(p, "actualizarArticulosCatalogoGeneralToolStripMenuItem");
+        Assert.Equal("informacion almacenada ", UltimoMensaje());
+        Func<int, string> articulo = id => string.Join(" ", Programa.Sql("select descripcion,clave from articul where id=" + id).Rows[0].ItemArray);
+        Assert.Equal("NUEVA " + a + " CLAVE " + a, articulo(ida));
+        Assert.Equal("NUEVA " + b + " ", articulo(idb));
+    }
+
+    [Fact]
     public void DuplicaUnArticuloAOtroAlmacen()
     {
         var p = Abre();
