@@ -295,7 +295,7 @@ namespace test2
                 excelApp.Visible = true;
                 Workbook excelBook = excelApp.Workbooks.Add(misValue);
 
-                Worksheet excelSheet = new Worksheet();
+                Worksheet excelSheet;
 
                 excelSheet = excelBook.Sheets.Add();
                 Range rc = excelSheet.Range["C1", "C" + 500.ToString()];
@@ -337,7 +337,7 @@ namespace test2
                     excelApp.Visible = true;
                     Workbook excelBook = excelApp.Workbooks.Add(misValue);
 
-                    Worksheet excelSheet = new Worksheet();
+                    Worksheet excelSheet;
 
                     excelSheet = excelBook.Sheets.Add();
                     excelSheet.Cells[1, 4] = cboprov.Text;

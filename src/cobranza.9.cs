@@ -77,7 +77,7 @@ namespace test2
 			m_app.Visible=true;
 			Excel.Workbook m_book= m_app.Workbooks.Add(missing);
 			//--------------------------------------------
-			Excel.Worksheet m_sheet = new Excel.Worksheet();
+			Excel.Worksheet m_sheet;
 			m_sheet=m_book.Sheets.Add(missing,missing,missing,missing);
 			DateTime qhoy=DateTime.Now;
 			double thenum=0; 	

@@ -142,7 +142,6 @@ namespace test2
             Excel.Workbook libros_trabajo;
             Excel.Worksheet hojas_trabajo;
             libros_trabajo = (Excel.Workbook)(excel.Workbooks.Add(miss));
-            hojas_trabajo = new Excel.Worksheet();
             hojas_trabajo = (Excel.Worksheet)libros_trabajo.Sheets.Add(miss, miss, miss, miss);
             Excel.Range rango;
             rango = hojas_trabajo.get_Range("A1", "A" + 500);

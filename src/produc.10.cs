@@ -238,7 +238,6 @@ namespace test2
             oexcel = new Excel.Application();
             oexcel.Visible = true;
             oWB = (Excel.Workbook)(oexcel.Workbooks.Add(misvalornulo));
-            oSheet = new Excel.Worksheet();
             oSheet = (Excel.Worksheet)oWB.Sheets.Add(misvalornulo, misvalornulo, misvalornulo, misvalornulo);
             oSheet.Cells[1, 4] = "Inventarios de Articulos. " + milibreria.Usuario;
             oSheet.Cells[2, 4] = "Reporte del " + fechainventario.Text;

@@ -30,7 +30,7 @@ namespace test2
 			object obj = Type.Missing;
 			application.Visible = true;
 			Workbook workbook = application.Workbooks.Add(obj);
-			Microsoft.Office.Interop.Excel.Worksheet worksheet = new Microsoft.Office.Interop.Excel.Worksheet();
+			Microsoft.Office.Interop.Excel.Worksheet worksheet;
 			worksheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.Sheets.Add(obj, obj, obj, obj);
 			Range range = worksheet.Range["B1", "B" + 3500.ToString()];
 			range.ColumnWidth = 35;
@@ -557,6 +557,7 @@ namespace test2
 			webClient.DownloadFile(fileName, path);
 			Image image = Image.FromFile("c:\\galbelix\\image_enterprise\\" + this.idart.Text + ".jpg");
 			Bitmap image2 = produc.ScaleImage(image, 700, 700);
+			image.Dispose();
 			this.pictureBox1.Image = image2;
 			this.pictureBox1.Refresh();
 			this.pictureBox1.Visible = true;

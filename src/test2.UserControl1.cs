@@ -687,7 +687,7 @@ namespace test2
             object missing = Type.Missing;
             application.Visible = true;
             Microsoft.Office.Interop.Excel.Workbook workbook = application.Workbooks.Add(missing);
-            Microsoft.Office.Interop.Excel.Worksheet worksheet = new Microsoft.Office.Interop.Excel.Worksheet();
+            Microsoft.Office.Interop.Excel.Worksheet worksheet;
             worksheet = ((Microsoft.Office.Interop.Excel.Worksheet)workbook.Sheets.Add(missing, missing, missing, missing));
             worksheet.Cells[1, 4] = "Articulos Existentes " + this.milibreria.Usuario + " del Almacen " + this.finder.Text;
             worksheet.Cells[3, 1] = "Almacen";
