@@ -40,12 +40,12 @@ namespace test2
             {
                 no1 = milibreria.retornanumero(gridinvent.Rows[i].Cells["salida"].FormattedValue.ToString());
                 clave = gridinvent.Rows[i].Cells["codigo"].FormattedValue.ToString();
-                idart = gridinvent.Rows[i].Cells["idarticul"].FormattedValue.ToString();
-                clave2 = gridinvent.Rows[i].Cells["descripcion"].FormattedValue.ToString();
-                calmacen = gridinvent.Rows[i].Cells["almacen"].FormattedValue.ToString();
+                idart = gridinvent.Rows[i].Cells["idarticul"].FormattedValue.ToString().Replace("'", "''");
+                clave2 = gridinvent.Rows[i].Cells["descripcion"].FormattedValue.ToString().Replace("'", "''");
+                calmacen = gridinvent.Rows[i].Cells["almacen"].FormattedValue.ToString().Replace("'", "''");
                 if (no1 > 0)
                 {
-                    dt1 = milibreria.readdataset("select * from articul_almacen where usuario='" + milibreria.Usuario + "' and almacen='" + calmacen + "' and idarticul=" + idart, "articul_almacen");
+                    dt1 = milibreria.readdataset("select * from articul_almacen where usuario='" + milibreria.Usuario + "' and almacen='" + calmacen + "' and idarticul='" + idart + "'", "articul_almacen");
                     if (dt1.Rows.Count > 0)
                     {
                         if (dt1.Rows.Count > 0) existencia1 = milibreria.retornanumero(dt1.Rows[0]["existencia"].ToString());
@@ -74,7 +74,7 @@ namespace test2
                         }
                         else
                         {
-                            dtregistro = milibreria.readdataset2("select top 1 * from movimiento_articul where idarticul='" + idart + "' order by fecha,consecutivo desc","movimiento_articul",1);
+                            dtregistro = milibreria.readdataset2("select top 1 * from movimiento_articul where usuario='" + milibreria.Usuario + "' and idarticul='" + idart + "' order by fecha desc,consecutivo desc","movimiento_articul",1);
                             if (dtregistro.Rows.Count > 0) ctcs = milibreria.retornanumero(dtregistro.Rows[dtregistro.Rows.Count - 1]["costprom"].ToString());
                             else { dtregistro.Dispose(); ctcs = 0; }
                             dtregistro.Dispose();
