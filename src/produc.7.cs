@@ -63,6 +63,8 @@ namespace test2
                             Microsoft.Office.Interop.Excel._Worksheet hoja = LibroExcel.Sheets[1];
                             Microsoft.Office.Interop.Excel.Range Rango = hoja.UsedRange;
                             string clave = "";
+                            try
+                            {
                             for (int rCnt = 2; rCnt <= Rango.Rows.Count; rCnt++)
                             {
                                 for (int cCnt = 1; cCnt <= Rango.Columns.Count; cCnt++)
@@ -73,25 +75,25 @@ namespace test2
                                         contador.Text = "Registro " + rCnt.ToString() + " de " + Rango.Rows.Count.ToString();
                                         contador.Refresh();
                                         ocupado.Refresh();
-                                        largo = Rango.Cells[rCnt, 1].Value2.ToString().Length;
-                                        string codigo = Rango.Cells[rCnt, 1].Value2.ToString().Substring(0, largo);
-                                        string descripcion = Rango.Cells[rCnt, 2].Value2.ToString();
-                                        string costo = milibreria.retornanumero(Rango.Cells[rCnt, 3].Value2.ToString()).ToString();
-                                        string precio = milibreria.retornanumero(Rango.Cells[rCnt, 4].Value2.ToString()).ToString();
-                                        string iva = Rango.Cells[rCnt, 5].Value2.ToString();
-                                        string tipo = Rango.Cells[rCnt, 6].Value2.ToString();
-                                        string marca = Rango.Cells[rCnt, 7].Value2.ToString();
-                                        string linea = Rango.Cells[rCnt, 8].Value2.ToString();
-                                        string sublinea = Rango.Cells[rCnt, 9].Value2.ToString();
-                                        string color = Rango.Cells[rCnt, 10].Value2.ToString();
-                                        string tamano = Rango.Cells[rCnt, 11].Value2.ToString();
-                                        string venta = milibreria.retornanumero(Rango.Cells[rCnt, 12].Value2.ToString()).ToString();
-                                        string vta2 = milibreria.retornanumero(Rango.Cells[rCnt, 14].Value2.ToString()).ToString();
-                                        string vta1 = milibreria.retornanumero(Rango.Cells[rCnt, 15].Value2.ToString()).ToString();
-                                        clave = Rango.Cells[rCnt, 16].Value2.ToString();
-                                        string minimo = Rango.Cells[rCnt, 17].Value2.ToString();
-                                        string maximo = Rango.Cells[rCnt, 18].Value2.ToString();
-                                        string unidad = Rango.Cells[rCnt, 19].Value2.ToString();
+                                        largo = (Rango.Cells[rCnt, 1].Value2 ?? "").ToString().Length;
+                                        string codigo = (Rango.Cells[rCnt, 1].Value2 ?? "").ToString().Substring(0, largo);
+                                        string descripcion = (Rango.Cells[rCnt, 2].Value2 ?? "").ToString();
+                                        string costo = milibreria.retornanumero((Rango.Cells[rCnt, 3].Value2 ?? "").ToString()).ToString();
+                                        string precio = milibreria.retornanumero((Rango.Cells[rCnt, 4].Value2 ?? "").ToString()).ToString();
+                                        string iva = (Rango.Cells[rCnt, 5].Value2 ?? "").ToString();
+                                        string tipo = (Rango.Cells[rCnt, 6].Value2 ?? "").ToString();
+                                        string marca = (Rango.Cells[rCnt, 7].Value2 ?? "").ToString();
+                                        string linea = (Rango.Cells[rCnt, 8].Value2 ?? "").ToString();
+                                        string sublinea = (Rango.Cells[rCnt, 9].Value2 ?? "").ToString();
+                                        string color = (Rango.Cells[rCnt, 10].Value2 ?? "").ToString();
+                                        string tamano = (Rango.Cells[rCnt, 11].Value2 ?? "").ToString();
+                                        string venta = milibreria.retornanumero((Rango.Cells[rCnt, 12].Value2 ?? "").ToString()).ToString();
+                                        string vta2 = milibreria.retornanumero((Rango.Cells[rCnt, 14].Value2 ?? "").ToString()).ToString();
+                                        string vta1 = milibreria.retornanumero((Rango.Cells[rCnt, 15].Value2 ?? "").ToString()).ToString();
+                                        clave = (Rango.Cells[rCnt, 16].Value2 ?? "").ToString();
+                                        string minimo = (Rango.Cells[rCnt, 17].Value2 ?? "").ToString();
+                                        string maximo = (Rango.Cells[rCnt, 18].Value2 ?? "").ToString();
+                                        string unidad = (Rango.Cells[rCnt, 19].Value2 ?? "").ToString();
 
                                         sql2 = "select * from catalogo_colores where color='" + comillas(color) + "' and usuario='" + usuario + "'";
                                         dt8 = milibreria.readdataset(sql2, "catalogo_colores");
@@ -212,8 +214,17 @@ namespace test2
                                             bitacora.WriteLine("actualiza articul :" + codigo + " descripcion " + descripcion);
                                             bitacora.Close();
                                         }
+                                        break;
                                     }
                                 }
+                            }
+                            }
+                            finally
+                            {
+                                LibroExcel.Close(false);
+                                objetoexcel.Quit();
+                                if (System.Runtime.InteropServices.Marshal.IsComObject(LibroExcel)) System.Runtime.InteropServices.Marshal.ReleaseComObject(LibroExcel);
+                                if (System.Runtime.InteropServices.Marshal.IsComObject(objetoexcel)) System.Runtime.InteropServices.Marshal.ReleaseComObject(objetoexcel);
                             }
                             dt4.Dispose();
                         }
