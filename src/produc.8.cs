@@ -66,6 +66,8 @@ namespace test2
 
                     for (int j = 2; j <= range.Rows.Count; j++)
                     {
+                        idarticulo = ""; codigo = ""; descripcion = ""; costo = 0; precio = 0; iva = "";
+                        nombremarca = ""; linea = ""; cantidad = 0; almacen = ""; claveart = ""; ubicacion = "";
                         for (int j1 = 1; j1 <= range.Columns.Count; j1++)
                         {
 
@@ -137,6 +139,8 @@ namespace test2
                         }
 
                     }
+                    worcbook.Close(false);
+                    a.Quit();
 
                 }
 
