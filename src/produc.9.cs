@@ -123,10 +123,10 @@ namespace test2 {
 
                             }
                             Application.DoEvents();
-                            if (!milibreria.actualiza("update articul set inv_linea=" + idlinea + ",inv_slinea=" + idslinea + ",size='" + captura9 + "',color='" +
-                                idcolor + "',marca='" + captura6 + "',marcanum=" + idmarca + ",line_desc='" + capturavalor + "',sline_desc='" + captura7 + "',sizenum=" +
-                                idtamaño + ",clave='" + espesificaciones + "',tipo='" + captura5 + "',codigo='" + usuario1 + "',descripcion='" + usuario + "',minimo=" + milibreria.retornanumero(minimo).ToString() +
-                                ",maximo=" + milibreria.retornanumero(maximo).ToString() + ",unidad='" + unidad +
+                            if (!milibreria.actualiza("update articul set inv_linea=" + idlinea + ",inv_slinea=" + idslinea + ",size='" + escapaSql(captura9) + "',color='" +
+                                idcolor + "',marca='" + escapaSql(captura6) + "',marcanum=" + idmarca + ",line_desc='" + escapaSql(capturavalor) + "',sline_desc='" + escapaSql(captura7) + "',sizenum=" +
+                                idtamaño + ",clave='" + escapaSql(espesificaciones) + "',tipo='" + escapaSql(captura5) + "',codigo='" + escapaSql(usuario1) + "',descripcion='" + escapaSql(usuario) + "',minimo=" + milibreria.retornanumero(minimo).ToString() +
+                                ",maximo=" + milibreria.retornanumero(maximo).ToString() + ",unidad='" + escapaSql(unidad) +
                                 "'  where usuario='" + milibreria.Usuario + "' and id=" + idregistro, "articul"))
                                 nolocalizados.Text = nolocalizados.Text + "Codigo no existente " + usuario1 + "\n";
                         }
@@ -148,12 +148,16 @@ namespace test2 {
             }
         }
 
+        private static string escapaSql(string s) {
+            return s == null ? "" : s.Replace("'", "''");
+        }
+
         private void transferenciaEntreArticulosToolStripMenuItem_Click(object sender, EventArgs e) {
             groupBox9.Visible = true;
         }
 
         private void button11_Click(object sender, EventArgs e) {
-            if (milibreria.retornanumero(textBox3.Text) == 0) {
+            if (milibreria.retornanumero(textBox3.Text) <= 0) {
                 MessageBox.Show("la cantidad debe ser mayor a 0");
                 return;
             }
@@ -163,9 +167,17 @@ namespace test2 {
             string desc2 = "";
             milibreria.checafechamex(fechainventario.Text);
             string fecha = milibreria.fechamex;
+            DataTable dtdestino = milibreria.readdataset("select * from articul_almacen where codigo='" + escapaSql(textBox2.Text) + "' and usuario='" +
+                milibreria.Usuario + "' and almacen='" + escapaSql(finder.Text) + "'", "articul_almacen");
+            if (dtdestino.Rows.Count == 0) {
+                MessageBox.Show("no existe ese articulo...");
+                dtdestino.Dispose();
+                return;
+            }
+            dtdestino.Dispose();
             DataTable dtlocal = new DataTable();
-            dtlocal = milibreria.readdataset("select * from articul_almacen where codigo='" + textBox1.Text + "' and usuario='" +
-                milibreria.Usuario + "' and almacen='" + finder.Text + "'", "articul_almacen");
+            dtlocal = milibreria.readdataset("select * from articul_almacen where codigo='" + escapaSql(textBox1.Text) + "' and usuario='" +
+                milibreria.Usuario + "' and almacen='" + escapaSql(finder.Text) + "'", "articul_almacen");
             if (dtlocal.Rows.Count == 0) {
                 MessageBox.Show("no existe ese articulo...");
                 dtlocal.Dispose();
@@ -175,17 +187,17 @@ namespace test2 {
                 double existencia1 = milibreria.retornanumero(dtlocal.Rows[0]["existencia"].ToString());
                 label47.Text = dtlocal.Rows[0]["descripcion"].ToString() + " ID=" + dtlocal.Rows[0]["idarticul"].ToString();
                 a = milibreria.retornaentero64(dtlocal.Rows[0]["idarticul"].ToString());
-                if (!milibreria.actualiza("update articul_almacen set existencia=existencia-" + textBox3.Text + " where usuario='" +
-                    milibreria.Usuario + "' and almacen='" + finder.Text + "' and idarticul=" + a.ToString(), "articul_almacen")) {
+                if (!milibreria.actualiza("update articul_almacen set existencia=existencia-" + milibreria.retornanumero(textBox3.Text).ToString() + " where usuario='" +
+                    milibreria.Usuario + "' and almacen='" + escapaSql(finder.Text) + "' and idarticul=" + a.ToString(), "articul_almacen")) {
                     MessageBox.Show("cuidado no se resto la existencia del articulo ");
                     return;
                 } else {
                     milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario," +
-                        "existencia) values ('" + a.ToString() + "','" + desc1 + "'," + textBox3.Text + ",'" + finder.Text + "','" + fecha + "'," +
+                        "existencia) values ('" + a.ToString() + "','" + desc1 + "'," + milibreria.retornanumero(textBox3.Text).ToString() + ",'" + escapaSql(finder.Text) + "','" + fecha + "'," +
                         "'TRO','" + milibreria.Usuario + "'," + (existencia1 - milibreria.retornanumero(textBox3.Text)).ToString() + ")");
                     dtlocal.Dispose();
-                    dtlocal = milibreria.readdataset("select * from articul_almacen where codigo='" + textBox2.Text + "' and usuario='" +
-                milibreria.Usuario + "' and almacen='" + finder.Text + "'", "articul_almacen");
+                    dtlocal = milibreria.readdataset("select * from articul_almacen where codigo='" + escapaSql(textBox2.Text) + "' and usuario='" +
+                milibreria.Usuario + "' and almacen='" + escapaSql(finder.Text) + "'", "articul_almacen");
                     double existencia;
                     if (dtlocal.Rows.Count == 0) {
                         MessageBox.Show("no existe ese articulo...");
@@ -196,13 +208,13 @@ namespace test2 {
                         desc2 = dtlocal.Rows[0]["descripcion"].ToString();
                         existencia = milibreria.retornanumero(dtlocal.Rows[0]["existencia"].ToString());
                         label48.Text = desc2 + " ID=" + dtlocal.Rows[0]["idarticul"].ToString();
-                        if (!milibreria.actualiza("update articul_almacen set existencia=existencia+" + textBox3.Text + " where usuario='" +
-                            milibreria.Usuario + "' and almacen='" + finder.Text + "' and idarticul=" + b.ToString(), "articul_almacen")) {
+                        if (!milibreria.actualiza("update articul_almacen set existencia=existencia+" + milibreria.retornanumero(textBox3.Text).ToString() + " where usuario='" +
+                            milibreria.Usuario + "' and almacen='" + escapaSql(finder.Text) + "' and idarticul=" + b.ToString(), "articul_almacen")) {
                             MessageBox.Show("cuidado no se sumo la existencia del articulo ");
                             return;
                         } else {
                             milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha," +
-                                "movi,usuario,existencia) values ('" + b.ToString() + "','" + desc2 + "'," + textBox3.Text + ",'" + finder.Text +
+                                "movi,usuario,existencia) values ('" + b.ToString() + "','" + desc2 + "'," + milibreria.retornanumero(textBox3.Text).ToString() + ",'" + escapaSql(finder.Text) +
                                 "','" + fecha + "','TRI','" + milibreria.Usuario + "'," + (existencia + milibreria.retornanumero(textBox3.Text)).ToString() + ")");
                             MessageBox.Show("informacion almacenada ..");
                         }
@@ -453,6 +465,7 @@ namespace test2 {
                     MessageBox.Show("no es el password para cambiar los codigos");
                     return;
                 }
+                cad = DateTime.Now.ToString("MM/dd/yyyy");
                 if (milibreria.InputBox("FECHA", "Fecha al inventario! MM/DD/YYYY", ref cad, false) == DialogResult.OK) {
                 }
                 OpenFileDialog thisDialog = new OpenFileDialog();
@@ -500,11 +513,11 @@ namespace test2 {
                             contador.Text = "Registro " + i.ToString() + " de " + td.Rows.Count.ToString();
                             contador.Refresh();
                             ocupado.Refresh();
-                            bodegasub = td.Rows[i][0].ToString();
+                            bodegasub = milibreria.retornaentero64(td.Rows[i][0].ToString()).ToString();
                             captura4 = td.Rows[i][1].ToString();
                             captura7 = milibreria.retornanumero(td.Rows[i][2].ToString()).ToString();
                             string comision = milibreria.retornanumero(td.Rows[i][4].ToString()).ToString();
-                            capturavalor2 = td.Rows[i][3].ToString();
+                            capturavalor2 = escapaSql(td.Rows[i][3].ToString());
                             dtlocal = milibreria.readdataset("select * from articul_almacen where usuario='" +
                                 milibreria.Usuario + "' and idarticul=" + bodegasub + " and almacen='" + capturavalor2 + "'", "articul_almacen");
                             if (dtlocal.Rows.Count > 0) {

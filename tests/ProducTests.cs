@@ -269,6 +269,11 @@ public class ProducTests : IDisposable
         Assert.Equal(3.0, Existencia(b, "CENTRAL"));
         Assert.Equal("TRO", Programa.Sql("select movi from movimiento_articul where idarticul=" + a).Rows[0][0].ToString());
         Assert.Equal("TRI", Programa.Sql("select movi from movimiento_articul where idarticul=" + b).Rows[0][0].ToString());
+        // a un articulo que no existe en el almacen: no se resta nada
+        C<TextBox>(p, "textBox2").Text = Nuevo("NOE");
+        C<Button>(p, "button11").PerformClick();
+        Assert.Equal("no existe ese articulo...", UltimoMensaje());
+        Assert.Equal(8.0, Existencia(a, "CENTRAL"));
     }
 
     [Fact]
