@@ -435,7 +435,8 @@ namespace rutinamodule1
                             ValorUnitario.Add(precioneto);
                             PrecioUnitario = System.Math.Round(precioneto * System.Convert.ToDouble(drPartidas["CANTIDAD"]), 6);
                             TotivaXML.Add(PrecioUnitario * System.Convert.ToDouble(drPartidas["iva"]));
-                            double importe = System.Convert.ToDouble(drPartidas["precio1"]) * System.Convert.ToDouble(drPartidas["cantidad"]);
+                            TotalGeneral = TotalGeneral + PrecioUnitario;
+                            double importe = precioneto * System.Convert.ToDouble(drPartidas["cantidad"]);
                             Importe.Add(System.Math.Round(importe, 6).ToString());
                             iva4 = iva4 + PrecioUnitario * System.Convert.ToDouble(drPartidas["iva"]);
                         }
