@@ -323,9 +323,7 @@ namespace test2
                     text2.Replace("'", "''"),
                     "' and almacen like '%",
                     text3,
-                    "%' and idarticul=",
-                    codigoaimprimir,
-                    " and len(idarticul)>0 and usuario='",
+                    "%' and len(idarticul)>0 and usuario='",
                     this.milibreria.Usuario,
                     "' order by idarticul,fecha,consecutivo"
                 }), "movimiento_articul");
@@ -549,9 +547,7 @@ namespace test2
                     text2.Replace("'", "''"),
                     "' and almacen='",
                     this.finder.Text.Replace("'", "''"),
-                    "' and idarticul=",
-                    codigoaimprimir,
-                    " and len(idarticul)>0 and usuario='",
+                    "' and len(idarticul)>0 and usuario='",
                     this.milibreria.Usuario,
                     "' order by idarticul,fecha,consecutivo"
                 }), "movimiento_articul");
@@ -613,11 +609,11 @@ namespace test2
                         }
                         if (modos == "personal" && this.milibreria.retornaentero(dataTable.Rows[i]["provocliente"].ToString()) > 0)
                         {
-                            dataTable2 = this.milibreria.readdataset("select * from nom_empleados where num_empleado=" + this.milibreria.retornaentero(dataTable.Rows[i]["provocliente"].ToString()).ToString(), "nom_empleados");
-                            if (dataTable2.Rows.Count > 0)
+                            DataTable dataTable3 = this.milibreria.readdataset("select * from nom_empleados where num_empleado=" + this.milibreria.retornaentero(dataTable.Rows[i]["provocliente"].ToString()).ToString(), "nom_empleados");
+                            if (dataTable3.Rows.Count > 0)
                             {
-                                text3 = dataTable2.Rows[0]["nombre"].ToString();
-                                text8 = dataTable2.Rows[0]["departamento"].ToString();
+                                text3 = dataTable3.Rows[0]["nombre"].ToString();
+                                text8 = dataTable3.Rows[0]["departamento"].ToString();
                             }
                             else
                             {
