@@ -207,7 +207,7 @@ namespace test2
                     }
                 }
             }
-            if (dataGridView1.Columns[e.ColumnIndex].Name == "Elimina")
+            if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name == "Elimina")
             {
                 string miarchivo = destino;
                 string respuesta;
