@@ -205,7 +205,8 @@ namespace test2
             ocupado.Image = global::test2.Properties.Resources.loader_white;
             ocupado.Refresh();
             this.Enabled = false;
-            if (e.ColumnIndex == gridpolizas.Columns["BorrarS"].Index)
+            string variable = "OK para aceptar borrado";
+            if (e.ColumnIndex == gridpolizas.Columns["BorrarS"].Index && milibreria.InputBox("CUIDADO", "estas seguro de borrar el registro? oprime OK o Continuar para eliminrarlo! ", ref variable, false) == DialogResult.OK)
             {
                 string consecutivo;
                 consecutivo = gridpolizas.CurrentRow.Cells["consecutivo"].EditedFormattedValue.ToString();

@@ -275,6 +275,7 @@ public class UnidadesTests : IDisposable
         Assert.Equal("8112345678", r.Rows[0]["tel_aseguradora"].ToString());
         Assert.Equal(12500.50, Convert.ToDouble(r.Rows[0]["monto"]), 2);
         Assert.Equal(new DateTime(2025, 2, 1), Convert.ToDateTime(r.Rows[0]["vence"]).Date);
+        Programa.Respuestas.Enqueue("OK para aceptar borrado");
         Celda(u, "gridpolizas", "BorrarS");
         Assert.Equal(0, Programa.Sql("select * from poliza_seguro where noeconomico='" + eco + "'").Rows.Count);
         u.Close();
