@@ -852,24 +852,24 @@ namespace test2
             this.textBox2.Name = "textBox2";
             this.textBox2.Size = new System.Drawing.Size(150, 21);
             // label47
-            this.label47.Location = new System.Drawing.Point(10, 75);
+            this.label47.Location = new System.Drawing.Point(290, 23);
             this.label47.Name = "label47";
             this.label47.AutoSize = true;
-            this.label47.Text = "Cantidad";
+            this.label47.Text = "label47";
             // textBox3
             this.textBox3.Location = new System.Drawing.Point(130, 72);
             this.textBox3.Name = "textBox3";
             this.textBox3.Size = new System.Drawing.Size(150, 21);
             // label48
-            this.label48.Location = new System.Drawing.Point(290, 23);
+            this.label48.Location = new System.Drawing.Point(290, 49);
             this.label48.Name = "label48";
             this.label48.AutoSize = true;
             this.label48.Text = "label48";
             // label49
-            this.label49.Location = new System.Drawing.Point(290, 49);
+            this.label49.Location = new System.Drawing.Point(10, 75);
             this.label49.Name = "label49";
             this.label49.AutoSize = true;
-            this.label49.Text = "label49";
+            this.label49.Text = "Cantidad";
             // button11
             this.button11.Location = new System.Drawing.Point(10, 100);
             this.button11.Name = "button11";
