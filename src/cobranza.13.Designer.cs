@@ -2227,15 +2227,15 @@ namespace test2
             this.PerformLayout();
         }
 
-        // la cuenta de la nota de credito escogida (cobranza.4.cs la pide antes de grabar un pago con NC), como comboBox3_Leave de compras33.cs
+        // la cuenta de la nota de credito escogida (cobranza.4.cs la pide antes de grabar un pago con NC), como comboBox3_Leave de Compras3.Complementos.cs
         private void comboBox8_Leave(object sender, EventArgs e)
         {
             if (comboBox8.SelectedValue != null)
                 label39.Text = comboBox8.Text;
         }
 
-        // pestaña Anticipos: los anticipos sin aplicar del cliente escogido (tabla anticipos, por cliente como Compras3.11.cs los del
-        // proveedor y sin aplicar como Compras3.14.cs), que gridanticipos_CellContentClick toma, y la factura escogida a la que button22 los aplica
+        // pestaña Anticipos: los anticipos sin aplicar del cliente escogido (tabla anticipos, por cliente como Compras3.Facturas.cs los del
+        // proveedor y sin aplicar como Compras3.AnticiposYComplementos.cs), que gridanticipos_CellContentClick toma, y la factura escogida a la que button22 los aplica
         private void anticiposDelCliente(object sender, EventArgs e)
         {
             if (tabControl1.SelectedTab != tabPage7 || cbocli.SelectedValue == null)
