@@ -3,7 +3,7 @@
 -- T-SQL as the program would send it; other parts append their CREATE TABLEs below.
 
 -- users: nick/pwd of the login, dirdata = company key, dominio = company database connection string,
--- permisos = one '1'/'2' per module (Form1.5.cs)
+-- permisos = one '1'/'2' per module (Form1.Acceso.cs)
 CREATE TABLE accesos (
   consecutivo int IDENTITY(1,1) NOT NULL,
   nick varchar(50), pwd varchar(50), nombre varchar(100), status varchar(10),
