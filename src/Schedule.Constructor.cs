@@ -1,4 +1,4 @@
-// Schedule (calendario de tickets de gestión): el primer commit trae su InitializeComponent (Schedule3.Designer.cs) pero
+// Schedule (calendario de tickets de gestión): el primer commit trae su InitializeComponent (Schedule.Designer.cs) pero
 // ningún archivo declara sus controles ni tiene constructor. Aquí van los controles que crea el diseñador, el constructor
 // (meses del combo "mes", año actual, tabla de horas dtmemory, usuario y grupo de gestión), el botón Salir y los campos
 // que el código usa sin declarar.
