@@ -1,585 +1,2260 @@
+// Diseñador de cobranza (faltaba en el primer commit): crea los controles que el código usa, las columnas de las rejillas que
+// el código busca por nombre y conecta cada manejador al control que su nombre indica. Los textos siguen los nombres.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace test2
 {
-    using System;
-    using System.Collections;
-    using System.Data;
-    using System.Windows.Forms;
-    using rutinamodule1;
-    public partial class cobranza : Form
+    public partial class cobranza
     {
-        private void cancelarDepositoToolStripMenuItem_Click(object sender, EventArgs e)
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.ComboBox cbocli;
+        private System.Windows.Forms.CheckBox checkBox1;
+        private System.Windows.Forms.CheckBox checkBox5;
+        private System.Windows.Forms.CheckBox checkacumulado;
+        private System.Windows.Forms.CheckBox checkBox2;
+        private System.Windows.Forms.TextBox findini;
+        private System.Windows.Forms.TextBox findfin;
+        private System.Windows.Forms.TextBox qcta;
+        private System.Windows.Forms.TextBox rfc;
+        private System.Windows.Forms.TextBox email;
+        private System.Windows.Forms.TextBox Gtot;
+        private System.Windows.Forms.TextBox ltot;
+        private System.Windows.Forms.TextBox pagados;
+        private System.Windows.Forms.Button button24;
+        private System.Windows.Forms.Button button6;
+        private System.Windows.Forms.Button button7;
+        private System.Windows.Forms.Button button9;
+        private RejillaMono gridcobra;
+        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.GroupBox groupBox7;
+        private System.Windows.Forms.TextBox qfactura;
+        private System.Windows.Forms.TextBox tfact;
+        private System.Windows.Forms.TextBox lseriefac;
+        private System.Windows.Forms.TextBox nocli;
+        private System.Windows.Forms.TextBox nomcli;
+        private System.Windows.Forms.TextBox uuid;
+        private System.Windows.Forms.TextBox uuidnc;
+        private System.Windows.Forms.TextBox ctacont;
+        private System.Windows.Forms.TextBox aplicationm;
+        private System.Windows.Forms.TextBox tcdata;
+        private System.Windows.Forms.TextBox nopolant;
+        private System.Windows.Forms.TextBox debe;
+        private System.Windows.Forms.TextBox haber;
+        private System.Windows.Forms.TextBox saldo;
+        private System.Windows.Forms.TextBox eltc;
+        private System.Windows.Forms.CheckBox checkBox14;
+        private System.Windows.Forms.TextBox isrret;
+        private System.Windows.Forms.TextBox ivaret;
+        private System.Windows.Forms.Label label39;
+        private System.Windows.Forms.Label label41;
+        private System.Windows.Forms.TextBox lpagar;
+        private System.Windows.Forms.TextBox lpago;
+        private System.Windows.Forms.TextBox ivatot;
+        private System.Windows.Forms.TextBox mtoiva;
+        private System.Windows.Forms.TextBox sumacomplemento;
+        private System.Windows.Forms.Button button19;
+        private RejillaMono gridtodas;
+        private System.Windows.Forms.Panel panel6;
+        private System.Windows.Forms.GroupBox groupBox4;
+        private System.Windows.Forms.GroupBox groupBox8;
+        private System.Windows.Forms.GroupBox groupBox10;
+        private System.Windows.Forms.ComboBox combocliente;
+        private System.Windows.Forms.ComboBox comboBox1;
+        private System.Windows.Forms.TextBox fecini;
+        private System.Windows.Forms.TextBox fecfin;
+        private System.Windows.Forms.Button button8;
+        private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.Button button4;
+        private RejillaMono gridpedido;
+        private RejillaMono gridpagos;
+        private System.Windows.Forms.Button button11;
+        private System.Windows.Forms.Button button12;
+        private System.Windows.Forms.Button button13;
+        private RejillaMono gridcal;
+        private System.Windows.Forms.ComboBox cbopartidas;
+        private System.Windows.Forms.ComboBox cboconcentracion;
+        private System.Windows.Forms.TextBox FindSerie;
+        private System.Windows.Forms.TextBox textBox20;
+        private System.Windows.Forms.TextBox noot;
+        private System.Windows.Forms.TextBox tversionxml;
+        private System.Windows.Forms.TextBox tforma;
+        private System.Windows.Forms.TextBox fpago;
+        private System.Windows.Forms.TextBox bancouno;
+        private System.Windows.Forms.TextBox textBox10;
+        private System.Windows.Forms.TextBox fpoliza;
+        private System.Windows.Forms.ComboBox tipo;
+        private System.Windows.Forms.TextBox referencia;
+        private System.Windows.Forms.TextBox comentario;
+        private System.Windows.Forms.TextBox newpoliza;
+        private System.Windows.Forms.TextBox tdebe;
+        private System.Windows.Forms.TextBox thaber;
+        private System.Windows.Forms.TextBox dif;
+        private System.Windows.Forms.TextBox archivo;
+        private System.Windows.Forms.TextBox filepdf;
+        private System.Windows.Forms.TextBox cuantoson;
+        private System.Windows.Forms.TextBox elmodo;
+        private System.Windows.Forms.GroupBox groupBox5;
+        private System.Windows.Forms.GroupBox groupBox6;
+        private System.Windows.Forms.TextBox IDAnt;
+        private System.Windows.Forms.TextBox antmonto;
+        private System.Windows.Forms.TextBox elbanco;
+        private System.Windows.Forms.TextBox factant;
+        private System.Windows.Forms.TextBox serieant;
+        private System.Windows.Forms.TextBox dateaplica;
+        private System.Windows.Forms.Button button22;
+        private RejillaMono gridanticipos;
+        private System.Windows.Forms.GroupBox groupBox11;
+        private System.Windows.Forms.Button button20;
+        private System.Windows.Forms.Button button21;
+        private RejillaMono gridcp;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.TextBox lcomplemento;
+        private System.Windows.Forms.TextBox lcomplesel;
+        private System.Windows.Forms.TextBox tcompl;
+        private System.Windows.Forms.TextBox tuuid;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button button10;
+        private System.Windows.Forms.Button button17;
+        private System.Windows.Forms.Button button18;
+        private RejillaMono gridcomplemento;
+        private RejillaMono gridcomplementos;
+        private System.Windows.Forms.TextBox fechaup;
+        private System.Windows.Forms.TextBox fecha_autoriza;
+        private System.Windows.Forms.Button button28;
+        private System.Windows.Forms.Button button29;
+        private System.Windows.Forms.Button button26;
+        private System.Windows.Forms.Button button27;
+        private System.Windows.Forms.TextBox qcomenta;
+        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.ComboBox cbobanco;
+        private System.Windows.Forms.ComboBox bancos;
+        private System.Windows.Forms.ComboBox metodo;
+        private System.Windows.Forms.ComboBox moneda;
+        private System.Windows.Forms.ComboBox comboBox4;
+        private System.Windows.Forms.TextBox tc;
+        private System.Windows.Forms.TextBox monto;
+        private System.Windows.Forms.TextBox iva;
+        private System.Windows.Forms.TextBox ivapago;
+        private System.Windows.Forms.TextBox fecdeposito;
+        private System.Windows.Forms.TextBox refer;
+        private System.Windows.Forms.TextBox ctadest;
+        private System.Windows.Forms.TextBox ctasemisor;
+        private System.Windows.Forms.ComboBox comboBox9;
+        private System.Windows.Forms.ComboBox comboBox10;
+        private System.Windows.Forms.ComboBox comboBox11;
+        private System.Windows.Forms.ComboBox comboBox12;
+        private System.Windows.Forms.ComboBox comboBox13;
+        private System.Windows.Forms.TextBox minutos;
+        private System.Windows.Forms.TextBox segundos;
+        private System.Windows.Forms.TextBox horapago;
+        private System.Windows.Forms.TextBox tccomplemento;
+        private System.Windows.Forms.TextBox nombancoext;
+        private System.Windows.Forms.CheckBox checkBox7;
+        private System.Windows.Forms.TextBox bcobeneficiario;
+        private System.Windows.Forms.CheckBox checkBox8;
+        private System.Windows.Forms.TextBox ctabeneficiario;
+        private System.Windows.Forms.CheckBox checkBox9;
+        private System.Windows.Forms.TextBox rfcbeneficiario;
+        private System.Windows.Forms.CheckBox checkBox12;
+        private System.Windows.Forms.CheckBox checkBox11;
+        private System.Windows.Forms.TextBox ctabcoemisor;
+        private System.Windows.Forms.CheckBox checkBox10;
+        private System.Windows.Forms.TextBox rfcbcoemisor;
+        private System.Windows.Forms.TextBox bcoemisor;
+        private System.Windows.Forms.TextBox nopoliza;
+        private System.Windows.Forms.TextBox consecutivo;
+        private System.Windows.Forms.CheckBox checkBox3;
+        private System.Windows.Forms.CheckBox checkBox4;
+        private System.Windows.Forms.CheckBox checkBox6;
+        private System.Windows.Forms.Button button23;
+        private System.Windows.Forms.Button upcert;
+        private System.Windows.Forms.ComboBox comboBox6;
+        private System.Windows.Forms.ComboBox comboBox7;
+        private System.Windows.Forms.ComboBox comboBox8;
+        private System.Windows.Forms.TextBox elcliente;
+        private System.Windows.Forms.TextBox elmonto;
+        private System.Windows.Forms.TextBox leidos;
+        private System.Windows.Forms.TextBox procesados;
+        private RejillaMono gridcompra;
+        private RejillaMono gridcancelados;
+        private System.Windows.Forms.Button button25;
+        private System.Windows.Forms.Button button14;
+        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox textBox16;
+        private System.Windows.Forms.DateTimePicker dateTimePicker1;
+        private System.Windows.Forms.PictureBox ocupadoA;
+        private System.Windows.Forms.PictureBox ocupado;
+        private System.Windows.Forms.PictureBox ocupado2;
+        private System.Windows.Forms.Panel panel4;
+        private System.Windows.Forms.Panel panel5;
+        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabPage tabPage1;
+        private System.Windows.Forms.TabPage tabPage5;
+        private System.Windows.Forms.TabPage tabPage3;
+        private System.Windows.Forms.TabPage tabPage4;
+        private System.Windows.Forms.TabPage tabPage6;
+        private System.Windows.Forms.TabPage tabPage7;
+        private System.Windows.Forms.TabPage tabPage9;
+        private System.Windows.Forms.TabPage tabPage8;
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.MenuStrip menuStrip3;
+        private System.Windows.Forms.HelpProvider helpProvider1;
+        private System.Windows.Forms.ToolStripMenuItem archivoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem facturasTimbradasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem22;
+        private System.Windows.Forms.ToolStripMenuItem testToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem relacionComplementosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cancelacionComplementoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem notaCreditoToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem notaCreditoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem complementoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem testToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem salirToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem movimientosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cancelarDepositoToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem cancelarDepositoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cancelarDepositosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cancelarFacturaToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem cancelarFacturaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem borrarFacturaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem modificarComentarioFacturaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem modificarComentarioPedidoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uploadImagenToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem verImagenToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem descargarFacturasPorFechaYClienteToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem reportesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem statementToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cobranzaPDFCartaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem porCobrarToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem todoAunCobradoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cSVToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem reporteCobranzaPorClienteToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem reporteComplementoFacturasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
+        private System.Windows.Forms.ToolStripMenuItem carteraCobranzaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cobranza30ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem unClienteToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem balanzaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ordenesCompraToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem facturacionToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem buscarToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ayudaMenuToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ayudaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem abrirWhatsappToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem polizaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem altaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem lecturaXMLCanceladasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem verCanceladasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem consultaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copiarRenglonToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem generarTXTDelXMLLeidoToolStripMenuItem;
+
+        public cobranza()
         {
-            if (milibreria.retornanumero(monto.Text) == 0.0)
-            {
-                MessageBox.Show("Cuidado favor de escribir la cantidad pagada ");
+            InitializeComponent();
+            makedataingrid();
+            coins();
+            lecturaclientes();
+            // combos del pago que ningún otro código llena (forma, método y moneda del complemento como en la reimpresión; bancos)
+            milibreria.llenacombo2(comboBox9, "select clave,descripcion from formapago33", "formapago33", "clave", "descripcion", 2, 2);
+            milibreria.llenacombo2(comboBox10, "select clave,descripcion from metodopago33", "metodopago33", "clave", "descripcion", 2, 2);
+            milibreria.llenacombo2(comboBox11, "select codigo,descripcion from moneda33 order by descripcion", "moneda33", "codigo", "descripcion", 2, 2);
+            comboBox11.SelectedValue = "MXN";
+            milibreria.llenacombo(cbobanco, "select cuenta,banco from banco where usuario='" + milibreria.Usuario + "'", "banco", "cuenta", "cuenta", 2);
+            milibreria.llenacombo(bancos, "SELECT clave,nombrecorto FROM catalogo_de_bancos", "catalogo_de_bancos", "clave", "nombrecorto", 2);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.cbocli = new ComboBox();
+            this.checkBox1 = new CheckBox();
+            this.checkBox5 = new CheckBox();
+            this.checkacumulado = new CheckBox();
+            this.checkBox2 = new CheckBox();
+            this.findini = new TextBox();
+            this.findfin = new TextBox();
+            this.qcta = new TextBox();
+            this.rfc = new TextBox();
+            this.email = new TextBox();
+            this.Gtot = new TextBox();
+            this.ltot = new TextBox();
+            this.pagados = new TextBox();
+            this.button24 = new Button();
+            this.button6 = new Button();
+            this.button7 = new Button();
+            this.button9 = new Button();
+            this.gridcobra = new RejillaMono();
+            this.groupBox3 = new GroupBox();
+            this.groupBox7 = new GroupBox();
+            this.qfactura = new TextBox();
+            this.tfact = new TextBox();
+            this.lseriefac = new TextBox();
+            this.nocli = new TextBox();
+            this.nomcli = new TextBox();
+            this.uuid = new TextBox();
+            this.uuidnc = new TextBox();
+            this.ctacont = new TextBox();
+            this.aplicationm = new TextBox();
+            this.tcdata = new TextBox();
+            this.nopolant = new TextBox();
+            this.debe = new TextBox();
+            this.haber = new TextBox();
+            this.saldo = new TextBox();
+            this.eltc = new TextBox();
+            this.checkBox14 = new CheckBox();
+            this.isrret = new TextBox();
+            this.ivaret = new TextBox();
+            this.label39 = new Label();
+            this.label41 = new Label();
+            this.lpagar = new TextBox();
+            this.lpago = new TextBox();
+            this.ivatot = new TextBox();
+            this.mtoiva = new TextBox();
+            this.sumacomplemento = new TextBox();
+            this.button19 = new Button();
+            this.gridtodas = new RejillaMono();
+            this.panel6 = new Panel();
+            this.groupBox4 = new GroupBox();
+            this.groupBox8 = new GroupBox();
+            this.groupBox10 = new GroupBox();
+            this.combocliente = new ComboBox();
+            this.comboBox1 = new ComboBox();
+            this.fecini = new TextBox();
+            this.fecfin = new TextBox();
+            this.button8 = new Button();
+            this.button5 = new Button();
+            this.button4 = new Button();
+            this.gridpedido = new RejillaMono();
+            this.gridpagos = new RejillaMono();
+            this.button11 = new Button();
+            this.button12 = new Button();
+            this.button13 = new Button();
+            this.gridcal = new RejillaMono();
+            this.cbopartidas = new ComboBox();
+            this.cboconcentracion = new ComboBox();
+            this.FindSerie = new TextBox();
+            this.textBox20 = new TextBox();
+            this.noot = new TextBox();
+            this.tversionxml = new TextBox();
+            this.tforma = new TextBox();
+            this.fpago = new TextBox();
+            this.bancouno = new TextBox();
+            this.textBox10 = new TextBox();
+            this.fpoliza = new TextBox();
+            this.tipo = new ComboBox();
+            this.referencia = new TextBox();
+            this.comentario = new TextBox();
+            this.newpoliza = new TextBox();
+            this.tdebe = new TextBox();
+            this.thaber = new TextBox();
+            this.dif = new TextBox();
+            this.archivo = new TextBox();
+            this.filepdf = new TextBox();
+            this.cuantoson = new TextBox();
+            this.elmodo = new TextBox();
+            this.groupBox5 = new GroupBox();
+            this.groupBox6 = new GroupBox();
+            this.IDAnt = new TextBox();
+            this.antmonto = new TextBox();
+            this.elbanco = new TextBox();
+            this.factant = new TextBox();
+            this.serieant = new TextBox();
+            this.dateaplica = new TextBox();
+            this.button22 = new Button();
+            this.gridanticipos = new RejillaMono();
+            this.groupBox11 = new GroupBox();
+            this.button20 = new Button();
+            this.button21 = new Button();
+            this.gridcp = new RejillaMono();
+            this.label4 = new Label();
+            this.label19 = new Label();
+            this.lcomplemento = new TextBox();
+            this.lcomplesel = new TextBox();
+            this.tcompl = new TextBox();
+            this.tuuid = new TextBox();
+            this.button1 = new Button();
+            this.button10 = new Button();
+            this.button17 = new Button();
+            this.button18 = new Button();
+            this.gridcomplemento = new RejillaMono();
+            this.gridcomplementos = new RejillaMono();
+            this.fechaup = new TextBox();
+            this.fecha_autoriza = new TextBox();
+            this.button28 = new Button();
+            this.button29 = new Button();
+            this.button26 = new Button();
+            this.button27 = new Button();
+            this.qcomenta = new TextBox();
+            this.button2 = new Button();
+            this.cbobanco = new ComboBox();
+            this.bancos = new ComboBox();
+            this.metodo = new ComboBox();
+            this.moneda = new ComboBox();
+            this.comboBox4 = new ComboBox();
+            this.tc = new TextBox();
+            this.monto = new TextBox();
+            this.iva = new TextBox();
+            this.ivapago = new TextBox();
+            this.fecdeposito = new TextBox();
+            this.refer = new TextBox();
+            this.ctadest = new TextBox();
+            this.ctasemisor = new TextBox();
+            this.comboBox9 = new ComboBox();
+            this.comboBox10 = new ComboBox();
+            this.comboBox11 = new ComboBox();
+            this.comboBox12 = new ComboBox();
+            this.comboBox13 = new ComboBox();
+            this.minutos = new TextBox();
+            this.segundos = new TextBox();
+            this.horapago = new TextBox();
+            this.tccomplemento = new TextBox();
+            this.nombancoext = new TextBox();
+            this.checkBox7 = new CheckBox();
+            this.bcobeneficiario = new TextBox();
+            this.checkBox8 = new CheckBox();
+            this.ctabeneficiario = new TextBox();
+            this.checkBox9 = new CheckBox();
+            this.rfcbeneficiario = new TextBox();
+            this.checkBox12 = new CheckBox();
+            this.checkBox11 = new CheckBox();
+            this.ctabcoemisor = new TextBox();
+            this.checkBox10 = new CheckBox();
+            this.rfcbcoemisor = new TextBox();
+            this.bcoemisor = new TextBox();
+            this.nopoliza = new TextBox();
+            this.consecutivo = new TextBox();
+            this.checkBox3 = new CheckBox();
+            this.checkBox4 = new CheckBox();
+            this.checkBox6 = new CheckBox();
+            this.button23 = new Button();
+            this.upcert = new Button();
+            this.comboBox6 = new ComboBox();
+            this.comboBox7 = new ComboBox();
+            this.comboBox8 = new ComboBox();
+            this.elcliente = new TextBox();
+            this.elmonto = new TextBox();
+            this.leidos = new TextBox();
+            this.procesados = new TextBox();
+            this.gridcompra = new RejillaMono();
+            this.gridcancelados = new RejillaMono();
+            this.button25 = new Button();
+            this.button14 = new Button();
+            this.textBox1 = new TextBox();
+            this.textBox16 = new TextBox();
+            this.dateTimePicker1 = new DateTimePickerTexto();
+            this.ocupadoA = new PictureBox();
+            this.ocupado = new PictureBox();
+            this.ocupado2 = new PictureBox();
+            this.panel4 = new Panel();
+            this.panel5 = new Panel();
+            this.tabControl1 = new TabControl();
+            this.tabPage1 = new TabPage();
+            this.tabPage5 = new TabPage();
+            this.tabPage3 = new TabPage();
+            this.tabPage4 = new TabPage();
+            this.tabPage6 = new TabPage();
+            this.tabPage7 = new TabPage();
+            this.tabPage9 = new TabPage();
+            this.tabPage8 = new TabPage();
+            this.menuStrip1 = new MenuStrip();
+            this.menuStrip3 = new MenuStrip();
+            this.helpProvider1 = new HelpProvider();
+            this.archivoToolStripMenuItem = new ToolStripMenuItem();
+            this.toolStripMenuItem2 = new ToolStripMenuItem();
+            this.facturasTimbradasToolStripMenuItem = new ToolStripMenuItem();
+            this.toolStripMenuItem3 = new ToolStripMenuItem();
+            this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem = new ToolStripMenuItem();
+            this.toolStripMenuItem1 = new ToolStripMenuItem();
+            this.toolStripMenuItem22 = new ToolStripMenuItem();
+            this.testToolStripMenuItem = new ToolStripMenuItem();
+            this.relacionComplementosToolStripMenuItem = new ToolStripMenuItem();
+            this.cancelacionComplementoToolStripMenuItem = new ToolStripMenuItem();
+            this.notaCreditoToolStripMenuItem1 = new ToolStripMenuItem();
+            this.notaCreditoToolStripMenuItem = new ToolStripMenuItem();
+            this.complementoToolStripMenuItem = new ToolStripMenuItem();
+            this.testToolStripMenuItem1 = new ToolStripMenuItem();
+            this.salirToolStripMenuItem = new ToolStripMenuItem();
+            this.movimientosToolStripMenuItem = new ToolStripMenuItem();
+            this.cancelarDepositoToolStripMenuItem1 = new ToolStripMenuItem();
+            this.cancelarDepositoToolStripMenuItem = new ToolStripMenuItem();
+            this.cancelarDepositosToolStripMenuItem = new ToolStripMenuItem();
+            this.cancelarFacturaToolStripMenuItem1 = new ToolStripMenuItem();
+            this.cancelarFacturaToolStripMenuItem = new ToolStripMenuItem();
+            this.borrarFacturaToolStripMenuItem = new ToolStripMenuItem();
+            this.modificarComentarioFacturaToolStripMenuItem = new ToolStripMenuItem();
+            this.modificarComentarioPedidoToolStripMenuItem = new ToolStripMenuItem();
+            this.uploadImagenToolStripMenuItem = new ToolStripMenuItem();
+            this.verImagenToolStripMenuItem = new ToolStripMenuItem();
+            this.descargarFacturasPorFechaYClienteToolStripMenuItem = new ToolStripMenuItem();
+            this.reportesToolStripMenuItem = new ToolStripMenuItem();
+            this.statementToolStripMenuItem = new ToolStripMenuItem();
+            this.cobranzaPDFCartaToolStripMenuItem = new ToolStripMenuItem();
+            this.porCobrarToolStripMenuItem = new ToolStripMenuItem();
+            this.todoAunCobradoToolStripMenuItem = new ToolStripMenuItem();
+            this.cSVToolStripMenuItem = new ToolStripMenuItem();
+            this.reporteCobranzaPorClienteToolStripMenuItem = new ToolStripMenuItem();
+            this.reporteComplementoFacturasToolStripMenuItem = new ToolStripMenuItem();
+            this.toolStripMenuItem4 = new ToolStripMenuItem();
+            this.carteraCobranzaToolStripMenuItem = new ToolStripMenuItem();
+            this.cobranza30ToolStripMenuItem = new ToolStripMenuItem();
+            this.unClienteToolStripMenuItem = new ToolStripMenuItem();
+            this.balanzaToolStripMenuItem = new ToolStripMenuItem();
+            this.ordenesCompraToolStripMenuItem = new ToolStripMenuItem();
+            this.facturacionToolStripMenuItem = new ToolStripMenuItem();
+            this.buscarToolStripMenuItem = new ToolStripMenuItem();
+            this.ayudaMenuToolStripMenuItem = new ToolStripMenuItem();
+            this.ayudaToolStripMenuItem = new ToolStripMenuItem();
+            this.abrirWhatsappToolStripMenuItem = new ToolStripMenuItem();
+            this.polizaToolStripMenuItem = new ToolStripMenuItem();
+            this.altaToolStripMenuItem = new ToolStripMenuItem();
+            this.lecturaXMLCanceladasToolStripMenuItem = new ToolStripMenuItem();
+            this.verCanceladasToolStripMenuItem = new ToolStripMenuItem();
+            this.consultaToolStripMenuItem = new ToolStripMenuItem();
+            this.copiarRenglonToolStripMenuItem = new ToolStripMenuItem();
+            this.generarTXTDelXMLLeidoToolStripMenuItem = new ToolStripMenuItem();
+            this.SuspendLayout();
+            this.menuStrip1.Name = "menuStrip1";
+            this.archivoToolStripMenuItem.Name = "archivoToolStripMenuItem";
+            this.archivoToolStripMenuItem.Text = "Cobranza";
+            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
+            this.toolStripMenuItem2.Text = "Clientes";
+            this.facturasTimbradasToolStripMenuItem.Name = "facturasTimbradasToolStripMenuItem";
+            this.facturasTimbradasToolStripMenuItem.Text = "Facturas Timbradas";
+            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
+            this.toolStripMenuItem3.Text = "Pagos mayores";
+            this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem.Name = "pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem";
+            this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem.Text = "Pagos mayores a la factura";
+            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
+            this.toolStripMenuItem1.Text = "Grabar pago";
+            this.toolStripMenuItem22.Name = "toolStripMenuItem22";
+            this.toolStripMenuItem22.Text = "Timbrar complemento";
+            this.testToolStripMenuItem.Name = "testToolStripMenuItem";
+            this.testToolStripMenuItem.Text = "Reimprimir complemento";
+            this.relacionComplementosToolStripMenuItem.Name = "relacionComplementosToolStripMenuItem";
+            this.relacionComplementosToolStripMenuItem.Text = "Relacion Complementos";
+            this.cancelacionComplementoToolStripMenuItem.Name = "cancelacionComplementoToolStripMenuItem";
+            this.cancelacionComplementoToolStripMenuItem.Text = "Cancelacion Complemento";
+            this.notaCreditoToolStripMenuItem1.Name = "notaCreditoToolStripMenuItem1";
+            this.notaCreditoToolStripMenuItem1.Text = "Nota Credito";
+            this.notaCreditoToolStripMenuItem.Name = "notaCreditoToolStripMenuItem";
+            this.notaCreditoToolStripMenuItem.Text = "Nota Credito";
+            this.complementoToolStripMenuItem.Name = "complementoToolStripMenuItem";
+            this.complementoToolStripMenuItem.Text = "Complemento";
+            this.testToolStripMenuItem1.Name = "testToolStripMenuItem1";
+            this.testToolStripMenuItem1.Text = "Sin uso";
+            this.salirToolStripMenuItem.Name = "salirToolStripMenuItem";
+            this.salirToolStripMenuItem.Text = "Salir";
+            this.archivoToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.toolStripMenuItem2, this.facturasTimbradasToolStripMenuItem, this.toolStripMenuItem3, this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem, this.toolStripMenuItem1, this.toolStripMenuItem22, this.testToolStripMenuItem, this.relacionComplementosToolStripMenuItem, this.cancelacionComplementoToolStripMenuItem, this.notaCreditoToolStripMenuItem1, this.notaCreditoToolStripMenuItem, this.complementoToolStripMenuItem, this.testToolStripMenuItem1, this.salirToolStripMenuItem });
+            this.menuStrip1.Items.Add(this.archivoToolStripMenuItem);
+            this.movimientosToolStripMenuItem.Name = "movimientosToolStripMenuItem";
+            this.movimientosToolStripMenuItem.Text = "Movimientos";
+            this.cancelarDepositoToolStripMenuItem1.Name = "cancelarDepositoToolStripMenuItem1";
+            this.cancelarDepositoToolStripMenuItem1.Text = "Cancelar Deposito";
+            this.cancelarDepositoToolStripMenuItem.Name = "cancelarDepositoToolStripMenuItem";
+            this.cancelarDepositoToolStripMenuItem.Text = "Cancelar Deposito";
+            this.cancelarDepositosToolStripMenuItem.Name = "cancelarDepositosToolStripMenuItem";
+            this.cancelarDepositosToolStripMenuItem.Text = "Cancelar Depositos";
+            this.cancelarFacturaToolStripMenuItem1.Name = "cancelarFacturaToolStripMenuItem1";
+            this.cancelarFacturaToolStripMenuItem1.Text = "Cancelar Factura";
+            this.cancelarFacturaToolStripMenuItem.Name = "cancelarFacturaToolStripMenuItem";
+            this.cancelarFacturaToolStripMenuItem.Text = "Cancelar Factura";
+            this.borrarFacturaToolStripMenuItem.Name = "borrarFacturaToolStripMenuItem";
+            this.borrarFacturaToolStripMenuItem.Text = "Borrar Factura";
+            this.modificarComentarioFacturaToolStripMenuItem.Name = "modificarComentarioFacturaToolStripMenuItem";
+            this.modificarComentarioFacturaToolStripMenuItem.Text = "Modificar Comentario Factura";
+            this.modificarComentarioPedidoToolStripMenuItem.Name = "modificarComentarioPedidoToolStripMenuItem";
+            this.modificarComentarioPedidoToolStripMenuItem.Text = "Modificar Comentario Pedido";
+            this.uploadImagenToolStripMenuItem.Name = "uploadImagenToolStripMenuItem";
+            this.uploadImagenToolStripMenuItem.Text = "Upload Imagen";
+            this.verImagenToolStripMenuItem.Name = "verImagenToolStripMenuItem";
+            this.verImagenToolStripMenuItem.Text = "Ver Imagen";
+            this.descargarFacturasPorFechaYClienteToolStripMenuItem.Name = "descargarFacturasPorFechaYClienteToolStripMenuItem";
+            this.descargarFacturasPorFechaYClienteToolStripMenuItem.Text = "Descargar facturas por fecha y cliente";
+            this.movimientosToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.cancelarDepositoToolStripMenuItem1, this.cancelarDepositoToolStripMenuItem, this.cancelarDepositosToolStripMenuItem, this.cancelarFacturaToolStripMenuItem1, this.cancelarFacturaToolStripMenuItem, this.borrarFacturaToolStripMenuItem, this.modificarComentarioFacturaToolStripMenuItem, this.modificarComentarioPedidoToolStripMenuItem, this.uploadImagenToolStripMenuItem, this.verImagenToolStripMenuItem, this.descargarFacturasPorFechaYClienteToolStripMenuItem });
+            this.menuStrip1.Items.Add(this.movimientosToolStripMenuItem);
+            this.reportesToolStripMenuItem.Name = "reportesToolStripMenuItem";
+            this.reportesToolStripMenuItem.Text = "Reportes";
+            this.statementToolStripMenuItem.Name = "statementToolStripMenuItem";
+            this.statementToolStripMenuItem.Text = "Statement";
+            this.cobranzaPDFCartaToolStripMenuItem.Name = "cobranzaPDFCartaToolStripMenuItem";
+            this.cobranzaPDFCartaToolStripMenuItem.Text = "Cartas de cobranza PDF";
+            this.porCobrarToolStripMenuItem.Name = "porCobrarToolStripMenuItem";
+            this.porCobrarToolStripMenuItem.Text = "Por Cobrar";
+            this.todoAunCobradoToolStripMenuItem.Name = "todoAunCobradoToolStripMenuItem";
+            this.todoAunCobradoToolStripMenuItem.Text = "Todo Aun Cobrado";
+            this.cSVToolStripMenuItem.Name = "cSVToolStripMenuItem";
+            this.cSVToolStripMenuItem.Text = "CSV";
+            this.reporteCobranzaPorClienteToolStripMenuItem.Name = "reporteCobranzaPorClienteToolStripMenuItem";
+            this.reporteCobranzaPorClienteToolStripMenuItem.Text = "Reporte Cobranza Por Cliente";
+            this.reporteComplementoFacturasToolStripMenuItem.Name = "reporteComplementoFacturasToolStripMenuItem";
+            this.reporteComplementoFacturasToolStripMenuItem.Text = "Reporte Complemento Facturas";
+            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
+            this.toolStripMenuItem4.Text = "Excel";
+            this.carteraCobranzaToolStripMenuItem.Name = "carteraCobranzaToolStripMenuItem";
+            this.carteraCobranzaToolStripMenuItem.Text = "Cartera Cobranza";
+            this.cobranza30ToolStripMenuItem.Name = "cobranza30ToolStripMenuItem";
+            this.cobranza30ToolStripMenuItem.Text = "Cobranza30";
+            this.unClienteToolStripMenuItem.Name = "unClienteToolStripMenuItem";
+            this.unClienteToolStripMenuItem.Text = "Un Cliente";
+            this.balanzaToolStripMenuItem.Name = "balanzaToolStripMenuItem";
+            this.balanzaToolStripMenuItem.Text = "Balanza";
+            this.ordenesCompraToolStripMenuItem.Name = "ordenesCompraToolStripMenuItem";
+            this.ordenesCompraToolStripMenuItem.Text = "Ordenes Compra";
+            this.facturacionToolStripMenuItem.Name = "facturacionToolStripMenuItem";
+            this.facturacionToolStripMenuItem.Text = "Facturacion";
+            this.buscarToolStripMenuItem.Name = "buscarToolStripMenuItem";
+            this.buscarToolStripMenuItem.Text = "Buscar";
+            this.reportesToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.statementToolStripMenuItem, this.cobranzaPDFCartaToolStripMenuItem, this.porCobrarToolStripMenuItem, this.todoAunCobradoToolStripMenuItem, this.cSVToolStripMenuItem, this.reporteCobranzaPorClienteToolStripMenuItem, this.reporteComplementoFacturasToolStripMenuItem, this.toolStripMenuItem4, this.carteraCobranzaToolStripMenuItem, this.cobranza30ToolStripMenuItem, this.unClienteToolStripMenuItem, this.balanzaToolStripMenuItem, this.ordenesCompraToolStripMenuItem, this.facturacionToolStripMenuItem, this.buscarToolStripMenuItem });
+            this.menuStrip1.Items.Add(this.reportesToolStripMenuItem);
+            this.ayudaMenuToolStripMenuItem.Name = "ayudaMenuToolStripMenuItem";
+            this.ayudaMenuToolStripMenuItem.Text = "Ayuda";
+            this.ayudaToolStripMenuItem.Name = "ayudaToolStripMenuItem";
+            this.ayudaToolStripMenuItem.Text = "Ayuda";
+            this.abrirWhatsappToolStripMenuItem.Name = "abrirWhatsappToolStripMenuItem";
+            this.abrirWhatsappToolStripMenuItem.Text = "Abrir Whatsapp";
+            this.ayudaMenuToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.ayudaToolStripMenuItem, this.abrirWhatsappToolStripMenuItem });
+            this.menuStrip1.Items.Add(this.ayudaMenuToolStripMenuItem);
+            this.menuStrip3.Name = "menuStrip3";
+            this.polizaToolStripMenuItem.Name = "polizaToolStripMenuItem";
+            this.polizaToolStripMenuItem.Text = "Poliza XML";
+            this.altaToolStripMenuItem.Name = "altaToolStripMenuItem";
+            this.altaToolStripMenuItem.Text = "Alta";
+            this.lecturaXMLCanceladasToolStripMenuItem.Name = "lecturaXMLCanceladasToolStripMenuItem";
+            this.lecturaXMLCanceladasToolStripMenuItem.Text = "Lectura XML canceladas";
+            this.verCanceladasToolStripMenuItem.Name = "verCanceladasToolStripMenuItem";
+            this.verCanceladasToolStripMenuItem.Text = "Ver Canceladas";
+            this.consultaToolStripMenuItem.Name = "consultaToolStripMenuItem";
+            this.consultaToolStripMenuItem.Text = "Consulta";
+            this.copiarRenglonToolStripMenuItem.Name = "copiarRenglonToolStripMenuItem";
+            this.copiarRenglonToolStripMenuItem.Text = "Copiar Renglon";
+            this.generarTXTDelXMLLeidoToolStripMenuItem.Name = "generarTXTDelXMLLeidoToolStripMenuItem";
+            this.generarTXTDelXMLLeidoToolStripMenuItem.Text = "Generar TXT del XML leido";
+            this.polizaToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.altaToolStripMenuItem, this.lecturaXMLCanceladasToolStripMenuItem, this.verCanceladasToolStripMenuItem, this.consultaToolStripMenuItem, this.copiarRenglonToolStripMenuItem, this.generarTXTDelXMLLeidoToolStripMenuItem });
+            this.menuStrip3.Items.Add(this.polizaToolStripMenuItem);
+            this.menuStrip1.Dock = DockStyle.Top;
+            this.menuStrip3.Dock = DockStyle.None;
+            this.tabPage1.Name = "tabPage1";
+            this.tabPage1.Text = "Cobranza";
+            this.tabPage1.AutoScroll = true;
+            this.tabControl1.TabPages.Add(this.tabPage1);
+            this.tabPage5.Name = "tabPage5";
+            this.tabPage5.Text = "Pedidos";
+            this.tabPage5.AutoScroll = true;
+            this.tabControl1.TabPages.Add(this.tabPage5);
+            this.tabPage3.Name = "tabPage3";
+            this.tabPage3.Text = "Pagos";
+            this.tabPage3.AutoScroll = true;
+            this.tabControl1.TabPages.Add(this.tabPage3);
+            this.tabPage4.Name = "tabPage4";
+            this.tabPage4.Text = "Cartera";
+            this.tabPage4.AutoScroll = true;
+            this.tabControl1.TabPages.Add(this.tabPage4);
+            this.tabPage6.Name = "tabPage6";
+            this.tabPage6.Text = "Poliza de ventas";
+            this.tabPage6.AutoScroll = true;
+            this.tabControl1.TabPages.Add(this.tabPage6);
+            this.tabPage7.Name = "tabPage7";
+            this.tabPage7.Text = "Anticipos";
+            this.tabPage7.AutoScroll = true;
+            this.tabControl1.TabPages.Add(this.tabPage7);
+            this.tabPage9.Name = "tabPage9";
+            this.tabPage9.Text = "Carta porte";
+            this.tabPage9.AutoScroll = true;
+            this.tabControl1.TabPages.Add(this.tabPage9);
+            this.tabPage8.Name = "tabPage8";
+            this.tabPage8.Text = "Complementos";
+            this.tabPage8.AutoScroll = true;
+            this.tabControl1.TabPages.Add(this.tabPage8);
+            this.tabControl1.Name = "tabControl1";
+            this.tabControl1.Location = new Point(0, 52);
+            this.tabControl1.Size = new Size(1270, 680);
+            this.tabControl1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
+            Label etiqueta1 = new Label();
+            etiqueta1.Text = "Cliente";
+            etiqueta1.Location = new Point(8, 11);
+            etiqueta1.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta1);
+            this.cbocli.Name = "cbocli";
+            this.cbocli.Location = new Point(108, 8);
+            this.cbocli.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.cbocli);
+            this.checkBox1.Name = "checkBox1";
+            this.checkBox1.Location = new Point(266, 8);
+            this.checkBox1.Size = new Size(150, 22);
+            this.checkBox1.Text = "Todas";
+            this.tabPage1.Controls.Add(this.checkBox1);
+            this.checkBox5.Name = "checkBox5";
+            this.checkBox5.Location = new Point(424, 8);
+            this.checkBox5.Size = new Size(150, 22);
+            this.checkBox5.Text = "Todos los clientes";
+            this.tabPage1.Controls.Add(this.checkBox5);
+            this.checkacumulado.Name = "checkacumulado";
+            this.checkacumulado.Location = new Point(582, 8);
+            this.checkacumulado.Size = new Size(150, 22);
+            this.checkacumulado.Text = "Acumulado";
+            this.tabPage1.Controls.Add(this.checkacumulado);
+            this.checkBox2.Name = "checkBox2";
+            this.checkBox2.Location = new Point(740, 8);
+            this.checkBox2.Size = new Size(150, 22);
+            this.checkBox2.Text = "Descarga evidencias";
+            this.tabPage1.Controls.Add(this.checkBox2);
+            Label etiqueta2 = new Label();
+            etiqueta2.Text = "Fecha inicial";
+            etiqueta2.Location = new Point(898, 11);
+            etiqueta2.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta2);
+            this.findini.Name = "findini";
+            this.findini.Location = new Point(998, 8);
+            this.findini.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.findini);
+            Label etiqueta3 = new Label();
+            etiqueta3.Text = "Fecha final";
+            etiqueta3.Location = new Point(8, 37);
+            etiqueta3.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta3);
+            this.findfin.Name = "findfin";
+            this.findfin.Location = new Point(108, 34);
+            this.findfin.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.findfin);
+            Label etiqueta4 = new Label();
+            etiqueta4.Text = "No. cliente";
+            etiqueta4.Location = new Point(266, 37);
+            etiqueta4.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta4);
+            this.qcta.Name = "qcta";
+            this.qcta.Location = new Point(366, 34);
+            this.qcta.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.qcta);
+            Label etiqueta5 = new Label();
+            etiqueta5.Text = "RFC";
+            etiqueta5.Location = new Point(524, 37);
+            etiqueta5.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta5);
+            this.rfc.Name = "rfc";
+            this.rfc.Location = new Point(624, 34);
+            this.rfc.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.rfc);
+            Label etiqueta6 = new Label();
+            etiqueta6.Text = "Email";
+            etiqueta6.Location = new Point(782, 37);
+            etiqueta6.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta6);
+            this.email.Name = "email";
+            this.email.Location = new Point(882, 34);
+            this.email.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.email);
+            Label etiqueta7 = new Label();
+            etiqueta7.Text = "Total";
+            etiqueta7.Location = new Point(8, 63);
+            etiqueta7.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta7);
+            this.Gtot.Name = "Gtot";
+            this.Gtot.Location = new Point(108, 60);
+            this.Gtot.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.Gtot);
+            Label etiqueta8 = new Label();
+            etiqueta8.Text = "Total facturado";
+            etiqueta8.Location = new Point(266, 63);
+            etiqueta8.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta8);
+            this.ltot.Name = "ltot";
+            this.ltot.Location = new Point(366, 60);
+            this.ltot.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.ltot);
+            Label etiqueta9 = new Label();
+            etiqueta9.Text = "Total pagado";
+            etiqueta9.Location = new Point(524, 63);
+            etiqueta9.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta9);
+            this.pagados.Name = "pagados";
+            this.pagados.Location = new Point(624, 60);
+            this.pagados.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.pagados);
+            this.button24.Name = "button24";
+            this.button24.Location = new Point(782, 60);
+            this.button24.Size = new Size(150, 22);
+            this.button24.Text = "Comprobantes";
+            this.tabPage1.Controls.Add(this.button24);
+            this.button6.Name = "button6";
+            this.button6.Location = new Point(940, 60);
+            this.button6.Size = new Size(150, 22);
+            this.button6.Text = "Sin uso";
+            this.tabPage1.Controls.Add(this.button6);
+            this.button7.Name = "button7";
+            this.button7.Location = new Point(8, 86);
+            this.button7.Size = new Size(150, 22);
+            this.button7.Text = "Sin uso";
+            this.tabPage1.Controls.Add(this.button7);
+            this.button9.Name = "button9";
+            this.button9.Location = new Point(166, 86);
+            this.button9.Size = new Size(150, 22);
+            this.button9.Text = "Copiar facturas servidor";
+            this.tabPage1.Controls.Add(this.button9);
+            Label etiqueta10 = new Label();
+            etiqueta10.Text = "Factura";
+            etiqueta10.Location = new Point(324, 89);
+            etiqueta10.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta10);
+            this.qfactura.Name = "qfactura";
+            this.qfactura.Location = new Point(424, 86);
+            this.qfactura.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.qfactura);
+            Label etiqueta11 = new Label();
+            etiqueta11.Text = "Fact. compl.";
+            etiqueta11.Location = new Point(582, 89);
+            etiqueta11.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta11);
+            this.tfact.Name = "tfact";
+            this.tfact.Location = new Point(682, 86);
+            this.tfact.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.tfact);
+            Label etiqueta12 = new Label();
+            etiqueta12.Text = "Serie";
+            etiqueta12.Location = new Point(840, 89);
+            etiqueta12.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta12);
+            this.lseriefac.Name = "lseriefac";
+            this.lseriefac.Location = new Point(940, 86);
+            this.lseriefac.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.lseriefac);
+            Label etiqueta13 = new Label();
+            etiqueta13.Text = "Cliente factura";
+            etiqueta13.Location = new Point(8, 115);
+            etiqueta13.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta13);
+            this.nocli.Name = "nocli";
+            this.nocli.Location = new Point(108, 112);
+            this.nocli.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.nocli);
+            Label etiqueta14 = new Label();
+            etiqueta14.Text = "Nombre";
+            etiqueta14.Location = new Point(266, 115);
+            etiqueta14.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta14);
+            this.nomcli.Name = "nomcli";
+            this.nomcli.Location = new Point(366, 112);
+            this.nomcli.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.nomcli);
+            Label etiqueta15 = new Label();
+            etiqueta15.Text = "UUID";
+            etiqueta15.Location = new Point(524, 115);
+            etiqueta15.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta15);
+            this.uuid.Name = "uuid";
+            this.uuid.Location = new Point(624, 112);
+            this.uuid.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.uuid);
+            Label etiqueta16 = new Label();
+            etiqueta16.Text = "UUID NC";
+            etiqueta16.Location = new Point(782, 115);
+            etiqueta16.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta16);
+            this.uuidnc.Name = "uuidnc";
+            this.uuidnc.Location = new Point(882, 112);
+            this.uuidnc.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.uuidnc);
+            Label etiqueta17 = new Label();
+            etiqueta17.Text = "Descripcion";
+            etiqueta17.Location = new Point(8, 141);
+            etiqueta17.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta17);
+            this.ctacont.Name = "ctacont";
+            this.ctacont.Location = new Point(108, 138);
+            this.ctacont.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.ctacont);
+            Label etiqueta18 = new Label();
+            etiqueta18.Text = "Metodo pago";
+            etiqueta18.Location = new Point(266, 141);
+            etiqueta18.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta18);
+            this.aplicationm.Name = "aplicationm";
+            this.aplicationm.Location = new Point(366, 138);
+            this.aplicationm.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.aplicationm);
+            Label etiqueta19 = new Label();
+            etiqueta19.Text = "Paridad";
+            etiqueta19.Location = new Point(524, 141);
+            etiqueta19.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta19);
+            this.tcdata.Name = "tcdata";
+            this.tcdata.Location = new Point(624, 138);
+            this.tcdata.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.tcdata);
+            Label etiqueta20 = new Label();
+            etiqueta20.Text = "Poliza factura";
+            etiqueta20.Location = new Point(782, 141);
+            etiqueta20.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta20);
+            this.nopolant.Name = "nopolant";
+            this.nopolant.Location = new Point(882, 138);
+            this.nopolant.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.nopolant);
+            Label etiqueta21 = new Label();
+            etiqueta21.Text = "Importe";
+            etiqueta21.Location = new Point(8, 167);
+            etiqueta21.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta21);
+            this.debe.Name = "debe";
+            this.debe.Location = new Point(108, 164);
+            this.debe.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.debe);
+            Label etiqueta22 = new Label();
+            etiqueta22.Text = "Pagado";
+            etiqueta22.Location = new Point(266, 167);
+            etiqueta22.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta22);
+            this.haber.Name = "haber";
+            this.haber.Location = new Point(366, 164);
+            this.haber.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.haber);
+            Label etiqueta23 = new Label();
+            etiqueta23.Text = "Saldo";
+            etiqueta23.Location = new Point(524, 167);
+            etiqueta23.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta23);
+            this.saldo.Name = "saldo";
+            this.saldo.Location = new Point(624, 164);
+            this.saldo.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.saldo);
+            Label etiqueta24 = new Label();
+            etiqueta24.Text = "Tipo cambio";
+            etiqueta24.Location = new Point(782, 167);
+            etiqueta24.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta24);
+            this.eltc.Name = "eltc";
+            this.eltc.Location = new Point(882, 164);
+            this.eltc.Size = new Size(150, 22);
+            this.eltc.Text = "1";
+            this.tabPage1.Controls.Add(this.eltc);
+            this.checkBox14.Name = "checkBox14";
+            this.checkBox14.Location = new Point(1040, 164);
+            this.checkBox14.Size = new Size(150, 22);
+            this.checkBox14.Text = "TC inverso";
+            this.tabPage1.Controls.Add(this.checkBox14);
+            Label etiqueta25 = new Label();
+            etiqueta25.Text = "ISR retenido";
+            etiqueta25.Location = new Point(8, 193);
+            etiqueta25.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta25);
+            this.isrret.Name = "isrret";
+            this.isrret.Location = new Point(108, 190);
+            this.isrret.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.isrret);
+            Label etiqueta26 = new Label();
+            etiqueta26.Text = "IVA retenido";
+            etiqueta26.Location = new Point(266, 193);
+            etiqueta26.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta26);
+            this.ivaret.Name = "ivaret";
+            this.ivaret.Location = new Point(366, 190);
+            this.ivaret.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.ivaret);
+            this.label39.Name = "label39";
+            this.label39.Location = new Point(524, 190);
+            this.label39.Size = new Size(150, 22);
+            this.label39.Text = "Descripcion";
+            this.tabPage1.Controls.Add(this.label39);
+            this.label41.Name = "label41";
+            this.label41.Location = new Point(682, 190);
+            this.label41.Size = new Size(150, 22);
+            this.label41.Text = "";
+            this.tabPage1.Controls.Add(this.label41);
+            Label etiqueta27 = new Label();
+            etiqueta27.Text = "Monto facturas";
+            etiqueta27.Location = new Point(840, 193);
+            etiqueta27.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta27);
+            this.lpagar.Name = "lpagar";
+            this.lpagar.Location = new Point(940, 190);
+            this.lpagar.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.lpagar);
+            Label etiqueta28 = new Label();
+            etiqueta28.Text = "A pagar";
+            etiqueta28.Location = new Point(8, 219);
+            etiqueta28.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta28);
+            this.lpago.Name = "lpago";
+            this.lpago.Location = new Point(108, 216);
+            this.lpago.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.lpago);
+            Label etiqueta29 = new Label();
+            etiqueta29.Text = "IVA facturas";
+            etiqueta29.Location = new Point(266, 219);
+            etiqueta29.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta29);
+            this.ivatot.Name = "ivatot";
+            this.ivatot.Location = new Point(366, 216);
+            this.ivatot.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.ivatot);
+            Label etiqueta30 = new Label();
+            etiqueta30.Text = "IVA aplicado";
+            etiqueta30.Location = new Point(524, 219);
+            etiqueta30.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta30);
+            this.mtoiva.Name = "mtoiva";
+            this.mtoiva.Location = new Point(624, 216);
+            this.mtoiva.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.mtoiva);
+            Label etiqueta31 = new Label();
+            etiqueta31.Text = "Suma compl.";
+            etiqueta31.Location = new Point(782, 219);
+            etiqueta31.Size = new Size(96, 18);
+            this.tabPage1.Controls.Add(etiqueta31);
+            this.sumacomplemento.Name = "sumacomplemento";
+            this.sumacomplemento.Location = new Point(882, 216);
+            this.sumacomplemento.Size = new Size(150, 22);
+            this.tabPage1.Controls.Add(this.sumacomplemento);
+            this.button19.Name = "button19";
+            this.button19.Location = new Point(1040, 216);
+            this.button19.Size = new Size(150, 22);
+            this.button19.Text = "Pagar";
+            this.tabPage1.Controls.Add(this.button19);
+            this.gridcobra.Name = "gridcobra";
+            this.gridcobra.Location = new Point(8, 246);
+            this.gridcobra.Size = new Size(1220, 300);
+            this.gridcobra.AllowUserToAddRows = true;
+            DataGridViewButtonColumn c_gridcobra_Seleccionar = new DataGridViewButtonColumn();
+            c_gridcobra_Seleccionar.Name = "Seleccionar";
+            c_gridcobra_Seleccionar.HeaderText = "Seleccionar";
+            c_gridcobra_Seleccionar.Text = "Seleccionar";
+            c_gridcobra_Seleccionar.UseColumnTextForButtonValue = true;
+            this.gridcobra.Columns.Add(c_gridcobra_Seleccionar);
+            this.tabPage1.Controls.Add(this.gridcobra);
+            this.gridtodas.Name = "gridtodas";
+            this.gridtodas.Location = new Point(8, 556);
+            this.gridtodas.Size = new Size(1220, 300);
+            this.gridtodas.AllowUserToAddRows = true;
+            DataGridViewButtonColumn c_gridtodas_Borrar = new DataGridViewButtonColumn();
+            c_gridtodas_Borrar.Name = "Borrar";
+            c_gridtodas_Borrar.HeaderText = "Borrar";
+            c_gridtodas_Borrar.Text = "Borrar";
+            c_gridtodas_Borrar.UseColumnTextForButtonValue = true;
+            this.gridtodas.Columns.Add(c_gridtodas_Borrar);
+            this.tabPage1.Controls.Add(this.gridtodas);
+            this.groupBox3.Name = "groupBox3";
+            this.groupBox3.Text = "Comprobantes de pago";
+            this.groupBox3.Location = new Point(8, 866);
+            Label etiqueta32 = new Label();
+            etiqueta32.Text = "Fecha subida";
+            etiqueta32.Location = new Point(8, 21);
+            etiqueta32.Size = new Size(96, 18);
+            this.groupBox3.Controls.Add(etiqueta32);
+            this.fechaup.Name = "fechaup";
+            this.fechaup.Location = new Point(108, 18);
+            this.fechaup.Size = new Size(150, 22);
+            this.groupBox3.Controls.Add(this.fechaup);
+            Label etiqueta33 = new Label();
+            etiqueta33.Text = "Fecha autoriza";
+            etiqueta33.Location = new Point(266, 21);
+            etiqueta33.Size = new Size(96, 18);
+            this.groupBox3.Controls.Add(etiqueta33);
+            this.fecha_autoriza.Name = "fecha_autoriza";
+            this.fecha_autoriza.Location = new Point(366, 18);
+            this.fecha_autoriza.Size = new Size(150, 22);
+            this.groupBox3.Controls.Add(this.fecha_autoriza);
+            this.button28.Name = "button28";
+            this.button28.Location = new Point(524, 18);
+            this.button28.Size = new Size(150, 22);
+            this.button28.Text = "Subir comprobante";
+            this.groupBox3.Controls.Add(this.button28);
+            this.button29.Name = "button29";
+            this.button29.Location = new Point(8, 44);
+            this.button29.Size = new Size(150, 22);
+            this.button29.Text = "Bajar comprobante";
+            this.groupBox3.Controls.Add(this.button29);
+            this.button26.Name = "button26";
+            this.button26.Location = new Point(166, 44);
+            this.button26.Size = new Size(150, 22);
+            this.button26.Text = "Fecha upload";
+            this.groupBox3.Controls.Add(this.button26);
+            this.button27.Name = "button27";
+            this.button27.Location = new Point(324, 44);
+            this.button27.Size = new Size(150, 22);
+            this.button27.Text = "Fecha autorizada";
+            this.groupBox3.Controls.Add(this.button27);
+            this.groupBox3.Size = new Size(760, 80);
+            this.tabPage1.Controls.Add(this.groupBox3);
+            this.groupBox7.Name = "groupBox7";
+            this.groupBox7.Text = "Comentario de la factura";
+            this.groupBox7.Location = new Point(8, 954);
+            Label etiqueta34 = new Label();
+            etiqueta34.Text = "Comentario";
+            etiqueta34.Location = new Point(8, 21);
+            etiqueta34.Size = new Size(96, 18);
+            this.groupBox7.Controls.Add(etiqueta34);
+            this.qcomenta.Name = "qcomenta";
+            this.qcomenta.Location = new Point(108, 18);
+            this.qcomenta.Size = new Size(150, 22);
+            this.groupBox7.Controls.Add(this.qcomenta);
+            this.button2.Name = "button2";
+            this.button2.Location = new Point(266, 18);
+            this.button2.Size = new Size(150, 22);
+            this.button2.Text = "Modificar comentario";
+            this.groupBox7.Controls.Add(this.button2);
+            this.groupBox7.Size = new Size(760, 54);
+            this.tabPage1.Controls.Add(this.groupBox7);
+            this.panel6.Name = "panel6";
+            this.panel6.Location = new Point(8, 1016);
+            this.panel6.Size = new Size(760, 54);
+            this.tabPage1.Controls.Add(this.panel6);
+            this.groupBox4.Name = "groupBox4";
+            this.groupBox4.Text = "Datos del pago";
+            this.groupBox4.Location = new Point(8, 1078);
+            Label etiqueta35 = new Label();
+            etiqueta35.Text = "Cuenta destino";
+            etiqueta35.Location = new Point(8, 21);
+            etiqueta35.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta35);
+            this.cbobanco.Name = "cbobanco";
+            this.cbobanco.Location = new Point(108, 18);
+            this.cbobanco.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.cbobanco);
+            Label etiqueta36 = new Label();
+            etiqueta36.Text = "Banco emisor";
+            etiqueta36.Location = new Point(266, 21);
+            etiqueta36.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta36);
+            this.bancos.Name = "bancos";
+            this.bancos.Location = new Point(366, 18);
+            this.bancos.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.bancos);
+            Label etiqueta37 = new Label();
+            etiqueta37.Text = "Forma pago";
+            etiqueta37.Location = new Point(8, 47);
+            etiqueta37.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta37);
+            this.metodo.Name = "metodo";
+            this.metodo.Location = new Point(108, 44);
+            this.metodo.Size = new Size(150, 22);
+            this.metodo.Items.AddRange(new object[] { "EFECTIVO", "CHEQUE", "TRANSFERENCIA", "NOTA CREDITO" });
+            this.groupBox4.Controls.Add(this.metodo);
+            Label etiqueta38 = new Label();
+            etiqueta38.Text = "Moneda";
+            etiqueta38.Location = new Point(266, 47);
+            etiqueta38.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta38);
+            this.moneda.Name = "moneda";
+            this.moneda.Location = new Point(366, 44);
+            this.moneda.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.moneda);
+            Label etiqueta39 = new Label();
+            etiqueta39.Text = "Sin uso";
+            etiqueta39.Location = new Point(8, 73);
+            etiqueta39.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta39);
+            this.comboBox4.Name = "comboBox4";
+            this.comboBox4.Location = new Point(108, 70);
+            this.comboBox4.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.comboBox4);
+            Label etiqueta40 = new Label();
+            etiqueta40.Text = "Tipo cambio";
+            etiqueta40.Location = new Point(266, 73);
+            etiqueta40.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta40);
+            this.tc.Name = "tc";
+            this.tc.Location = new Point(366, 70);
+            this.tc.Size = new Size(150, 22);
+            this.tc.Text = "1";
+            this.groupBox4.Controls.Add(this.tc);
+            Label etiqueta41 = new Label();
+            etiqueta41.Text = "Monto";
+            etiqueta41.Location = new Point(8, 99);
+            etiqueta41.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta41);
+            this.monto.Name = "monto";
+            this.monto.Location = new Point(108, 96);
+            this.monto.Size = new Size(150, 22);
+            this.monto.Text = "0";
+            this.groupBox4.Controls.Add(this.monto);
+            Label etiqueta42 = new Label();
+            etiqueta42.Text = "IVA";
+            etiqueta42.Location = new Point(266, 99);
+            etiqueta42.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta42);
+            this.iva.Name = "iva";
+            this.iva.Location = new Point(366, 96);
+            this.iva.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.iva);
+            Label etiqueta43 = new Label();
+            etiqueta43.Text = "IVA del pago";
+            etiqueta43.Location = new Point(8, 125);
+            etiqueta43.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta43);
+            this.ivapago.Name = "ivapago";
+            this.ivapago.Location = new Point(108, 122);
+            this.ivapago.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.ivapago);
+            Label etiqueta44 = new Label();
+            etiqueta44.Text = "Fecha deposito";
+            etiqueta44.Location = new Point(266, 125);
+            etiqueta44.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta44);
+            this.fecdeposito.Name = "fecdeposito";
+            this.fecdeposito.Location = new Point(366, 122);
+            this.fecdeposito.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.fecdeposito);
+            Label etiqueta45 = new Label();
+            etiqueta45.Text = "Referencia";
+            etiqueta45.Location = new Point(8, 151);
+            etiqueta45.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta45);
+            this.refer.Name = "refer";
+            this.refer.Location = new Point(108, 148);
+            this.refer.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.refer);
+            Label etiqueta46 = new Label();
+            etiqueta46.Text = "Cta origen";
+            etiqueta46.Location = new Point(266, 151);
+            etiqueta46.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta46);
+            this.ctadest.Name = "ctadest";
+            this.ctadest.Location = new Point(366, 148);
+            this.ctadest.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.ctadest);
+            Label etiqueta47 = new Label();
+            etiqueta47.Text = "Cta emisor";
+            etiqueta47.Location = new Point(8, 177);
+            etiqueta47.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta47);
+            this.ctasemisor.Name = "ctasemisor";
+            this.ctasemisor.Location = new Point(108, 174);
+            this.ctasemisor.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.ctasemisor);
+            Label etiqueta48 = new Label();
+            etiqueta48.Text = "Forma pago SAT";
+            etiqueta48.Location = new Point(266, 177);
+            etiqueta48.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta48);
+            this.comboBox9.Name = "comboBox9";
+            this.comboBox9.Location = new Point(366, 174);
+            this.comboBox9.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.comboBox9);
+            Label etiqueta49 = new Label();
+            etiqueta49.Text = "Metodo pago";
+            etiqueta49.Location = new Point(8, 203);
+            etiqueta49.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta49);
+            this.comboBox10.Name = "comboBox10";
+            this.comboBox10.Location = new Point(108, 200);
+            this.comboBox10.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.comboBox10);
+            Label etiqueta50 = new Label();
+            etiqueta50.Text = "Moneda SAT";
+            etiqueta50.Location = new Point(266, 203);
+            etiqueta50.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta50);
+            this.comboBox11.Name = "comboBox11";
+            this.comboBox11.Location = new Point(366, 200);
+            this.comboBox11.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.comboBox11);
+            Label etiqueta51 = new Label();
+            etiqueta51.Text = "Hora";
+            etiqueta51.Location = new Point(8, 229);
+            etiqueta51.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta51);
+            this.comboBox12.Name = "comboBox12";
+            this.comboBox12.Location = new Point(108, 226);
+            this.comboBox12.Size = new Size(150, 22);
+            this.comboBox12.Items.AddRange(new object[] { "00", "01", "02", "03", "04", "05", "06", "07", "08", "09", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20", "21", "22", "23" });
+            this.groupBox4.Controls.Add(this.comboBox12);
+            Label etiqueta52 = new Label();
+            etiqueta52.Text = "Sin uso";
+            etiqueta52.Location = new Point(266, 229);
+            etiqueta52.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta52);
+            this.comboBox13.Name = "comboBox13";
+            this.comboBox13.Location = new Point(366, 226);
+            this.comboBox13.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.comboBox13);
+            Label etiqueta53 = new Label();
+            etiqueta53.Text = "Minutos";
+            etiqueta53.Location = new Point(8, 255);
+            etiqueta53.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta53);
+            this.minutos.Name = "minutos";
+            this.minutos.Location = new Point(108, 252);
+            this.minutos.Size = new Size(150, 22);
+            this.minutos.Text = "00";
+            this.groupBox4.Controls.Add(this.minutos);
+            Label etiqueta54 = new Label();
+            etiqueta54.Text = "Segundos";
+            etiqueta54.Location = new Point(266, 255);
+            etiqueta54.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta54);
+            this.segundos.Name = "segundos";
+            this.segundos.Location = new Point(366, 252);
+            this.segundos.Size = new Size(150, 22);
+            this.segundos.Text = "00";
+            this.groupBox4.Controls.Add(this.segundos);
+            Label etiqueta55 = new Label();
+            etiqueta55.Text = "Hora pago";
+            etiqueta55.Location = new Point(8, 281);
+            etiqueta55.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta55);
+            this.horapago.Name = "horapago";
+            this.horapago.Location = new Point(108, 278);
+            this.horapago.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.horapago);
+            Label etiqueta56 = new Label();
+            etiqueta56.Text = "TC complemento";
+            etiqueta56.Location = new Point(266, 281);
+            etiqueta56.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta56);
+            this.tccomplemento.Name = "tccomplemento";
+            this.tccomplemento.Location = new Point(366, 278);
+            this.tccomplemento.Size = new Size(150, 22);
+            this.tccomplemento.Text = "1";
+            this.groupBox4.Controls.Add(this.tccomplemento);
+            Label etiqueta57 = new Label();
+            etiqueta57.Text = "Banco extranjero";
+            etiqueta57.Location = new Point(8, 307);
+            etiqueta57.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta57);
+            this.nombancoext.Name = "nombancoext";
+            this.nombancoext.Location = new Point(108, 304);
+            this.nombancoext.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.nombancoext);
+            this.checkBox7.Name = "checkBox7";
+            this.checkBox7.Location = new Point(266, 304);
+            this.checkBox7.Size = new Size(150, 22);
+            this.checkBox7.Text = "Banco beneficiario";
+            this.groupBox4.Controls.Add(this.checkBox7);
+            Label etiqueta58 = new Label();
+            etiqueta58.Text = "Banco benef.";
+            etiqueta58.Location = new Point(424, 307);
+            etiqueta58.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta58);
+            this.bcobeneficiario.Name = "bcobeneficiario";
+            this.bcobeneficiario.Location = new Point(524, 304);
+            this.bcobeneficiario.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.bcobeneficiario);
+            this.checkBox8.Name = "checkBox8";
+            this.checkBox8.Location = new Point(8, 330);
+            this.checkBox8.Size = new Size(150, 22);
+            this.checkBox8.Text = "Cta beneficiario";
+            this.groupBox4.Controls.Add(this.checkBox8);
+            Label etiqueta59 = new Label();
+            etiqueta59.Text = "Cta benef.";
+            etiqueta59.Location = new Point(166, 333);
+            etiqueta59.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta59);
+            this.ctabeneficiario.Name = "ctabeneficiario";
+            this.ctabeneficiario.Location = new Point(266, 330);
+            this.ctabeneficiario.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.ctabeneficiario);
+            this.checkBox9.Name = "checkBox9";
+            this.checkBox9.Location = new Point(424, 330);
+            this.checkBox9.Size = new Size(150, 22);
+            this.checkBox9.Text = "RFC beneficiario";
+            this.groupBox4.Controls.Add(this.checkBox9);
+            Label etiqueta60 = new Label();
+            etiqueta60.Text = "RFC benef.";
+            etiqueta60.Location = new Point(8, 359);
+            etiqueta60.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta60);
+            this.rfcbeneficiario.Name = "rfcbeneficiario";
+            this.rfcbeneficiario.Location = new Point(108, 356);
+            this.rfcbeneficiario.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.rfcbeneficiario);
+            this.checkBox12.Name = "checkBox12";
+            this.checkBox12.Location = new Point(266, 356);
+            this.checkBox12.Size = new Size(150, 22);
+            this.checkBox12.Text = "RFC emisor cta ben";
+            this.groupBox4.Controls.Add(this.checkBox12);
+            this.checkBox11.Name = "checkBox11";
+            this.checkBox11.Location = new Point(424, 356);
+            this.checkBox11.Size = new Size(150, 22);
+            this.checkBox11.Text = "Cta ordenante";
+            this.groupBox4.Controls.Add(this.checkBox11);
+            Label etiqueta61 = new Label();
+            etiqueta61.Text = "Cta ordenante";
+            etiqueta61.Location = new Point(8, 385);
+            etiqueta61.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta61);
+            this.ctabcoemisor.Name = "ctabcoemisor";
+            this.ctabcoemisor.Location = new Point(108, 382);
+            this.ctabcoemisor.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.ctabcoemisor);
+            this.checkBox10.Name = "checkBox10";
+            this.checkBox10.Location = new Point(266, 382);
+            this.checkBox10.Size = new Size(150, 22);
+            this.checkBox10.Text = "RFC banco ordenante";
+            this.groupBox4.Controls.Add(this.checkBox10);
+            Label etiqueta62 = new Label();
+            etiqueta62.Text = "RFC ordenante";
+            etiqueta62.Location = new Point(424, 385);
+            etiqueta62.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta62);
+            this.rfcbcoemisor.Name = "rfcbcoemisor";
+            this.rfcbcoemisor.Location = new Point(524, 382);
+            this.rfcbcoemisor.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.rfcbcoemisor);
+            Label etiqueta63 = new Label();
+            etiqueta63.Text = "Banco ordenante";
+            etiqueta63.Location = new Point(8, 411);
+            etiqueta63.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta63);
+            this.bcoemisor.Name = "bcoemisor";
+            this.bcoemisor.Location = new Point(108, 408);
+            this.bcoemisor.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.bcoemisor);
+            Label etiqueta64 = new Label();
+            etiqueta64.Text = "Poliza";
+            etiqueta64.Location = new Point(266, 411);
+            etiqueta64.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta64);
+            this.nopoliza.Name = "nopoliza";
+            this.nopoliza.Location = new Point(366, 408);
+            this.nopoliza.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.nopoliza);
+            Label etiqueta65 = new Label();
+            etiqueta65.Text = "Complemento";
+            etiqueta65.Location = new Point(8, 437);
+            etiqueta65.Size = new Size(96, 18);
+            this.groupBox4.Controls.Add(etiqueta65);
+            this.consecutivo.Name = "consecutivo";
+            this.consecutivo.Location = new Point(108, 434);
+            this.consecutivo.Size = new Size(150, 22);
+            this.groupBox4.Controls.Add(this.consecutivo);
+            this.checkBox3.Name = "checkBox3";
+            this.checkBox3.Location = new Point(266, 434);
+            this.checkBox3.Size = new Size(150, 22);
+            this.checkBox3.Text = "Crea cta cliente";
+            this.groupBox4.Controls.Add(this.checkBox3);
+            this.checkBox4.Name = "checkBox4";
+            this.checkBox4.Location = new Point(424, 434);
+            this.checkBox4.Size = new Size(150, 22);
+            this.checkBox4.Text = "Cargo al cliente";
+            this.groupBox4.Controls.Add(this.checkBox4);
+            this.checkBox6.Name = "checkBox6";
+            this.checkBox6.Location = new Point(582, 434);
+            this.checkBox6.Size = new Size(150, 22);
+            this.checkBox6.Text = "Solo fecha poliza";
+            this.groupBox4.Controls.Add(this.checkBox6);
+            this.button23.Name = "button23";
+            this.button23.Location = new Point(8, 460);
+            this.button23.Size = new Size(150, 22);
+            this.button23.Text = "Ayuda moneda";
+            this.groupBox4.Controls.Add(this.button23);
+            this.upcert.Name = "upcert";
+            this.upcert.Location = new Point(166, 460);
+            this.upcert.Size = new Size(150, 22);
+            this.upcert.Text = "Sin uso";
+            this.groupBox4.Controls.Add(this.upcert);
+            this.groupBox4.Size = new Size(760, 496);
+            this.tabPage1.Controls.Add(this.groupBox4);
+            this.groupBox8.Name = "groupBox8";
+            this.groupBox8.Text = "Nota de credito";
+            this.groupBox8.Location = new Point(8, 1582);
+            Label etiqueta66 = new Label();
+            etiqueta66.Text = "IVA NC";
+            etiqueta66.Location = new Point(8, 21);
+            etiqueta66.Size = new Size(96, 18);
+            this.groupBox8.Controls.Add(etiqueta66);
+            this.comboBox6.Name = "comboBox6";
+            this.comboBox6.Location = new Point(108, 18);
+            this.comboBox6.Size = new Size(150, 22);
+            this.groupBox8.Controls.Add(this.comboBox6);
+            Label etiqueta67 = new Label();
+            etiqueta67.Text = "Cta saldo favor";
+            etiqueta67.Location = new Point(266, 21);
+            etiqueta67.Size = new Size(96, 18);
+            this.groupBox8.Controls.Add(etiqueta67);
+            this.comboBox7.Name = "comboBox7";
+            this.comboBox7.Location = new Point(366, 18);
+            this.comboBox7.Size = new Size(150, 22);
+            this.groupBox8.Controls.Add(this.comboBox7);
+            Label etiqueta68 = new Label();
+            etiqueta68.Text = "Cuenta NC";
+            etiqueta68.Location = new Point(8, 47);
+            etiqueta68.Size = new Size(96, 18);
+            this.groupBox8.Controls.Add(etiqueta68);
+            this.comboBox8.Name = "comboBox8";
+            this.comboBox8.Location = new Point(108, 44);
+            this.comboBox8.Size = new Size(150, 22);
+            this.groupBox8.Controls.Add(this.comboBox8);
+            this.groupBox8.Size = new Size(760, 80);
+            this.tabPage1.Controls.Add(this.groupBox8);
+            this.groupBox10.Name = "groupBox10";
+            this.groupBox10.Text = "Datos de la nota de credito";
+            this.groupBox10.Location = new Point(8, 1670);
+            Label etiqueta69 = new Label();
+            etiqueta69.Text = "Emisor NC";
+            etiqueta69.Location = new Point(8, 21);
+            etiqueta69.Size = new Size(96, 18);
+            this.groupBox10.Controls.Add(etiqueta69);
+            this.elcliente.Name = "elcliente";
+            this.elcliente.Location = new Point(108, 18);
+            this.elcliente.Size = new Size(150, 22);
+            this.groupBox10.Controls.Add(this.elcliente);
+            Label etiqueta70 = new Label();
+            etiqueta70.Text = "Monto NC";
+            etiqueta70.Location = new Point(266, 21);
+            etiqueta70.Size = new Size(96, 18);
+            this.groupBox10.Controls.Add(etiqueta70);
+            this.elmonto.Name = "elmonto";
+            this.elmonto.Location = new Point(366, 18);
+            this.elmonto.Size = new Size(150, 22);
+            this.groupBox10.Controls.Add(this.elmonto);
+            this.groupBox10.Size = new Size(760, 54);
+            this.tabPage1.Controls.Add(this.groupBox10);
+            Label etiqueta71 = new Label();
+            etiqueta71.Text = "Cliente";
+            etiqueta71.Location = new Point(8, 11);
+            etiqueta71.Size = new Size(96, 18);
+            this.tabPage5.Controls.Add(etiqueta71);
+            this.combocliente.Name = "combocliente";
+            this.combocliente.Location = new Point(108, 8);
+            this.combocliente.Size = new Size(150, 22);
+            this.tabPage5.Controls.Add(this.combocliente);
+            Label etiqueta72 = new Label();
+            etiqueta72.Text = "Estado";
+            etiqueta72.Location = new Point(266, 11);
+            etiqueta72.Size = new Size(96, 18);
+            this.tabPage5.Controls.Add(etiqueta72);
+            this.comboBox1.Name = "comboBox1";
+            this.comboBox1.Location = new Point(366, 8);
+            this.comboBox1.Size = new Size(150, 22);
+            this.comboBox1.Items.AddRange(new object[] { "Facturado", "Pendiente", "Cancelado" });
+            this.tabPage5.Controls.Add(this.comboBox1);
+            Label etiqueta73 = new Label();
+            etiqueta73.Text = "Fecha inicial";
+            etiqueta73.Location = new Point(524, 11);
+            etiqueta73.Size = new Size(96, 18);
+            this.tabPage5.Controls.Add(etiqueta73);
+            this.fecini.Name = "fecini";
+            this.fecini.Location = new Point(624, 8);
+            this.fecini.Size = new Size(150, 22);
+            this.tabPage5.Controls.Add(this.fecini);
+            Label etiqueta74 = new Label();
+            etiqueta74.Text = "Fecha final";
+            etiqueta74.Location = new Point(782, 11);
+            etiqueta74.Size = new Size(96, 18);
+            this.tabPage5.Controls.Add(etiqueta74);
+            this.fecfin.Name = "fecfin";
+            this.fecfin.Location = new Point(882, 8);
+            this.fecfin.Size = new Size(150, 22);
+            this.tabPage5.Controls.Add(this.fecfin);
+            this.button8.Name = "button8";
+            this.button8.Location = new Point(1040, 8);
+            this.button8.Size = new Size(150, 22);
+            this.button8.Text = "Buscar";
+            this.tabPage5.Controls.Add(this.button8);
+            this.button5.Name = "button5";
+            this.button5.Location = new Point(8, 34);
+            this.button5.Size = new Size(150, 22);
+            this.button5.Text = "PDF";
+            this.tabPage5.Controls.Add(this.button5);
+            this.button4.Name = "button4";
+            this.button4.Location = new Point(166, 34);
+            this.button4.Size = new Size(150, 22);
+            this.button4.Text = "Excel";
+            this.tabPage5.Controls.Add(this.button4);
+            this.gridpedido.Name = "gridpedido";
+            this.gridpedido.Location = new Point(8, 64);
+            this.gridpedido.Size = new Size(1220, 300);
+            this.gridpedido.AllowUserToAddRows = true;
+            this.tabPage5.Controls.Add(this.gridpedido);
+            this.gridpagos.Name = "gridpagos";
+            this.gridpagos.Location = new Point(8, 38);
+            this.gridpagos.Size = new Size(1220, 300);
+            this.gridpagos.AllowUserToAddRows = true;
+            DataGridViewButtonColumn c_gridpagos_Seleccion = new DataGridViewButtonColumn();
+            c_gridpagos_Seleccion.Name = "Seleccion";
+            c_gridpagos_Seleccion.HeaderText = "Seleccion";
+            c_gridpagos_Seleccion.Text = "Seleccion";
+            c_gridpagos_Seleccion.UseColumnTextForButtonValue = true;
+            this.gridpagos.Columns.Add(c_gridpagos_Seleccion);
+            this.tabPage3.Controls.Add(this.gridpagos);
+            this.button11.Name = "button11";
+            this.button11.Location = new Point(8, 8);
+            this.button11.Size = new Size(150, 22);
+            this.button11.Text = "Actualizar cartera";
+            this.tabPage4.Controls.Add(this.button11);
+            this.button12.Name = "button12";
+            this.button12.Location = new Point(166, 8);
+            this.button12.Size = new Size(150, 22);
+            this.button12.Text = "Ver cartera";
+            this.tabPage4.Controls.Add(this.button12);
+            this.button13.Name = "button13";
+            this.button13.Location = new Point(324, 8);
+            this.button13.Size = new Size(150, 22);
+            this.button13.Text = "Excel";
+            this.tabPage4.Controls.Add(this.button13);
+            this.gridcal.Name = "gridcal";
+            this.gridcal.Location = new Point(8, 38);
+            this.gridcal.Size = new Size(1220, 300);
+            this.gridcal.AllowUserToAddRows = true;
+            this.tabPage4.Controls.Add(this.gridcal);
+            Label etiqueta75 = new Label();
+            etiqueta75.Text = "Por partidas";
+            etiqueta75.Location = new Point(8, 11);
+            etiqueta75.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta75);
+            this.cbopartidas.Name = "cbopartidas";
+            this.cbopartidas.Location = new Point(108, 8);
+            this.cbopartidas.Size = new Size(150, 22);
+            this.cbopartidas.Items.AddRange(new object[] { "Si", "No" });
+            this.tabPage6.Controls.Add(this.cbopartidas);
+            Label etiqueta76 = new Label();
+            etiqueta76.Text = "Concentrar";
+            etiqueta76.Location = new Point(266, 11);
+            etiqueta76.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta76);
+            this.cboconcentracion.Name = "cboconcentracion";
+            this.cboconcentracion.Location = new Point(366, 8);
+            this.cboconcentracion.Size = new Size(150, 22);
+            this.cboconcentracion.Items.AddRange(new object[] { "SI", "NO" });
+            this.tabPage6.Controls.Add(this.cboconcentracion);
+            Label etiqueta77 = new Label();
+            etiqueta77.Text = "Serie";
+            etiqueta77.Location = new Point(524, 11);
+            etiqueta77.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta77);
+            this.FindSerie.Name = "FindSerie";
+            this.FindSerie.Location = new Point(624, 8);
+            this.FindSerie.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.FindSerie);
+            Label etiqueta78 = new Label();
+            etiqueta78.Text = "Factor paridad";
+            etiqueta78.Location = new Point(782, 11);
+            etiqueta78.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta78);
+            this.textBox20.Name = "textBox20";
+            this.textBox20.Location = new Point(882, 8);
+            this.textBox20.Size = new Size(150, 22);
+            this.textBox20.Text = "1";
+            this.tabPage6.Controls.Add(this.textBox20);
+            Label etiqueta79 = new Label();
+            etiqueta79.Text = "No. OT";
+            etiqueta79.Location = new Point(8, 37);
+            etiqueta79.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta79);
+            this.noot.Name = "noot";
+            this.noot.Location = new Point(108, 34);
+            this.noot.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.noot);
+            Label etiqueta80 = new Label();
+            etiqueta80.Text = "Version XML";
+            etiqueta80.Location = new Point(266, 37);
+            etiqueta80.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta80);
+            this.tversionxml.Name = "tversionxml";
+            this.tversionxml.Location = new Point(366, 34);
+            this.tversionxml.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.tversionxml);
+            Label etiqueta81 = new Label();
+            etiqueta81.Text = "Forma pago";
+            etiqueta81.Location = new Point(524, 37);
+            etiqueta81.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta81);
+            this.tforma.Name = "tforma";
+            this.tforma.Location = new Point(624, 34);
+            this.tforma.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.tforma);
+            Label etiqueta82 = new Label();
+            etiqueta82.Text = "Fecha pago";
+            etiqueta82.Location = new Point(782, 37);
+            etiqueta82.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta82);
+            this.fpago.Name = "fpago";
+            this.fpago.Location = new Point(882, 34);
+            this.fpago.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.fpago);
+            Label etiqueta83 = new Label();
+            etiqueta83.Text = "Operacion";
+            etiqueta83.Location = new Point(8, 63);
+            etiqueta83.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta83);
+            this.bancouno.Name = "bancouno";
+            this.bancouno.Location = new Point(108, 60);
+            this.bancouno.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.bancouno);
+            Label etiqueta84 = new Label();
+            etiqueta84.Text = "Ref. pago";
+            etiqueta84.Location = new Point(266, 63);
+            etiqueta84.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta84);
+            this.textBox10.Name = "textBox10";
+            this.textBox10.Location = new Point(366, 60);
+            this.textBox10.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.textBox10);
+            Label etiqueta85 = new Label();
+            etiqueta85.Text = "Fecha poliza";
+            etiqueta85.Location = new Point(524, 63);
+            etiqueta85.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta85);
+            this.fpoliza.Name = "fpoliza";
+            this.fpoliza.Location = new Point(624, 60);
+            this.fpoliza.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.fpoliza);
+            Label etiqueta86 = new Label();
+            etiqueta86.Text = "Tipo";
+            etiqueta86.Location = new Point(782, 63);
+            etiqueta86.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta86);
+            this.tipo.Name = "tipo";
+            this.tipo.Location = new Point(882, 60);
+            this.tipo.Size = new Size(150, 22);
+            this.tipo.Items.AddRange(new object[] { "I ngreso", "E greso", "D iario" });
+            this.tabPage6.Controls.Add(this.tipo);
+            Label etiqueta87 = new Label();
+            etiqueta87.Text = "Referencia";
+            etiqueta87.Location = new Point(8, 89);
+            etiqueta87.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta87);
+            this.referencia.Name = "referencia";
+            this.referencia.Location = new Point(108, 86);
+            this.referencia.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.referencia);
+            Label etiqueta88 = new Label();
+            etiqueta88.Text = "Comentario";
+            etiqueta88.Location = new Point(266, 89);
+            etiqueta88.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta88);
+            this.comentario.Name = "comentario";
+            this.comentario.Location = new Point(366, 86);
+            this.comentario.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.comentario);
+            Label etiqueta89 = new Label();
+            etiqueta89.Text = "No. poliza";
+            etiqueta89.Location = new Point(524, 89);
+            etiqueta89.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta89);
+            this.newpoliza.Name = "newpoliza";
+            this.newpoliza.Location = new Point(624, 86);
+            this.newpoliza.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.newpoliza);
+            Label etiqueta90 = new Label();
+            etiqueta90.Text = "Total debe";
+            etiqueta90.Location = new Point(782, 89);
+            etiqueta90.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta90);
+            this.tdebe.Name = "tdebe";
+            this.tdebe.Location = new Point(882, 86);
+            this.tdebe.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.tdebe);
+            Label etiqueta91 = new Label();
+            etiqueta91.Text = "Total haber";
+            etiqueta91.Location = new Point(8, 115);
+            etiqueta91.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta91);
+            this.thaber.Name = "thaber";
+            this.thaber.Location = new Point(108, 112);
+            this.thaber.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.thaber);
+            Label etiqueta92 = new Label();
+            etiqueta92.Text = "Diferencia";
+            etiqueta92.Location = new Point(266, 115);
+            etiqueta92.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta92);
+            this.dif.Name = "dif";
+            this.dif.Location = new Point(366, 112);
+            this.dif.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.dif);
+            Label etiqueta93 = new Label();
+            etiqueta93.Text = "Archivo";
+            etiqueta93.Location = new Point(524, 115);
+            etiqueta93.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta93);
+            this.archivo.Name = "archivo";
+            this.archivo.Location = new Point(624, 112);
+            this.archivo.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.archivo);
+            Label etiqueta94 = new Label();
+            etiqueta94.Text = "PDF";
+            etiqueta94.Location = new Point(782, 115);
+            etiqueta94.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta94);
+            this.filepdf.Name = "filepdf";
+            this.filepdf.Location = new Point(882, 112);
+            this.filepdf.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.filepdf);
+            Label etiqueta95 = new Label();
+            etiqueta95.Text = "Archivos";
+            etiqueta95.Location = new Point(8, 141);
+            etiqueta95.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta95);
+            this.cuantoson.Name = "cuantoson";
+            this.cuantoson.Location = new Point(108, 138);
+            this.cuantoson.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.cuantoson);
+            Label etiqueta96 = new Label();
+            etiqueta96.Text = "Modo";
+            etiqueta96.Location = new Point(266, 141);
+            etiqueta96.Size = new Size(96, 18);
+            this.tabPage6.Controls.Add(etiqueta96);
+            this.elmodo.Name = "elmodo";
+            this.elmodo.Location = new Point(366, 138);
+            this.elmodo.Size = new Size(150, 22);
+            this.tabPage6.Controls.Add(this.elmodo);
+            this.groupBox5.Name = "groupBox5";
+            this.groupBox5.Text = "Registros";
+            this.groupBox5.Location = new Point(8, 168);
+            Label etiqueta97 = new Label();
+            etiqueta97.Text = "Leidos";
+            etiqueta97.Location = new Point(8, 21);
+            etiqueta97.Size = new Size(96, 18);
+            this.groupBox5.Controls.Add(etiqueta97);
+            this.leidos.Name = "leidos";
+            this.leidos.Location = new Point(108, 18);
+            this.leidos.Multiline = true;
+            this.leidos.ScrollBars = ScrollBars.Vertical;
+            this.leidos.Size = new Size(300, 22);
+            this.groupBox5.Controls.Add(this.leidos);
+            Label etiqueta98 = new Label();
+            etiqueta98.Text = "Procesados";
+            etiqueta98.Location = new Point(8, 47);
+            etiqueta98.Size = new Size(96, 18);
+            this.groupBox5.Controls.Add(etiqueta98);
+            this.procesados.Name = "procesados";
+            this.procesados.Location = new Point(108, 44);
+            this.procesados.Multiline = true;
+            this.procesados.ScrollBars = ScrollBars.Vertical;
+            this.procesados.Size = new Size(300, 22);
+            this.groupBox5.Controls.Add(this.procesados);
+            this.gridcompra.Name = "gridcompra";
+            this.gridcompra.Location = new Point(8, 74);
+            this.gridcompra.Size = new Size(730, 300);
+            this.gridcompra.AllowUserToAddRows = true;
+            DataGridViewButtonColumn c_gridcompra_XML = new DataGridViewButtonColumn();
+            c_gridcompra_XML.Name = "XML";
+            c_gridcompra_XML.HeaderText = "XML";
+            c_gridcompra_XML.Text = "XML";
+            c_gridcompra_XML.UseColumnTextForButtonValue = true;
+            this.gridcompra.Columns.Add(c_gridcompra_XML);
+            DataGridViewComboBoxColumn c_gridcompra_CuentaSel = new DataGridViewComboBoxColumn();
+            c_gridcompra_CuentaSel.Name = "CuentaSel";
+            c_gridcompra_CuentaSel.HeaderText = "Cuenta";
+            this.gridcompra.Columns.Add(c_gridcompra_CuentaSel);
+            DataGridViewComboBoxColumn c_gridcompra_Descripcion = new DataGridViewComboBoxColumn();
+            c_gridcompra_Descripcion.Name = "Descripcion";
+            c_gridcompra_Descripcion.HeaderText = "Descripcion";
+            this.gridcompra.Columns.Add(c_gridcompra_Descripcion);
+            this.groupBox5.Controls.Add(this.gridcompra);
+            this.groupBox5.Size = new Size(760, 390);
+            this.tabPage6.Controls.Add(this.groupBox5);
+            this.groupBox6.Name = "groupBox6";
+            this.groupBox6.Text = "Admin registros";
+            this.groupBox6.Location = new Point(8, 566);
+            this.button25.Name = "button25";
+            this.button25.Location = new Point(8, 18);
+            this.button25.Size = new Size(150, 22);
+            this.button25.Text = "Cerrar";
+            this.groupBox6.Controls.Add(this.button25);
+            this.gridcancelados.Name = "gridcancelados";
+            this.gridcancelados.Location = new Point(8, 48);
+            this.gridcancelados.Size = new Size(730, 300);
+            this.gridcancelados.AllowUserToAddRows = true;
+            DataGridViewButtonColumn c_gridcancelados_Cancelar = new DataGridViewButtonColumn();
+            c_gridcancelados_Cancelar.Name = "Cancelar";
+            c_gridcancelados_Cancelar.HeaderText = "Cancelar";
+            c_gridcancelados_Cancelar.Text = "Cancelar";
+            c_gridcancelados_Cancelar.UseColumnTextForButtonValue = true;
+            this.gridcancelados.Columns.Add(c_gridcancelados_Cancelar);
+            this.groupBox6.Controls.Add(this.gridcancelados);
+            this.groupBox6.Size = new Size(760, 364);
+            this.tabPage6.Controls.Add(this.groupBox6);
+            Label etiqueta99 = new Label();
+            etiqueta99.Text = "No. anticipo";
+            etiqueta99.Location = new Point(8, 11);
+            etiqueta99.Size = new Size(96, 18);
+            this.tabPage7.Controls.Add(etiqueta99);
+            this.IDAnt.Name = "IDAnt";
+            this.IDAnt.Location = new Point(108, 8);
+            this.IDAnt.Size = new Size(150, 22);
+            this.tabPage7.Controls.Add(this.IDAnt);
+            Label etiqueta100 = new Label();
+            etiqueta100.Text = "Monto";
+            etiqueta100.Location = new Point(266, 11);
+            etiqueta100.Size = new Size(96, 18);
+            this.tabPage7.Controls.Add(etiqueta100);
+            this.antmonto.Name = "antmonto";
+            this.antmonto.Location = new Point(366, 8);
+            this.antmonto.Size = new Size(150, 22);
+            this.tabPage7.Controls.Add(this.antmonto);
+            Label etiqueta101 = new Label();
+            etiqueta101.Text = "Cuenta banco";
+            etiqueta101.Location = new Point(524, 11);
+            etiqueta101.Size = new Size(96, 18);
+            this.tabPage7.Controls.Add(etiqueta101);
+            this.elbanco.Name = "elbanco";
+            this.elbanco.Location = new Point(624, 8);
+            this.elbanco.Size = new Size(150, 22);
+            this.tabPage7.Controls.Add(this.elbanco);
+            Label etiqueta102 = new Label();
+            etiqueta102.Text = "Factura";
+            etiqueta102.Location = new Point(782, 11);
+            etiqueta102.Size = new Size(96, 18);
+            this.tabPage7.Controls.Add(etiqueta102);
+            this.factant.Name = "factant";
+            this.factant.Location = new Point(882, 8);
+            this.factant.Size = new Size(150, 22);
+            this.tabPage7.Controls.Add(this.factant);
+            Label etiqueta103 = new Label();
+            etiqueta103.Text = "Serie";
+            etiqueta103.Location = new Point(8, 37);
+            etiqueta103.Size = new Size(96, 18);
+            this.tabPage7.Controls.Add(etiqueta103);
+            this.serieant.Name = "serieant";
+            this.serieant.Location = new Point(108, 34);
+            this.serieant.Size = new Size(150, 22);
+            this.tabPage7.Controls.Add(this.serieant);
+            Label etiqueta104 = new Label();
+            etiqueta104.Text = "Fecha aplica";
+            etiqueta104.Location = new Point(266, 37);
+            etiqueta104.Size = new Size(96, 18);
+            this.tabPage7.Controls.Add(etiqueta104);
+            this.dateaplica.Name = "dateaplica";
+            this.dateaplica.Location = new Point(366, 34);
+            this.dateaplica.Size = new Size(150, 22);
+            this.tabPage7.Controls.Add(this.dateaplica);
+            this.button22.Name = "button22";
+            this.button22.Location = new Point(524, 34);
+            this.button22.Size = new Size(150, 22);
+            this.button22.Text = "Aplicar anticipo";
+            this.tabPage7.Controls.Add(this.button22);
+            this.gridanticipos.Name = "gridanticipos";
+            this.gridanticipos.Location = new Point(8, 64);
+            this.gridanticipos.Size = new Size(1220, 300);
+            this.gridanticipos.AllowUserToAddRows = true;
+            DataGridViewButtonColumn c_gridanticipos_Adicionar = new DataGridViewButtonColumn();
+            c_gridanticipos_Adicionar.Name = "Adicionar";
+            c_gridanticipos_Adicionar.HeaderText = "Adicionar";
+            c_gridanticipos_Adicionar.Text = "Adicionar";
+            c_gridanticipos_Adicionar.UseColumnTextForButtonValue = true;
+            this.gridanticipos.Columns.Add(c_gridanticipos_Adicionar);
+            this.tabPage7.Controls.Add(this.gridanticipos);
+            this.groupBox11.Name = "groupBox11";
+            this.groupBox11.Text = "";
+            this.groupBox11.Location = new Point(8, 374);
+            this.button14.Name = "button14";
+            this.button14.Location = new Point(8, 18);
+            this.button14.Size = new Size(150, 22);
+            this.button14.Text = "Cerrar";
+            this.groupBox11.Controls.Add(this.button14);
+            this.groupBox11.Size = new Size(760, 54);
+            this.tabPage7.Controls.Add(this.groupBox11);
+            this.button20.Name = "button20";
+            this.button20.Location = new Point(8, 8);
+            this.button20.Size = new Size(150, 22);
+            this.button20.Text = "Grabar origen y destino";
+            this.tabPage9.Controls.Add(this.button20);
+            this.button21.Name = "button21";
+            this.button21.Location = new Point(166, 8);
+            this.button21.Size = new Size(150, 22);
+            this.button21.Text = "Copiar a direcciones";
+            this.tabPage9.Controls.Add(this.button21);
+            this.gridcp.Name = "gridcp";
+            this.gridcp.Location = new Point(8, 38);
+            this.gridcp.Size = new Size(1220, 300);
+            this.gridcp.AllowUserToAddRows = true;
+            this.tabPage9.Controls.Add(this.gridcp);
+            this.label4.Name = "label4";
+            this.label4.Location = new Point(8, 8);
+            this.label4.Size = new Size(150, 22);
+            this.label4.Text = "";
+            this.tabPage8.Controls.Add(this.label4);
+            this.label19.Name = "label19";
+            this.label19.Location = new Point(166, 8);
+            this.label19.Size = new Size(150, 22);
+            this.label19.Text = "";
+            this.tabPage8.Controls.Add(this.label19);
+            Label etiqueta105 = new Label();
+            etiqueta105.Text = "Complemento";
+            etiqueta105.Location = new Point(324, 11);
+            etiqueta105.Size = new Size(96, 18);
+            this.tabPage8.Controls.Add(etiqueta105);
+            this.lcomplemento.Name = "lcomplemento";
+            this.lcomplemento.Location = new Point(424, 8);
+            this.lcomplemento.Size = new Size(150, 22);
+            this.tabPage8.Controls.Add(this.lcomplemento);
+            Label etiqueta106 = new Label();
+            etiqueta106.Text = "UUID compl.";
+            etiqueta106.Location = new Point(582, 11);
+            etiqueta106.Size = new Size(96, 18);
+            this.tabPage8.Controls.Add(etiqueta106);
+            this.lcomplesel.Name = "lcomplesel";
+            this.lcomplesel.Location = new Point(682, 8);
+            this.lcomplesel.Size = new Size(150, 22);
+            this.tabPage8.Controls.Add(this.lcomplesel);
+            Label etiqueta107 = new Label();
+            etiqueta107.Text = "Complemento";
+            etiqueta107.Location = new Point(840, 11);
+            etiqueta107.Size = new Size(96, 18);
+            this.tabPage8.Controls.Add(etiqueta107);
+            this.tcompl.Name = "tcompl";
+            this.tcompl.Location = new Point(940, 8);
+            this.tcompl.Size = new Size(150, 22);
+            this.tabPage8.Controls.Add(this.tcompl);
+            Label etiqueta108 = new Label();
+            etiqueta108.Text = "UUID";
+            etiqueta108.Location = new Point(8, 37);
+            etiqueta108.Size = new Size(96, 18);
+            this.tabPage8.Controls.Add(etiqueta108);
+            this.tuuid.Name = "tuuid";
+            this.tuuid.Location = new Point(108, 34);
+            this.tuuid.Size = new Size(150, 22);
+            this.tabPage8.Controls.Add(this.tuuid);
+            this.button1.Name = "button1";
+            this.button1.Location = new Point(266, 34);
+            this.button1.Size = new Size(150, 22);
+            this.button1.Text = "Cancelar complemento";
+            this.tabPage8.Controls.Add(this.button1);
+            this.button10.Name = "button10";
+            this.button10.Location = new Point(424, 34);
+            this.button10.Size = new Size(150, 22);
+            this.button10.Text = "Registrar complemento";
+            this.tabPage8.Controls.Add(this.button10);
+            this.button17.Name = "button17";
+            this.button17.Location = new Point(582, 34);
+            this.button17.Size = new Size(150, 22);
+            this.button17.Text = "Reimprimir";
+            this.tabPage8.Controls.Add(this.button17);
+            this.button18.Name = "button18";
+            this.button18.Location = new Point(740, 34);
+            this.button18.Size = new Size(150, 22);
+            this.button18.Text = "Descargar XML";
+            this.tabPage8.Controls.Add(this.button18);
+            this.gridcomplemento.Name = "gridcomplemento";
+            this.gridcomplemento.Location = new Point(8, 64);
+            this.gridcomplemento.Size = new Size(1220, 300);
+            this.gridcomplemento.AllowUserToAddRows = true;
+            DataGridViewButtonColumn c_gridcomplemento_deletes = new DataGridViewButtonColumn();
+            c_gridcomplemento_deletes.Name = "deletes";
+            c_gridcomplemento_deletes.HeaderText = "Cancelar";
+            c_gridcomplemento_deletes.Text = "Cancelar";
+            c_gridcomplemento_deletes.UseColumnTextForButtonValue = true;
+            this.gridcomplemento.Columns.Add(c_gridcomplemento_deletes);
+            this.tabPage8.Controls.Add(this.gridcomplemento);
+            this.gridcomplementos.Name = "gridcomplementos";
+            this.gridcomplementos.Location = new Point(8, 374);
+            this.gridcomplementos.Size = new Size(1220, 300);
+            this.gridcomplementos.AllowUserToAddRows = true;
+            DataGridViewButtonColumn c_gridcomplementos_SeleccionUUID = new DataGridViewButtonColumn();
+            c_gridcomplementos_SeleccionUUID.Name = "SeleccionUUID";
+            c_gridcomplementos_SeleccionUUID.HeaderText = "Seleccionar";
+            c_gridcomplementos_SeleccionUUID.Text = "Seleccionar";
+            c_gridcomplementos_SeleccionUUID.UseColumnTextForButtonValue = true;
+            this.gridcomplementos.Columns.Add(c_gridcomplementos_SeleccionUUID);
+            this.tabPage8.Controls.Add(this.gridcomplementos);
+            this.ocupado.Name = "ocupado"; this.ocupado.Location = new Point(1150, 26); this.ocupado.Size = new Size(37, 24);
+            this.ocupado2.Name = "ocupado2"; this.ocupado2.Location = new Point(1200, 26); this.ocupado2.Size = new Size(37, 24);
+            this.ocupado.SizeMode = PictureBoxSizeMode.Zoom; this.ocupado2.SizeMode = PictureBoxSizeMode.Zoom; this.ocupadoA.SizeMode = PictureBoxSizeMode.Zoom;
+            this.menuStrip3.Location = new Point(0, 26);
+            this.panel4.Name = "panel4";
+            this.panel4.Location = new Point(300, 60);
+            Label etiqueta109 = new Label();
+            etiqueta109.Text = "Nombre";
+            etiqueta109.Location = new Point(8, 21);
+            etiqueta109.Size = new Size(96, 18);
+            this.panel4.Controls.Add(etiqueta109);
+            this.textBox1.Name = "textBox1";
+            this.textBox1.Location = new Point(108, 18);
+            this.textBox1.Size = new Size(150, 22);
+            this.panel4.Controls.Add(this.textBox1);
+            Label etiqueta110 = new Label();
+            etiqueta110.Text = "Edad";
+            etiqueta110.Location = new Point(266, 21);
+            etiqueta110.Size = new Size(96, 18);
+            this.panel4.Controls.Add(etiqueta110);
+            this.textBox16.Name = "textBox16";
+            this.textBox16.Location = new Point(366, 18);
+            this.textBox16.Size = new Size(150, 22);
+            this.panel4.Controls.Add(this.textBox16);
+            Label etiqueta111 = new Label();
+            etiqueta111.Text = "Fecha";
+            etiqueta111.Location = new Point(8, 47);
+            etiqueta111.Size = new Size(96, 18);
+            this.panel4.Controls.Add(etiqueta111);
+            this.dateTimePicker1.Name = "dateTimePicker1";
+            this.dateTimePicker1.Location = new Point(108, 44);
+            this.dateTimePicker1.Size = new Size(150, 22);
+            this.panel4.Controls.Add(this.dateTimePicker1);
+            this.panel4.Size = new Size(674, 200);
+            this.panel4.Visible = false;
+            this.panel4.BorderStyle = BorderStyle.FixedSingle;
+            this.panel5.Name = "panel5";
+            this.panel5.Location = new Point(300, 60);
+            this.ocupadoA.Name = "ocupadoA";
+            this.ocupadoA.Location = new Point(8, 18);
+            this.ocupadoA.Size = new Size(120, 22);
+            this.panel5.Controls.Add(this.ocupadoA);
+            this.panel5.Size = new Size(674, 200);
+            this.panel5.Visible = false;
+            this.panel5.BorderStyle = BorderStyle.FixedSingle;
+            this.groupBox3.Visible = false;
+            this.groupBox7.Visible = false;
+            this.groupBox8.Visible = false;
+            this.groupBox10.Visible = false;
+            this.groupBox6.Visible = false;
+            this.groupBox11.Visible = false;
+            this.fecini.Text = DateTime.Today.ToString("dd/MM/yyyy");
+            this.fecfin.Text = DateTime.Today.ToString("dd/MM/yyyy");
+            this.findini.Text = new DateTime(DateTime.Today.Year, 1, 1).ToString("dd/MM/yyyy");
+            this.findfin.Text = DateTime.Today.ToString("dd/MM/yyyy");
+            this.fpoliza.Text = DateTime.Today.ToString("dd/MM/yyyy");
+            this.dateaplica.Text = DateTime.Today.ToString("dd/MM/yyyy");
+            this.comboBox12.Text = "12";
+            this.comboBox1.Text = "Facturado";
+            this.abrirWhatsappToolStripMenuItem.Click += new EventHandler(this.abrirWhatsappToolStripMenuItem_Click);
+            this.altaToolStripMenuItem.Click += new EventHandler(this.altaToolStripMenuItem_Click);
+            this.ayudaToolStripMenuItem.Click += new EventHandler(this.ayudaToolStripMenuItem_Click);
+            this.balanzaToolStripMenuItem.Click += new EventHandler(this.balanzaToolStripMenuItem_Click);
+            this.borrarFacturaToolStripMenuItem.Click += new EventHandler(this.borrarFacturaToolStripMenuItem_Click);
+            this.buscarToolStripMenuItem.Click += new EventHandler(this.buscarToolStripMenuItem_Click);
+            this.button1.Click += new EventHandler(this.button1_Click);
+            this.button10.Click += new EventHandler(this.button10_Click_1);
+            this.button10.Click += new EventHandler(this.button10_Click);
+            this.button11.Click += new EventHandler(this.button11_Click);
+            this.button12.Click += new EventHandler(this.button12_Click);
+            this.button13.Click += new EventHandler(this.button13_Click);
+            this.button14.Click += new EventHandler(this.button14_Click);
+            this.button14.Click += new EventHandler(this.button14_Click_2);
+            this.button17.Click += new EventHandler(this.button17_Click);
+            this.button18.Click += new EventHandler(this.button18_Click_1);
+            this.button19.Click += new EventHandler(this.button19_Click);
+            this.button2.Click += new EventHandler(this.button2_Click_1);
+            this.button2.Click += new EventHandler(this.button2_Click);
+            this.button20.Click += new EventHandler(this.button20_Click);
+            this.button21.Click += new EventHandler(this.button21_Click_1);
+            this.button21.Click += new EventHandler(this.button21_Click);
+            this.button22.Click += new EventHandler(this.button22_Click);
+            this.button23.Click += new EventHandler(this.button23_Click);
+            this.button24.Click += new EventHandler(this.button24_Click);
+            this.button25.Click += new EventHandler(this.button25_Click_1);
+            this.button25.Click += new EventHandler(this.button25_Click);
+            this.button26.Click += new EventHandler(this.button26_Click);
+            this.button27.Click += new EventHandler(this.button27_Click);
+            this.button28.Click += new EventHandler(this.button28_Click);
+            this.button29.Click += new EventHandler(this.button29_Click);
+            this.button4.Click += new EventHandler(this.button4_Click);
+            this.button5.Click += new EventHandler(this.button5_Click);
+            this.button6.Click += new EventHandler(this.button6_Click);
+            this.button7.Click += new EventHandler(this.button7_Click);
+            this.button8.Click += new EventHandler(this.button8_Click);
+            this.button9.Click += new EventHandler(this.button9_Click);
+            this.cSVToolStripMenuItem.Click += new EventHandler(this.cSVToolStripMenuItem_Click);
+            this.cancelacionComplementoToolStripMenuItem.Click += new EventHandler(this.cancelacionComplementoToolStripMenuItem_Click);
+            this.cancelarDepositoToolStripMenuItem.Click += new EventHandler(this.cancelarDepositoToolStripMenuItem_Click);
+            this.cancelarDepositoToolStripMenuItem1.Click += new EventHandler(this.cancelarDepositoToolStripMenuItem1_Click);
+            this.cancelarDepositosToolStripMenuItem.Click += new EventHandler(this.cancelarDepositosToolStripMenuItem_Click);
+            this.cancelarFacturaToolStripMenuItem.Click += new EventHandler(this.cancelarFacturaToolStripMenuItem_Click);
+            this.cancelarFacturaToolStripMenuItem1.Click += new EventHandler(this.cancelarFacturaToolStripMenuItem1_Click);
+            this.carteraCobranzaToolStripMenuItem.Click += new EventHandler(this.carteraCobranzaToolStripMenuItem_Click);
+            this.checkBox10.Leave += new EventHandler(this.checkBox10_Leave);
+            this.checkBox9.Leave += new EventHandler(this.checkBox9_Leave);
+            this.cobranza30ToolStripMenuItem.Click += new EventHandler(this.cobranza30ToolStripMenuItem_Click);
+            this.cobranzaPDFCartaToolStripMenuItem.Click += new EventHandler(this.cobranzaPDFCartaToolStripMenuItem_Click);
+            this.comboBox12.Leave += new EventHandler(this.comboBox12_Leave);
+            this.comboBox13.Leave += new EventHandler(this.comboBox13_Leave);
+            this.complementoToolStripMenuItem.Click += new EventHandler(this.complementoToolStripMenuItem_Click);
+            this.consultaToolStripMenuItem.Click += new EventHandler(this.consultaToolStripMenuItem_Click);
+            this.copiarRenglonToolStripMenuItem.Click += new EventHandler(this.copiarRenglonToolStripMenuItem_Click);
+            this.descargarFacturasPorFechaYClienteToolStripMenuItem.Click += new EventHandler(this.descargarFacturasPorFechaYClienteToolStripMenuItem_Click);
+            this.facturacionToolStripMenuItem.Click += new EventHandler(this.facturacionToolStripMenuItem_Click);
+            this.facturasTimbradasToolStripMenuItem.Click += new EventHandler(this.facturasTimbradasToolStripMenuItem_Click);
+            this.generarTXTDelXMLLeidoToolStripMenuItem.Click += new EventHandler(this.generarTXTDelXMLLeidoToolStripMenuItem_Click);
+            this.gridanticipos.CellContentClick += new DataGridViewCellEventHandler(this.gridanticipos_CellContentClick);
+            this.gridcancelados.CellClick += new DataGridViewCellEventHandler(this.gridcancelados_CellClick);
+            this.gridcobra.CellContentClick += new DataGridViewCellEventHandler(this.gridcobra_CellContentClick);
+            this.gridcomplemento.CellContentClick += new DataGridViewCellEventHandler(this.gridcomplemento_CellContentClick);
+            this.gridcomplementos.CellContentClick += new DataGridViewCellEventHandler(this.gridcomplementos_CellContentClick);
+            this.gridcompra.CellClick += new DataGridViewCellEventHandler(this.gridcompra_CellClick);
+            this.gridcompra.CellValueChanged += new DataGridViewCellEventHandler(this.gridcompra_CellValueChanged);
+            this.gridpagos.CellContentClick += new DataGridViewCellEventHandler(this.gridpagos_CellContentClick);
+            this.gridpedido.CellContentClick += new DataGridViewCellEventHandler(this.gridpedido_CellContentClick);
+            this.gridtodas.CellClick += new DataGridViewCellEventHandler(this.gridtodas_CellClick);
+            this.gridtodas.CellValueChanged += new DataGridViewCellEventHandler(this.gridtodas_CellValueChanged);
+            this.lecturaXMLCanceladasToolStripMenuItem.Click += new EventHandler(this.lecturaXMLCanceladasToolStripMenuItem_Click);
+            this.metodo.Leave += new EventHandler(this.metodo_Leave);
+            this.minutos.Leave += new EventHandler(this.minutos_Leave);
+            this.modificarComentarioFacturaToolStripMenuItem.Click += new EventHandler(this.modificarComentarioFacturaToolStripMenuItem_Click);
+            this.modificarComentarioPedidoToolStripMenuItem.Click += new EventHandler(this.modificarComentarioPedidoToolStripMenuItem_Click);
+            this.monto.TextChanged += new EventHandler(this.monto_TextChanged);
+            this.notaCreditoToolStripMenuItem.Click += new EventHandler(this.notaCreditoToolStripMenuItem_Click);
+            this.notaCreditoToolStripMenuItem1.Click += new EventHandler(this.notaCreditoToolStripMenuItem1_Click);
+            this.comboBox8.Leave += new EventHandler(this.comboBox8_Leave);
+            this.ordenesCompraToolStripMenuItem.Click += new EventHandler(this.ordenesCompraToolStripMenuItem_Click);
+            this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem.Click += new EventHandler(this.pagosRealizadosQueSonMayorALaFacturaToolStripMenuItem_Click);
+            this.panel4.Paint += new PaintEventHandler(this.panel4_Paint);
+            this.porCobrarToolStripMenuItem.Click += new EventHandler(this.porCobrarToolStripMenuItem_Click);
+            this.relacionComplementosToolStripMenuItem.Click += new EventHandler(this.relacionComplementosToolStripMenuItem_Click);
+            this.reporteCobranzaPorClienteToolStripMenuItem.Click += new EventHandler(this.reporteCobranzaPorClienteToolStripMenuItem_Click);
+            this.reporteComplementoFacturasToolStripMenuItem.Click += new EventHandler(this.reporteComplementoFacturasToolStripMenuItem_Click);
+            this.rfcbeneficiario.Leave += new EventHandler(this.rfcbeneficiario_Leave);
+            this.salirToolStripMenuItem.Click += new EventHandler(this.salirToolStripMenuItem_Click);
+            this.statementToolStripMenuItem.Click += new EventHandler(this.statementToolStripMenuItem_Click);
+            this.tabControl1.SelectedIndexChanged += new EventHandler(this.tabControl1_SelectedIndexChanged);
+            this.tabControl1.SelectedIndexChanged += new EventHandler(this.anticiposDelCliente);
+            this.testToolStripMenuItem.Click += new EventHandler(this.testToolStripMenuItem_Click);
+            this.testToolStripMenuItem1.Click += new EventHandler(this.testToolStripMenuItem1_Click);
+            this.todoAunCobradoToolStripMenuItem.Click += new EventHandler(this.todoAunCobradoToolStripMenuItem_Click);
+            this.toolStripMenuItem1.Click += new EventHandler(this.toolStripMenuItem1_Click);
+            this.toolStripMenuItem2.Click += new EventHandler(this.toolStripMenuItem2_Click_1);
+            this.toolStripMenuItem2.Click += new EventHandler(this.toolStripMenuItem2_Click);
+            this.toolStripMenuItem22.Click += new EventHandler(this.toolStripMenuItem22_Click);
+            this.toolStripMenuItem3.Click += new EventHandler(this.toolStripMenuItem3_Click_1);
+            this.toolStripMenuItem3.Click += new EventHandler(this.toolStripMenuItem3_Click);
+            this.toolStripMenuItem4.Click += new EventHandler(this.toolStripMenuItem4_Click_1);
+            this.unClienteToolStripMenuItem.Click += new EventHandler(this.unClienteToolStripMenuItem_Click);
+            this.upcert.Click += new EventHandler(this.upcert_Click);
+            this.uploadImagenToolStripMenuItem.Click += new EventHandler(this.uploadImagenToolStripMenuItem_Click);
+            this.verCanceladasToolStripMenuItem.Click += new EventHandler(this.verCanceladasToolStripMenuItem_Click);
+            this.verImagenToolStripMenuItem.Click += new EventHandler(this.verImagenToolStripMenuItem_Click);
+            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.panel4);
+            this.Controls.Add(this.panel5);
+            this.Controls.Add(this.ocupado);
+            this.Controls.Add(this.ocupado2);
+            this.Controls.Add(this.menuStrip3);
+            this.Controls.Add(this.menuStrip1);
+            this.panel4.BringToFront();
+            this.panel5.BringToFront();
+            this.MainMenuStrip = this.menuStrip1;
+            this.ClientSize = new Size(1270, 732);
+            this.Name = "cobranza";
+            this.Text = "cobranza";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        // la cuenta de la nota de credito escogida (cobranza.Cobros.cs la pide antes de grabar un pago con NC), como comboBox3_Leave de Compras3.Complementos.cs
+        private void comboBox8_Leave(object sender, EventArgs e)
+        {
+            if (comboBox8.SelectedValue != null)
+                label39.Text = comboBox8.Text;
+        }
+
+        // pestaña Anticipos: los anticipos sin aplicar del cliente escogido (tabla anticipos, por cliente como Compras3.Facturas.cs los del
+        // proveedor y sin aplicar como Compras3.AnticiposYComplementos.cs), que gridanticipos_CellContentClick toma, y la factura escogida a la que button22 los aplica
+        private void anticiposDelCliente(object sender, EventArgs e)
+        {
+            if (tabControl1.SelectedTab != tabPage7 || cbocli.SelectedValue == null)
                 return;
-            }
-
-            if ((!milibreria.IsDate(fecdeposito.Text)))
-            {
-                MessageBox.Show("Cuidado escribir la fecha de deposito");
-                return;
-            }
-
-            if ((metodo.Text == ""))
-            {
-                MessageBox.Show("Favor de seleccionar el metodo de pago");
-                return;
-            }
-
-            if ((cbobanco.Text == ""))
-            {
-                MessageBox.Show("Favor de seleccionar el banco");
-                return;
-            }
-
-            string fechacob;
-            fechacob = fecdeposito.Text;
-            if (milibreria.checafechamex(fechacob) == false)
-            {
-                MessageBox.Show("CUIDADO LA FECHA ES INCORRECTA DD/MM/YYYY");
-                return;
-            }
-
-            string cta0;
-            DataTable dt = new DataTable();
-            cta0 = "";
-            var cta1 = "";
-            var cta2 = "";
-            var cta3 = "";
-            dt = new DataTable();
-            var tipo2 = "";
-            var descuenta2 = "";
-            var tipo3 = "";
-            var descuenta3 = "";
-            var tipobanco = "";
-            var descuentabanco = "";
-            var tipocliente = "";
-            var descuentacliente = "";
-            fechacob = milibreria.fechamex;
-            if (milibreria.retornanumero(monto.Text) > milibreria.retornanumero(saldo.Text))
-            {
-                var cc = "Cuidado el monto capturado es mayor al saldo es correcto?" + qfactura.Text;
-                DialogResult resul;
-                resul = MessageBox.Show(cc, "CUIDADO DIFERENCIAS EN EL DEPOSITO", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (resul == DialogResult.No)
-                    return;
-            }
-
-            dt = new DataTable();
-            dt = milibreria.readdataset("select * from catalogo where esventas='IVA TRASLADADO' and usuario='" + milibreria.Usuario + "'", "catalogo");
-            var x = dt.Rows.Count;
-            if (x > 0)
-            {
-                cta0 = dt.Rows[0]["cuenta"].ToString();
-                tipo2 = dt.Rows[0]["descripcion"].ToString();
-                descuenta2 = dt.Rows[0]["tipo"].ToString();
-            }
-            else
-            {
-                MessageBox.Show("No hay cuenta definida en el catalogo que sea para IVA TRASLADADO, favor de especificar la celda ventas");
-                return;
-            }
-
-            dt.Dispose();
-            dt = milibreria.readdataset("select * from catalogo where esventas='IVA POR PAGAR' and usuario='" + milibreria.Usuario + "'", "catalogo");
-            x = dt.Rows.Count;
-            if (x > 0)
-            {
-                cta1 = dt.Rows[0]["cuenta"].ToString();
-                tipo3 = dt.Rows[0]["descripcion"].ToString();
-                descuenta3 = dt.Rows[0]["tipo"].ToString();
-            }
-            else
-            {
-                MessageBox.Show("No hay cuenta definida en el catalogo que sea para IVA POR PAGAR, favor de especificar la celda ventas");
-                return;
-            }
-
-            dt.Dispose();
-            dt = milibreria.readdataset("select * from catalogo where esventas='BANCO' and usuario='" + milibreria.Usuario + "'", "catalogo");
-            x = dt.Rows.Count;
-            if (x > 0)
-            {
-                cta2 = dt.Rows[0]["cuenta"].ToString();
-                tipobanco = dt.Rows[0]["descripcion"].ToString();
-                descuentabanco = dt.Rows[0]["tipo"].ToString();
-            }
-            else
-            {
-                MessageBox.Show("No hay cuenta definida en el catalogo que sea para BANCO, favor de especificar la celda ventas");
-                return;
-            }
-
-            dt.Dispose();
-            dt = milibreria.readdataset("select * from catalogo where usuario='" + milibreria.Usuario + "' AND esventas='CLIENTES'", "catalogo");
-            if (dt.Rows.Count > 0)
-            {
-                cta3 = dt.Rows[0]["cuenta"].ToString();
-                tipocliente = dt.Rows[0]["descripcion"].ToString();
-                descuentacliente = dt.Rows[0]["tipo"].ToString();
-            }
-            else
-            {
-                MessageBox.Show("No hay cuenta definida en el catalogo que sea para CLIENTES, favor de especificar la celda ventas");
-                return;
-            }
-
-            dt.Dispose();
-            Enabled = false;
-            milibreria.eliminaregistro("delete cobranza_movs where usuario='" + milibreria.Usuario + "' and nofactura=" + qfactura.Text);
-
-            milibreria.actualiza("update banco set saldofin=saldofin-" + debe.Text + " where usuario='" + milibreria.Usuario + "' and cuenta='" + cbobanco.SelectedValue + "'", "banco");
-            milibreria.actualiza("update pedidos set pago=0 where usuario='" + milibreria.Usuario + "' and nofactura=" + qfactura.Text, "pedidos");
-            milibreria.insertaregistro("insert into bancos_movs(nick,nofactura,usuario,fechapago,tipo_i_g,banco,depositos,pagos) values ('" + milibreria.NickUser + "'," + qfactura.Text + ",'" + milibreria.Usuario + "','" + fechacob + "','I','" + cbobanco.Text + "'," + (milibreria.retornanumero(monto.Text) * -1).ToString() + ",0)");
-            if (milibreria.accesoacontabilidad == "Si")
-            {
-                var noPoliza = milibreria.insertaregistroconsecutivo("Insert into poliza_header (referencia,fecha,comentario,debe,haber,tipo,usuario) Values ('Cancelacion Pago-" + qfactura.Text + " -" + refer.Text + "','" + fechacob + "','" + uuid.Text + "'," + monto.Text + "," + monto.Text + ",'I','" + milibreria.Usuario + "')");
-                milibreria.insertaregistro("Insert into poliza_item (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick) Values (" + noPoliza + ",'" + cta2 + "',0," + monto.Text + ",'" + milibreria.Usuario + "','Cancelacion Ventas " + qfactura.Text + "','" + tipobanco + "','" + fechacob + "','" + refer.Text + "','" + milibreria.NickUser + "')");
-              
-                milibreria.busca_auxiliar(cta2, tipobanco, "Cancelacion Factura: " + qfactura.Text, descuentabanco, true, fechacob, monto.Text, noPoliza, "0", fechacob, "");
-                var munt = milibreria.retornaentero(fechacob.Substring(0, 2));
-                var anio = fechacob.Substring(6, 4);
-                milibreria.getbalanza(cta2, munt, 0, milibreria.retornanumero(monto.Text), anio);
-
-                milibreria.insertaregistro("Insert into poliza_item (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick) Values (" + noPoliza + ",'" + cta3 + "'," + monto.Text + ",0,'" + milibreria.Usuario + "','Cancelacion Ventas " + qfactura.Text + "','" + tipocliente + "','" + fechacob + "','" + refer.Text + "','" + milibreria.NickUser + "')");
-                milibreria.busca_auxiliar(cta3, tipocliente, "Cancelacion Factura: " + qfactura.Text, descuentacliente, true, fechacob, monto.Text, "0", noPoliza, fechacob, "");
-                milibreria.getbalanza(cta3, munt, milibreria.retornanumero(monto.Text), 0, anio);
-                if (milibreria.retornanumero(iva.Text) > 0)
-                {
-                    milibreria.insertaregistro("Insert into poliza_item (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick) Values (" + noPoliza + ",'" + cta0 + "',0," + iva.Text + ",'" + milibreria.Usuario + "','Cancelacion Ventas " + qfactura.Text + "','" + tipo2 + "','" + fechacob + "','" + refer.Text + "','" + milibreria.NickUser + "')");
-                    milibreria.busca_auxiliar(cta0, tipo2, "Cancelacion Factura: " + qfactura.Text, descuenta2, true, fechacob, "0", iva.Text, noPoliza, fechacob, "");
-                    milibreria.getbalanza(cta0, munt, 0, milibreria.retornanumero(iva.Text), anio);
-                    milibreria.insertaregistro("Insert into poliza_item (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick) Values (" + noPoliza + ",'" + cta1 + "'," + iva.Text + ",0,'" + milibreria.Usuario + "','Cancelacion Ventas " + qfactura.Text + "','" + tipo3 + "','" + fechacob + "','" + refer.Text + "','" + milibreria.NickUser + "')");
-                    milibreria.busca_auxiliar(cta1, tipo3, "Cancelacion Factura: " + qfactura.Text, descuenta3, true, fechacob, iva.Text, "0", noPoliza, fechacob, "");
-                    milibreria.getbalanza(cta1, munt, milibreria.retornanumero(iva.Text), 0, anio);
-                }
-            }
-
-            Enabled = true;
+            milibreria.llenargrid(gridanticipos, "select * from anticipos where montoaplicado=0 and usuario='" + EscapaSql(milibreria.Usuario) + "' and proveedor='" + EscapaSql(cbocli.SelectedValue.ToString()) + "' order by fecha");
+            factant.Text = qfactura.Text;
+            serieant.Text = lseriefac.Text;
         }
-        private void pushgrid()
+    }
+
+    // Rejilla de cobranza: el código vuelve a asignar la misma tabla (dtcobros, dtpolizaarray...) como DataSource tras agregar o borrar
+    // renglones, lo que en Windows muestra los cambios. En Mono la rejilla no sigue los renglones agregados a la tabla y su renglón
+    // nuevo queda pendiente en la vista por omisión; se enlaza cada vez a una vista nueva de la tabla.
+    internal class RejillaMono : DataGridView
+    {
+        public new object DataSource
         {
-            double Tdebe = 0;
-            double Thaber = 0;
-            double tdif = 0;
-            double debesaldo = 0;
-            double habersaldo = 0;
-            string ds;
-            dtpolizaarray.Rows.Add("", "");
-            gridcompra.DataSource = dtpolizaarray;
-            if (gridcompra.Rows.Count > 1)
-            {
-                gridcompra.Columns["Debe"].DefaultCellStyle.Format = "N2";
-                gridcompra.Columns["Debe"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.BottomRight;
-                gridcompra.Columns["Haber"].DefaultCellStyle.Format = "N2";
-                gridcompra.Columns["Haber"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.BottomRight;
-                if (gridcompra.ColumnCount > 1)
-                {
-                    gridcompra.Columns[2].Width = 200;
-                    gridcompra.Columns[10].HeaderText = "No Cliente";
-                    gridcompra.Columns[11].HeaderText = "Cliente";
-                    gridcompra.Columns[12].HeaderText = "Factura";
-                }
-            }
-
-            gridcompra.Refresh();
-            for (int i = 0, loopTo = gridcompra.Rows.Count - 1 - 1; (i <= loopTo); i++)
-            {
-                Tdebe = (Tdebe + milibreria.retornanumero(gridcompra.Rows[i].Cells["debe"].Value.ToString()));
-                Thaber = (Thaber + milibreria.retornanumero(gridcompra.Rows[i].Cells["haber"].Value.ToString()));
-                debesaldo = (debesaldo + milibreria.retornanumero(gridcompra.Rows[i].Cells["debe"].Value.ToString()));
-                habersaldo = (habersaldo + milibreria.retornanumero(gridcompra.Rows[i].Cells["haber"].Value.ToString()));
-            }
-
-            tdif = (Tdebe - Thaber);
-            thaber.Text = string.Format("{0:n}", Thaber);
-            tdebe.Text = string.Format("{0:n}", Tdebe);
-            dif.Text = string.Format("{0:n}", (Tdebe - Thaber));
-        }
-        private void pushcombo()
-        {
-            var dt = new DataTable();
-            dt = milibreria.readdataset("select cuenta,descripcion from catalogo where usuario='" + milibreria.Usuario + "' and capturable='S' and len(descripcion)>0 order by cuenta", "catalogo");
-            if (dt.Rows.Count > 0)
-            {
-                var headerCell = (DataGridViewComboBoxColumn)gridcompra.Columns["CuentaSel"];
-                headerCell.DataSource = dt;
-                headerCell.DisplayMember = "cuenta";
-                headerCell.ValueMember = "descripcion";
-            }
-
-            dt.Dispose();
-            dt = new DataTable();
-            dt = milibreria.readdataset("select cuenta,descripcion from catalogo where usuario='" + milibreria.Usuario + "' and capturable='S'  and len(descripcion)>0  order by descripcion", "catalogo");
-            if (dt.Rows.Count > 0)
-            {
-                var headerCell = (DataGridViewComboBoxColumn)gridcompra.Columns["Descripcion"];
-                headerCell.DataSource = dt;
-                headerCell.DisplayMember = "descripcion";
-                headerCell.ValueMember = "cuenta";
-            }
-        }
-        private void altaToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            leidos.Text = "";
-            procesados.Text = "";
-            elmodo.Text = "NO";
-            iepsdiesel = 0;
-            iepsmagna = 0;
-            iepspremium = 0;
-            dtInvoice.Clear();
-            dtcancela.Clear();
-            dtitems.Clear();
-            dtpolizaarray.Clear();
-            bancouno.Visible = false;
-            textBox10.Visible = false;
-            fpago.Visible = false;
-            callread(cbopartidas.Text);
-            if (dtcancela.Rows.Count > 0)
-            {
-                gridcancelados.DataSource = dtcancela;
-                gridcancelados.Refresh();
-                MessageBox.Show("Existen cancelaciones!!");
-            }
-
-            groupBox6.Visible = false; // Admin registros
-            groupBox5.Visible = true; // Registros
-            verCanceladasToolStripMenuItem.Visible = true;
-        }
-        private void gridcompra_CellValueChanged(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex >= 0)
-            {
-                if (gridcompra.Columns[e.ColumnIndex].Name == "CuentaSel") // seleccion de cuenta
-                {
-                    var cell = (DataGridViewComboBoxCell)gridcompra.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                    if (cell.Value != null)
-                    {
-                        var key = cell.Value.ToString();
-                        var editValue = cell.EditedFormattedValue.ToString();
-                        gridcompra.Rows[e.RowIndex].Cells[5].Value = key;
-                        gridcompra.Rows[e.RowIndex].Cells["desccta"].Value = key;
-                        gridcompra.Rows[e.RowIndex].Cells[4].Value = editValue;
-                        return;
-                    }
-                }
-
-                if (gridcompra.Columns[e.ColumnIndex].Name == "Descripcion")
-                {
-                    var cell = (DataGridViewComboBoxCell)gridcompra.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                    var editValue = cell.FormattedValue.ToString();
-                    var key = cell.Value.ToString();
-                    gridcompra.Rows[e.RowIndex].Cells["desccta"].Value = editValue;
-                    gridcompra.Rows[e.RowIndex].Cells[4].Value = editValue;
-                    gridcompra.Rows[e.RowIndex].Cells[3].Value = key;
-                }
-                else if (gridcompra.Columns[e.ColumnIndex].Name == "Debe") // Debe
-                {
-                    double Thabernew = 0;
-                    double Tdebenew = 0;
-                    var datos = e.RowIndex;
-                    for (int i = 0, loopTo = gridcompra.Rows.Count - 1 - 1; (i <= loopTo); i++)
-                    {
-                        Tdebenew = (Tdebenew + milibreria.retornanumero(gridcompra.Rows[i].Cells[5].FormattedValue.ToString()));
-                        Thabernew = (Thabernew + milibreria.retornanumero(gridcompra.Rows[i].Cells[6].FormattedValue.ToString()));
-                    }
-
-                    Tdebenew = System.Math.Round(Tdebenew, 2);
-                    Thabernew = System.Math.Round(Thabernew, 2);
-                    tdebe.Text = Tdebenew.ToString();
-                    thaber.Text = Thabernew.ToString();
-                    dif.Text = string.Format("{0:n}", System.Math.Round(Tdebenew - Thabernew, 2).ToString());
-                    thaber.Text = string.Format("{0:n}", Thabernew);
-                    tdebe.Text = string.Format("{0:n}", Tdebenew);
-                }
-                else if (gridcompra.Columns[e.ColumnIndex].Name == "Haber") // Haber
-                {
-                    double Thabernew = 0;
-                    double Tdebenew = 0;
-                    var datos = e.RowIndex;
-                    for (int i = 0, loopTo1 = gridcompra.Rows.Count - 1 - 1; (i <= loopTo1); i++)
-                    {
-                        Tdebenew = (Tdebenew + milibreria.retornanumero(gridcompra.Rows[i].Cells[5].FormattedValue.ToString()));
-                        Thabernew = (Thabernew + milibreria.retornanumero(gridcompra.Rows[i].Cells[6].FormattedValue.ToString()));
-                    }
-
-                    tdebe.Text = Tdebenew.ToString();
-                    thaber.Text = Thabernew.ToString();
-                    dif.Text = System.Math.Round(Tdebenew - Thabernew, 2).ToString();
-                    dif.Text = string.Format("{0:n}", System.Math.Round(Tdebenew - Thabernew, 2).ToString());
-                    thaber.Text = string.Format("{0:n}", Thabernew);
-                    tdebe.Text = string.Format("{0:n}", Tdebenew);
-                }
-                else
-                {
-                }
-            }
-        }
-
-        private void consultaToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (milibreria.accesoacontabilidad == "Si")
-            {
-                var cc = MessageBox.Show("Estas seguro de Generar la poliza ?", "CUIDADO GENERACION DE POLiZA", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (cc == DialogResult.Yes)
-                {
-                    if ((milibreria.retornanumero(tdebe.Text) != milibreria.retornanumero(thaber.Text)))
-                    {
-                        MessageBox.Show("cuidado la poliza no esta cuadrada verifica ");
-                        return;
-                    }
-
-                    if ((!milibreria.IsDate(fpoliza.Text)))
-                    {
-                        MessageBox.Show("Cuidado la fecha es incorrecta ");
-                        return;
-                    }
-
-                    if ((tipo.Text == ""))
-                    {
-                        MessageBox.Show("Cuidado selecciona el tipo de poliza");
-                        return;
-                    }
-                    
-                    if (tversionxml.Text == "3.3" & (tforma.Text == "03" | tforma.Text == "02"))
-                    {
-                        if (bancouno.Text.Length == 0 | referencia.Text.Length == 0 |  textBox10.Text.Length == 0)
-                        {
-                            MessageBox.Show("Cuidado el movimiento fue emitido como cheque o transferencia, se requiere el banco origen y cuenta origen, asi como referencia.");
-                            return;
-                        }
-                    }
-                    
-                    {
-                        int cerrando;
-                        Enabled = false;
-                        string cboid1 = "";
-                        double Importeiva = 0;
-                        for (int i = 0, loopTo = gridcompra.Rows.Count - 1 - 1; (i <= loopTo); i++)
-                        {
-                            Importeiva = (milibreria.retornanumero(gridcompra.Rows[i].Cells["debe"].FormattedValue.ToString()) + milibreria.retornanumero(gridcompra.Rows[i].Cells["haber"].FormattedValue.ToString()));
-                            cboid1 = gridcompra.Rows[i].Cells["descripcion"].FormattedValue.ToString();
-                            if ((Importeiva != 0))
-                            {
-                                if (gridcompra.Rows[i].Cells[3].FormattedValue.ToString().Length < 13)
-                                {
-                                    MessageBox.Show("cuidado hay cuentas no asignadas..");
-                                    Enabled = true;
-                                    return;
-                                }
-                            }
-                        }
-
-                        menuStrip3.Enabled = false;
-                        var fechapoliza = fpoliza.Text.Substring(3, 2) + fpoliza.Text.Substring(6, 4);
-                        var tperiodo = milibreria.Usuario + fechapoliza;
-                        milibreria.creatabla(tperiodo);
-                        var fechacob = fpoliza.Text;
-                        milibreria.checafechamex(fechacob);
-                        fechacob = milibreria.fechamex;
-                        var concepto = tipo.Text;
-                        concepto = concepto.Substring(0, 1);
-                        var fechapol = fechacob.Substring(0, 2) + fechacob.Substring(6, 4);
-                        var fecpoliza = contadores.generaconsecutivopoliza(milibreria.contador_poliza, referencia.Text, fechacob, comentario.Text, milibreria.retornanumero(tdebe.Text), milibreria.retornanumero(thaber.Text), concepto, 0).ToString();
-                        double vaifac = 0;
-                        for (int i = 0, loopTo6 = dtitems.Rows.Count - 1; (i <= loopTo6); i++)
-                        {
-                            if (tversionxml.Text == "3.2")
-                            {
-                                if (MetododePago.ToUpper().Contains("EFECTIVO") || MetododePago.ToUpper() == "01" || MetododePago.Contains("04") || MetododePago.Contains("28") || MetododePago.ToUpper().Contains("CREDITO") || MetododePago.ToUpper().Contains("DEBITO"))
-                                {
-                                    vaifac = milibreria.retornanumero(dtitems.Rows[i]["TotalFactura"].ToString());
-                                }
-                                else
-                                    vaifac = 0;
-                            }
-                            {
-                                var pfecha = dtitems.Rows[i]["fechafactura"].ToString();
-                                string esfecha = string.Format("{0:MM/dd/yyyy}", Convert.ToDateTime(pfecha));
-                                fechacob = esfecha;
-                                Application.DoEvents();
-                                if (milibreria.insertaregistro("Insert into pedidos(fechaalta,descripcion,precio1,precio2,iva,fechaultmov,tipo,nick,cantidad,nopedido,nocliente,nombrecliente,nofactura,fechafactura,qserie,uuid,moneda,isr,usuario,paridad,nopoliza,seriefac,pago,version,rfc,codigo,formapago,metodopago) values('" + esfecha + "','" + Fdescripcion[0] + "'," + dtitems.Rows[i]["valorunitario"] + "," + dtitems.Rows[i]["TotalFactura"] + "," + Module1.dttraslado.Rows[0]["TasaOCuota"] + ",'" + esfecha + "','F','" + milibreria.NickUser + "'," + dtitems.Rows[i]["cantidad"] + "," + dtitems.Rows[i]["factura"] + "," + dtitems.Rows[i]["noprov"] + ",'" + dtitems.Rows[i]["nombre"].ToString().Replace("'", "") + "'," + dtitems.Rows[i]["factura"] + ",'" + fechacob + "','" + dtitems.Rows[i]["serie"] + "','" + dtitems.Rows[i]["uuid"] + "','" + dtitems.Rows[i]["moneda"] + "',0,'" + milibreria.Usuario + "'," + dtitems.Rows[i]["paridad"] + "," + fecpoliza + ",'" + dtitems.Rows[i]["serie"] + "'," + vaifac + ",'" + tversionxml.Text + "','" + dtitems.Rows[i]["rfc"] + "','" + dtitems.Rows[i]["ClaveProdServ"] + "','" + dtitems.Rows[i]["formapago"] + "','" + dtitems.Rows[i]["metodopago"] + "')") != "OK")
-                                {
-                                    Enabled = true;
-                                    MessageBox.Show("Cuidado existio un problema al almacenar ");
-                                    return;
-                                }
-                            }
-                        }
-
-                        newpoliza.Text = fecpoliza;
-                        var dt = new DataTable();
-                        string ncta;
-                        string tcta;
-                        archivo.Text = "Contador 0 de " + gridcompra.Rows.Count.ToString();
-                        int consecutivo3 = 0;
-                        for (int i = 0, loopTo7 = gridcompra.Rows.Count - 1 - 1; (i <= loopTo7); i++)
-                        {
-                            archivo.Text = "Contador " + i.ToString() + " de " + gridcompra.Rows.Count.ToString();
-                            archivo.Refresh();
-                            cboid1 = gridcompra.Rows[i].Cells["desccta"].FormattedValue.ToString();
-                            if ((cboid1 != ""))
-                            {
-                                consecutivo3 = i;
-                                var debesaldo = milibreria.retornanumero(gridcompra.Rows[i].Cells["debe"].Value.ToString()).ToString();
-                                var habersaldo = milibreria.retornanumero(gridcompra.Rows[i].Cells["haber"].Value.ToString()).ToString();
-                                string proveedor;
-                                string cuenta;
-                                string descrip;
-                                string ps1;
-                                string ps2 = "";
-                                string ps3 = "";
-                                string pag1 = "";
-                                ps1 = fpago.Text;
-                                milibreria.checafechamex(ps1);
-                                ps1 = milibreria.fechamex;
-                                if (tforma.Text != "99") // Cuando es en parcialidades la forma de pago esta en 99, lo que se pago por cada forma de pago se registra en 
-                                    // los complementos de pago
-                                    pag1 = TotalFactura.ToString();
-                                if (tforma.Text == "02" | tforma.Text == "03")
-                                {
-                                    ps2 = textBox10.Text; // Ref
-                                    ps3 = bancouno.Text; // Ope
-                                    pag1 = TotalFactura.ToString();
-                                }
-
-                                if (milibreria.insertaregistro("insert into poliza_itemiii(nopoliza,cuenta,debe,haber,descripcion,desccta,referencia,fecha,id,usuario,nick,tipocta,uuid,nofactura,noprov,proveedor,serie,vercfdi,pago,moneda,paridad,fechapago,bancoorigen,cuentadestino,rfctv)values (" + fecpoliza + ",'" + gridcompra.Rows[i].Cells[3].FormattedValue.ToString() + "'," + debesaldo + "," + habersaldo + ",'" + comentario.Text + "','" + gridcompra.Rows[i].Cells["desccta"].Value?.ToString() + "','" + referencia.Text + "','" + fechacob + "'," + consecutivo3.ToString() + ",'" + milibreria.Usuario + "','" + milibreria.NickUser + "','" + gridcompra.Rows[i].Cells["TipoCuenta"].Value?.ToString() + "','" + gridcompra.Rows[i].Cells["uuid"].Value?.ToString() + "','" + gridcompra.Rows[i].Cells["factura"].Value?.ToString() + "'," + gridcompra.Rows[i].Cells["noprov"].Value?.ToString() + ",'" + gridcompra.Rows[i].Cells["proveedor"].Value?.ToString() + "','" + gridcompra.Rows[i].Cells["serie"].Value?.ToString() + "','" + gridcompra.Rows[i].Cells["vercfdi"].Value?.ToString() + "'," + milibreria.retornanumero(pag1).ToString() + ",'" + gridcompra.Rows[i].Cells["moneda"].Value?.ToString() + "'," + gridcompra.Rows[i].Cells["paridad"].Value?.ToString() + ",'" + ps1 + "','" + ps3 + "','" + ps2 + "','" + ReceptorRfc + "')") != "OK")
-                                {
-                                    Enabled = true;
-                                }
-
-                                proveedor = gridcompra.Rows[i].Cells[10].FormattedValue.ToString();
-                                cuenta = gridcompra.Rows[i].Cells[3].FormattedValue.ToString();
-                                descrip = gridcompra.Rows[i].Cells["desccta"].FormattedValue.ToString();
-                                {
-                                    if (descrip.Length > 50)
-                                        descrip = descrip.Substring(0, 49);
-                                    cerrando = milibreria.retornaentero(fechacob.Substring(0, 2));
-                                    string ejercicio = fechacob.Substring(6, 4);
-                                    dt.Dispose();
-                                }
-
-                            }
-                        }
-
-                        milibreria.actualiza("update " + milibreria.contador_poliza + " set fecha='" + fechacob + "' where nopoliza=" + fecpoliza, "");
-                        Enabled = true;
-                        consultaToolStripMenuItem.Enabled = false;
-                        menuStrip3.Enabled = true;
-                        MessageBox.Show("poliza almacenada ...");
-                    }
-                }
-
-                Enabled = true;
-                menuStrip3.Enabled = true;
-            }
-            else
-                MessageBox.Show("No tienes permisos para esta opcion...");
-        }
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
-        {
-            string reticado = "";
-            if (checkBox1.Checked == true)
-                reticado = "SI";
-            else
-                reticado = "NO";
-            if (reticado == "SI")
-            {
-                milibreria.llenargrid(gridcobra, "SELECT DISTINCT nocliente,nombrecliente,nofactura,fechafactura,precio2,pago,tipo,uuid,timbrado FROM pedidos where usuario='" + milibreria.Usuario + "' and tipo='F'");
-            }
-            else
-            {
-                milibreria.llenargrid(gridcobra, "SELECT DISTINCT nocliente,nombrecliente,nofactura,fechafactura,precio2,pago,tipo,uuid,timbrado FROM pedidos where usuario='" + milibreria.Usuario + "' and tipo='F' and precio2>pago");
-            }
-
-            var elestado = "";
-            if (comboBox1.Text == "Facturado")
-                elestado = "F";
-            if (comboBox1.Text == "Pendiente" | comboBox1.Text == "")
-                elestado = "P";
-            if (comboBox1.Text == "Cancelado")
-                elestado = "B";
-            var dfec1 = fecini.Text;
-            var parafec1 = dfec1.Substring(3, 2) + "/" + dfec1.Substring(0, 2) + "/" + dfec1.Substring(6, 4);
-            dfec1 = parafec1;
-            var dfec2 = fecfin.Text;
-            parafec1 = dfec2.Substring(3, 2) + "/" + dfec2.Substring(0, 2) + "/" + dfec2.Substring(6, 4);
-            dfec2 = parafec1;
-
-            var tabla1 = new DataTable();
-            if (reticado == "SI")
-            {
-                tabla1 = milibreria.readdataset("SELECT DISTINCT nopedido,nocliente,nombrecliente,nofactura,factshcp,uuid,fechaalta,qserie,tipo,timbrado,precio2,pago FROM pedidos where usuario='" + milibreria.Usuario + "' and tipo='F' and precio2>pago", "pedidos");
-            }
-            else
-            {
-                tabla1 = milibreria.readdataset("SELECT DISTINCT nopedido,nocliente,nombrecliente,nofactura,factshcp,uuid,fechaalta,qserie,tipo,timbrado,precio2,pago FROM pedidos where usuario='" + milibreria.Usuario + "' and tipo='F' ", "pedidos");
-            }
-
-            var row1 = tabla1.Rows.Count;
-            double cuenta1 = 0;
-            double cuenta2 = 0;
-            if (row1 > 0)
-            {
-                for (int i = 0, loopTo = row1 - 1; i <= loopTo; i++)
-                {
-                    cuenta1 = cuenta1 + milibreria.retornanumero(tabla1.Rows[i]["precio2"].ToString());
-                    cuenta2 = cuenta2 + milibreria.retornanumero(tabla1.Rows[i]["pago"].ToString());
-                }
-
-                ltot.Text = cuenta1.ToString();
-                pagados.Text = cuenta2.ToString();
-            }
-
-            Gtot.Text = cuenta1.ToString();
-            Enabled = true;
-        }
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
-        {
-            Enabled = false;
-            milibreria.llenargrid(gridcobra, "SELECT DISTINCT nocliente,nombrecliente,nofactura,fechafactura,precio2,pago,tipo,uuid,timbrado FROM pedidos where usuario='" + milibreria.Usuario + "' and pago>precio2");
-            Enabled = true;
-        }
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
-        {
-            var titulos = new ArrayList();
-            titulos.Add("No.");
-            titulos.Add("Cliente");
-            titulos.Add("Factura");
-            titulos.Add("Fecha");
-            titulos.Add("Monto");
-            titulos.Add("Pago");
-            titulos.Add("Modo");
-            titulos.Add("UUID");
-            titulos.Add("Timbrado");
-            ExportarDataGridViewExcel(gridcobra, titulos, 9);
-        }
-        private void cancelarDepositosToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-        private void toolStripMenuItem2_Click_1(object sender, EventArgs e)
-        {
-            desactiva();
-            milibreria.llenacombo(cbocli, "select distinct rfc,nombrecliente from pedidos where usuario='" + milibreria.Usuario + "' and len(rfc)>10 order by nombrecliente", "pedidos", "rfc", "nombrecliente", 2);
-            activa();
-        }
-        private void toolStripMenuItem3_Click_1(object sender, EventArgs e)
-        {
-        }
-        private void toolStripMenuItem4_Click_1(object sender, EventArgs e)
-        {
-            var titulos = new ArrayList();
-            titulos.Add("No.");
-            titulos.Add("Cliente");
-            titulos.Add("Factura");
-            titulos.Add("Fecha");
-            titulos.Add("Monto");
-            titulos.Add("Pago");
-            titulos.Add("Modo");
-            titulos.Add("UUID");
-            titulos.Add("Timbrado");
-            ExportarDataGridViewExcel(gridcobra, titulos, 9);
+            get { return base.DataSource is System.Data.DataView && ((System.Data.DataView)base.DataSource).Table != null ? ((System.Data.DataView)base.DataSource).Table : base.DataSource; }
+            set { base.DataSource = value is System.Data.DataTable ? new System.Data.DataView((System.Data.DataTable)value) : value; }
         }
     }
 }

@@ -516,7 +516,7 @@ ALTER TABLE banco ADD rfcbanco varchar(15);
 -- cobranza: cuentas de la empresa sembrada DEMO que piden las polizas de cobranza y que solo formas fuera de esta parte capturan:
 -- el catalogo (una cuenta por cada esventas que pide: pago cancelado, aplicacion de anticipo, nota de credito; CAJA, TARJETA y
 -- VENTAS las piden la poliza de ventas de polizas y el timbrado del punto de venta), los conceptos
--- VENTAS de la poliza de ventas desde los XML (cobranza.3.cs traeme_cta_venta_catalogo) y los de Cobranza del pago (metecobranza;
+-- VENTAS de la poliza de ventas desde los XML (cobranza.DescomponeXml.cs traeme_cta_venta_catalogo) y los de Cobranza del pago (metecobranza;
 -- CLIENTES es la cuenta base de las subcuentas de cada cliente, 4-4-3), un banco destino; anticipos.cuenta es la cuenta de banco del
 -- anticipo que lee la pestaña Anticipos (gridanticipos). CAJA, BANCOS y el banco son los mismos que siembra Compras3
 INSERT INTO catalogo (cuenta, descripcion, tipo, nivel, capturable, usuario, escompras, esventas) VALUES ('1101-0001-000', 'CAJA', 'Deudora', 3, 'S', 'DEMO', '', 'CAJA');
