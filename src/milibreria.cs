@@ -383,7 +383,7 @@ namespace test2
             llenacomboconexion(combo, strCadSQL, tabla, valor, despliega, columnas, cadenaconexion(conn));
         }
 
-        // muestra "valor|descripcion" (nomina.2.cs y nomina.8.cs separan el texto en el '|')
+        // muestra "valor|descripcion" (nomina.Consulta.cs y nomina.Polizas.cs separan el texto en el '|')
         public static void llenacombo_Join(ComboBox combo, string strCadSQL, string tabla, string valor, string despliega, int columnas)
         {
             bool existe = false;

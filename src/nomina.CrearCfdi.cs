@@ -8,7 +8,7 @@ namespace test2
 {
     public partial class nomina : Form
     {
-        // timbrado de la nomina ordinaria: como crearcfdi_aguinaldo (Nomina.5.cs), pero con los recibos del periodo grabados
+        // timbrado de la nomina ordinaria: como crearcfdi_aguinaldo (nomina.CfdiAguinaldo.cs), pero con los recibos del periodo grabados
         // en nom_empleados_historia y sus percepciones/deducciones (nom_percepciones, nom_deducciones)
         private void crearcfdi(string versiones, string esaguinaldo)
         {
