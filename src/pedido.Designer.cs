@@ -1,4 +1,4 @@
-// Diseñador de pedido: el primer commit trae sólo los métodos (pedido.cs, pedidoesp.cs); aquí van el constructor,
+// Diseñador de pedido: el primer commit trae sólo los métodos (pedido.cs, pedido.ReporteCartaPorte.cs); aquí van el constructor,
 // los controles que el código usa y los manejadores unidos a su control.
 // button3_Click, button10_Click, button15_Click y button17_Click (vacíos; button10 usa su _1) no tienen botón: nada los usa.
 using System.Windows.Forms;
