@@ -58,7 +58,7 @@ namespace test2
         public static string tablafactura = "contador_facturas";
         public static string tablacontadorclientes = "contador_clientes";
         public static string tablacontadorprov = "contador_proveedores";
-        // tablas de polizas de cada empresa (polizasc.cs lee poliza_Contador_midavan y poliza_item_midavan)
+        // tablas de polizas de cada empresa (polizas.Periodo.cs lee poliza_Contador_midavan y poliza_item_midavan)
         public static string contador_poliza { get { return "poliza_Contador_" + Usuario; } }
         public static string polizas_item { get { return "poliza_item_" + Usuario; } }
         public static string contadorOC = "contador_oc";

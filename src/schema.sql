@@ -405,7 +405,7 @@ INSERT INTO claveunidad (clave, nombre) VALUES ('ACT', 'Actividad');
 -- produc: Imprimir > Inv Fisico XAlmacen lee del articulo el precio menudeo (articul.precio3)
 ALTER TABLE articul ADD precio3 float;
 
--- polizas (issue 17): lineas de la poliza de ventas (polizas.4.cs calculapol); maketables.cs trae crearpol_vtas con esta tabla pero nada lo llama
+-- polizas (issue 17): lineas de la poliza de ventas (polizas.PolizaVentas.cs calculapol); maketables.cs trae crearpol_vtas con esta tabla pero nada lo llama
 CREATE TABLE poliza_item_vtas (nopoliza int, referencia varchar(250), cuenta varchar(20), debe decimal(18,2), haber decimal(18,2), fecha datetime, descripcion varchar(200), desccta varchar(200), agencia varchar(250), noprov int, proveedor varchar(250), nocheque varchar(20), usuario varchar(30), tc decimal(18,4), venta decimal(18,2), beneficiario varchar(80), bancoorigen varchar(4), bancodestino varchar(4), UUID varchar(50), id int, tipocta varchar(10), monto decimal(18,2), cadena varchar(50), metodopago varchar(40), reconcilia varchar(2), moneda varchar(20), cuentadestino varchar(20), nick varchar(30), nofactura bigint);
 -- polizas (issue 17): la poliza de ventas lee de cada factura los dos pagos (pago1 con metodopago, pago2 con metodo2)
 ALTER TABLE pedidos ADD pago1 decimal(18,2), pago2 decimal(18,2), metodo2 varchar(10);
