@@ -99,7 +99,7 @@ INSERT INTO pwd_ftp (servidor, elpwd) VALUES ('127.0.0.1', 'ftp');
 -- trial balance by account and month (milibreria.getbalanza / makebalanzamonto add each entry's debe and haber)
 CREATE TABLE balanza (usuario varchar(30), cuenta varchar(30), anio varchar(4), mes int, debe decimal(18,2), haber decimal(18,2));
 
--- ordencompra (issue 12): purchase orders, one row per item (Program.2.cs creartablas.articul_compras holds this
+-- ordencompra (issue 12): purchase orders, one row per item (creartablas.cs creartablas.articul_compras holds this
 -- CREATE but nothing calls it; rfc is written and read by ordencompra and was missing from it)
 CREATE TABLE orden_compra (
   id int, LINEA int, SLINEA int, FECHAALTA datetime, CODIGO varchar(30), COSTO decimal(8,4), DESCRIPCION varchar(1000),
