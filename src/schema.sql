@@ -99,7 +99,7 @@ INSERT INTO pwd_ftp (servidor, elpwd) VALUES ('127.0.0.1', 'ftp');
 -- trial balance by account and month (milibreria.getbalanza / makebalanzamonto add each entry's debe and haber)
 CREATE TABLE balanza (usuario varchar(30), cuenta varchar(30), anio varchar(4), mes int, debe decimal(18,2), haber decimal(18,2));
 
--- ordencompra (issue 12): purchase orders, one row per item (creartablas.cs creartablas.articul_compras holds this
+-- ordencompra: purchase orders, one row per item (creartablas.cs creartablas.articul_compras holds this
 -- CREATE but nothing calls it; rfc is written and read by ordencompra and was missing from it)
 CREATE TABLE orden_compra (
   id int, LINEA int, SLINEA int, FECHAALTA datetime, CODIGO varchar(30), COSTO decimal(8,4), DESCRIPCION varchar(1000),
@@ -163,7 +163,7 @@ INSERT INTO SubTipoRem (clave, descripcion) VALUES ('CTR021', 'Plataforma');
 INSERT INTO SubTipoRem (clave, descripcion) VALUES ('CTR028', 'Tanque');
 INSERT INTO SubTipoRem (clave, descripcion) VALUES ('CTR029', 'Tolva');
 
--- empresa (issue 8): catálogos que empresa lee. regimen_fiscal (c_RegimenFiscal del SAT, base central) llena el combo
+-- empresa: catálogos que empresa lee. regimen_fiscal (c_RegimenFiscal del SAT, base central) llena el combo
 -- "regimen"; metodopago y monedas se copian a la base "administracion" (button2). metodopago: empresa lee id,
 -- nomina.cs lee clave.
 CREATE TABLE regimen_fiscal (c_regimenfiscal varchar(5), descripcion varchar(250));
@@ -181,10 +181,10 @@ CREATE TABLE monedas (nom varchar(5), nommoneda varchar(100));
 INSERT INTO monedas (nom, nommoneda) VALUES ('MXN', 'Peso Mexicano');
 INSERT INTO monedas (nom, nommoneda) VALUES ('USD', 'Dolar americano');
 
--- aptitudpsico (issue 21): drivers' medical aptitude records; no code of the program creates this table
+-- aptitudpsico: drivers' medical aptitude records; no code of the program creates this table
 CREATE TABLE apto_psico (rfc varchar(13), aptono varchar(30), dateexamen datetime, dateini datetime, datefin datetime, nick varchar(60));
 
--- PAC (issue 6): opciones de factura electrónica de la empresa (Module1/Module2.leer datos, Venta_Mostrador, cobranza, nomina):
+-- PAC: opciones de factura electrónica de la empresa (Module1/Module2.leer datos, Venta_Mostrador, cobranza, nomina):
 -- nombres de los archivos del CSD en StartupPath\PKI\<DirDatos>\ y sus contraseñas (los hace stubs/Pac/csd.sh; CSD de prueba)
 CREATE TABLE opcionesfe (
   usuario varchar(50), certificado varchar(250), llaveprivada varchar(250), contraseñallaveprivada varchar(100),
@@ -199,10 +199,10 @@ VALUES ('DEMO', 'csd.cer', 'csd.key', '12345678a', 'XML', 'csd.pfx', '12345678a'
 -- completa del servidor de respaldo con estas columnas (las de su INSERT); num_empleado es la llave que usan los combos
 CREATE TABLE nom_empleados (num_empleado int IDENTITY(1,1), nombre varchar(250), direccion varchar(100), colonia varchar(100), delegacion varchar(100), ciudad varchar(100), estado varchar(100), cp varchar(100), telefono varchar(100), rfc varchar(100), curp varchar(100), imss varchar(100), infonavit varchar(100), sar varchar(100), salariodiario float, pago float, departamento varchar(100), seleccionado varchar(100), activo varchar(100), calculoimss varchar(100), csubempleo float, cisr float, cimss float, sneto float, prestamoinfonavit float, retiroinfonavitSN varchar(100), retiroinfonavit float, saldoinfonavit float, prestaciondinero float, pensionados float, invalidez float, cesentia float, Puesto varchar(100), regimencontratacion varchar(100), banco varchar(100), clabe varchar(100), TipoContrato varchar(100), TipoJornada varchar(100), riesgo varchar(100), Periocidad varchar(100), Timbrado varchar(100), UUID varchar(100), NoFacturaSHCP varchar(100), NoFactura varchar(100), elPassword varchar(100), sdn float, usuario varchar(100), email varchar(100), diasdes varchar(100), diasvac varchar(100), diasagui varchar(100), porvac float, sdi float, facint float, pais varchar(100), tiponomina varchar(100), sindicalizado varchar(100), moneda varchar(100), regpatron varchar(100), forma_infonavit varchar(100), qpago_infonavit float, isrcalculado float, tipopercepcion varchar(100), edocivil varchar(100), sexo varchar(100), beneficiario varchar(100), parentesco varchar(100), fecha_desactivado datetime, fecha_alta datetime, dob datetime);
 
--- enlace (issue 21): its transfer writes articulo_proveedor.tiempoentrega (enlace.cs "insert into articulo_proveedor")
+-- enlace: its transfer writes articulo_proveedor.tiempoentrega (enlace.cs "insert into articulo_proveedor")
 ALTER TABLE articulo_proveedor ADD tiempoentrega int;
 
--- nomina (issue 16): copias de nom_empleados para el calculo, la historia, los cancelados, el respaldo y el aguinaldo
+-- nomina: copias de nom_empleados para el calculo, la historia, los cancelados, el respaldo y el aguinaldo
 -- (mismas columnas y orden que nom_empleados: el programa copia con insert ... select *), incidencias, periodos, percepciones
 -- y deducciones grabadas, catalogos del SAT y tablas de ISR/subsidio/salario minimo/vacaciones que la nomina lee (tambien por la
 -- conexion central, readdataset2(...,2)); las quincenas 2026 de la empresa sembrada (nom_periodo: ningun codigo las escribe).
@@ -361,11 +361,11 @@ INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada,
 INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (23, 'Quincenal', '12/01/2026', '12/15/2026', 15, 'No', 'DEMO');
 INSERT INTO nom_periodo (consecutivo, nomina, inicial, final, nodias, calculada, usuario) VALUES (24, 'Quincenal', '12/16/2026', '12/31/2026', 15, 'No', 'DEMO');
 
--- nomina (issue 16): serie de los recibos de nomina (rutinamodule2.Module2.Consulta lee SERIES con NOSERIE = nomina.CboSeries, 5)
+-- nomina: serie de los recibos de nomina (rutinamodule2.Module2.Consulta lee SERIES con NOSERIE = nomina.CboSeries, 5)
 CREATE TABLE series (noserie int, prefijo varchar(10), tipodocumento varchar(20));
 INSERT INTO series (noserie, prefijo, tipodocumento) VALUES (5, 'N', 'N');
 
--- produc (issue 9): artículos, existencias por almacén y sus movimientos (columnas de todos los que las leen y escriben en
+-- produc: artículos, existencias por almacén y sus movimientos (columnas de todos los que las leen y escriben en
 -- src/: produc, CodigoBarras, Venta_Mostrador, pedido, ordencompra, Compras3, cobranza, Module1, Buscar_Articulo, enlace)
 CREATE TABLE articul (id int IDENTITY(1,1) NOT NULL, codigo varchar(50), clave varchar(50), descripcion varchar(250), tipo varchar(30), unidad varchar(15), marca varchar(50), marcanum varchar(20), modelo varchar(50), color varchar(50), size varchar(50), sizenum int, linea varchar(50), inv_linea int, inv_slinea int, line_desc varchar(50), sline_desc varchar(50), costo float, costprom float, precio1 float, precio2 float, margen float, iva float, ivaretenido float, minimo float, maximo float, existencia float, paridad float, totparidad float, vta1 float, vta2 float, vta3 float, umprov float, ubicacion varchar(50), obsoleto varchar(10), codesersat varchar(10), claveunidad varchar(5), impuesto varchar(5), tipofactor varchar(10), c_objetoimp varchar(3), noserie varchar(50), usuario varchar(30));
 CREATE TABLE articul_almacen (idarticul int, codigo varchar(50), clave varchar(50), descripcion varchar(250), tipo varchar(30), unidad varchar(15), marca varchar(50), marcanum varchar(20), color varchar(50), size varchar(50), sizenum int, linea varchar(50), slinea varchar(50), line_desc varchar(50), sline_desc varchar(50), almacen varchar(30), existencia float, costo float, costprom float, precio1 float, iva float, descuento float, minimo float, maximo float, paridad float, totparidad float, vta1 float, vta2 float, umprov float, ubicacion varchar(50), obsoleto varchar(10), codesersat varchar(10), claveunidad varchar(5), impuesto varchar(5), tipofactor varchar(10), fechaultmov datetime, usuario varchar(30));
@@ -405,22 +405,22 @@ INSERT INTO claveunidad (clave, nombre) VALUES ('ACT', 'Actividad');
 -- produc: Imprimir > Inv Fisico XAlmacen lee del articulo el precio menudeo (articul.precio3)
 ALTER TABLE articul ADD precio3 float;
 
--- polizas (issue 17): lineas de la poliza de ventas (polizas.PolizaVentas.cs calculapol); maketables.cs trae crearpol_vtas con esta tabla pero nada lo llama
+-- polizas: lineas de la poliza de ventas (polizas.PolizaVentas.cs calculapol); maketables.cs trae crearpol_vtas con esta tabla pero nada lo llama
 CREATE TABLE poliza_item_vtas (nopoliza int, referencia varchar(250), cuenta varchar(20), debe decimal(18,2), haber decimal(18,2), fecha datetime, descripcion varchar(200), desccta varchar(200), agencia varchar(250), noprov int, proveedor varchar(250), nocheque varchar(20), usuario varchar(30), tc decimal(18,4), venta decimal(18,2), beneficiario varchar(80), bancoorigen varchar(4), bancodestino varchar(4), UUID varchar(50), id int, tipocta varchar(10), monto decimal(18,2), cadena varchar(50), metodopago varchar(40), reconcilia varchar(2), moneda varchar(20), cuentadestino varchar(20), nick varchar(30), nofactura bigint);
--- polizas (issue 17): la poliza de ventas lee de cada factura los dos pagos (pago1 con metodopago, pago2 con metodo2)
+-- polizas: la poliza de ventas lee de cada factura los dos pagos (pago1 con metodopago, pago2 con metodo2)
 ALTER TABLE pedidos ADD pago1 decimal(18,2), pago2 decimal(18,2), metodo2 varchar(10);
--- Compras3 (issue 11): CFDI recibidos del administrador de archivos ADA (ctrlftp los inserta, Compras3 los lee y marca)
+-- Compras3: CFDI recibidos del administrador de archivos ADA (ctrlftp los inserta, Compras3 los lee y marca)
 CREATE TABLE filesxml (id int IDENTITY(1,1), nombrefile varchar(250), proveedor_cliente varchar(250), cheque varchar(50), usuario varchar(30), factura varchar(40), ruta varchar(500), uuid varchar(50), fechafac datetime, fechaup datetime, monto decimal(18,2), serie varchar(25), tipo varchar(5), rfc varchar(20), tc decimal(18,4), moneda varchar(10), iva decimal(18,2), isrret decimal(18,2), ivaret decimal(18,2), MetodoPago varchar(5), FormaPago varchar(5), subtotal decimal(18,2), uuidnc varchar(50), leido varchar(1), nopoliza varchar(20), depositos decimal(18,2), readtype varchar(5), receptor varchar(250), cuentabanco varchar(30), modo varchar(2), pago decimal(18,2), fechapago datetime, referencia varchar(100), foliocomplemento varchar(50), fechacomplemento varchar(30), nocomplemento varchar(30));
--- Compras3 (issue 11): pagos registrados por factura (historial en el pago a proveedores y en el reporte de CxP)
+-- Compras3: pagos registrados por factura (historial en el pago a proveedores y en el reporte de CxP)
 CREATE TABLE cobranza_movs (numid int IDENTITY(1,1), nofactura bigint, serie varchar(25), nombrecliente varchar(250), pagos decimal(18,2), fechapago datetime, cuenta varchar(30), metodopago varchar(40), documento varchar(50), nocheque varchar(30), usuario varchar(30));
--- Compras3 (issue 11): anticipos a proveedores (aplicacion de anticipos)
+-- Compras3: anticipos a proveedores (aplicacion de anticipos)
 CREATE TABLE anticipos (id int IDENTITY(1,1), proveedor varchar(20), fecha datetime, monto decimal(18,2), montoaplicado decimal(18,2), aplicado varchar(1), banco varchar(50), usuario varchar(30));
--- Compras3 (issue 11): posicion de fecha, beneficiario, monto y monto en letra en la forma del cheque de cada cuenta
+-- Compras3: posicion de fecha, beneficiario, monto y monto en letra en la forma del cheque de cada cuenta
 CREATE TABLE cheque_forma (cuenta varchar(30), fechax int, fechay int, benefex int, benefey int, montox int, montoy int, textox int, textoy int, usuario varchar(30));
--- Compras3 (issue 11): borrada al abrir cuentas por pagar
+-- Compras3: borrada al abrir cuentas por pagar
 CREATE TABLE compras_autorizadas_prn (nofactura bigint, nocliente int, usuario varchar(30));
 
--- pedido (issue 15): partidas en captura (metedatos copia el pedido con "insert into articul_captura select * from pedidos" y
+-- pedido: partidas en captura (metedatos copia el pedido con "insert into articul_captura select * from pedidos" y
 -- muestra sline_desc: mismas columnas que pedidos, en el mismo orden, mas sline_desc), clientes (milibreria.tablaclientes),
 -- direcciones de entrega (clientes_ex), CFDI relacionados, impuestos locales, extension del pedido, series de factura
 -- (comboseries lee noserie/descripcion; Module1.Consulta prefijo/tipodocumento) y los catalogos del SAT de los combos.
@@ -480,7 +480,7 @@ INSERT INTO usocfdi (clave, descripcion) VALUES ('S01', 'Sin efectos fiscales.')
 -- reporteCP lee unidades junto con poliza_seguro: poliza1 e inciso1 (las columnas de poliza_seguro, renombradas por repetirse)
 ALTER TABLE unidades ADD poliza varchar(50);
 ALTER TABLE unidades ADD inciso varchar(50);
--- pedido (issue 15): folios de factura como los lleva pedido (generaconsecutivofactura lee el ultimo nofactura e inserta
+-- pedido: folios de factura como los lleva pedido (generaconsecutivofactura lee el ultimo nofactura e inserta
 -- nofactura, nick, serie); contador_facturas es el nombre de milibreria.tablafactura antes de entrar a una empresa
 CREATE TABLE contador_facturas (nofactura int, nick varchar(50), serie varchar(15));
 INSERT INTO contador_facturas (nofactura, nick, serie) VALUES (0, 'admin', 'A');
@@ -488,19 +488,19 @@ INSERT INTO contador_facturas (nofactura, nick, serie) VALUES (0, 'admin', 'A');
 -- el renglon que inserta tras preguntar el numero inicial de las facturas (1: nofactura 0, nick 'inicial')
 ALTER TABLE folios_factura ADD serie varchar(15);
 INSERT INTO folios_factura (nofactura, nick) VALUES (0, 'inicial');
--- Venta_Mostrador (issue 14): el punto de venta lee del cliente paisorigen (tickets y factura) y descp (descuento, button12);
+-- Venta_Mostrador: el punto de venta lee del cliente paisorigen (tickets y factura) y descp (descuento, button12);
 -- abre con el cliente "A VENTA DE MOSTRADOR" (el codigo lo pone en cbocliente y graba su numero en cada venta)
 INSERT INTO clientes_admin (nocli, tipo, nombre, direccion, colonia, ciudad, estado, cp, rfc, usuario, RegFiscal, email, diascred, credito, pais, paisorigen, descp)
 VALUES (1, 'Fisica', 'A VENTA DE MOSTRADOR', 'AV. REFORMA 100', 'CENTRO', 'MONTERREY', 'NUEVO LEON', '64000', 'XAXX010101000', 'DEMO', '616', '', 0, 0, 'MEX', 'MEX', 0);
--- clientes (issue 14): numero siguiente de cliente (contadores.generaconsecutivocliente: noid, nick)
+-- clientes: numero siguiente de cliente (contadores.generaconsecutivocliente: noid, nick)
 CREATE TABLE contador_clientes (noid int, nick varchar(50));
 INSERT INTO contador_clientes (noid, nick) VALUES (1, 'admin');
--- Venta_Mostrador (issue 14): numero de pedido de cada venta (agrabar inserta nick y lee el IDENTITY) y los importes
+-- Venta_Mostrador: numero de pedido de cada venta (agrabar inserta nick y lee el IDENTITY) y los importes
 -- recibidos por venta (tablaformapago: nopedido, efectivo, tarjeta)
 CREATE TABLE nopedidos (id int IDENTITY(1,1) NOT NULL, nick varchar(50));
 CREATE TABLE formapago_ptovta (nopedido int, efectivo decimal(18,2), tarjeta decimal(18,2));
 
--- cobranza (issue 13): cobros de facturas (metecobranza; creartablas.mov_cobros no tiene usuario ni serie y nadie la llama),
+-- cobranza: cobros de facturas (metecobranza; creartablas.mov_cobros no tiene usuario ni serie y nadie la llama),
 -- cartera 30/60/90, direcciones de carta porte, codigos de cancelacion del PAC, errores de timbrado, movimientos de banco y
 -- polizas de cancelacion de pagos, bancos por RFC; banco.rfcbanco (el RFC del banco destino que lee metecobranza)
 CREATE TABLE mov_cobros (id int IDENTITY(1,1) NOT NULL, nofactura int, fecha datetime, cobro decimal(18,2), nopoliza bigint, formapago varchar(40), referencia varchar(80), pedido int, usuario varchar(30), serie varchar(50));
@@ -589,7 +589,7 @@ INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, u
 INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('PERDIDA CAMBIARIA', '7000-0001-000', 'PERDIDA CAMBIARIA', 'Deudora', 'COMPRAS', 'PC', 'DEMO');
 INSERT INTO nom_conceptos (concepto, cuenta, descripcion, origen, tipo, clave, usuario) VALUES ('UTILIDAD CAMBIARIA', '7100-0001-000', 'UTILIDAD CAMBIARIA', 'Acreedora', 'COMPRAS', 'UC', 'DEMO');
 INSERT INTO cheque_forma (cuenta, fechax, fechay, benefex, benefey, montox, montoy, textox, textoy, usuario) VALUES ('0987654321', 60, 2, 10, 5, 60, 5, 5, 7, 'DEMO');
--- ctrlftp (issue 18, ADA): CFDI de ingresos guardados (enviarServidor con tipo I; maketables solo les agrega FormaPago/MetodoPago/subtotal),
+-- ctrlftp (ADA): CFDI de ingresos guardados (enviarServidor con tipo I; maketables solo les agrega FormaPago/MetodoPago/subtotal),
 -- la DIOT por mes (button29), los datos FTP de los xml (btndown), los UUID cancelados del xlsx del SAT (Leer Excel > Cancelados),
 -- los codigos postales de la franja fronteriza (base central) y el encabezado de poliza de las provisiones web (findcxp escribe polhd_EVNOBEX)
 CREATE TABLE filesxml_ingresos (id int IDENTITY(1,1), nombrefile varchar(250), proveedor_cliente varchar(250), cheque varchar(50), usuario varchar(30), factura varchar(40), ruta varchar(500), uuid varchar(50), fechafac datetime, fechaup datetime, monto decimal(18,2), serie varchar(25), tipo varchar(5), rfc varchar(20), tc decimal(18,4), moneda varchar(10), iva decimal(18,2), isrret decimal(18,2), ivaret decimal(18,2), leido varchar(1), nopoliza varchar(20), depositos decimal(18,2), readtype varchar(5), receptor varchar(250), cuentabanco varchar(30), modo varchar(2), blacklist varchar(2));
@@ -598,16 +598,16 @@ CREATE TABLE pwd_ftp_xml (servidor varchar(100), usuario varchar(50), elpwd varc
 CREATE TABLE auditoria_cancelados (uuid varchar(50), cancelado varchar(20), tipo varchar(50));
 CREATE TABLE codigospostales33 (codigopostal varchar(5), estado varchar(5), municipio varchar(5), localidad varchar(5), franja_fronteriza varchar(1));
 CREATE TABLE polhd_EVNOBEX (nopoliza bigint IDENTITY(1,1) NOT NULL, referencia varchar(100), fecha datetime, comentario varchar(200), debe decimal(18,2), haber decimal(18,2), tipo varchar(1), usuario varchar(30), noploperiodo int, remark varchar(200));
--- pedido (issue 15): cuenta por cobrar de cada factura (generaconsecutivofactura inserta estas columnas)
+-- pedido: cuenta por cobrar de cada factura (generaconsecutivofactura inserta estas columnas)
 CREATE TABLE cobranza (id int IDENTITY(1,1), nick varchar(50), nopedido int, nocliente int, nombrecliente varchar(250), fechafactura datetime,
   fechaentrega datetime, diascred int, metodopago varchar(50), formapago varchar(50), credito decimal(18,2), moneda varchar(50),
   ivaretenido decimal(18,2), isrretenido decimal(18,2), montopago decimal(18,2), fechapago datetime, abonado decimal(18,2),
   saldo decimal(18,2), nofactura int, usuario varchar(30));
--- ctrlftp (issue 18): la consulta por periodo lee filesxml.blacklist; maketables (ada_CXP2) la agrega despues de "modo", que ya esta
+-- ctrlftp: la consulta por periodo lee filesxml.blacklist; maketables (ada_CXP2) la agrega despues de "modo", que ya esta
 -- arriba en filesxml, y ese ALTER falla antes de llegar a blacklist
 ALTER TABLE filesxml ADD blacklist varchar(2);
 
--- nomina (issue 16): conceptos de nomina de la plantilla (usuario PRUEBA) que nomina.checaconceptos copia a la empresa la primera vez
+-- nomina: conceptos de nomina de la plantilla (usuario PRUEBA) que nomina.checaconceptos copia a la empresa la primera vez
 -- que crea una nomina; la poliza de nomina (toolStripMenuItem1) toma de aqui la cuenta y la naturaleza de cada concepto
 INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (1, 'Sueldos, Salarios Rayas y Jornales', 0, 'N', '6100-0001-000', 'SUELDOS Y SALARIOS', 'Deudora', 'NOMINA', 'N', 'S', '', '001', '001', 'PRUEBA');
 INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (2, 'Subsidio para el empleo', 0, 'N', '1190-0001-000', 'SUBSIDIO AL EMPLEO', 'Deudora', 'NOMINA', 'N', 'S', '', '002', '002', 'PRUEBA');
@@ -615,7 +615,7 @@ INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, des
 INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (4, 'IMSS', 0, 'S', '2170-0001-000', 'CUOTAS IMSS RETENIDAS', 'Acreedora', 'NOMINA', 'N', 'S', '', '001', '001', 'PRUEBA');
 INSERT INTO nom_conceptos (num_concepto, concepto, monto, deducible, cuenta, descripcion, origen, tipo, xcalc, noborrar, formula, claveshcp, clave, usuario) VALUES (5, 'AGUINALDO', 0, 'N', '6100-0002-000', 'AGUINALDO', 'Deudora', 'NOMINA', 'N', 'S', '', '002', '002', 'PRUEBA');
 
--- Planeacion, Schedule y Ordenes_Abiertas (issue 19)
+-- Planeacion, Schedule y Ordenes_Abiertas
 -- planeacion_rutas, dirc_origen_destino y gestion: "Verificar Tablas" (maketables) las crea sin columnas que estos
 -- formularios leen y graban (planeacion_rutas.ein al grabar un servicio; dirc_origen_destino.caseta_van/viaje_van en la
 -- orden de servicio PDF; gestion.id/mensaje/proyecto/fecha_max/modulo en el calendario de tickets). Van aquí con las
@@ -658,10 +658,10 @@ INSERT INTO user_gestion (nick, nombre, telefono, grupo, empresa, domain_local, 
 INSERT INTO user_gestion (nick, nombre, telefono, grupo, empresa, domain_local, fototxt) VALUES ('operaciones@demo.example', 'OPERACIONES', '8110000001', 'PLANEACION', 'DEMO', '', '/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAA0JCgsKCA0LCgsODg0PEyAVExISEyccHhcgLikxMC4pLSwzOko+MzZGNywtQFdBRkxOUlNSMj5aYVpQYEpRUk//2wBDAQ4ODhMREyYVFSZPNS01T09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT09PT0//wAARCAAQABADASIAAhEBAxEB/8QAFQABAQAAAAAAAAAAAAAAAAAAAAX/xAAUEAEAAAAAAAAAAAAAAAAAAAAA/8QAFQEBAQAAAAAAAAAAAAAAAAAABQb/xAAUEQEAAAAAAAAAAAAAAAAAAAAA/9oADAMBAAIRAxEAPwCaAohj/9k=');
 -- produc: duplica (Utileria > Duplicar) copia tambien articul.slinea a articul_almacen
 ALTER TABLE articul ADD slinea varchar(50);
--- Compras3 (issue 11): el pago a proveedores lee de cada factura provisionada sus retenciones e IEPS
+-- Compras3: el pago a proveedores lee de cada factura provisionada sus retenciones e IEPS
 ALTER TABLE poliza_itemIII ADD isrretenido decimal(18,2), ivaretenido decimal(18,2), ieps decimal(18,2), cedular decimal(18,2);
 
--- Budgets y Proyectos (issue 20)
+-- Budgets y Proyectos
 -- numero de la orden de compra que Budgets "Generar OC" toma con @@IDENTITY; proveedores del presupuesto de cada empresa
 -- (Budgets lee "prov_" + usuario: aqui la de la empresa sembrada DEMO)
 CREATE TABLE noordencompra (id int IDENTITY(1,1) NOT NULL, nick varchar(30));
@@ -669,7 +669,7 @@ CREATE TABLE prov_DEMO (noprov int, nombre varchar(250), usuario varchar(30), em
 -- proyectos: "Verificar Tablas" (maketables) la crea sin descompactado, que Proyectos lee y graba al desempacar los tickets
 -- de cada proyecto; va aqui con las columnas de maketables y esa, y maketables ve que existe y la deja
 CREATE TABLE proyectos (id int IDENTITY(1,1) NOT NULL, proyecto varchar(50), usuario varchar(60), cuenta varchar(18), subproyecto varchar(50), cliente int, abierto varchar(2), noticket varchar(20), fecha datetime, fechaini datetime, duracion int, presupuesto decimal(20,2), comentario varchar(100), desarrolla varchar(60), grupo varchar(40), seriada varchar(2), telefono varchar(14), descompactado varchar(2));
--- Compras3 (issue 11): formas de pago de cuentas por pagar; Compras3 las lee de la base central (llenacombo2 conexion 2) y ningun codigo la crea alli (creartablas.make_cp, que nada llama, la crea en la de la empresa con estos renglones)
+-- Compras3: formas de pago de cuentas por pagar; Compras3 las lee de la base central (llenacombo2 conexion 2) y ningun codigo la crea alli (creartablas.make_cp, que nada llama, la crea en la de la empresa con estos renglones)
 CREATE TABLE metodopago_cxp (id int, descripcion varchar(40), clave varchar(2));
 INSERT into metodopago_cxp(id,descripcion,clave) values(1,'Efectivo','01');
 INSERT into metodopago_cxp(id,descripcion,clave) values(2,'Cheque','02');
@@ -690,9 +690,9 @@ INSERT into metodopago_cxp(id,descripcion,clave) values(16,'Cancelacion','16');
 INSERT into metodopago_cxp(id,descripcion,clave) values(17,'Compensacion','17');
 INSERT into metodopago_cxp(id,descripcion,clave) values(98,'NA','98');
 INSERT into metodopago_cxp(id,descripcion,clave) values(99,'Otros','99');
--- ctrlftp (issue 18): las provisiones de facturas web (button21) buscan al proveedor de prov_<usuario> por su rfc
+-- ctrlftp: las provisiones de facturas web (button21) buscan al proveedor de prov_<usuario> por su rfc
 ALTER TABLE prov_DEMO ADD rfc varchar(50);
--- ctrlftp (issue 18): conciliar la carpeta de xml de un proveedor (button3) lee los proveedores y las polizas de la empresa nota30
+-- ctrlftp: conciliar la carpeta de xml de un proveedor (button3) lee los proveedores y las polizas de la empresa nota30
 CREATE TABLE prov_nota30 (noprov int, nombre varchar(250), rfc varchar(50), usuario varchar(30));
 CREATE TABLE polhd_nota30 (nopoliza bigint IDENTITY(1,1) NOT NULL, referencia varchar(100), fecha datetime, comentario varchar(200), debe decimal(18,2), haber decimal(18,2), tipo varchar(1), usuario varchar(30));
 -- nomina: documentos del empleado subidos por FTP (nomina.13 arriba) y cambios de salario (nomina.13 button11)
