@@ -390,11 +390,11 @@ namespace test2
                     dataGridView1.Rows[e.RowIndex].Cells["desccta"].Value = conta;
                     dataGridView1.Rows[e.RowIndex].Cells[4].Value = conta;
                     dataGridView1.Rows[e.RowIndex].Cells[3].Value = cta;
-                    DataTable dtyu = new DataTable();
-                    dtyu = milibreria.readdataset("select * from catalogo where cuenta='" + sqltexto(cta) + "' and usuario='" + sqltexto(milibreria.Usuario) + "'", "catalogo");
-                    if (dtyu.Rows.Count > 0)
-                    { dataGridView1.Rows[e.RowIndex].Cells["TipoCuenta"].Value = dtyu.Rows[0]["tipo"].ToString(); }
-                    dtyu.Dispose();
+                    DataTable dtcuenta = new DataTable();
+                    dtcuenta = milibreria.readdataset("select * from catalogo where cuenta='" + sqltexto(cta) + "' and usuario='" + sqltexto(milibreria.Usuario) + "'", "catalogo");
+                    if (dtcuenta.Rows.Count > 0)
+                    { dataGridView1.Rows[e.RowIndex].Cells["TipoCuenta"].Value = dtcuenta.Rows[0]["tipo"].ToString(); }
+                    dtcuenta.Dispose();
 
                 }
 

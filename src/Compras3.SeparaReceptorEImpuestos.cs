@@ -770,9 +770,9 @@ namespace test2
                             rr = milibreria.readdataset("select * from " + milibreria.tablaproveedores + " where usuario='" + sqltexto(milibreria.Usuario) + "' and rfc='" + sqltexto(EmisorRfc) + "'", milibreria.tablaproveedores);
                             if (rr.Rows.Count == 0)
                             {
-                                long dfgsdg = contadores.generaconsecutivoprov(milibreria.tablacontadorprov);
+                                long numprov = contadores.generaconsecutivoprov(milibreria.tablacontadorprov);
                                 Application.DoEvents();
-                                if (milibreria.insertaregistro("Insert into " + milibreria.tablaproveedores + "(nombre,direccion,colonia,ciudad,estado,cp,rfc,usuario,noprov,nombreext) Values ('" + sqltexto(EmisorNombre) + "','" + sqltexto(EmisorDomicilioCalle) + "','" + sqltexto(EmisorDomicilioColonia) + "','" + sqltexto(EmisorDomicilioMunicipio) + "','" + sqltexto(EmisorDomicilioEstado) + "','" + sqltexto(EmisorDomicilioCp) + "','" + sqltexto(EmisorRfc) + "','" + sqltexto(milibreria.Usuario) + "'," + dfgsdg.ToString() + ",'"+sqltexto(stregimenfiscal)+"')") != "OK")
+                                if (milibreria.insertaregistro("Insert into " + milibreria.tablaproveedores + "(nombre,direccion,colonia,ciudad,estado,cp,rfc,usuario,noprov,nombreext) Values ('" + sqltexto(EmisorNombre) + "','" + sqltexto(EmisorDomicilioCalle) + "','" + sqltexto(EmisorDomicilioColonia) + "','" + sqltexto(EmisorDomicilioMunicipio) + "','" + sqltexto(EmisorDomicilioEstado) + "','" + sqltexto(EmisorDomicilioCp) + "','" + sqltexto(EmisorRfc) + "','" + sqltexto(milibreria.Usuario) + "'," + numprov.ToString() + ",'"+sqltexto(stregimenfiscal)+"')") != "OK")
                                 {
                                     MessageBox.Show("cuidado no fue almacenada la informacion del proveedor ");
                                     Enabled = true;

@@ -357,21 +357,21 @@ namespace test2
                 confac = "B";
 
             DataSet tabla6 = new System.Data.DataSet();
-            string sqqlped = "";
+            string sqlped = "";
             gridpedido.DataSource = null;
             string fecha1 = fecini.Text;
             fecha1 = fecha1.Substring(3, 2) + "/" + fecha1.Substring(0, 2) + "/" + fecha1.Substring(6, 4);
             string fecha2 = fecfin.Text;
             fecha2 = fecha2.Substring(3, 2) + "/" + fecha2.Substring(0, 2) + "/" + fecha2.Substring(6, 4);
             if (confecha == "S")
-                sqqlped = "SELECT DISTINCT nopedido,nocliente,nombrecliente,nofactura,factshcp,uuid," +
+                sqlped = "SELECT DISTINCT nopedido,nocliente,nombrecliente,nofactura,factshcp,uuid," +
                         "fechaalta,qserie,tipo,timbrado,precio2,cedular FROM pedidos where nocliente=" + combocliente.SelectedValue?.ToString() + " and usuario='" + milibreria.Usuario + "' and tipo='" + confac + "' and fechaalta>='" + fecha1 + "' and fechaalta<='" + fecha2 + "'";
 
             else
-                sqqlped = "SELECT DISTINCT nopedido,nocliente,nombrecliente,nofactura,factshcp,uuid," +
+                sqlped = "SELECT DISTINCT nopedido,nocliente,nombrecliente,nofactura,factshcp,uuid," +
                         "fechaalta,qserie,tipo,timbrado,precio2,cedular FROM pedidos where nocliente=" + combocliente.SelectedValue?.ToString() + " and usuario='" + milibreria.Usuario + "' and tipo='" + confac + "'";
 
-            tabla6 = milibreria.traedataset(sqqlped, "pedidos");
+            tabla6 = milibreria.traedataset(sqlped, "pedidos");
             int xnumreg5 = tabla6.Tables["pedidos"].Rows.Count;
             if (xnumreg5 > 0)
             {

@@ -709,17 +709,17 @@ namespace test2
 									vbase = milibreria.retornanumero(arraybase[q].ToString());
 								else
 									vbase = 0;
-								string vfrnree = "";
-								DataTable dfrnree = new DataTable();
+								string franjafronteriza = "";
+								DataTable dtfranja = new DataTable();
 								Application.DoEvents();
-								dfrnree = milibreria.readdataset2("select * from codigospostales33 where codigopostal='" + sqltexto(LugarExpedicion) + "'", "", 2);
-								if (dfrnree.Rows.Count > 0)
-									vfrnree = dfrnree.Rows[0]["franja_fronteriza"].ToString();
+								dtfranja = milibreria.readdataset2("select * from codigospostales33 where codigopostal='" + sqltexto(LugarExpedicion) + "'", "", 2);
+								if (dtfranja.Rows.Count > 0)
+									franjafronteriza = dtfranja.Rows[0]["franja_fronteriza"].ToString();
 								else
-									vfrnree = "9";
+									franjafronteriza = "9";
 								
 								dtimpuestos.Rows.Add(FolioFiscal.ToUpper(), impuesto_traslado[q].ToString(), tasaocuota_traslado.Rows[q]["tasaocuota"].ToString(), vTotalFactura, vbase,
-												FechaEmision.ToString(), EmisorRfc, REGIMENFISCAL, 0, "01/01/1900", "Trasladado", tasaocuota_traslado.Rows[q]["tipofactor"].ToString(), LugarExpedicion, vfrnree);
+												FechaEmision.ToString(), EmisorRfc, REGIMENFISCAL, 0, "01/01/1900", "Trasladado", tasaocuota_traslado.Rows[q]["tipofactor"].ToString(), LugarExpedicion, franjafronteriza);
 							}
 							for (int q = 0; q < impuesto_retenido.Count; q++)
 							{
