@@ -195,7 +195,7 @@ namespace test2
         }
     }
 
-    // test2.UserControl1.cs escribe this.milibreria.X: una propiedad de extension (C# 14) de produc llamada milibreria
+    // produc.ReporteKardex.cs escribe this.milibreria.X: una propiedad de extension (C# 14) de produc llamada milibreria
     // que pasa cada miembro que esas lineas usan a la clase estatica milibreria (un miembro de instancia de produc con ese
     // nombre taparia a la clase en los demas archivos de produc; la extension solo se busca tras "this.")
     public static class producmilibreria
