@@ -82,7 +82,7 @@ namespace test2
                 misCeldas = xlSH.get_Range("F1", "F" + 500.ToString());
                 misCeldas.ColumnWidth = 25;
 
-                string milatina = "";
+                string celdainicial = "";
 
                 xlSH.Cells[3, 2] = "Proveedor";
                 xlSH.Cells[3, 3] = "Nombre";
@@ -165,9 +165,9 @@ namespace test2
 
                     if (elfoliouuid2 == "")
                     {
-                        milatina = "B" + k.ToString();
+                        celdainicial = "B" + k.ToString();
 
-                        misCeldas = xlSH.get_Range(milatina, "I" + k.ToString());
+                        misCeldas = xlSH.get_Range(celdainicial, "I" + k.ToString());
                         misCeldas.Interior.Color = Color.PaleTurquoise;
 
                     }
@@ -364,7 +364,7 @@ namespace test2
             DataTable dtctas = new DataTable();
             DataTable dt = new DataTable();
 
-            bool correcto_cake = false;
+            bool cuentavalida = false;
 
             dt_search.Clear();
 
@@ -377,7 +377,7 @@ namespace test2
                     if (dtctas.Rows[0]["capturable"].ToString() == "S")
                     {
                         dt_search.Rows.Add(new object[] { clave_, dtde.Rows[0]["cuenta"].ToString(), dtctas.Rows[0]["descripcion"].ToString(), dtctas.Rows[0]["tipo"].ToString() });
-                        correcto_cake = true;
+                        cuentavalida = true;
                     }
                     else
                         MessageBox.Show("Cuidado, la cuenta es no capturable," + dtde.Rows[0]["cuenta"].ToString());
@@ -391,7 +391,7 @@ namespace test2
 
             dtde.Dispose();
 
-            return correcto_cake;
+            return cuentavalida;
         }
 
         private string pushitem(DataRow[] find_cuenta, string clavepagado, string clavexpagar, string elUUID, string lafactura, string laserie, string numpoliza, string vfechaentrega)

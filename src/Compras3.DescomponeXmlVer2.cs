@@ -142,8 +142,8 @@ namespace test2
                                         if (FechaEmision.Length >= 10)
                                         {
                                             fpoliza.Text = FechaEmision;
-                                            string Ano = FechaEmision.Substring(5, 2) + "/" + FechaEmision.Substring(8, 2) + "/" + FechaEmision.Substring(0, 4);
-                                            FechaEmision = Ano;
+                                            string fechaFormateada = FechaEmision.Substring(5, 2) + "/" + FechaEmision.Substring(8, 2) + "/" + FechaEmision.Substring(0, 4);
+                                            FechaEmision = fechaFormateada;
                                         }
                                         else
                                         {

@@ -15,19 +15,19 @@ namespace test2
             if (e.ColumnIndex > 0 && e.RowIndex >= 0)
                 if (dataGridView1.Columns[e.ColumnIndex].Name == "Cuenta")
                 {
-                    string kl = "";
+                    string tipocambio = "";
                     string uuid = dataGridView1.Rows[e.RowIndex].Cells["UUID"].FormattedValue.ToString();
                     string fact = dataGridView1.Rows[e.RowIndex].Cells["factura"].FormattedValue.ToString();
-                    if (milibreria.InputBox("Tipo Cambio", "Escribe el tipo de Cambio de esta factura", ref kl, false) == System.Windows.Forms.DialogResult.OK)
+                    if (milibreria.InputBox("Tipo Cambio", "Escribe el tipo de Cambio de esta factura", ref tipocambio, false) == System.Windows.Forms.DialogResult.OK)
                     {
                         for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
                         { //lo recorremos hasta encontrar la partida y el monto
 
                             if (dataGridView1.Rows[i].Cells["factura"].FormattedValue.ToString() == fact)
                             {
-                                dataGridView1.Rows[i].Cells["debe"].Value = milibreria.retornanumero(dataGridView1.Rows[i].Cells["debe"].FormattedValue.ToString()) * milibreria.retornanumero(kl);
-                                dataGridView1.Rows[i].Cells["haber"].Value = milibreria.retornanumero(dataGridView1.Rows[i].Cells["haber"].FormattedValue.ToString()) * milibreria.retornanumero(kl);
-                                dataGridView1.Rows[i].Cells["paridad"].Value = milibreria.retornanumero(kl).ToString();
+                                dataGridView1.Rows[i].Cells["debe"].Value = milibreria.retornanumero(dataGridView1.Rows[i].Cells["debe"].FormattedValue.ToString()) * milibreria.retornanumero(tipocambio);
+                                dataGridView1.Rows[i].Cells["haber"].Value = milibreria.retornanumero(dataGridView1.Rows[i].Cells["haber"].FormattedValue.ToString()) * milibreria.retornanumero(tipocambio);
+                                dataGridView1.Rows[i].Cells["paridad"].Value = milibreria.retornanumero(tipocambio).ToString();
                             }
                         }
 
@@ -35,10 +35,10 @@ namespace test2
                         {
                             if (partidas.Rows[i].Cells["uuid"].FormattedValue.ToString() == uuid)
                             {
-                                partidas.Rows[i].Cells["ValorUnitario"].Value = milibreria.retornanumero(partidas.Rows[i].Cells["ValorUnitario"].FormattedValue.ToString()) * milibreria.retornanumero(kl);
-                                partidas.Rows[i].Cells["Importe"].Value = milibreria.retornanumero(partidas.Rows[i].Cells["Importe"].FormattedValue.ToString()) * milibreria.retornanumero(kl);
-                                partidas.Rows[i].Cells["ImporteImp"].Value = milibreria.retornanumero(partidas.Rows[i].Cells["ImporteImp"].FormattedValue.ToString()) * milibreria.retornanumero(kl);
-                                partidas.Rows[i].Cells["Base"].Value = milibreria.retornanumero(partidas.Rows[i].Cells["Base"].FormattedValue.ToString()) * milibreria.retornanumero(kl);
+                                partidas.Rows[i].Cells["ValorUnitario"].Value = milibreria.retornanumero(partidas.Rows[i].Cells["ValorUnitario"].FormattedValue.ToString()) * milibreria.retornanumero(tipocambio);
+                                partidas.Rows[i].Cells["Importe"].Value = milibreria.retornanumero(partidas.Rows[i].Cells["Importe"].FormattedValue.ToString()) * milibreria.retornanumero(tipocambio);
+                                partidas.Rows[i].Cells["ImporteImp"].Value = milibreria.retornanumero(partidas.Rows[i].Cells["ImporteImp"].FormattedValue.ToString()) * milibreria.retornanumero(tipocambio);
+                                partidas.Rows[i].Cells["Base"].Value = milibreria.retornanumero(partidas.Rows[i].Cells["Base"].FormattedValue.ToString()) * milibreria.retornanumero(tipocambio);
                             }
                         }
                         calculagrid();
@@ -258,7 +258,7 @@ namespace test2
                     double importe = 0;
                     double pagar = 0;
                     string lafecha = "";
-                    DataTable dtyy = new DataTable();
+                    DataTable dtartprov = new DataTable();
                     for (int rg = 0; rg < dataGridView1.Rows.Count - 1; rg++)
                     {
                         importe = 0;
@@ -314,8 +314,8 @@ namespace test2
                             {
                                 string ins = "";
                                 System.Windows.Forms.Application.DoEvents();
-                                dtyy = milibreria.readdataset("select * from articulo_proveedor where usuario='" + sqltexto(milibreria.Usuario) + "' and codprov='" + sqltexto(dataGridView1.Rows[rg].Cells["NoIdentificacion"].FormattedValue.ToString()) + "' and noprov = " + milibreria.retornaentero64(dataGridView1.Rows[rg].Cells["noprov"].FormattedValue.ToString()).ToString(), "articulo_proveedor");
-                                if (dtyy.Rows.Count > 0)
+                                dtartprov = milibreria.readdataset("select * from articulo_proveedor where usuario='" + sqltexto(milibreria.Usuario) + "' and codprov='" + sqltexto(dataGridView1.Rows[rg].Cells["NoIdentificacion"].FormattedValue.ToString()) + "' and noprov = " + milibreria.retornaentero64(dataGridView1.Rows[rg].Cells["noprov"].FormattedValue.ToString()).ToString(), "articulo_proveedor");
+                                if (dtartprov.Rows.Count > 0)
                                 {
                                     System.Windows.Forms.Application.DoEvents();
                                     ins = "update articulo_proveedor set cuenta='" + sqltexto(dataGridView1.Rows[rg].Cells[3].FormattedValue.ToString()) + "',desccuenta='" + sqltexto(dataGridView1.Rows[rg].Cells[4].FormattedValue.ToString()) + "' where codprov='" + sqltexto(dataGridView1.Rows[rg].Cells["NoIdentificacion"].FormattedValue.ToString()) + "' and usuario='" + sqltexto(milibreria.Usuario) + "' and noprov=" + milibreria.retornaentero64(dataGridView1.Rows[rg].Cells["noprov"].FormattedValue.ToString()).ToString();
@@ -329,7 +329,7 @@ namespace test2
                             }
                         }
                     }
-                    DataTable dtte = new DataTable();
+                    DataTable dtproveedor = new DataTable();
                     string nombrenov = "";
                     lafecha = fpoliza.Text;
                     milibreria.checafechamex(lafecha);
@@ -339,10 +339,10 @@ namespace test2
                     for (int rg = 0; rg < taxs.Rows.Count - 1; rg++)
                     {
                         System.Windows.Forms.Application.DoEvents();
-                        dtte = milibreria.readdataset("select * from " + milibreria.tablaproveedores + " where usuario='" + sqltexto(milibreria.Usuario) + "' and rfc='" + sqltexto(taxs.Rows[rg].Cells["rfc"].FormattedValue.ToString()) + "'", milibreria.tablaproveedores);
-                        if (dtte.Rows.Count > 0)
+                        dtproveedor = milibreria.readdataset("select * from " + milibreria.tablaproveedores + " where usuario='" + sqltexto(milibreria.Usuario) + "' and rfc='" + sqltexto(taxs.Rows[rg].Cells["rfc"].FormattedValue.ToString()) + "'", milibreria.tablaproveedores);
+                        if (dtproveedor.Rows.Count > 0)
                         {
-                            nombrenov = dtte.Rows[0]["nombre"].ToString();
+                            nombrenov = dtproveedor.Rows[0]["nombre"].ToString();
                             comentario.Text = nombrenov;
                             if (comboBox1.Text == "Flujo")
                             { comentario.Text = "Flujo Efectivo"; }

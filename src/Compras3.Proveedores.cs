@@ -20,7 +20,7 @@ namespace test2
             DataTable mydttrans = new DataTable();
             string hit = "";
             string algo = "";
-            string hitme = "";
+            string formapago = "";
             string StCksat = "02,03,05,06,08,12,13,14,15,17,23,24,25,26,27,99";
             string StTarjetaCredito = "04,28";
             Boolean chkflujopago = false;
@@ -29,23 +29,23 @@ namespace test2
             {
                 if(comboBox2.Text=="Tarjetas de Credito")
                 {
-                    hitme="04";
+                    formapago="04";
                 }
                 else if (comboBox2.Text.ToUpper() == "EFECTIVO")
                 {
-                    hitme = "01";
+                    formapago = "01";
                 }
                 else
-                    hitme = comboBox2.Text;
+                    formapago = comboBox2.Text;
                 if (comboBox2.SelectedValue.ToString().Length == 1)
                     rellenocom = "0" + comboBox2.SelectedValue.ToString();
                 else
                     rellenocom = comboBox2.SelectedValue.ToString();
-                if(StCksat.Contains(hitme))
+                if(StCksat.Contains(formapago))
                 {
                     whois = "CK";
                 }
-                if (StTarjetaCredito.Contains(hitme))
+                if (StTarjetaCredito.Contains(formapago))
                 {
                     whois = "Tarjeta C";
                 }
@@ -158,7 +158,7 @@ namespace test2
                         {
 							if (whois == "Flujo" && van >= cuantoshay)
 							{
-								if (hitme.ToUpper() != "EFECTIVO" && hitme != "01")
+								if (formapago.ToUpper() != "EFECTIVO" && formapago != "01")
 								{
 									if(cbobcoorigen.SelectedValue!=null)
 									{
@@ -227,23 +227,23 @@ namespace test2
                                 dtctas = milibreria.readdataset("select * from catalogo where cuenta='" + dt.Rows[0]["cuenta"].ToString() + "' and usuario='" + milibreria.Usuario + "'", "catalogo");
                                 if (dtctas.Rows.Count > 0)
                                 {
-                                    double algoelse = 0;
+                                    double sumaimporte = 0;
                                     for(int i=0;i<dtitems.Rows.Count;i++)
                                     {
                                         if(dtitems.Rows[i]["uuid"].ToString()==quuid)
                                         {
-                                            algoelse= algoelse+ milibreria.retornanumero(dtitems.Rows[i]["Importe"].ToString());
+                                            sumaimporte= sumaimporte+ milibreria.retornanumero(dtitems.Rows[i]["Importe"].ToString());
                                             variablelinea = dtitems.Rows[i]["descripcion"].ToString();
                                         }
                                     }
                                     if (whois != "Flujo" && whois != "CK" && whois != "Tarjeta C")
                                     {
-                                        dtpolizaarray.Rows.Add(new object[] { dtctas.Rows[0]["cuenta"].ToString(), dtctas.Rows[0]["descripcion"].ToString(), algoelse, 0, quuid, qnoprov, nameprov, vtipoprov, "", vmoneda, vparidad, vfactura, rutas, rfc, "", 0, elxmlxml, "", "", fechareg, numren, VersionNomina, stregimenfiscal, 0, milibreria.retornanumero(diascredito) });
+                                        dtpolizaarray.Rows.Add(new object[] { dtctas.Rows[0]["cuenta"].ToString(), dtctas.Rows[0]["descripcion"].ToString(), sumaimporte, 0, quuid, qnoprov, nameprov, vtipoprov, "", vmoneda, vparidad, vfactura, rutas, rfc, "", 0, elxmlxml, "", "", fechareg, numren, VersionNomina, stregimenfiscal, 0, milibreria.retornanumero(diascredito) });
                                         numren = numren + 1;
                                     }
                                     else
                                     {
-                                        dtpolizaarray.Rows.Add(new object[] { "", "", algoelse, 0, quuid, qnoprov, nameprov, vtipoprov, variablelinea, vmoneda, vparidad, vfactura, rutas, rfc, "", 0, elxmlxml, "", "", fechareg, numren, VersionNomina, stregimenfiscal, algoelse, milibreria.retornanumero(diascredito) });
+                                        dtpolizaarray.Rows.Add(new object[] { "", "", sumaimporte, 0, quuid, qnoprov, nameprov, vtipoprov, variablelinea, vmoneda, vparidad, vfactura, rutas, rfc, "", 0, elxmlxml, "", "", fechareg, numren, VersionNomina, stregimenfiscal, sumaimporte, milibreria.retornanumero(diascredito) });
                                         numren = numren + 1;
                                     }
                                 }
@@ -259,28 +259,28 @@ namespace test2
             dtctas.Dispose();
         }//findcount
 
-        void altaproveedor(DataRow getme, string thecustomer, string elrfc)
+        void altaproveedor(DataRow datosfactura, string thecustomer, string elrfc)
         {
-            string laca = "";
-            string robaca = getme["calle"].ToString();
-            if (robaca != null)
+            string direccion = "";
+            string calle = datosfactura["calle"].ToString();
+            if (calle != null)
             {
-                if (robaca.Length > 0)
+                if (calle.Length > 0)
                 {
-                    if (robaca.Length > 60)
-                        laca = getme["calle"].ToString().Substring(0, 58);
+                    if (calle.Length > 60)
+                        direccion = datosfactura["calle"].ToString().Substring(0, 58);
                     else
-                        laca = getme["calle"].ToString();
+                        direccion = datosfactura["calle"].ToString();
                 }
                 else
-                    laca = "";
+                    direccion = "";
             }
             else
-                laca = "";
+                direccion = "";
             long noprov = contadores.generaconsecutivoprov(milibreria.tablacontadorprov);
             numeroprov = noprov.ToString();
             Application.DoEvents();
-            if (milibreria.insertaregistro("Insert into " + milibreria.tablaproveedores + "(nombre,direccion,colonia,ciudad,estado,cp,rfc,usuario,noprov) Values ('" + EscaparSql(thecustomer) + "','" + EscaparSql(laca) + "','" + EscaparSql(getme["colonia"].ToString()) + "','" + EscaparSql(getme["municipio"].ToString()) + "','" + EscaparSql(getme["estado"].ToString()) + "','" + EscaparSql(getme["cp"].ToString()) + "','" + EscaparSql(elrfc) + "','" + milibreria.Usuario + "'," + noprov.ToString() + ")") != "OK")
+            if (milibreria.insertaregistro("Insert into " + milibreria.tablaproveedores + "(nombre,direccion,colonia,ciudad,estado,cp,rfc,usuario,noprov) Values ('" + EscaparSql(thecustomer) + "','" + EscaparSql(direccion) + "','" + EscaparSql(datosfactura["colonia"].ToString()) + "','" + EscaparSql(datosfactura["municipio"].ToString()) + "','" + EscaparSql(datosfactura["estado"].ToString()) + "','" + EscaparSql(datosfactura["cp"].ToString()) + "','" + EscaparSql(elrfc) + "','" + milibreria.Usuario + "'," + noprov.ToString() + ")") != "OK")
             {
                 MessageBox.Show("cuidado no fue almacenada la informacion del proveedor ");
                 this.Enabled = true;
@@ -368,17 +368,17 @@ namespace test2
 
         void calculagrid()
         {
-            double gfhj = 0;
-            double niu = 0;
+            double sumadebe = 0;
+            double sumahaber = 0;
             double importeimp2,xbase2;
             for (int t=0;t<dataGridView1.Rows.Count-1;t++)
             {
-                gfhj += milibreria.retornanumero(dataGridView1.Rows[t].Cells["debe"].Value.ToString());
-                niu+= milibreria.retornanumero(dataGridView1.Rows[t].Cells["haber"].Value.ToString());
+                sumadebe += milibreria.retornanumero(dataGridView1.Rows[t].Cells["debe"].Value.ToString());
+                sumahaber+= milibreria.retornanumero(dataGridView1.Rows[t].Cells["haber"].Value.ToString());
             }
-            thaber.Text = string.Format("{0:n}", niu);
-            tdebe.Text = string.Format("{0:n}", gfhj);
-            dif.Text = string.Format("{0:n}", gfhj - niu);
+            thaber.Text = string.Format("{0:n}", sumahaber);
+            tdebe.Text = string.Format("{0:n}", sumadebe);
+            dif.Text = string.Format("{0:n}", sumadebe - sumahaber);
             for (int e=0;e<dataGridView1.Rows.Count-1;e++)
             {
                 if(dataGridView1.Rows[e].Cells["Moneda"].Value.ToString()!="MXN" && !dataGridView1.Rows[e].Cells["Moneda"].Value.ToString().ToUpper().Contains("PESO"))

@@ -287,8 +287,8 @@ namespace test2
         private string delchar(string cadena)
         {
             string tmp;
-            string noeber = "";
-            ArrayList quita = new ArrayList();
+            string solodigitos = "";
+            ArrayList digitos = new ArrayList();
             int ncode;
             int mypos = 0;
             tmp = cadena;
@@ -299,18 +299,18 @@ namespace test2
                 ncode = System.Convert.ToChar(q);
                 if (ncode >=48 && ncode <= 57)
                 {
-                    quita.Add(q);
+                    digitos.Add(q);
                 }
             }
-            for (int kk = 0; kk < quita.Count; kk++)
+            for (int kk = 0; kk < digitos.Count; kk++)
             {
-               noeber += quita[kk];
+               solodigitos += digitos[kk];
             }
-            return noeber;
+            return solodigitos;
         }
         private void separacadena(string cadena, int nodoini, int cuantos, string queseparo)
         {
-            string tmodv = "";
+            string tobjetoimp = "";
             string tvalorU = "";
             string timporte = "";
             string ti = "";
@@ -413,7 +413,7 @@ namespace test2
                                 }
                                 if (tPropiedad == "ObjetoImp")
                                 {
-                                    tmodv = tvalores;
+                                    tobjetoimp = tvalores;
                                     tPropiedad = "";
                                 }
                                 tPropiedad = "";
@@ -552,7 +552,7 @@ namespace test2
                             rep = false;
                     }
                 }
-                dtconcepto.Rows.Add(tmodv, timporte, tvalorU, tdescrip, tun, tdesc, StClaveProdServ, StNoIdentificacion, tfactor, timpuesto, tbase, tbase2, timportetotal, tfactortotal, timpuestototal, timpuestoret, tbaseret);
+                dtconcepto.Rows.Add(tobjetoimp, timporte, tvalorU, tdescrip, tun, tdesc, StClaveProdServ, StNoIdentificacion, tfactor, timpuesto, tbase, tbase2, timportetotal, tfactortotal, timpuestototal, timpuestoret, tbaseret);
         }
         private void separaconcepto(string cadena)
         {

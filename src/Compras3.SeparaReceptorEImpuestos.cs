@@ -104,48 +104,48 @@ namespace test2
 
             int z3 = 0;
             int z4 = 0;
-            string uhy = cadena; string jk = ""; int uy = 0;
+            string texto = cadena; string nombreatributo = ""; int uy = 0;
 
             while (z)
             {
-                if (uy < uhy.Length)
+                if (uy < texto.Length)
                 {
-                    if (uhy[uy] != '=')
-                        jk += uhy[uy].ToString();
+                    if (texto[uy] != '=')
+                        nombreatributo += texto[uy].ToString();
                     else
                     {
-                        if (jk.Length > 2)
+                        if (nombreatributo.Length > 2)
                         {
                             uy++;
-                            if (uhy[uy] == '"')
+                            if (texto[uy] == '"')
                                 uy++;
-                            string umh = "";
-                            while (uhy[uy] != '"')
+                            string valoratributo = "";
+                            while (texto[uy] != '"')
                             {
-                                umh += uhy[uy].ToString();
+                                valoratributo += texto[uy].ToString();
                                 uy++;
                             }
-                            jk = jk.Trim();
-                            if (jk == "RegimenFiscalReceptor")
+                            nombreatributo = nombreatributo.Trim();
+                            if (nombreatributo == "RegimenFiscalReceptor")
                             {
-                                stregimenfiscalreceptor = umh; jk = "";
+                                stregimenfiscalreceptor = valoratributo; nombreatributo = "";
                             }
-                            if (jk == "Nombre")
+                            if (nombreatributo == "Nombre")
                             {
-                                ReceptorNombre = umh; jk = "";
+                                ReceptorNombre = valoratributo; nombreatributo = "";
                             }
 
-                            if (jk == "Rfc")
+                            if (nombreatributo == "Rfc")
                             {
-                                stReceptorrfc = umh; jk = "";
+                                stReceptorrfc = valoratributo; nombreatributo = "";
                             }
-                            if (jk == "UsoCFDI")
+                            if (nombreatributo == "UsoCFDI")
                             {
-                                stusocfdiReceptor = umh; jk = "";
+                                stusocfdiReceptor = valoratributo; nombreatributo = "";
                             }
-                            if (jk == "DomicilioFiscalReceptor")
+                            if (nombreatributo == "DomicilioFiscalReceptor")
                             {
-                                stDomicilioFiscalReceptor = umh; jk = "";
+                                stDomicilioFiscalReceptor = valoratributo; nombreatributo = "";
                             }
                         }
                     }
@@ -197,8 +197,8 @@ namespace test2
                     if (FechaEmision.Length >= 10)
                     {
                         fpoliza.Text = c.Substring(0, 10);
-                        string aa = FechaEmision.Substring(8, 2) + "/" + FechaEmision.Substring(5, 2) + "/" + FechaEmision.Substring(0, 4);
-                        FechaEmision = aa;
+                        string fechaFormateada = FechaEmision.Substring(8, 2) + "/" + FechaEmision.Substring(5, 2) + "/" + FechaEmision.Substring(0, 4);
+                        FechaEmision = fechaFormateada;
                     }
                     else
                     {
@@ -633,16 +633,16 @@ namespace test2
             int z = 0, gg = 0,k=0;
             string qq = "";
             tipocambioXML = 1;
-            foreach (string uuu in lines)
+            foreach (string nodo in lines)
             {
-                if (uuu != null)
+                if (nodo != null)
                 {
                     z = 0; gg = 0;
-                    if (uuu.Contains("Receptor"))
+                    if (nodo.Contains("Receptor"))
                     {
-                        z = uuu.IndexOf("<cfdi:Receptor>") + "<cfdi:Receptor>".Length;
-                        gg = uuu.IndexOf(">");
-                        qq = uuu.Substring(z, gg - z);
+                        z = nodo.IndexOf("<cfdi:Receptor>") + "<cfdi:Receptor>".Length;
+                        gg = nodo.IndexOf(">");
+                        qq = nodo.Substring(z, gg - z);
                         if (qq == "</cfdi:Receptor")
                         {
                         }
@@ -657,11 +657,11 @@ namespace test2
                         }
                         
                     }
-                    if (uuu.Contains("Comprobante"))
+                    if (nodo.Contains("Comprobante"))
                     {
-                        z = uuu.IndexOf("<cfdi:Comprobante>") + "<cfdi:Comprobante>".Length;
-                        gg = uuu.IndexOf(">");
-                        qq = uuu.Substring(0, gg);
+                        z = nodo.IndexOf("<cfdi:Comprobante>") + "<cfdi:Comprobante>".Length;
+                        gg = nodo.IndexOf(">");
+                        qq = nodo.Substring(0, gg);
                         if (qq == "</cfdi:Comprobante")
                         {
                         }
@@ -674,20 +674,20 @@ namespace test2
                             return false;
                         }
                     }
-                    if(uuu.Contains("Conceptos"))
+                    if(nodo.Contains("Conceptos"))
                     {
                         k=1;
                     }
-                    if (uuu.Contains("Traslado ") && k>=1)
+                    if (nodo.Contains("Traslado ") && k>=1)
                     {
                         stImporteT = ""; stTasaOCuotaT = ""; stTipoFactorT = ""; stImpuestoT = ""; stBaseT = "";
 
-                        if (uuu.Contains("Traslado ") && uuu.Contains("Base"))
+                        if (nodo.Contains("Traslado ") && nodo.Contains("Base"))
                         {
                             k++;
-                            z = uuu.IndexOf("<cfdi:Traslado ") + "<cfdi:Traslado ".Length;
-                            gg = uuu.IndexOf(">");
-                            qq = uuu.Substring(z, gg - z);
+                            z = nodo.IndexOf("<cfdi:Traslado ") + "<cfdi:Traslado ".Length;
+                            gg = nodo.IndexOf(">");
+                            qq = nodo.Substring(z, gg - z);
                             separaimpuestos(qq);
                             if (milibreria.retornanumero(stImporteT) > 0)
                             {
@@ -709,15 +709,15 @@ namespace test2
 
                     }
 
-                    if (uuu.Contains("Retencion ") && k >= 1)
+                    if (nodo.Contains("Retencion ") && k >= 1)
                     {
                         stImporteR = ""; stBaseR = ""; stTasaOCuotaR = ""; stTipoFactorR = ""; stImporteR = "";
-                        if (uuu.Contains("Retencion ") && uuu.Contains("Base"))
+                        if (nodo.Contains("Retencion ") && nodo.Contains("Base"))
                         {
                             k++;
-                            z = uuu.IndexOf("<cfdi:Retencion ") + "<cfdi:Retencion ".Length;
-                            gg = uuu.IndexOf(">");
-                            qq = uuu.Substring(z, gg - z);
+                            z = nodo.IndexOf("<cfdi:Retencion ") + "<cfdi:Retencion ".Length;
+                            gg = nodo.IndexOf(">");
+                            qq = nodo.Substring(z, gg - z);
                             separaimpuestosRetenidos(qq);
                             if (milibreria.retornanumero(stImporteR) > 0)
                             {
@@ -740,26 +740,26 @@ namespace test2
                         }
 
                     }
-                    if (uuu.Contains("Concepto "))
+                    if (nodo.Contains("Concepto "))
                     {
                         StObjetoImp = ""; StImporte = ""; StvalorUnitario = ""; StDescripcion = ""; StlaveUnidad = ""; StCantidad = ""; StClaveProdServ = ""; StNoIdentificacion = ""; StUnidad = "";
                         stTasaOCuotaR = ""; stImporteR = "";
                         k++;
-                        z = uuu.IndexOf("<cfdi:Concepto ") + "<cfdi:Concepto ".Length;
-                        gg = uuu.IndexOf(">");
-                        qq = uuu.Substring(z, gg - z);
+                        z = nodo.IndexOf("<cfdi:Concepto ") + "<cfdi:Concepto ".Length;
+                        gg = nodo.IndexOf(">");
+                        qq = nodo.Substring(z, gg - z);
                         separaconcepto(qq);
                         if (StDescripcion.Length > 0)
                         {
-                            double wwwa = milibreria.retornanumero(StImporte) * tipocambioXML;
-                            dtconcepto.Rows.Add(new object[] { StObjetoImp, wwwa.ToString(), (milibreria.retornanumero(StvalorUnitario) * tipocambioXML).ToString(), StDescripcion, StlaveUnidad, StCantidad, StClaveProdServ, StNoIdentificacion, StUnidad, EmisorRfc, NumeroFactura.ToString(), stTasaOCuotaR, stImporteR });
+                            double importemn = milibreria.retornanumero(StImporte) * tipocambioXML;
+                            dtconcepto.Rows.Add(new object[] { StObjetoImp, importemn.ToString(), (milibreria.retornanumero(StvalorUnitario) * tipocambioXML).ToString(), StDescripcion, StlaveUnidad, StCantidad, StClaveProdServ, StNoIdentificacion, StUnidad, EmisorRfc, NumeroFactura.ToString(), stTasaOCuotaR, stImporteR });
                         }
                     }
-                    if (uuu.Contains("Emisor"))
+                    if (nodo.Contains("Emisor"))
                     {
-                        z = uuu.IndexOf("<cfdi:Emisor>") + "<cfdi:Emisor>".Length;
-                        gg = uuu.IndexOf(">");
-                        qq = uuu.Substring(z, gg - z);
+                        z = nodo.IndexOf("<cfdi:Emisor>") + "<cfdi:Emisor>".Length;
+                        gg = nodo.IndexOf(">");
+                        qq = nodo.Substring(z, gg - z);
                         if (qq == "</cfdi:Emisor")
                         {
                         }
@@ -794,11 +794,11 @@ namespace test2
                             }
                         }
                     }
-                    if (uuu.Contains("TimbreFiscalDigital"))
+                    if (nodo.Contains("TimbreFiscalDigital"))
                     {
-                        z = uuu.IndexOf("TimbreFiscalDigital") + "TimbreFiscalDigital".Length;
-                        gg = uuu.IndexOf(">");
-                        qq = uuu.Substring(z, gg - z);
+                        z = nodo.IndexOf("TimbreFiscalDigital") + "TimbreFiscalDigital".Length;
+                        gg = nodo.IndexOf(">");
+                        qq = nodo.Substring(z, gg - z);
                         if (qq != "TimbreFiscalDigital")
                             separatimbre(qq);
 
@@ -811,9 +811,9 @@ namespace test2
             }
             taxs.DataSource = new DataView(dtconcepto); taxs.Refresh(); // vista nueva: Mono no muestra el primer renglon agregado a la tabla ya ligada
             bool y = false;
-            DataTable uii = new DataTable();
-            uii = milibreria.readdataset("select * from poliza_itemIII where uuid='" + sqltexto(EmisorUUID) + "' and usuario='" + sqltexto(milibreria.Usuario) + "'", "poliza_itemIII");
-            if (uii.Rows.Count == 0)
+            DataTable dtpolizauuid = new DataTable();
+            dtpolizauuid = milibreria.readdataset("select * from poliza_itemIII where uuid='" + sqltexto(EmisorUUID) + "' and usuario='" + sqltexto(milibreria.Usuario) + "'", "poliza_itemIII");
+            if (dtpolizauuid.Rows.Count == 0)
             {
                 if(rr.Rows.Count>0)
                 dtInvoice.Rows.Add(new object[] { VersionNomina, milibreria.SerieXML, NumeroFactura, FechaCertificacion, FormaPago, credito, SubtotalFactura, faclamoneda, TotalFactura, TipoComprobante, metodopago, "exped", EmisorRfc, tipocambioXML, EmisorUUID, EmisorDomicilioCalle, EmisorDomicilioColonia, EmisorDomicilioEstado, EmisorDomicilioMunicipio, EmisorDomicilioCp, DescuentoFactura, NumeroFactura, "", 0, archivo2, milibreria.retornaentero64(rr.Rows[0]["noprov"].ToString()), TotalFacturaMoneda, ivafactura32Moneda });
@@ -824,7 +824,7 @@ namespace test2
             }
             else
             {
-                Errores.Text += "UUID ya existente en la poliza" + uii.Rows[0]["nopoliza"].ToString();
+                Errores.Text += "UUID ya existente en la poliza" + dtpolizauuid.Rows[0]["nopoliza"].ToString();
                 y = false;
             }
             return y;
@@ -882,13 +882,13 @@ namespace test2
 
             string[] lines = File.ReadAllLines(archivo2);
             string[] lines2 = File.ReadAllLines(archivo2);
-            string uio = "";
+            string contenidoxml = "";
             bool y = false;
             foreach (string x2 in lines)
             {
-                uio += x2;
+                contenidoxml += x2;
             }
-            lines = creanodos(uio);
+            lines = creanodos(contenidoxml);
             y = separanodos(lines,archivo2);
             return y;
         }

@@ -163,8 +163,8 @@ namespace test2
 										FechaEmision=xmlr.Value.Substring(0,10);
 										if(FechaEmision.Length==10)
 										{
-											string asdasd=FechaEmision.Substring(5,2)+"/"+FechaEmision.Substring(8,2)+"/"+FechaEmision.Substring(0,4);
-											FechaEmision=asdasd;
+											string fechaFormateada=FechaEmision.Substring(5,2)+"/"+FechaEmision.Substring(8,2)+"/"+FechaEmision.Substring(0,4);
+											FechaEmision=fechaFormateada;
 										}
 										else
 										{			
@@ -175,10 +175,10 @@ namespace test2
 									}
 									if(xmlr.Name.ToUpper()=="FOLIO")
 									{										
-										string jkj=xmlr.Value;
-										jkj=delchar(jkj);
+										string folio=xmlr.Value;
+										folio=delchar(folio);
 										
-										NumeroFactura=Convert.ToInt64(jkj);
+										NumeroFactura=Convert.ToInt64(folio);
 										if(NumeroFactura.ToString().Length>8)
 										{											
 											string hh=NumeroFactura.ToString();
@@ -264,15 +264,15 @@ namespace test2
 									xmlr.MoveToAttribute(x);
 									if(xmlr.Name.ToUpper()=="FOLIO")
 									{										
-										string klk=xmlr.Value;
-										klk=delchar(klk);
+										string folio=xmlr.Value;
+										folio=delchar(folio);
 										
-										NumeroFactura=Convert.ToInt64(klk);
+										NumeroFactura=Convert.ToInt64(folio);
 										if(NumeroFactura.ToString().Length>8)
 										{											
-											string ggg=NumeroFactura.ToString();
-											ggg=ggg.Substring(0,8);
-											NumeroFactura=Convert.ToInt64(ggg);
+											string folioCorto=NumeroFactura.ToString();
+											folioCorto=folioCorto.Substring(0,8);
+											NumeroFactura=Convert.ToInt64(folioCorto);
 										}
 									}
 								}
