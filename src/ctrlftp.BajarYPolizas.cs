@@ -33,7 +33,7 @@ namespace test2
                     System.Windows.Forms.ListBox lst = new System.Windows.Forms.ListBox();
                     lst.Items.AddRange(files);
 
-                    string mification = "";
+                    string archivoxml = "";
                     DataTable dprov = new DataTable();
                     DataTable dpoliza_item = new DataTable();
                     DataTable dpolhd = new DataTable();
@@ -41,9 +41,9 @@ namespace test2
                     string noprov = "";
                     for (int i = 0; i < lst.Items.Count; i++)
                     {
-                        mification = lst.Items[i].ToString();
+                        archivoxml = lst.Items[i].ToString();
                         this.EmisorUUID = "";
-                        descomponexml(mification);
+                        descomponexml(archivoxml);
                         if (this.EmisorUUID.Length > 0)
                         {
 
@@ -61,7 +61,7 @@ namespace test2
                                         dpolhd = milibreria.readdataset("select * from polhd_nota30 where nopoliza=" + dpoliza_item.Rows[0]["nopoliza"].ToString(), "polhd_nota30");
                                         if (dpolhd.Rows.Count == 0)
                                         {
-                                            richTextBox1.Text += " no existe la provision:" + dprov.Rows[0]["nopedido"].ToString() + "de:" + mification + "\n";
+                                            richTextBox1.Text += " no existe la provision:" + dprov.Rows[0]["nopedido"].ToString() + "de:" + archivoxml + "\n";
                                         }
 
                                     }
@@ -70,7 +70,7 @@ namespace test2
                                     if (dpolhd.Rows.Count > 0)
                                     {
                                         richTextBox1.Text += "FACTURA:" + NumeroFactura + "-" + dprov.Rows[iprov]["nopedido"].ToString() + " y Fac:" + dprov.Rows[iprov]["nofactura"].ToString() + "\n";
-                                        richTextBox1.Text += "Nopoliza" + dpolhd.Rows[0]["nopoliza"].ToString() + "y pedido " + dprov.Rows[iprov]["nopedido"].ToString() + mification  + "\n";
+                                        richTextBox1.Text += "Nopoliza" + dpolhd.Rows[0]["nopoliza"].ToString() + "y pedido " + dprov.Rows[iprov]["nopedido"].ToString() + archivoxml  + "\n";
                                     }
                                 }
                             }

@@ -74,7 +74,7 @@ namespace test2
             int vcanceldos = 0;
             int vblack = 0;
             int vFcomple = 0;
-            int verores = 0;
+            int erroresmetodoforma = 0;
             vdepositos = 0;
             for (int i = 0; i< directo.Rows.Count-1;i++) 
             {
@@ -115,7 +115,7 @@ namespace test2
                 if (directo.Rows[i].Cells["error"].FormattedValue.ToString()== "E=PUE con 99" || directo.Rows[i].Cells["error"].FormattedValue.ToString()== "E=PPD sin 99")
                 {
                     directo.Rows[i].DefaultCellStyle.BackColor = Color.Orange;
-                    verores++;
+                    erroresmetodoforma++;
                 }
             }
 
@@ -134,7 +134,7 @@ namespace test2
             fcompl.Text = string.Format("{0:n}", vFcomple);
             fcompl.BackColor = Color.BurlyWood;
             label61.BackColor = Color.BurlyWood;
-            errmet_form.Text = string.Format("{0:n}", verores);
+            errmet_form.Text = string.Format("{0:n}", erroresmetodoforma);
             errmet_form.BackColor = Color.DarkOrange;
             label62.BackColor= Color.DarkOrange;
         }
@@ -365,25 +365,25 @@ namespace test2
         private void button10_Click(object sender, EventArgs e)
         {
             string sql = "";
-            string vfften = fechini.Text;
-            milibreria.checafechamex(vfften);
-            vfften = milibreria.fechamex;
-            string vffful = fechfin.Text;
-            milibreria.checafechamex(vffful);
-            vffful = milibreria.fechamex;
+            string fechainicial = fechini.Text;
+            milibreria.checafechamex(fechainicial);
+            fechainicial = milibreria.fechamex;
+            string fechafinal = fechfin.Text;
+            milibreria.checafechamex(fechafinal);
+            fechafinal = milibreria.fechamex;
             sql = "select id,proveedor_cliente,cheque,factura,serie,fechafac,monto,nombrefile,tipo,ruta,uuid,readtype," +
                 "receptor,cuentabanco,moneda,tc,nopoliza,depositos,rfc,iva from filesxml where usuario='" +
-                escapasql(milibreria.MiRFC) + "' and fechafac>='" + escapasql(vfften) + "' and fechafac<='" + escapasql(vffful) + "' and substring(nombrefile,1,1)='E'";
+                escapasql(milibreria.MiRFC) + "' and fechafac>='" + escapasql(fechainicial) + "' and fechafac<='" + escapasql(fechafinal) + "' and substring(nombrefile,1,1)='E'";
             milibreria.llenargrid(directo,sql);
-            string vff = "";
+            string vuuid = "";
             DataTable nomina2 = new DataTable();
             
             for (int i = 0; i< directo.Rows.Count-1; i++)
             {
                 if (directo.Rows[i].Cells["tipo"].FormattedValue.ToString().ToUpper()=="EGRESO")
                 {
-                    vff = directo.Rows[i].Cells["uuid"].FormattedValue.ToString();
-                    nomina2 = milibreria.readdataset("select * from nom_empleados_historia where uuid='" + escapasql(vff) + "'", "nom_empleados_historia");
+                    vuuid = directo.Rows[i].Cells["uuid"].FormattedValue.ToString();
+                    nomina2 = milibreria.readdataset("select * from nom_empleados_historia where uuid='" + escapasql(vuuid) + "'", "nom_empleados_historia");
                     if (nomina2.Rows.Count>0)
                     {
                         if (nomina2.Rows[0]["receptor"].ToString()==directo.Rows[i].Cells["uuid"].FormattedValue.ToString())
@@ -567,7 +567,7 @@ namespace test2
 
             string vencuentra = "";
             string vrfc = "";
-            string vfff;
+            string fechapago;
             DateTime vvfacfecha = Convert.ToDateTime(scrapini.Text);
             string rutacfdi433 = @"C:\buzon\" + milibreria.MiRFC + @"\recibidas\" + vvfacfecha.Year.ToString() + @"\" + vvfacfecha.Month.ToString() + @"\";
             if (!File.Exists(rutacfdi433))
@@ -585,18 +585,18 @@ namespace test2
             string[] xmlFiles = Directory.GetFiles(rutacfdi433, "*.xml");
             DataTable dtf = new DataTable();
             DataTable dtanu = new DataTable();
-            foreach (string fiii in xmlFiles)
+            foreach (string archivoxml in xmlFiles)
             {
                 NumeroFactura = "";
                 idrelacionado = "";
                 foliofacturarelacionada = "";
 
                 Application.DoEvents();
-                descomponexml(fiii);
-                vfff = DateTime.Now.ToShortDateString();
+                descomponexml(archivoxml);
+                fechapago = DateTime.Now.ToShortDateString();
                 if (FECHAINICIALPAGO != "")
                 {
-                    vfff = Convert.ToDateTime(FECHAINICIALPAGO).ToShortDateString();
+                    fechapago = Convert.ToDateTime(FECHAINICIALPAGO).ToShortDateString();
                 }
                 if (EmisorNombre != null)
                 {
@@ -617,9 +617,9 @@ namespace test2
                 if (NumeroFactura == null) NumeroFactura = FechaCertificacion.Substring(2, 2) + FechaCertificacion.Substring(5, 2) + FechaCertificacion.Substring(8, 2) + FechaCertificacion.Substring(11, 2) + FechaCertificacion.Substring(14, 2);
                 else
                 {
-                    long vone1 = milibreria.retornaentero64(milibreria.quitaalfas(NumeroFactura));
-                    NumeroFactura = vone1.ToString();
-                    if (vone1 == 0)
+                    long numfactura = milibreria.retornaentero64(milibreria.quitaalfas(NumeroFactura));
+                    NumeroFactura = numfactura.ToString();
+                    if (numfactura == 0)
                     {
                         NumeroFactura = FechaCertificacion.Substring(2, 2) + FechaCertificacion.Substring(5, 2) + FechaCertificacion.Substring(8, 2) + FechaCertificacion.Substring(11, 2) + FechaCertificacion.Substring(14, 2);
                     }
@@ -633,7 +633,7 @@ namespace test2
 
 
 
-                    dtada.Rows.Add(cuantos5, fiii, vvendedor, vserie, NumeroFactura, "", 0, "", milibreria.Usuario, "N", TipodeComprobante, rutacfdi433, FolioFiscal, FechaEmision.ToString(), vfff.ToString(), TotalFactura, milibreria.SerieXML, monedaxml, NombreReceptor, tipocambio, EmisorRfc, MontoIvaFactura, RetencionIVA, RetencionISR);
+                    dtada.Rows.Add(cuantos5, archivoxml, vvendedor, vserie, NumeroFactura, "", 0, "", milibreria.Usuario, "N", TipodeComprobante, rutacfdi433, FolioFiscal, FechaEmision.ToString(), fechapago.ToString(), TotalFactura, milibreria.SerieXML, monedaxml, NombreReceptor, tipocambio, EmisorRfc, MontoIvaFactura, RetencionIVA, RetencionISR);
 
                     cuantos5++;
                 }
@@ -649,7 +649,7 @@ namespace test2
             dtada.Clear();
             string vencuentra = "";
             string vrfc = "";
-            string vfff;
+            string fechapago;
             DateTime vvfacfecha = Convert.ToDateTime(scrapini.Text);
             string rutacfdi433 = @"C:\buzon\" + milibreria.MiRFC + @"\emitidas\" + vvfacfecha.Year.ToString() + @"\" + vvfacfecha.Month.ToString() + @"\";
 
@@ -675,7 +675,7 @@ namespace test2
             DataTable dtanu = new DataTable();
             noxml.Text = xmlFiles.Length.ToString();
             noxml.Refresh();
-            foreach (string fiii in xmlFiles)
+            foreach (string archivoxml in xmlFiles)
             {
                 label32.Text = (cuantos5 + 1).ToString();
                 label32.Refresh();
@@ -685,12 +685,12 @@ namespace test2
                 foliofacturarelacionada = "";
 
                 Application.DoEvents();
-                descomponexml(fiii);
+                descomponexml(archivoxml);
                 vsuma += TotalFactura;
-                vfff = DateTime.Now.ToShortDateString();
+                fechapago = DateTime.Now.ToShortDateString();
                 if (FECHAINICIALPAGO != "")
                 {
-                    vfff = Convert.ToDateTime(FECHAINICIALPAGO).ToShortDateString();
+                    fechapago = Convert.ToDateTime(FECHAINICIALPAGO).ToShortDateString();
                 }
                 if (EmisorNombre != null)
                 {
@@ -723,9 +723,9 @@ namespace test2
                     if (NumeroFactura == null) NumeroFactura = FechaCertificacion.Substring(2, 2) + FechaCertificacion.Substring(5, 2) + FechaCertificacion.Substring(8, 2) + FechaCertificacion.Substring(11, 2) + FechaCertificacion.Substring(14, 2);
                     else
                     {
-                        long vone1 = milibreria.retornaentero64(milibreria.quitaalfas(NumeroFactura));
-                        NumeroFactura = vone1.ToString();
-                        if (vone1 == 0)
+                        long numfactura = milibreria.retornaentero64(milibreria.quitaalfas(NumeroFactura));
+                        NumeroFactura = numfactura.ToString();
+                        if (numfactura == 0)
                         {
                             NumeroFactura = FechaCertificacion.Substring(2, 2) + FechaCertificacion.Substring(5, 2) + FechaCertificacion.Substring(8, 2) + FechaCertificacion.Substring(11, 2) + FechaCertificacion.Substring(14, 2);
                         }
@@ -742,7 +742,7 @@ namespace test2
 
 
 
-                            dtada.Rows.Add(cuantos5, fiii, vvendedor, vserie, NumeroFactura, "", 0, "", milibreria.Usuario, "N", TipodeComprobante, rutacfdi433, FolioFiscal, FechaEmision.ToString(), vfff.ToString(), TotalFactura, xmldescripcion, vpf, NombreReceptor, tipocambio, vmod, MontoIvaFactura, RetencionIVA, RetencionISR);
+                            dtada.Rows.Add(cuantos5, archivoxml, vvendedor, vserie, NumeroFactura, "", 0, "", milibreria.Usuario, "N", TipodeComprobante, rutacfdi433, FolioFiscal, FechaEmision.ToString(), fechapago.ToString(), TotalFactura, xmldescripcion, vpf, NombreReceptor, tipocambio, vmod, MontoIvaFactura, RetencionIVA, RetencionISR);
                             cuantos5++;
                         }
                     }

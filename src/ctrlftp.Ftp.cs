@@ -319,7 +319,7 @@ namespace test2
 							{
 								string acantidad = "";
 								string aclaveprodserv = "";
-								string aungimpsat = "";
+								string aunidad = "";
 								string aclaveunidad = "";
 								string anoidentificacion = "";
 								string adescripcion = "";
@@ -338,7 +338,7 @@ namespace test2
 									}
 									if (lee_xml.Name.ToUpper() == "UNIDAD")
 									{
-										aungimpsat = lee_xml.Value;
+										aunidad = lee_xml.Value;
 									}
 									if (lee_xml.Name.ToUpper() == "CLAVEUNIDAD")
 									{
@@ -383,7 +383,7 @@ namespace test2
 										}
 									}
 								}
-								dtInvoice.Rows.Add(anoidentificacion, acantidad, adescripcion, avalorunitario, aungimpsat, aimporte);
+								dtInvoice.Rows.Add(anoidentificacion, acantidad, adescripcion, avalorunitario, aunidad, aimporte);
 							}
 							if (lee_xml.Name == "tfd:TimbreFiscalDigital")
 							{
