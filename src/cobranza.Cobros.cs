@@ -421,7 +421,7 @@ namespace test2
                     string mitabla;
                     string mitabla2;
                     string numaux;
-                    string ti, tb, taca, tacb, tacc;
+                    string ti, tb, nofactura, importepago, seriefac;
                     ti = fechax.Substring(3, 2) + fechax.Substring(6, 4);
                     mitabla = tablaaux + milibreria.Usuario + ti;
                     milibreria.creatabla(ti);
@@ -432,32 +432,32 @@ namespace test2
                     nopoliza.Text = numaux;
                    
                     
-                    taca = "";
-                    tacb = "";
-                    tacc = "";
+                    nofactura = "";
+                    importepago = "";
+                    seriefac = "";
 
 
                     dataregistro.Clear();
                     string ins="";
                     for (int i = 0; i < gridtodas.Rows.Count - 1; i++)
                     {
-                        taca = gridtodas.Rows[i].Cells["factura"].Value.ToString();
-                        tacc = gridtodas.Rows[i].Cells["seriefac"].Value.ToString();
-                        if (checkBox14.Checked) tacb = gridtodas.Rows[i].Cells["pago"].Value.ToString(); else tacb = gridtodas.Rows[i].Cells["ImportePago"].Value.ToString();
-                        if (tacc == "")
+                        nofactura = gridtodas.Rows[i].Cells["factura"].Value.ToString();
+                        seriefac = gridtodas.Rows[i].Cells["seriefac"].Value.ToString();
+                        if (checkBox14.Checked) importepago = gridtodas.Rows[i].Cells["pago"].Value.ToString(); else importepago = gridtodas.Rows[i].Cells["ImportePago"].Value.ToString();
+                        if (seriefac == "")
                         {
                             Application.DoEvents();
-                            milibreria.actualiza("update pedidos set pago=pago+" + tacb + ",descripus='" + refer.Text.Replace("'", "''") + "',ubicacion='" + moneda.Text + "' where usuario='" + milibreria.Usuario + "' and nofactura=" + taca, "pedidos");
+                            milibreria.actualiza("update pedidos set pago=pago+" + importepago + ",descripus='" + refer.Text.Replace("'", "''") + "',ubicacion='" + moneda.Text + "' where usuario='" + milibreria.Usuario + "' and nofactura=" + nofactura, "pedidos");
 
                         }
                         else
                         {
                             Application.DoEvents();
-                            milibreria.actualiza("update pedidos set pago=pago+" + tacb + ",descripus='" + refer.Text.Replace("'", "''") + "',ubicacion='" + moneda.Text + "' where usuario='" + milibreria.Usuario + "' and nofactura=" + taca + " and seriefac='" + gridtodas.Rows[i].Cells["seriefac"].Value.ToString() + "'", "pedidos");
+                            milibreria.actualiza("update pedidos set pago=pago+" + importepago + ",descripus='" + refer.Text.Replace("'", "''") + "',ubicacion='" + moneda.Text + "' where usuario='" + milibreria.Usuario + "' and nofactura=" + nofactura + " and seriefac='" + gridtodas.Rows[i].Cells["seriefac"].Value.ToString() + "'", "pedidos");
                         }
 
                         Application.DoEvents();
-                        if (milibreria.insertaregistro("insert into mov_cobros(nofactura,fecha,cobro,formapago,referencia,nopoliza,usuario,serie) values(" + taca + ",'" + fechax + "'," + tacb + ",'" + metodo.Text + "','" + refer.Text.Replace("'", "''") + "'," + numaux + ",'" + milibreria.Usuario + "','" + tacc + "')") != "OK")
+                        if (milibreria.insertaregistro("insert into mov_cobros(nofactura,fecha,cobro,formapago,referencia,nopoliza,usuario,serie) values(" + nofactura + ",'" + fechax + "'," + importepago + ",'" + metodo.Text + "','" + refer.Text.Replace("'", "''") + "'," + numaux + ",'" + milibreria.Usuario + "','" + seriefac + "')") != "OK")
                         {
                             MessageBox.Show("Cuidado existio un error al grabar el moviento de cobro");
                         }
@@ -490,9 +490,9 @@ namespace test2
                         string serieb = "";
                         for (int i = 0; i < gridtodas.Rows.Count - 1; i++)
                         {
-                            taca = gridtodas.Rows[i].Cells["factura"].Value.ToString();
+                            nofactura = gridtodas.Rows[i].Cells["factura"].Value.ToString();
                             serieb = gridtodas.Rows[i].Cells["seriefac"].Value.ToString();
-                                if (serieb == "") ins = "select * from pedidos where usuario='" + milibreria.Usuario + "' and nofactura=" + taca; else ins = "select * from pedidos where usuario='" + milibreria.Usuario + "' and nofactura=" + taca + " and seriefac='" + serieb + "'";
+                                if (serieb == "") ins = "select * from pedidos where usuario='" + milibreria.Usuario + "' and nofactura=" + nofactura; else ins = "select * from pedidos where usuario='" + milibreria.Usuario + "' and nofactura=" + nofactura + " and seriefac='" + serieb + "'";
                                     data2 = milibreria.readdataset(ins,"pedidos");
 
                                 if (data2.Rows.Count > 0)
@@ -507,7 +507,7 @@ namespace test2
                                 }
 
                                 Application.DoEvents();
-                            milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,uuid,nick,nocheque,tc,bancoorigen,bancodestino,tipocta,monto,metodopago,moneda,cuentadestino,noprov,proveedor,nofactura,serie,rfctv) Values (" + numaux + ",'" + cuentaclientes1 + "',0," + gridtodas.Rows[i].Cells["pago"].Value.ToString() + ",'" + milibreria.Usuario + "','Ventas " + gridtodas.Rows[i].Cells["factura"].Value.ToString() + "','" + descuentaclientes + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + uuida2 + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','',"+ milibreria.retornanumero(monto.Text).ToString() +",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "'," + nocli.Text + ",'" + cbocli.Text + "','" + taca + "','" + serieb + "','" + cbocli.SelectedValue.ToString() + "')");
+                            milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,uuid,nick,nocheque,tc,bancoorigen,bancodestino,tipocta,monto,metodopago,moneda,cuentadestino,noprov,proveedor,nofactura,serie,rfctv) Values (" + numaux + ",'" + cuentaclientes1 + "',0," + gridtodas.Rows[i].Cells["pago"].Value.ToString() + ",'" + milibreria.Usuario + "','Ventas " + gridtodas.Rows[i].Cells["factura"].Value.ToString() + "','" + descuentaclientes + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + uuida2 + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','',"+ milibreria.retornanumero(monto.Text).ToString() +",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "'," + nocli.Text + ",'" + cbocli.Text + "','" + nofactura + "','" + serieb + "','" + cbocli.SelectedValue.ToString() + "')");
 
                                 if (refer.Text.Contains("NC"))
                                 {
@@ -521,10 +521,10 @@ namespace test2
                                 {
                                     Application.DoEvents();
 
-                                milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,rfctv,proveedor,nofactura,serie,noprov) Values (" + numaux + ",'" + cuentaiva + "'," + gridtodas.Rows[i].Cells["pagoiva"].Value.ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentaiva + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuida2 + "',''," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "','" + taca + "','" + serieb + "','" + nocli.Text + "')");
+                                milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,rfctv,proveedor,nofactura,serie,noprov) Values (" + numaux + ",'" + cuentaiva + "'," + gridtodas.Rows[i].Cells["pagoiva"].Value.ToString() + ",0,'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentaiva + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuida2 + "',''," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "','" + nofactura + "','" + serieb + "','" + nocli.Text + "')");
                                     Application.DoEvents();
 
-                                milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,rfctv,proveedor,nofactura,serie,noprov) Values (" + numaux + ",'" + cuentaiva2 + "',0," + gridtodas.Rows[i].Cells["pagoiva"].Value.ToString() + ",'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentaiva2 + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuida2 + "',''," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "','" + taca + "','" + serieb + "','" + nocli.Text + "')");
+                                milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,referencia,nick,nocheque,tc,bancoorigen,bancodestino,uuid,tipocta,monto,metodopago,moneda,cuentadestino,rfctv,proveedor,nofactura,serie,noprov) Values (" + numaux + ",'" + cuentaiva2 + "',0," + gridtodas.Rows[i].Cells["pagoiva"].Value.ToString() + ",'" + milibreria.Usuario + "','Ventas " + qfactura.Text + "','" + descuentaiva2 + "','" + fechax + "','" + refer.Text.Replace("'", "''") + "','" + milibreria.NickUser + "','" + refer.Text.Replace("'", "''") + "'," + tb + ",'" + this.bancos.SelectedValue.ToString() + "','','" + uuida2 + "',''," + milibreria.retornanumero(monto.Text).ToString() + ",'" + metodo.Text + "','" + moneda.Text + "','" + ctadest.Text + "','" + cbocli.SelectedValue.ToString() + "','" + cbocli.Text + "','" + nofactura + "','" + serieb + "','" + nocli.Text + "')");
 
                         }
                     }

@@ -344,9 +344,9 @@ namespace test2
 
                 tblPrueba.AddCell(milibreria.addCell2(rutinamodule1.Module1.dtdocrel.Rows[i]["vMonedaDR"].ToString(), z, 0, 6, "Izquierda", 0));
                 tblPrueba.AddCell(milibreria.addCell2(String.Format("{0:N}", Math.Round(milibreria.retornanumero(rutinamodule1.Module1.dtdocrel.Rows[i]["impsaldoant"].ToString()), 2)).ToString(), z, 0, 6, "Centro", 0));
-                double tffd = 0;
-                tffd = milibreria.retornanumero(rutinamodule1.Module1.dtdocrel.Rows[i]["impsaldoant"].ToString()) - milibreria.retornanumero(rutinamodule1.Module1.dtdocrel.Rows[i]["imppagado"].ToString());
-                tblPrueba.AddCell(milibreria.addCell2(String.Format("{0:N}", Math.Round(tffd, 2)).ToString(), z, 0, 6, "Centro", 0));
+                double saldoinsoluto = 0;
+                saldoinsoluto = milibreria.retornanumero(rutinamodule1.Module1.dtdocrel.Rows[i]["impsaldoant"].ToString()) - milibreria.retornanumero(rutinamodule1.Module1.dtdocrel.Rows[i]["imppagado"].ToString());
+                tblPrueba.AddCell(milibreria.addCell2(String.Format("{0:N}", Math.Round(saldoinsoluto, 2)).ToString(), z, 0, 6, "Centro", 0));
                 tblPrueba.AddCell(milibreria.addCell2(rutinamodule1.Module1.dtdocrel.Rows[i]["numpar"].ToString(), z, 0, 6, "Centro", 0));
                 doc.Add(tblPrueba);
                 //Impuestos como sera?

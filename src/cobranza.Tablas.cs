@@ -518,24 +518,24 @@ namespace test2
             double xfrac = (resultado - Math.Round(resultado));
             //su resultado tiene mas de 2 decimales así que lo separamos
             string numero = resultado.ToString();
-            int cadena = numero.IndexOf(".");
-            int cadena2 = cadena + 1;
+            int pospunto = numero.IndexOf(".");
+            int posdecimal = pospunto + 1;
             int numdecimales = 1;
             string decimales = "";
             //tiene punto, empezamos a jalar los decimales uno a uno
-            if (cadena < 1) return resultado;
+            if (pospunto < 1) return resultado;
 
-            string cadenainte = numero.Substring(0, cadena);
+            string parteentera = numero.Substring(0, pospunto);
 
-            while (numero.Length >= cadena2)
+            while (numero.Length >= posdecimal)
             {
-                decimales = decimales + numero[cadena2];
-                cadena2++;
+                decimales = decimales + numero[posdecimal];
+                posdecimal++;
                 numdecimales++;
-                if (numdecimales > 2 || numero.Length == cadena2) cadena2 = 100;
+                if (numdecimales > 2 || numero.Length == posdecimal) posdecimal = 100;
             }
-            cadenainte = cadenainte + "." + decimales;
-            resultado = Convert.ToDouble(cadenainte);
+            parteentera = parteentera + "." + decimales;
+            resultado = Convert.ToDouble(parteentera);
             return resultado;
 
         }
