@@ -22,7 +22,7 @@ namespace test2
             {
             int l = 0;
             string filname = "";
-            string loqsea;
+            string nombrearchivo;
             DataTable consulta = new DataTable();
 
             Application.DoEvents();
@@ -45,8 +45,8 @@ namespace test2
             foreach (String archivo in opnfile.SafeFileNames)
             {
                 //Checar si existe el archivo archivo:
-                loqsea = archivo.ToString();
-                switch (loqsea)
+                nombrearchivo = archivo.ToString();
+                switch (nombrearchivo)
                 {
                     case null:
                         break;
@@ -54,15 +54,15 @@ namespace test2
                         filname = opnfile.FileNames[l].ToString();
                         Application.DoEvents();
 
-                        consulta = milibreria.readdataset("select * from nomina_picture where noempleado='" + textosql(tnum.Text) + "' and nombre_file='" + textosql(loqsea) + "'","nomina_picture");
+                        consulta = milibreria.readdataset("select * from nomina_picture where noempleado='" + textosql(tnum.Text) + "' and nombre_file='" + textosql(nombrearchivo) + "'","nomina_picture");
                         if (consulta.Rows.Count==0) {
                             byte[] abytes = System.IO.File.ReadAllBytes(filname);
                             Application.DoEvents();
-                            if (upweb(abytes,milibreria.retornaentero64(tnum.Text).ToString(), filname, loqsea,"NOMINA"))
+                            if (upweb(abytes,milibreria.retornaentero64(tnum.Text).ToString(), filname, nombrearchivo,"NOMINA"))
                             {
                                 Application.DoEvents();
 
-                                if (milibreria.insertaregistro("insert into nomina_picture(noempleado,nombre_file) VALUES('" + textosql(tnum.Text) + "','" + textosql(loqsea) + "')")!="OK")
+                                if (milibreria.insertaregistro("insert into nomina_picture(noempleado,nombre_file) VALUES('" + textosql(tnum.Text) + "','" + textosql(nombrearchivo) + "')")!="OK")
                                                                {
                                     MessageBox.Show("CUIDADO, el archivo no fue almacenado..");
                                 }

@@ -68,18 +68,18 @@ namespace test2
                 string vantes;
                 vantes = "";
                 vantes = directorio + milibreria.DirDatos;
-                string dababa;
-                dababa = "R2" + string.Format("{0:000000}", System.Convert.ToInt32(factura.Text)) + ".xml";
+                string nombrearchivo;
+                nombrearchivo = "R2" + string.Format("{0:000000}", System.Convert.ToInt32(factura.Text)) + ".xml";
                 string vad;
                 vad = "/backup.example/backup/" + milibreria.DirDatos;
-                if (DisplayFileFromServer("ftp://ftp.backup.example", "FTP_USER", "FTP_PASSWORD", vantes, vad, dababa))
+                if (DisplayFileFromServer("ftp://ftp.backup.example", "FTP_USER", "FTP_PASSWORD", vantes, vad, nombrearchivo))
                 {
                 }
                 //recupero la factura
                 vantes = "";
                 vantes = directorio + milibreria.DirDatos;
-                dababa = "R2" + string.Format("{0:000000}", System.Convert.ToInt32(factura.Text)) + ".pdf";
-                if (DisplayFileFromServer("ftp://ftp.backup.example", "FTP_USER", "FTP_PASSWORD", vantes, vad, dababa))
+                nombrearchivo = "R2" + string.Format("{0:000000}", System.Convert.ToInt32(factura.Text)) + ".pdf";
+                if (DisplayFileFromServer("ftp://ftp.backup.example", "FTP_USER", "FTP_PASSWORD", vantes, vad, nombrearchivo))
                 {
                 }
             }

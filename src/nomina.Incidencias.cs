@@ -140,13 +140,13 @@ namespace test2
                 }
                 if (cboconcepto.Text == "PRIMA VACACIONAL")
                 {
-                    double grinal = Math.Round(milibreria.retornanumero(exprima.Text) + milibreria.retornanumero(grabprima.Text), 2);
+                    double totalprima = Math.Round(milibreria.retornanumero(exprima.Text) + milibreria.retornanumero(grabprima.Text), 2);
                     milibreria.insertaregistro("INSERT INTO nom_excepciones(num_empleado,"
                     + "nombre,fecha_ini,fecha_fin,fecha_alta,excep1nom,pago,activo,"
                     + "salariodiario,comentario,sneto,usuario,excep1num,csubempleo,totalexcep_deducible) "
 
                     + "VALUES (" + sqlnumero(noempleado.Text) + ",'" + sqltexto(nombre.Text) + "','" + feini + "','"
-                    + fefi + "','" + fefialta + "','PRIMA VACACIONAL'," + grinal.ToString() + ",'S'," + sqlnumero(monto.Text) + ",'" + sqltexto(comentario.Text) + "'," + sqlnumero(nocant.Text) + ",'" + milibreria.Usuario + "'," + grinal.ToString()  + "," + sqlnumero(lexcento.Text) + "," + sqlnumero(lgravado.Text) + ")");
+                    + fefi + "','" + fefialta + "','PRIMA VACACIONAL'," + totalprima.ToString() + ",'S'," + sqlnumero(monto.Text) + ",'" + sqltexto(comentario.Text) + "'," + sqlnumero(nocant.Text) + ",'" + milibreria.Usuario + "'," + totalprima.ToString()  + "," + sqlnumero(lexcento.Text) + "," + sqlnumero(lgravado.Text) + ")");
 
                     string feivaca = String.Format("{0:MM-dd-yyyy}", Convert.ToDateTime(inivac.Text));
                     string fefivaca = String.Format("{0:MM-dd-yyyy}", Convert.ToDateTime(finvaca.Text));

@@ -296,32 +296,32 @@ namespace test2
                         }
                         else
                         {
-                            string zelda = asunto;
-                            string zelda2 = "";
+                            string restoasunto = asunto;
+                            string campo = "";
                             nscc = "";
                             fnacmm = "";
                             fechaasistencia = "";
                             bool db = true;
                             int x;
-                            int loz = 0;
-                            char[] triforce = { ',' };
+                            int numcampo = 0;
+                            char[] separadores = { ',' };
                             proveedor = "Asistencia";
                             while (db)
                             {
-                                x = zelda.IndexOfAny(triforce);
+                                x = restoasunto.IndexOfAny(separadores);
                                 if (x > 0)
                                 {
-                                    zelda2 = zelda.Substring(0, x);
-                                    if (loz == 0) fnacmm = zelda2;
+                                    campo = restoasunto.Substring(0, x);
+                                    if (numcampo == 0) fnacmm = campo;
                                     
-                                    loz = loz + 1;
+                                    numcampo = numcampo + 1;
                                     Application.DoEvents();
-                                    zelda = zelda.Substring(x + 1, zelda.Length - x - 1);
+                                    restoasunto = restoasunto.Substring(x + 1, restoasunto.Length - x - 1);
                                     Application.DoEvents();
-                                    if (zelda.IndexOfAny(triforce) <= 0)
+                                    if (restoasunto.IndexOfAny(separadores) <= 0)
                                     {
                                         db = false;
-                                        fechaasistencia = zelda.Substring(0, 8);
+                                        fechaasistencia = restoasunto.Substring(0, 8);
                                     }
                                 }
                                 else

@@ -33,7 +33,7 @@ namespace test2
 			perfinal=perfinal.Substring(3,2)+"/"+perfinal.Substring(0,2)+"/"+perfinal.Substring(6,4);
             DataTable datos2 = new DataTable();
             DataTable datos3 = new DataTable();
-            DataTable maxis = new DataTable();
+            DataTable dthistoria = new DataTable();
             Microsoft.Office.Interop.Excel.Application xlApp;
             xlApp = new Microsoft.Office.Interop.Excel.Application();
 
@@ -202,12 +202,12 @@ namespace test2
                        sqltexto(milibreria.Usuario) + "' and concepto='SUELDO' and num_empleado=" + datos2.Rows[s]["num_empleado"].ToString(), "acumnom");
                 
                 // agregada  imprime excel
-                maxis = milibreria.readdataset("SELECT * FROM nom_empleados_historia_backup WHERE usuario='" + sqltexto(milibreria.Usuario) + "' and num_empleado=" + datos2.Rows[s]["num_empleado"].ToString(), "nom_empleados_historia_backup"); ;
+                dthistoria = milibreria.readdataset("SELECT * FROM nom_empleados_historia_backup WHERE usuario='" + sqltexto(milibreria.Usuario) + "' and num_empleado=" + datos2.Rows[s]["num_empleado"].ToString(), "nom_empleados_historia_backup"); ;
                 //fin agregada
 
                 xlWorkSheet.Cells[celdas, 1] = datos2.Rows[s]["num_empleado"].ToString();
-                xlWorkSheet.Cells[celdas, 2] = maxis.Rows.Count > 0 ? maxis.Rows[0]["nombre"].ToString() : "";
-                xlWorkSheet.Cells[celdas, 3] = maxis.Rows.Count > 0 ? maxis.Rows[0]["rfc"].ToString() : "";
+                xlWorkSheet.Cells[celdas, 2] = dthistoria.Rows.Count > 0 ? dthistoria.Rows[0]["nombre"].ToString() : "";
+                xlWorkSheet.Cells[celdas, 3] = dthistoria.Rows.Count > 0 ? dthistoria.Rows[0]["rfc"].ToString() : "";
                 xlWorkSheet.Cells[celdas, 4] = datos3.Rows.Count > 0 ? datos3.Rows[0]["mesini"].ToString() : "";
                 xlWorkSheet.Cells[celdas, 5] = datos3.Rows.Count > 0 ? datos3.Rows[0]["mesfin"].ToString() : "";
                 xlWorkSheet.Cells[celdas, 6] = string.Format("{0:n}",mvsueldo).ToString();

@@ -47,7 +47,7 @@ namespace test2
       double value_cafets = 0;
       double ssdn;
       double subempleo;
-      double myexptheetvalue = 0;
+      double netopagar = 0;
       double sneto;
       double myinv;
       double valor1b;
@@ -60,7 +60,7 @@ namespace test2
       double value1 = 0;
       double value11 = 0;
 
-      string seladenis = System.Convert.ToDateTime(perinical.Text).Year.ToString();
+      string anioperiodo = System.Convert.ToDateTime(perinical.Text).Year.ToString();
       string cadgrito = "";
 
       bool iscouta = false; // significaraque es un trabajador con base a la cuota diaria
@@ -124,7 +124,7 @@ namespace test2
           if (comboBox3.Text.ToUpper() == "CATORCENAL") cadajuste = "CAT";
           if (comboBox3.Text.ToUpper() == "QUINCENAL") cadajuste = "QNA";
           if (comboBox3.Text.ToUpper() == "Q15.2083") cadajuste = "QNA";
-          DataTable tablesubsidio = milibreria.readdataset2("select * from nom_table_subsidio where " + value1.ToString() + " between base and ls and periodo='" + seladenis + "' and tipobase='" + cadajuste + "'", "nom_table_subsidio",2);
+          DataTable tablesubsidio = milibreria.readdataset2("select * from nom_table_subsidio where " + value1.ToString() + " between base and ls and periodo='" + anioperiodo + "' and tipobase='" + cadajuste + "'", "nom_table_subsidio",2);
 
        
           if (System.Convert.ToInt16(tablesubsidio.Rows.Count) > 0)
@@ -149,7 +149,7 @@ namespace test2
           // INICIO DE CONDICION DE PAGO ISR MENSUAL O QUINCENAL ******************
           if (mytipo_de_contrato == 2)
           {
-            tablesubsidio = milibreria.readdataset2("select * from nom_table_subsidioreal where " + value1.ToString() + " between base and ls and periodo='" + seladenis + "' and tipobase='" + cadajuste + "'", "nom_table_subsidioreal", 2);
+            tablesubsidio = milibreria.readdataset2("select * from nom_table_subsidioreal where " + value1.ToString() + " between base and ls and periodo='" + anioperiodo + "' and tipobase='" + cadajuste + "'", "nom_table_subsidioreal", 2);
             if (System.Convert.ToInt16(tablesubsidio.Rows.Count) > 0)
             {
               TextBox4.Text = tablesubsidio.Rows[0]["CF"].ToString();
@@ -210,14 +210,14 @@ namespace test2
             if (value4b > 0) value4b *= 0.004; else value4b = 0;
             value7 = value8 + value9 + valueA + valueB + value4b;
           }
-          if (iscouta) myexptheetvalue = Math.Round((sneto * ssdn) - value5 - value7 + subempleo + value_cafets + myinv, 2);
+          if (iscouta) netopagar = Math.Round((sneto * ssdn) - value5 - value7 + subempleo + value_cafets + myinv, 2);
           lFechausa = DateTime.Now.ToShortDateString();
           milibreria.checafechamex(lFechausa);
           lFechausa = milibreria.fechamex;
           Application.DoEvents();
           value5 = Math.Round((value6), 2);
           subempleo = Math.Round(milibreria.retornanumero(TextBox4.Text), 2);
-          if (iscouta) myexptheetvalue = Math.Round((sneto * ssdn) - value5 - value7 + subempleo + value_cafets + myinv, 2); else myexptheetvalue = Math.Round((sneto * ssdn) - value6 + value_cafets + myinv, 2);
+          if (iscouta) netopagar = Math.Round((sneto * ssdn) - value5 - value7 + subempleo + value_cafets + myinv, 2); else netopagar = Math.Round((sneto * ssdn) - value6 + value_cafets + myinv, 2);
 
           // inicio de reajustes por favor no mover
 
@@ -234,18 +234,18 @@ namespace test2
 
           double value6c = Math.Round(sneto * ssdn, 2);
           if (!iscouta) value7 = 0;
-          if (myexptheetvalue <= 0) System.Windows.Forms.MessageBox.Show("Cuidado existe un salario neto Negativo o igual a cero, por lo que aun siendo guardada la nomina este trabajador no seran timbrados, ya que por disposicion del SAT no puede haber nominas negativas. No. Trabajador" + mynumer);
+          if (netopagar <= 0) System.Windows.Forms.MessageBox.Show("Cuidado existe un salario neto Negativo o igual a cero, por lo que aun siendo guardada la nomina este trabajador no seran timbrados, ya que por disposicion del SAT no puede haber nominas negativas. No. Trabajador" + mynumer);
           // fin de reajustes por favor no mover
 
           if (mytipo_de_contrato == 2)
           {
             System.Windows.Forms.Application.DoEvents();
-            milibreria.actualiza("update nom_empleados_calc set sdn=" + value6c.ToString() + ",pago=" + ssdn.ToString() + ",cisr=" + value5.ToString() + ",cimss=" + value7.ToString() + ",sneto=" + myexptheetvalue.ToString() + ", fecha_ini='" + myper1 + "',fecha_fin='" + myper2 + "',fechapago='" + lFechausa + "',totalexcep_deducible=" + value4.ToString() + ",pensionados=" + value2b.ToString() + ",isrcalculado=" + value6.ToString() + " where num_empleado=" + mynumer + " and usuario='" + milibreria.Usuario + "'", "nom_empleados_calc");
+            milibreria.actualiza("update nom_empleados_calc set sdn=" + value6c.ToString() + ",pago=" + ssdn.ToString() + ",cisr=" + value5.ToString() + ",cimss=" + value7.ToString() + ",sneto=" + netopagar.ToString() + ", fecha_ini='" + myper1 + "',fecha_fin='" + myper2 + "',fechapago='" + lFechausa + "',totalexcep_deducible=" + value4.ToString() + ",pensionados=" + value2b.ToString() + ",isrcalculado=" + value6.ToString() + " where num_empleado=" + mynumer + " and usuario='" + milibreria.Usuario + "'", "nom_empleados_calc");
           }
           else
           {
             System.Windows.Forms.Application.DoEvents();
-            milibreria.actualiza("update nom_empleados_calc set sdn=" + value6c.ToString() + ",pago=" + ssdn.ToString() + ",cisr=" + value6.ToString() + ",cimss=" + value7.ToString() + ",sneto=" + myexptheetvalue.ToString() + ", fecha_ini='" + myper1 + "',fecha_fin='" + myper2 + "',fechapago='" + lFechausa + "',totalexcep_deducible=" + value4.ToString() + ",pensionados=" + value2b.ToString() + ",isrcalculado=" + value6.ToString() + " where num_empleado=" + mynumer + " and usuario='" + milibreria.Usuario + "'", "nom_empleados_calc");
+            milibreria.actualiza("update nom_empleados_calc set sdn=" + value6c.ToString() + ",pago=" + ssdn.ToString() + ",cisr=" + value6.ToString() + ",cimss=" + value7.ToString() + ",sneto=" + netopagar.ToString() + ", fecha_ini='" + myper1 + "',fecha_fin='" + myper2 + "',fechapago='" + lFechausa + "',totalexcep_deducible=" + value4.ToString() + ",pensionados=" + value2b.ToString() + ",isrcalculado=" + value6.ToString() + " where num_empleado=" + mynumer + " and usuario='" + milibreria.Usuario + "'", "nom_empleados_calc");
           }
         }
         n++;
@@ -349,7 +349,7 @@ namespace test2
       {
         DataTable dtVAC = new DataTable();
         Application.DoEvents();
-        DataTable tutem = new DataTable();
+        DataTable dtempleado = new DataTable();
         DataTable lrm = new DataTable();
         DataTable dds = new DataTable();
         Application.DoEvents();
@@ -359,7 +359,7 @@ namespace test2
           modo.Text = "ingresando historia " + lrm.Rows.Count.ToString() + " insertando " + i.ToString();
           modo.Refresh();
           DateTime datetime1 = Convert.ToDateTime(lrm.Rows[i]["fecha_alta"].ToString());
-          string female1 = String.Format("{0:MM-dd-yyyy}", datetime1);
+          string fechaalta = String.Format("{0:MM-dd-yyyy}", datetime1);
           DateTime dt2 = Convert.ToDateTime(lrm.Rows[i]["fecha_desactivado"].ToString());
           string nFecha2 = String.Format("{0:MM-dd-yyyy}", dt2);
           DateTime DATE3;
@@ -388,7 +388,7 @@ namespace test2
           if (dds.Rows.Count == 0)
           {
             string stra = "insert into nom_empleados(nombre,direccion,colonia,delegacion,ciudad,estado,cp,telefono,rfc,curp,imss,infonavit,salariodiario,usuario,departamento,email,activo,fecha_alta,regimencontratacion,tipocontrato,tipojornada,riesgo,Periocidad,pago,retiroinfonavitSN,retiroinfonavit,puesto,regpatron,elpassword,fecha_desactivado,prestamoinfonavit,banco,clabe,moneda,sindicalizado,pais,datereturn,datedes,facint,sdi,porvac,diasagui,diasvac,consecutivo,sdn,nofactura,uuid,timbrado,cesentia,invalidez,pensionados,totalexcep_deducible,excep4num,excep4nom,excep3num,excep3nom,excep2num,excep2nom,excep1num,excep1nom,sneto,cimss,cisr,csubempleo,calculoimss,sar) values ('" + 
-              lrm.Rows[i]["nombre"].ToString() + "','" + lrm.Rows[i]["direccion"].ToString() + "','" + lrm.Rows[i]["colonia"].ToString() + "','" + lrm.Rows[i]["delegacion"].ToString() + "','" + lrm.Rows[i]["ciudad"].ToString() + "','" + lrm.Rows[i]["estado"].ToString() + "','" + lrm.Rows[i]["cp"].ToString() + "','" + lrm.Rows[i]["telefono"].ToString() + "','" + lrm.Rows[i]["rfc"].ToString() + "','" + lrm.Rows[i]["curp"].ToString() + "','" + lrm.Rows[i]["imss"].ToString() + "','" + lrm.Rows[i]["infonavit"].ToString() + "'," + milibreria.retornanumero(lrm.Rows[i]["salariodiario"].ToString()).ToString() + ",'" + lrm.Rows[i]["usuario"].ToString() + "','" + lrm.Rows[i]["departamento"].ToString() + "','" + lrm.Rows[i]["email"].ToString() + "','" + lrm.Rows[i]["activo"].ToString() + "','" + female1 + "','" + lrm.Rows[i]["regimencontratacion"].ToString() + "','" + lrm.Rows[i]["tipocontrato"].ToString() + "','" + lrm.Rows[i]["tipojornada"].ToString() + "','" + lrm.Rows[i]["riesgo"].ToString() + "','" + lrm.Rows[i]["Periocidad"].ToString() + 
+              lrm.Rows[i]["nombre"].ToString() + "','" + lrm.Rows[i]["direccion"].ToString() + "','" + lrm.Rows[i]["colonia"].ToString() + "','" + lrm.Rows[i]["delegacion"].ToString() + "','" + lrm.Rows[i]["ciudad"].ToString() + "','" + lrm.Rows[i]["estado"].ToString() + "','" + lrm.Rows[i]["cp"].ToString() + "','" + lrm.Rows[i]["telefono"].ToString() + "','" + lrm.Rows[i]["rfc"].ToString() + "','" + lrm.Rows[i]["curp"].ToString() + "','" + lrm.Rows[i]["imss"].ToString() + "','" + lrm.Rows[i]["infonavit"].ToString() + "'," + milibreria.retornanumero(lrm.Rows[i]["salariodiario"].ToString()).ToString() + ",'" + lrm.Rows[i]["usuario"].ToString() + "','" + lrm.Rows[i]["departamento"].ToString() + "','" + lrm.Rows[i]["email"].ToString() + "','" + lrm.Rows[i]["activo"].ToString() + "','" + fechaalta + "','" + lrm.Rows[i]["regimencontratacion"].ToString() + "','" + lrm.Rows[i]["tipocontrato"].ToString() + "','" + lrm.Rows[i]["tipojornada"].ToString() + "','" + lrm.Rows[i]["riesgo"].ToString() + "','" + lrm.Rows[i]["Periocidad"].ToString() + 
               "'," + milibreria.retornanumero(lrm.Rows[i]["pago"].ToString()).ToString() + ",'" + lrm.Rows[i]["retiroinfonavitSN"].ToString() + "'," + milibreria.retornanumero(lrm.Rows[i]["retiroinfonavit"].ToString()).ToString() + ",'" + lrm.Rows[i]["puesto"].ToString() + "','" + lrm.Rows[i]["regpatron"].ToString() + "','" + lrm.Rows[i]["elpassword"].ToString() + "','" + nFecha2 + "','" + lrm.Rows[i]["prestamoinfonavit"].ToString() + "','" + lrm.Rows[i]["banco"].ToString() + "','" + lrm.Rows[i]["clabe"].ToString() + "','" + lrm.Rows[i]["moneda"].ToString() + "','" + lrm.Rows[i]["sindicalizado"].ToString() + "','" + lrm.Rows[i]["pais"].ToString() + "','" + fecha3 + "','" + fechaS + "'," + milibreria.retornanumero(lrm.Rows[i]["facint"].ToString()).ToString() + "," +
               milibreria.retornanumero(lrm.Rows[i]["sdi"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["porvac"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["diasagui"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["diasvac"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["consecutivo"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["sdn"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["nofactura"].ToString()).ToString() + ",'" + lrm.Rows[i]["uuid"].ToString() + "','" + lrm.Rows[i]["timbrado"].ToString() + "'," + milibreria.retornanumero(lrm.Rows[i]["cesentia"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["invalidez"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["pensionados"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["totalexcep_deducible"].ToString()).ToString() + "," + 
               milibreria.retornanumero(lrm.Rows[i]["excep4num"].ToString()).ToString() + ",'" + lrm.Rows[i]["excep4nom"].ToString() + "'," + milibreria.retornanumero(lrm.Rows[i]["excep3num"].ToString()).ToString() + ",'" + lrm.Rows[i]["excep3nom"].ToString() + "'," + milibreria.retornanumero(lrm.Rows[i]["excep2num"].ToString()).ToString() + ",'" + lrm.Rows[i]["excep2nom"].ToString() + "'," + milibreria.retornanumero(lrm.Rows[i]["excep1num"].ToString()).ToString() + ",'" + lrm.Rows[i]["excep1nom"].ToString() + "'," + milibreria.retornanumero(lrm.Rows[i]["sneto"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["cimss"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["cisr"].ToString()).ToString() + "," + milibreria.retornanumero(lrm.Rows[i]["csubempleo"].ToString()).ToString() + ",'" + milibreria.retornanumero(lrm.Rows[i]["calculoimss"].ToString()).ToString() + "','" + lrm.Rows[i]["sar"].ToString() + "')";
@@ -447,9 +447,9 @@ namespace test2
       this.Enabled = false;
       Application.DoEvents();
       DataTable mids = milibreria.readdataset("select * from nom_empleados_historia where usuario='" + milibreria.Usuario + "' and fecha_ini='" + myper1 + "' and fecha_fin='" + myper2 + "'", "nom_empleados_calc");
-      int mychacha;
-      mychacha = mids.Rows.Count;
-      if (mychacha > 0)
+      int yacalculados;
+      yacalculados = mids.Rows.Count;
+      if (yacalculados > 0)
       {
         System.Windows.Forms.MessageBox.Show("Cuidado ese periodo ya fue calculado ");
         mids.Dispose();
@@ -531,7 +531,7 @@ namespace test2
       String efecfiscal = "";
       String[] rgFiles = ofd.FileNames;
       int conloc = 0;
-      DataTable tutem = new DataTable();
+      DataTable dtempleado = new DataTable();
       ocupado.Image = test2.Properties.Resources.loader_white;
       ocupado.Refresh();
       foreach (String fName in rgFiles)
@@ -587,8 +587,8 @@ namespace test2
 
               string cadcuentas1 = "";
               cadcuentas1 = "select * from nom_empleados where rfc='" + cs3 + "'";
-              tutem = milibreria.readdataset(cadcuentas1, "nom_empleados");
-              if (tutem.Rows.Count == 0)
+              dtempleado = milibreria.readdataset(cadcuentas1, "nom_empleados");
+              if (dtempleado.Rows.Count == 0)
               {
                 cadwrite = "insert into nom_empleados (nombre, direccion, colonia,delegacion, ciudad, estado, cp,telefono, rfc, curp, imss, salariodiario, usuario, departamento, email, activo,fecha_alta, regimencontratacion, tipocontrato, tipojornada, riesgo, Periocidad, pago, retiroinfonavitSN, retiroinfonavit,puesto, regpatron,dob) values('" + mypath1 + "','" + firs2 + "','" + mynode + "','" + mymunicipio + "','" + mymunicipio2 + "','" + mynum1 + "','" + cs1 + "','" + cs2 + "','" + cs3 + "','" + cs4 + "','" + cs5 + "','" + cs6 + "','" + milibreria.Usuario + "','" + cs8 + "','" + cs9 + "','" + cs10 + "','" + cs11 + "','" + cs12 + "','" + cs13 + "','" + efecfiscal + "','" + cs14 + "','" + cs15 + "','" + cs16 + "','" + cs17 + "','" + cs18 + "','" + cs19 + "','" + cs20 + "','" + cs21 + "')";
                 milibreria.insertaregistro(cadwrite);

@@ -82,8 +82,8 @@ namespace test2
 
                 // lee el historial de la nomina 
 
-                string wwww = "select * from nom_empleados_historia_backup where usuario='" + usuario + "' and num_empleado=" + _dataset.Rows[inc]["num_empleado"].ToString() + "and fecha_ini>='" + fechain.ToString() + "' and fecha_fin<='" + fechafn.ToString() + "'";
-                dshist = milibreria.readdataset(wwww, "nom_empleados_historia_backup");
+                string sqlhist = "select * from nom_empleados_historia_backup where usuario='" + usuario + "' and num_empleado=" + _dataset.Rows[inc]["num_empleado"].ToString() + "and fecha_ini>='" + fechain.ToString() + "' and fecha_fin<='" + fechafn.ToString() + "'";
+                dshist = milibreria.readdataset(sqlhist, "nom_empleados_historia_backup");
 
                 string col;
                 DateTime fechas;
@@ -408,8 +408,8 @@ namespace test2
 
             double ld2 = 0;
 
-            string lswww = "serv>=" + System.Convert.ToString(vserv) + " and diasfin<=" + System.Convert.ToString(vserv);
-            dr = memory_leyvacas.Select(lswww);
+            string filtroley = "serv>=" + System.Convert.ToString(vserv) + " and diasfin<=" + System.Convert.ToString(vserv);
+            dr = memory_leyvacas.Select(filtroley);
             System.Data.DataTable vauxsetvacas = new System.Data.DataTable();
 
             vauxsetvacas = milibreria.readdataset2("select * from leyvacas where " + vserv2.ToString() + ">=aniosini and " + vserv.ToString() + "<=aniosfin", "", 2);
