@@ -291,10 +291,10 @@ namespace test2
         {
 
 
-            double xk = 0;
+            double importe = 0;
 
-            xk = precio * cantidad;
-            double qdes = xk * desca;
+            importe = precio * cantidad;
+            double qdes = importe * desca;
             qdes = qdes - (qdes * descc);
             qdes = qdes - (qdes * descf);
             qdes = qdes - descb;

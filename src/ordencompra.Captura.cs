@@ -439,12 +439,12 @@ namespace test2
 						{
 							//----------------      checa OC si ese nofactura ya existe
 							
-							System.Data.DataTable veno = new System.Data.DataTable();
-							veno=milibreria.readdataset("select * from orden_compra where nofactura='"+escapasql(nofactura.Text)+"' and rfc='"+escapasql(nocliente.Text)+"'","orden_compra");
-							if(veno.Rows.Count>0)
+							System.Data.DataTable dtocfactura = new System.Data.DataTable();
+							dtocfactura=milibreria.readdataset("select * from orden_compra where nofactura='"+escapasql(nofactura.Text)+"' and rfc='"+escapasql(nocliente.Text)+"'","orden_compra");
+							if(dtocfactura.Rows.Count>0)
 							{
 								
-								MessageBox.Show("Cuidado existe ese numero de factura en almenos una OC="+veno.Rows[0]["nopedido"].ToString());
+								MessageBox.Show("Cuidado existe ese numero de factura en almenos una OC="+dtocfactura.Rows[0]["nopedido"].ToString());
 								return;
 								
 							}
@@ -741,18 +741,18 @@ namespace test2
 			if (milibreria.fcompras == "1" || milibreria.fcompras == "3")
 			{
 
-				string vapoa = "N";
+				string vtipooc = "N";
 				if (comboBox1.Text == "Facturada")
-					vapoa = "F";
+					vtipooc = "F";
 				if (comboBox1.Text == "Pendientes")
-					vapoa = "P";
+					vtipooc = "P";
 				if (comboBox1.Text == "Compra Autorizada")
-					vapoa = "B";
+					vtipooc = "B";
 				if (comboBox1.Text == "Canceladas")
-					vapoa = "C";
+					vtipooc = "C";
 				if (comboBox1.Text.Contains("Autorizadas"))
 				{
-					vapoa = "A";
+					vtipooc = "A";
 					undoOCToolStripMenuItem.Enabled = true;
 					grabarEntradaToolStripMenuItem.Enabled = true;
 					MessageBox.Show("Deberas de tener CUIDADO, ya que si tines entradas echas no debes de duplicarlas, solo captura las ultimas entradas!");
@@ -764,7 +764,7 @@ namespace test2
 				}
 				ocupado.Image = (test2.Properties.Resources.loader_white);
 			    ocupado.Refresh();
-				milibreria.llenargrid(Gridoc, "SELECT DISTINCT nopedido,nocliente,nombrecliente,nofactura,tipo FROM orden_compra  where usuario='" + escapasql(milibreria.Usuario) + "' and tipo='" + vapoa + "'");
+				milibreria.llenargrid(Gridoc, "SELECT DISTINCT nopedido,nocliente,nombrecliente,nofactura,tipo FROM orden_compra  where usuario='" + escapasql(milibreria.Usuario) + "' and tipo='" + vtipooc + "'");
 				if(Gridoc.ColumnCount>2)
 				{
 					Gridoc.Columns[1].HeaderText = "Orden Compra";

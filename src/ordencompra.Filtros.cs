@@ -128,17 +128,17 @@ namespace test2
                     return;
                 }
                 String conectionStringREMOTE = System.Configuration.ConfigurationManager.AppSettings["compras_remoto"];
-                System.Data.SqlClient.SqlConnection sqlConnectionLocal = new System.Data.SqlClient.SqlConnection();
-                sqlConnectionLocal = new System.Data.SqlClient.SqlConnection(conectionStringREMOTE);
-                sqlConnectionLocal.Open();
-                string somenx = "select * from remoto_admin.orden_compra where orden_compra.fechaalta>='01/01/2025' and len(orden_compra.nofactura)>0";
-                System.Data.SqlClient.SqlCommand DbCommandUP = new System.Data.SqlClient.SqlCommand(somenx, sqlConnectionLocal);
-                System.Data.DataTable enjson = new System.Data.DataTable();
+                System.Data.SqlClient.SqlConnection sqlConnectionRemota = new System.Data.SqlClient.SqlConnection();
+                sqlConnectionRemota = new System.Data.SqlClient.SqlConnection(conectionStringREMOTE);
+                sqlConnectionRemota.Open();
+                string sqlremoto = "select * from remoto_admin.orden_compra where orden_compra.fechaalta>='01/01/2025' and len(orden_compra.nofactura)>0";
+                System.Data.SqlClient.SqlCommand DbCommandUP = new System.Data.SqlClient.SqlCommand(sqlremoto, sqlConnectionRemota);
+                System.Data.DataTable dtremoto = new System.Data.DataTable();
                 try
                 {
                     System.Data.SqlClient.SqlDataReader dataReader = DbCommandUP.ExecuteReader();
                     System.Windows.Forms.Application.DoEvents();
-                    enjson.Load(dataReader);
+                    dtremoto.Load(dataReader);
                     dataReader.Close();
                 }
                 catch (Exception fe)
@@ -150,23 +150,23 @@ namespace test2
                     return;
                 }
                 string enid = "";
-                string hasta = "";
+                string fechafactura = "";
                 string tipooc = "";
                 System.Data.DataTable ocenlocal = new System.Data.DataTable();
-                sqlConnectionLocal.Close();
-                for (int ioc=0; ioc<enjson.Rows.Count;ioc++)
+                sqlConnectionRemota.Close();
+                for (int ioc=0; ioc<dtremoto.Rows.Count;ioc++)
                 {
                     long nopedidoRemoto;
-                    if (!long.TryParse(enjson.Rows[ioc]["nopedido"].ToString(), out nopedidoRemoto)) continue;
+                    if (!long.TryParse(dtremoto.Rows[ioc]["nopedido"].ToString(), out nopedidoRemoto)) continue;
                     enid = nopedidoRemoto.ToString();
                     System.Windows.Forms.Application.DoEvents();
                     ocenlocal = milibreria.readdataset("select * from orden_compra where nopedido=" + enid);
-                    hasta = String.Format("{0:MM/dd/yyyy}", Convert.ToDateTime(enjson.Rows[ioc]["fechafactura"].ToString()));
+                    fechafactura = String.Format("{0:MM/dd/yyyy}", Convert.ToDateTime(dtremoto.Rows[ioc]["fechafactura"].ToString()));
                     if (ocenlocal.Rows.Count > 0)
                     {
-                        milibreria.actualiza("update orden_compra set nofactura='" + enjson.Rows[ioc]["nofactura"].ToString().Replace("'", "''") + "',uuid='" + enjson.Rows[ioc]["uuid"].ToString().Replace("'", "''") + "',"+
-                                             "solicitado=" + milibreria.retornanumero(enjson.Rows[ioc]["solicitado"].ToString()).ToString()+ ",fechafactura='" + hasta + "',"+
-                                             "obsoleto='" + enjson.Rows[ioc]["obsoleto"].ToString().Replace("'", "''") + "' where nopedido=" + enid);
+                        milibreria.actualiza("update orden_compra set nofactura='" + dtremoto.Rows[ioc]["nofactura"].ToString().Replace("'", "''") + "',uuid='" + dtremoto.Rows[ioc]["uuid"].ToString().Replace("'", "''") + "',"+
+                                             "solicitado=" + milibreria.retornanumero(dtremoto.Rows[ioc]["solicitado"].ToString()).ToString()+ ",fechafactura='" + fechafactura + "',"+
+                                             "obsoleto='" + dtremoto.Rows[ioc]["obsoleto"].ToString().Replace("'", "''") + "' where nopedido=" + enid);
                     }
                  }                                                                    
             }

@@ -103,7 +103,7 @@ namespace test2
                     {
                         ocupado.Image = (System.Drawing.Image)(test2.Properties.Resources.loader_white);
                         ocupado.Refresh();
-                        string vjy = Gridoc.CurrentRow.Cells["nopedido"].EditedFormattedValue.ToString();
+                        string vnopedido = Gridoc.CurrentRow.Cells["nopedido"].EditedFormattedValue.ToString();
                         consecutivo.Text = Gridoc.CurrentRow.Cells["nopedido"].EditedFormattedValue.ToString();
                         idart.Text = consecutivo.Text;
                         if (consecutivo.Text.Length == 0)
@@ -158,7 +158,7 @@ namespace test2
                             {
                                 grabarToolStripMenuItem.Enabled = true;
                             }
-                            if (claveoc.Text.Length == 0) claveoc.Text = vjy + "-" + procmes;
+                            if (claveoc.Text.Length == 0) claveoc.Text = vnopedido + "-" + procmes;
 
                         }
                         if (dt.Rows[0]["tipo"].ToString() == "C")
@@ -175,7 +175,7 @@ namespace test2
                             if (regfecha.Length > 0)
                                 procmes = System.Convert.ToDateTime(regfecha).Month.ToString();
 
-                            if (claveoc.Text.Length == 0) claveoc.Text = vjy + "-" + procmes;
+                            if (claveoc.Text.Length == 0) claveoc.Text = vnopedido + "-" + procmes;
                         }
 
                         Descripcion.Text = "";
