@@ -66,14 +66,14 @@ namespace test2
         private void respaldoxml2(string cadena, string archivo, string subcadena)
         {
 
-            string queft = @"/respaldo.example/backup/" + milibreria.DirDatos;
+            string rutadestino = @"/respaldo.example/backup/" + milibreria.DirDatos;
             if (!File.Exists(cadena))
             {
                 System.Windows.Forms.MessageBox.Show("Cuidado el archivo xml no existe");
                 return;
             }
             System.Windows.Forms.Application.DoEvents();
-            if (listarFTP("ftp://ftp.respaldo.example", "FTP_USER", "FTP_PASSWORD", cadena, queft, subcadena) == 1)
+            if (listarFTP("ftp://ftp.respaldo.example", "FTP_USER", "FTP_PASSWORD", cadena, rutadestino, subcadena) == 1)
             {
 
             }
@@ -321,13 +321,13 @@ namespace test2
         private void basculaToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            string queft = "COM4";
+            string puertocom = "COM4";
 
 
-            if (milibreria.InputBox("PUERTO COMUNICACION", "Favor de escribir puerto de comunicacion COM1, COM2...", ref queft) == DialogResult.OK)
+            if (milibreria.InputBox("PUERTO COMUNICACION", "Favor de escribir puerto de comunicacion COM1, COM2...", ref puertocom) == DialogResult.OK)
             {
                 if (milibreria.UsoBascula == "Si")
-                    abrebascula(queft);
+                    abrebascula(puertocom);
                 cantidad.Text = "";
                 if (this.PuertoSerie.IsOpen)
                     this.PuertoSerie.Write("P");
@@ -408,14 +408,14 @@ namespace test2
         {
             if (cbocodigo.Text.Length > 0)
             {
-                string queft = "1";
+                string cantidadcaptura = "1";
                 cbocodigo.Text = cbocodigo.Text.Replace("\r\n", "");
                 if (cbocodigo.Text.Contains("*"))
                 {
                     int n = cbocodigo.Text.IndexOf("*");
-                    queft = cbocodigo.Text.Substring(0, n);
+                    cantidadcaptura = cbocodigo.Text.Substring(0, n);
                     cbocodigo.Text = cbocodigo.Text.Substring(n + 1, cbocodigo.Text.Length - n - 1);
-                    cantidad.Text = queft;
+                    cantidad.Text = cantidadcaptura;
                 }
                 label32.Text = "";
                 lblcodigo.Text = "Busqueda Codigo";
@@ -432,8 +432,8 @@ namespace test2
                     Descripcion.Text = "";
                 else
                 {
-                    if (milibreria.retornaentero(queft) > 1)
-                        cantidad.Text = queft;
+                    if (milibreria.retornaentero(cantidadcaptura) > 1)
+                        cantidad.Text = cantidadcaptura;
                     else
                         cantidad.Text = "1";
 

@@ -306,9 +306,9 @@ namespace test2
             double sumapartida, acumulado, totaldeltotal;
             double qini;
             double totaliva, totalisr;
-            double qinir;
+            double precioexacto;
             double acumuladox;
-            double suiva;
+            double cantidadexacta;
             double descuentit;
             double totpartida, totalaimprimir;
             descuentit = 0;
@@ -323,11 +323,11 @@ namespace test2
             totaliva = 0;
             totalisr = 0;
             totaldeltotal = 0;
-            qinir = 0;
+            precioexacto = 0;
             totpartida = 0;
             totalaimprimir = 0;
 
-            suiva = 0;
+            cantidadexacta = 0;
             descuentit = milibreria.retornanumero(descuento.Text);
             totaliva = 0;
             totalisr = 0;
@@ -352,12 +352,12 @@ namespace test2
                     if (seriefac.Rows.Count > 0) milibreria.addCell(tableTop, seriefac.Rows[0]["unidad"].ToString(), 2, 0, 8, "Izquierda", 1);
                     else milibreria.addCell(tableTop, "", 2, 0, 8, "Izquierda", 1);
                     qini = milibreria.retornanumero(ddx.Rows[i]["cantidad"].ToString());
-                    suiva += qini;
+                    cantidadexacta += qini;
                     iva = milibreria.retornanumero(ddx.Rows[i]["iva"].ToString());
                     milibreria.addCell(tableTop, string.Format("{0:n}", qini), 2, 0, 8, "Derecha", 1);
                     precio = milibreria.retornanumero(ddx.Rows[i]["precio1"].ToString());
                     if (milibreria.prec_net_bruto) precio = precio / (1 + iva);
-                    qinir = precio;
+                    precioexacto = precio;
                     totaldeltotal += (precio * qini * iva);
                     precio = Math.Round(precio, 4);
                     qini = Math.Round(qini, 2);
@@ -366,10 +366,10 @@ namespace test2
                     sumapartida = precio * qini;
                     sumapartida = Math.Round(sumapartida, 2);
                     milibreria.addCell(tableTop, string.Format("{0:n}", sumapartida), 2, 0, 8, "Derecha", 1);
-                    acumuladox += qinir * suiva;
+                    acumuladox += precioexacto * cantidadexacta;
                     acumulado += precio * qini;
                     totpartida++;
-                    suiva = 0;
+                    cantidadexacta = 0;
                 }
             }
             double subtotal = totaldeltotal;
@@ -568,8 +568,8 @@ namespace test2
 
                 DataTable qexistencia = new DataTable();
 
-                double qexat;
-                qexat = 0;
+                double qexistencianueva;
+                qexistencianueva = 0;
                 for (int i = 0; i < gridpedido.Rows.Count; i++)
                 {
                     if (gridpedido.Rows[i].Cells["descripcion"].FormattedValue.ToString() != "")
@@ -578,7 +578,7 @@ namespace test2
                         if (qexistencia.Rows.Count > 0)
                         {
                             costoprom.Text = qexistencia.Rows[qexistencia.Rows.Count - 1]["costprom"].ToString();
-                            qexat = milibreria.retornanumero(qexistencia.Rows[qexistencia.Rows.Count - 1]["existencia"].ToString()) - milibreria.retornanumero(gridpedido.Rows[i].Cells["cantidad"].EditedFormattedValue.ToString());
+                            qexistencianueva = milibreria.retornanumero(qexistencia.Rows[qexistencia.Rows.Count - 1]["existencia"].ToString()) - milibreria.retornanumero(gridpedido.Rows[i].Cells["cantidad"].EditedFormattedValue.ToString());
                         }
                         else
                         {
@@ -650,7 +650,7 @@ namespace test2
                                 qlinea.Rows[0]["idarticul"].ToString() + "\',\'" + qlinea.Rows[0]["descripcion"].ToString().Replace("'", "''") + "\'," +
                                 milibreria.retornanumero(gridpedido.Rows[i].Cells["cantidad"].EditedFormattedValue.ToString()).ToString() + ",\'" +
                                 milibreria.NickAlmacen + "\',\'" + fecha + "\',\'" + "PTOV" + "\',\'" + milibreria.Usuario + "\'," +
-                                qexat.ToString() + "," + factura.Text + "," + milibreria.retornanumero(costoprom.Text).ToString() + ")") != "OK") MessageBox.Show("Cuidado no se almaceno en el kardex");
+                                qexistencianueva.ToString() + "," + factura.Text + "," + milibreria.retornanumero(costoprom.Text).ToString() + ")") != "OK") MessageBox.Show("Cuidado no se almaceno en el kardex");
 
                             }
                         }

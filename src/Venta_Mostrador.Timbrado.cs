@@ -228,8 +228,8 @@ namespace test2
             XmlDocument xmlreceived = new XmlDocument();
 
             // timbrado
-            XmlDocument letssee = new XmlDocument();
-            letssee.LoadXml(File.ReadAllText(sdirxml));
+            XmlDocument xmlfactura = new XmlDocument();
+            xmlfactura.LoadXml(File.ReadAllText(sdirxml));
 
             FacturaInteligente.FI_TFDSoapClient clsobj = new FacturaInteligente.FI_TFDSoapClient();
             FacturaInteligente.ArrayOfString the_cfdi = new FacturaInteligente.ArrayOfString();
@@ -237,9 +237,9 @@ namespace test2
 			if (milibreria.PAC == "SistemasInteligentes")
 			{
                 if (milibreria.sistemaprueba == "Si")
-                    the_cfdi = clsobj.TimbrarCFDIPrueba("<PAC_TEST_USER>", "<PAC_TEST_PASSWORD>", letssee.OuterXml);
+                    the_cfdi = clsobj.TimbrarCFDIPrueba("<PAC_TEST_USER>", "<PAC_TEST_PASSWORD>", xmlfactura.OuterXml);
                 else
-				    the_cfdi = clsobj.TimbrarCFD("<PAC_USER>", "<PAC_PASSWORD>", letssee.OuterXml, String.Format("{0:000000}", Convert.ToInt32(factura.Text)));
+				    the_cfdi = clsobj.TimbrarCFD("<PAC_USER>", "<PAC_PASSWORD>", xmlfactura.OuterXml, String.Format("{0:000000}", Convert.ToInt32(factura.Text)));
 
 				if (the_cfdi[0] == "" && the_cfdi[1] == "" && the_cfdi[2] == "")
 				{
