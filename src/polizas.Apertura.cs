@@ -92,19 +92,19 @@ namespace test2
             for (int i = 0; i < todaspm.Rows.Count; i++)
             {
                 Application.DoEvents();
-                DataRow[] itru;
-                itru = dtmemory.Select("cuenta='" + todaspm.Rows[i]["cuenta"].ToString() + "'");
-                if (itru.Length != 0)
+                DataRow[] drcuenta;
+                drcuenta = dtmemory.Select("cuenta='" + todaspm.Rows[i]["cuenta"].ToString() + "'");
+                if (drcuenta.Length != 0)
                 {
                     if (todaspm.Rows[i]["tipo"].ToString().ToUpper() == "DEUDORA" || todaspm.Rows[i]["tipo"].ToString().ToUpper() == "DEUDOR")
                     {
-                        considerar = milibreria.retornanumero(itru[0]["sfin"].ToString());
+                        considerar = milibreria.retornanumero(drcuenta[0]["sfin"].ToString());
                         considerar2 = 0;
                     }
                     else
                     {
                         considerar = 0;
-                        considerar2 = milibreria.retornanumero(itru[0]["sfin"].ToString());
+                        considerar2 = milibreria.retornanumero(drcuenta[0]["sfin"].ToString());
                     }
                 }
                 else

@@ -575,7 +575,7 @@ namespace test2
             tipopol = tipopol + "-" + textBox1.Text;
             bool bandera = true;
             int noconsec = 0;
-            string aposento = "";
+            string tipocuenta = "";
             bool bandera2 = true;
             for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
             {
@@ -584,12 +584,12 @@ namespace test2
                 ds2 = milibreria.readdataset("select * from catalogo where usuario='" + milibreria.Usuario + "' and cuenta='" + sqltexto(dataGridView1.Rows[i].Cells["CuentaS"].FormattedValue.ToString()) + "'", "catalogo");
                 if (ds2.Rows.Count > 0)
                 {
-                    aposento = ds2.Rows[0]["tipo"].ToString();
+                    tipocuenta = ds2.Rows[0]["tipo"].ToString();
                 }
                 else
                 {
                     MessageBox.Show("cuidado la cuenta " + dataGridView1.Rows[i].Cells["CuentaS"].FormattedValue.ToString() + " no Existe en el catalogo de cuentas");
-                    aposento = "Deudora";
+                    tipocuenta = "Deudora";
                     this.Enabled = true;
                     deshacerpoliza();
                     return;
@@ -604,7 +604,7 @@ namespace test2
 
 
 
-                if (milibreria.insertaregistro("insert into poliza_itemIII(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,metodopago,nocheque,bancoorigen,bancodestino,cuentadestino,moneda,uuid,tipocta,tc) values (" + textBox1.Text + ",'" + sqltexto(dataGridView1.Rows[i].Cells["CuentaS"].FormattedValue.ToString()) + "','" + sqltexto(dataGridView1.Rows[i].Cells["descripcion"].FormattedValue.ToString()) + "'," + mmdebe.ToString() + "," + mmhaber.ToString() + ",'" + fecha2 + "','" + sqltexto(dataGridView1.Rows[i].Cells["Comentario"].FormattedValue.ToString()) + "','" + milibreria.Usuario + "','" + sqltexto(metodo.Text) + "','" + sqltexto(cheque.Text) + "','" + sqltexto(cbobanco.SelectedValue.ToString()) + "','" + sqltexto(bancosdest.SelectedValue.ToString()) + "','" + sqltexto(ctadestino.Text) + "','" + sqltexto(cbomoneda.Text) + "','" + sqltexto(tuuid.Text) + "','" + sqltexto(aposento) + "'," + milibreria.retornanumero(tc.Text).ToString() + ")") != "OK")
+                if (milibreria.insertaregistro("insert into poliza_itemIII(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,metodopago,nocheque,bancoorigen,bancodestino,cuentadestino,moneda,uuid,tipocta,tc) values (" + textBox1.Text + ",'" + sqltexto(dataGridView1.Rows[i].Cells["CuentaS"].FormattedValue.ToString()) + "','" + sqltexto(dataGridView1.Rows[i].Cells["descripcion"].FormattedValue.ToString()) + "'," + mmdebe.ToString() + "," + mmhaber.ToString() + ",'" + fecha2 + "','" + sqltexto(dataGridView1.Rows[i].Cells["Comentario"].FormattedValue.ToString()) + "','" + milibreria.Usuario + "','" + sqltexto(metodo.Text) + "','" + sqltexto(cheque.Text) + "','" + sqltexto(cbobanco.SelectedValue.ToString()) + "','" + sqltexto(bancosdest.SelectedValue.ToString()) + "','" + sqltexto(ctadestino.Text) + "','" + sqltexto(cbomoneda.Text) + "','" + sqltexto(tuuid.Text) + "','" + sqltexto(tipocuenta) + "'," + milibreria.retornanumero(tc.Text).ToString() + ")") != "OK")
                 {
                     MessageBox.Show("Cuidado no fue posible almacenar la informacion de poliza!");
                     bandera2 = false;

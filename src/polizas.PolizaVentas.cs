@@ -560,20 +560,20 @@ namespace test2
                 ",proveedor,nofactura,moneda,serie,pago,paridad,iva,totparidad";
 
             long ya = 0;
-            string elmero1 = "";
+            string fechapoliza = "";
             DataTable mipoliza = new DataTable();
             mipoliza = milibreria.readdataset("select * from poliza_itemIII where numid=" + reg.Text, "poliza_itemIII");
             if (mipoliza.Rows.Count > 0)
             {
-                elmero1 = mipoliza.Rows[0]["fecha"].ToString();
-                milibreria.checafechamex(elmero1);
-                elmero1 = milibreria.fechamex;
+                fechapoliza = mipoliza.Rows[0]["fecha"].ToString();
+                milibreria.checafechamex(fechapoliza);
+                fechapoliza = milibreria.fechamex;
 
 
                 ya = milibreria.retornaentero64(milibreria.insertaregistroconsecutivo(
                        "INSERT INTO poliza_itemIII(" + campos + ") values (" + mipoliza.Rows[0]["nopoliza"].ToString() + ",'" + mipoliza.Rows[0]["referencia"].ToString().Replace("'", "''") +
                        "','" + mipoliza.Rows[0]["cuenta"].ToString() + "'," + mipoliza.Rows[0]["debe"].ToString() + "," + mipoliza.Rows[0]["haber"].ToString() +
-                       ",'" + elmero1 + "','" + mipoliza.Rows[0]["desccta"].ToString().Replace("'", "''") + "','" +
+                       ",'" + fechapoliza + "','" + mipoliza.Rows[0]["desccta"].ToString().Replace("'", "''") + "','" +
                        mipoliza.Rows[0]["usuario"].ToString() + "','" + mipoliza.Rows[0]["tipocta"].ToString() + "','" + mipoliza.Rows[0]["beneficiario"].ToString().Replace("'", "''") + "','" + mipoliza.Rows[0]["uuid"].ToString() +
                        "','" + mipoliza.Rows[0]["nick"].ToString() + "'," + milibreria.retornaentero64(mipoliza.Rows[0]["noprov"].ToString()).ToString() +
                        ",'" + mipoliza.Rows[0]["proveedor"].ToString().Replace("'", "''") + "'," +
