@@ -24,7 +24,7 @@ namespace test2
                 bool yaagregado = false;
                 string key_return = "";
                 string horai = string.Format("{0:MM/dd/yyyy HH:mm:ss}", DateTime.Now);
-                string midocota = horai.Substring(0, 2) + horai.Substring(3, 2) + horai.Substring(6, 4) + horai.Substring(11, 2) + horai.Substring(14, 2) + horai.Substring(17, 2);
+                string claveproyecto = horai.Substring(0, 2) + horai.Substring(3, 2) + horai.Substring(6, 4) + horai.Substring(11, 2) + horai.Substring(14, 2) + horai.Substring(17, 2);
                 DateTime eltiempo = Convert.ToDateTime(frespuesta.Text);
                 for (int x = 0; x < (gridusuarios.Rows.Count - 1); x++)
                 {
@@ -45,7 +45,7 @@ namespace test2
                             if (consulta.Text == "Alta")
                             {
                                 Application.DoEvents();
-                                milibreria.insertaregistroMultiple("insert into gestion(nick,fecha,atendido,nick_destino,nombre,modo,mensaje,proyecto,hora,fecha_max,modulo,grupo) values ('" + textosql(milibreria.Myemail) + "','" + horai + "','NO','" + textosql(gridusuarios.Rows[x].Cells["nick"].Value.ToString()) + "','" + textosql(tiques.Rows[0]["nombre"].ToString()) + "','P','" + textosql(textBox1.Text) + "','" + midocota + "','" + textosql(hrasol.Text) + "','" + string.Format("{0:MM/dd/yyyy HH:mm:ss}", eltiempo) + "','','" + textosql(gridusuarios.Rows[x].Cells["grupo"].Value.ToString()) + "')", 4);
+                                milibreria.insertaregistroMultiple("insert into gestion(nick,fecha,atendido,nick_destino,nombre,modo,mensaje,proyecto,hora,fecha_max,modulo,grupo) values ('" + textosql(milibreria.Myemail) + "','" + horai + "','NO','" + textosql(gridusuarios.Rows[x].Cells["nick"].Value.ToString()) + "','" + textosql(tiques.Rows[0]["nombre"].ToString()) + "','P','" + textosql(textBox1.Text) + "','" + claveproyecto + "','" + textosql(hrasol.Text) + "','" + string.Format("{0:MM/dd/yyyy HH:mm:ss}", eltiempo) + "','','" + textosql(gridusuarios.Rows[x].Cells["grupo"].Value.ToString()) + "')", 4);
                             }
                             else
                             {
@@ -58,9 +58,9 @@ namespace test2
                             if (consulta.Text == "Alta")
                             {
                                 Application.DoEvents();
-                                milibreria.insertaregistroMultiple("insert into gestion(nick,fecha,atendido,nick_destino,nombre,modo,mensaje,proyecto,hora,fecha_max,modulo,grupo) values ('" + textosql(milibreria.Myemail) + "','" + horai + "','NO','" + textosql(gridusuarios.Rows[x].Cells["nick"].Value.ToString()) + "','" + textosql(tiques.Rows[0]["nombre"].ToString()) + "','P','" + textosql(textBox1.Text) + "','" + midocota + "','" + textosql(hrasol.Text) + "','" + string.Format("{0:MM/dd/yyyy HH:mm:ss}", eltiempo) + "','','" + textosql(gridusuarios.Rows[x].Cells["grupo"].Value.ToString()) + "')", 4);
+                                milibreria.insertaregistroMultiple("insert into gestion(nick,fecha,atendido,nick_destino,nombre,modo,mensaje,proyecto,hora,fecha_max,modulo,grupo) values ('" + textosql(milibreria.Myemail) + "','" + horai + "','NO','" + textosql(gridusuarios.Rows[x].Cells["nick"].Value.ToString()) + "','" + textosql(tiques.Rows[0]["nombre"].ToString()) + "','P','" + textosql(textBox1.Text) + "','" + claveproyecto + "','" + textosql(hrasol.Text) + "','" + string.Format("{0:MM/dd/yyyy HH:mm:ss}", eltiempo) + "','','" + textosql(gridusuarios.Rows[x].Cells["grupo"].Value.ToString()) + "')", 4);
                                 Application.DoEvents();
-                                milibreria.insertaregistro("insert into gestion(nick,fecha,atendido,nick_destino,nombre,modo,mensaje,proyecto,hora,fecha_max,modulo,grupo) values ('" + textosql(milibreria.Myemail) + "','" + horai + "','NO','" + textosql(gridusuarios.Rows[x].Cells["nick"].Value.ToString()) + "','" + textosql(tiques.Rows[0]["nombre"].ToString()) + "','P','" + textosql(textBox1.Text) + "','" + midocota + "','" + textosql(hrasol.Text) + "','" + string.Format("{0:MM/dd/yyyy HH:mm:ss}", eltiempo) + "','','" + textosql(gridusuarios.Rows[x].Cells["grupo"].Value.ToString()) + "')");
+                                milibreria.insertaregistro("insert into gestion(nick,fecha,atendido,nick_destino,nombre,modo,mensaje,proyecto,hora,fecha_max,modulo,grupo) values ('" + textosql(milibreria.Myemail) + "','" + horai + "','NO','" + textosql(gridusuarios.Rows[x].Cells["nick"].Value.ToString()) + "','" + textosql(tiques.Rows[0]["nombre"].ToString()) + "','P','" + textosql(textBox1.Text) + "','" + claveproyecto + "','" + textosql(hrasol.Text) + "','" + string.Format("{0:MM/dd/yyyy HH:mm:ss}", eltiempo) + "','','" + textosql(gridusuarios.Rows[x].Cells["grupo"].Value.ToString()) + "')");
                             }
                             else
                             {
@@ -98,7 +98,7 @@ namespace test2
                     if (consulta.Text == "Alta")
                     {
                         Application.DoEvents();
-                        milibreria.insertaregistroMultiple("insert into gestion(nick,fecha,atendido,nick_destino,nombre,modo,mensaje,proyecto,hora,fecha_max,modulo,grupo) values ('" + textosql(milibreria.Myemail) + "','" + horai + "','NO','" + textosql(milibreria.Myemail) + "','" + textosql(tiques.Rows[0]["nombre"].ToString()) + "','P','" + textosql(textBox1.Text) + "','" + midocota + "','" + textosql(hrasol.Text) + "','" + string.Format("{0:MM/dd/yyyy HH:mm:ss}", eltiempo) + "','','" + textosql(tiques.Rows[0]["grupo"].ToString()) + "')", 3);
+                        milibreria.insertaregistroMultiple("insert into gestion(nick,fecha,atendido,nick_destino,nombre,modo,mensaje,proyecto,hora,fecha_max,modulo,grupo) values ('" + textosql(milibreria.Myemail) + "','" + horai + "','NO','" + textosql(milibreria.Myemail) + "','" + textosql(tiques.Rows[0]["nombre"].ToString()) + "','P','" + textosql(textBox1.Text) + "','" + claveproyecto + "','" + textosql(hrasol.Text) + "','" + string.Format("{0:MM/dd/yyyy HH:mm:ss}", eltiempo) + "','','" + textosql(tiques.Rows[0]["grupo"].ToString()) + "')", 3);
                     }
                 }
                 tiques.Dispose();
@@ -199,20 +199,20 @@ namespace test2
             int k = 0;
             string elarchivo;
             string elorigen = "";
-            System.Data.DataTable mytablazo = new System.Data.DataTable();
+            System.Data.DataTable dtconsulta = new System.Data.DataTable();
             Application.DoEvents();
-            mytablazo = milibreria.readdataset("Select * from pwd_ftp", "pwd_ftp");
+            dtconsulta = milibreria.readdataset("Select * from pwd_ftp", "pwd_ftp");
 
-            if (mytablazo.Rows.Count == 0)
+            if (dtconsulta.Rows.Count == 0)
             {
                 MessageBox.Show("cuidado no existe informacion de comunicacion al servidor FTP");
-                mytablazo.Dispose();
+                dtconsulta.Dispose();
                 this.Enabled = true;
                 return;
             }
-            elpwdftp = mytablazo.Rows[0]["elpwd"].ToString();
-            elservidor = mytablazo.Rows[0]["servidor"].ToString();
-            mytablazo.Dispose();
+            elpwdftp = dtconsulta.Rows[0]["elpwd"].ToString();
+            elservidor = dtconsulta.Rows[0]["servidor"].ToString();
+            dtconsulta.Dispose();
             foreach (string elarchivo_iterator in dlg.SafeFileNames)
             {
                 elarchivo = elarchivo_iterator;
@@ -220,8 +220,8 @@ namespace test2
                 {
                     elorigen = dlg.FileNames[k].ToString();
                     Application.DoEvents();
-                    mytablazo = milibreria.readdataset("select * from image_files where ticket='" + textosql(ticket.Text) + "' and namefile='" + textosql(namefile) + "'", "archivos");
-                    if (mytablazo.Rows.Count == 0)
+                    dtconsulta = milibreria.readdataset("select * from image_files where ticket='" + textosql(ticket.Text) + "' and namefile='" + textosql(namefile) + "'", "archivos");
+                    if (dtconsulta.Rows.Count == 0)
                     {
                         byte[] fileContents = File.ReadAllBytes(elorigen);
                         Application.DoEvents();

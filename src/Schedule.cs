@@ -207,8 +207,8 @@ namespace test2
                     return;
                 }
 
-                int miaen = milibreria.retornaentero(mianio);
-                if (miaen == 0)
+                int anionum = milibreria.retornaentero(mianio);
+                if (anionum == 0)
                 {
                     milibreria.mensajeerror("Cuidado", "selecciona un año a operar!");
                     return;
@@ -220,7 +220,7 @@ namespace test2
 
                     mibusca = "select * from gestion where nick_destino='" + milibreria.Myemail.ToString().Replace("'", "''") +
                               "' and atendido='NO' and month(fecha_max)=" + imes.ToString() +
-                              " and year(fecha_max)=" + miaen.ToString();
+                              " and year(fecha_max)=" + anionum.ToString();
                 }
 
 
@@ -229,7 +229,7 @@ namespace test2
 
                     mibusca = "select * from gestion where nick_destino='" + milibreria.Myemail.ToString().Replace("'", "''") +
                               "' and atendido='SI' and month(fecha_max)=" + imes.ToString() +
-                              " and year(fecha_max)=" + miaen.ToString();
+                              " and year(fecha_max)=" + anionum.ToString();
                 }
 
 
@@ -237,7 +237,7 @@ namespace test2
                 {
                     mibusca = "select * from gestion where nick='" + milibreria.Myemail.ToString().Replace("'", "''") +
                               "' and atendido='NO' and month(fecha_max)=" + imes.ToString() +
-                              " and year(fecha_max)=" + miaen.ToString();
+                              " and year(fecha_max)=" + anionum.ToString();
                 }
 
 
@@ -246,7 +246,7 @@ namespace test2
 
                     mibusca = "select * from gestion where nick='" + milibreria.Myemail.ToString().Replace("'", "''") +
                               "' and atendido='SI' and month(fecha_max)=" + imes.ToString() +
-                              " and year(fecha_max)=" + miaen.ToString();
+                              " and year(fecha_max)=" + anionum.ToString();
                 }
 
 
@@ -309,8 +309,8 @@ namespace test2
                     }
 
 
-                    DateTime norxi = Convert.ToDateTime(mdtf.Rows[i]["fecha_max"].ToString());
-                    TimeSpan dife = norxi - DateTime.Now;
+                    DateTime fechamax = Convert.ToDateTime(mdtf.Rows[i]["fecha_max"].ToString());
+                    TimeSpan dife = fechamax - DateTime.Now;
                     string difemin = dife.ToString();
                     difemin = difemin.Substring(0, difemin.IndexOf("."));
                     int difeven = milibreria.retornaentero(difemin);
