@@ -244,12 +244,12 @@ namespace test2
             tabla.AddCell(milibreria.addCell2("Forma de Pago:" + chdatos.Tables["pedidos"].Rows[0]["formapago"].ToString()+" "+ tabla67.Rows[0]["descripcion"].ToString(), 2, 0, 8, "Izquierda", 0));
 
             tabla.AddCell(milibreria.addCell2("Tipo Cambio:" + chdatos.Tables["pedidos"].Rows[0]["paridad"].ToString(), 2, 0, 8, "Izquierda", 0));
-            string n6o = "";
+            string tipocomprobante = "";
             if (chdatos.Tables["pedidos"].Rows[0]["qserie"].ToString() == "1")
-                n6o = "I:Ingreso";
+                tipocomprobante = "I:Ingreso";
             if (chdatos.Tables["pedidos"].Rows[0]["qserie"].ToString() == "2")
-                n6o = "E:Egreso";
-            tabla.AddCell(milibreria.addCell2("Tipo de Comprobante:" + n6o, 2, 0, 8, "Izquierda", 0));
+                tipocomprobante = "E:Egreso";
+            tabla.AddCell(milibreria.addCell2("Tipo de Comprobante:" + tipocomprobante, 2, 0, 8, "Izquierda", 0));
             
             tabla.AddCell(milibreria.addCell2("Condiciones Pago:" + diascredito , 2, 0, 8, "Izquierda", 0));
             
@@ -285,7 +285,7 @@ namespace test2
             tabla = new PdfPTable(9);
 
 
-            int neax = 6;
+            int tamanoletra = 6;
             int configx = 9;
             
             widthssc = new float[] { 30, 120, 20, 25, 35, 35, 35, 35 ,35 };
@@ -293,15 +293,15 @@ namespace test2
             
 
             
-            tabla.AddCell(milibreria.addCell2("CODIGO", 1, 3, neax, "Centro", 0));
-            tabla.AddCell(milibreria.addCell2("DESCRIPCION", 1, 3, neax, "Izquierda", 0));
-            tabla.AddCell(milibreria.addCell2("U.M.", 1, 3, neax, "Izquierda", 0));
-            tabla.AddCell(milibreria.addCell2("CANTIDAD", 1, 3, neax, "Derecha", 0));
-            tabla.AddCell(milibreria.addCell2("PRECIO", 1, 3, neax, "Derecha", 0));
-            tabla.AddCell(milibreria.addCell2("SUBTOTAL", 1, 3, neax, "Derecha", 0));
-            tabla.AddCell(milibreria.addCell2("PROD/SERV", 1, 0, neax, "Centro", 1));
-            tabla.AddCell(milibreria.addCell2("CLAVE DE MEDIDA", 1, 0, neax, "Centro", 1));
-            tabla.AddCell(milibreria.addCell2("OBJ IMP", 1, 0, neax, "Centro", 1));
+            tabla.AddCell(milibreria.addCell2("CODIGO", 1, 3, tamanoletra, "Centro", 0));
+            tabla.AddCell(milibreria.addCell2("DESCRIPCION", 1, 3, tamanoletra, "Izquierda", 0));
+            tabla.AddCell(milibreria.addCell2("U.M.", 1, 3, tamanoletra, "Izquierda", 0));
+            tabla.AddCell(milibreria.addCell2("CANTIDAD", 1, 3, tamanoletra, "Derecha", 0));
+            tabla.AddCell(milibreria.addCell2("PRECIO", 1, 3, tamanoletra, "Derecha", 0));
+            tabla.AddCell(milibreria.addCell2("SUBTOTAL", 1, 3, tamanoletra, "Derecha", 0));
+            tabla.AddCell(milibreria.addCell2("PROD/SERV", 1, 0, tamanoletra, "Centro", 1));
+            tabla.AddCell(milibreria.addCell2("CLAVE DE MEDIDA", 1, 0, tamanoletra, "Centro", 1));
+            tabla.AddCell(milibreria.addCell2("OBJ IMP", 1, 0, tamanoletra, "Centro", 1));
 
             doc.Add(tabla);
             
@@ -374,9 +374,9 @@ namespace test2
                 tabla.AddCell(milibreria.addCell2(ctd, 2, 0, 6, "Derecha", 1));
                 tabla.AddCell(milibreria.addCell2(s, 2, 0, 6, "Derecha", 1));
 
-                tabla.AddCell(milibreria.addCell2(tablex.Rows.Count > 0 ? tablex.Rows[0]["codesersat"].ToString() : "", 2, 0, neax, "Centro", 1));
-                tabla.AddCell(milibreria.addCell2(tablex.Rows.Count > 0 ? tablex.Rows[0]["claveunidad"].ToString() : "", 2, 0, neax, "Centro", 1));
-                tabla.AddCell(milibreria.addCell2(tablex.Rows.Count > 0 ? tablex.Rows[0]["c_objetoimp"].ToString() : "", 2, 0, neax, "Centro", 1));
+                tabla.AddCell(milibreria.addCell2(tablex.Rows.Count > 0 ? tablex.Rows[0]["codesersat"].ToString() : "", 2, 0, tamanoletra, "Centro", 1));
+                tabla.AddCell(milibreria.addCell2(tablex.Rows.Count > 0 ? tablex.Rows[0]["claveunidad"].ToString() : "", 2, 0, tamanoletra, "Centro", 1));
+                tabla.AddCell(milibreria.addCell2(tablex.Rows.Count > 0 ? tablex.Rows[0]["c_objetoimp"].ToString() : "", 2, 0, tamanoletra, "Centro", 1));
 
                 doc.Add(tabla);
 
@@ -420,8 +420,8 @@ namespace test2
                     tabla.AddCell(milibreria.addCell2(s, 2, 0, 5, "Centro", 1));
                     tabla.AddCell(milibreria.addCell2(chdatos.Tables["pedidos"].Rows[npartida2]["tipofactor"].ToString(), 2, 0, 5, "Centro", 1));
                     tabla.AddCell(milibreria.addCell2(chdatos.Tables["pedidos"].Rows[npartida2]["line_desc"].ToString(), 2, 0, 5, "Centro", 1));
-                    double iiva7z = subc * (milibreria.retornanumero(chdatos.Tables["pedidos"].Rows[npartida2]["line_desc"].ToString()) / 100);
-                    tabla.AddCell(milibreria.addCell2(string.Format("{0:n}",System.Math.Round(iiva7z, dec)), 2, 0, 5, "Centro", 1));
+                    double importeisrret = subc * (milibreria.retornanumero(chdatos.Tables["pedidos"].Rows[npartida2]["line_desc"].ToString()) / 100);
+                    tabla.AddCell(milibreria.addCell2(string.Format("{0:n}",System.Math.Round(importeisrret, dec)), 2, 0, 5, "Centro", 1));
                     doc.Add(tabla);
                 }
                 if (milibreria.retornanumero(chdatos.Tables["pedidos"].Rows[npartida2]["ivaretenido"].ToString()) > 0)
