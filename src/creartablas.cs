@@ -51,8 +51,8 @@ namespace test2 {
 
         public static void destinos_(string tablaes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -74,8 +74,8 @@ namespace test2 {
 
         public static void complementos(string tablaes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -110,8 +110,8 @@ namespace test2 {
 
         public static void impuestos(string tablaes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -147,8 +147,8 @@ namespace test2 {
 
         public static void origen_destinos_(string tablaes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -170,8 +170,8 @@ namespace test2 {
 
         public static void regimenes(string regimenes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + regimenes + "'", regimenes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + regimenes + "'", regimenes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -193,8 +193,8 @@ namespace test2 {
 
         public static void conta_requerimientos(string regimenes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + regimenes + "'", regimenes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + regimenes + "'", regimenes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -216,8 +216,8 @@ namespace test2 {
 
         public static void conta_requerimientos_mto(string regimenes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + regimenes + "'", regimenes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + regimenes + "'", regimenes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -239,8 +239,8 @@ namespace test2 {
 
         public static void requerimientos(string regimenes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + regimenes + "'", regimenes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + regimenes + "'", regimenes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -262,8 +262,8 @@ namespace test2 {
         
         public static void requerimientos_mto(string regimenes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + regimenes + "'", regimenes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + regimenes + "'", regimenes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -285,8 +285,8 @@ namespace test2 {
         public static void imagepayroll()
         {
             string tablaes = "nomina_picture";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -315,8 +315,8 @@ namespace test2 {
         public static void partes_x_mnto(string nametables)
         {
             string tablaes = nametables;
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -338,8 +338,8 @@ namespace test2 {
         public static void gestion_seguimiento(string nametables)
         {
             string tablaes = nametables;
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -365,8 +365,8 @@ namespace test2 {
         public static void payrollchangesalary()
         {
             string tablaes = "nom_salarychange";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -390,13 +390,13 @@ namespace test2 {
         public static void modifcapedidos()
         {
             string tablaes = "pedidos";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             {
                 bool agrega = false;
-                foreach (DataRow rw in tablutear.Rows)
+                foreach (DataRow rw in dtexiste.Rows)
                 {
-                    if (tablutear.Columns.Contains("clave")) { agrega = true; }
+                    if (dtexiste.Columns.Contains("clave")) { agrega = true; }
                 }
 
                 if (!agrega)
@@ -421,8 +421,8 @@ namespace test2 {
         public static void membresia()
         {
             string tablaes = "membresia";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -446,8 +446,8 @@ namespace test2 {
         public static void grupogasto(string nametables)
         {
             string tablaes = nametables;
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -470,8 +470,8 @@ namespace test2 {
         public static void subgrupogasto(string nametables)
         {
             string tablaes = nametables;
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -495,8 +495,8 @@ namespace test2 {
         public static void noreportes(string nametables)
         {
             string tablaes = nametables;
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -521,8 +521,8 @@ namespace test2 {
         public static void proy_people(string nametables)
         {
             string tablaes = nametables;
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -547,8 +547,8 @@ namespace test2 {
         public static void nocomplemento(string nametables)
         {
             string tablaes = nametables;
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -572,8 +572,8 @@ namespace test2 {
         public static void boomproduccion()
         {
             string tablaes = "boomproduccion";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -597,8 +597,8 @@ namespace test2 {
         public static void articul_compras()
         {
             string tablaes = "orden_compra";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -625,8 +625,8 @@ namespace test2 {
         public static void auxrep()
         {
             string tablaes = "auxrep";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -650,8 +650,8 @@ namespace test2 {
         public static void bodycotizacion()
         {
             string tablaes = "bodycotizacion";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -675,8 +675,8 @@ namespace test2 {
         public static void headcotizacion()
         {
             string tablaes = "headcotizacion";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -700,8 +700,8 @@ namespace test2 {
         public static void nocotizacion()
         {
             string tablaes = "nocotizacion";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -726,8 +726,8 @@ namespace test2 {
         {
             string tablaes = qtabla;
 
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -752,8 +752,8 @@ namespace test2 {
         {
             string tablaes = qtabla;
 
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -778,8 +778,8 @@ namespace test2 {
         {
             string tablaes = qtabla;
 
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -804,8 +804,8 @@ namespace test2 {
         {
             string tablaes = qtabla;
 
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -832,8 +832,8 @@ namespace test2 {
         {
             string tablaes = qtabla;
 
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -860,8 +860,8 @@ namespace test2 {
         {
             string tablaes = qtabla;
 
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -885,8 +885,8 @@ namespace test2 {
         public static void budget()
         {
             string tablaes = "budget";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -910,8 +910,8 @@ namespace test2 {
 
         public static void crearactivo(string tablaes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -935,8 +935,8 @@ namespace test2 {
         public static void art_cuentas()
         {
             string tablaes = "articulo_cuentacont";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -960,8 +960,8 @@ namespace test2 {
         public static void um()
         {
             string tablaes = "unidadesmedida";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -986,9 +986,9 @@ namespace test2 {
         {
             string tablaes = "centrocostos";
             SqlConnection cnn = new SqlConnection(milibreria.strCadConexion);
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
 
-            if (tablutear.Rows.Count > 0)
+            if (dtexiste.Rows.Count > 0)
             {
 
             }
@@ -1017,13 +1017,13 @@ namespace test2 {
         public static void vacaciones_pay()
         {
             string tablaes = "vacaciones_pay";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             {
                 bool agrega = false;
-                foreach (DataRow rw in tablutear.Rows)
+                foreach (DataRow rw in dtexiste.Rows)
                 {
-                    if (tablutear.Columns.Contains("dias_pagados")) { agrega = true; }
+                    if (dtexiste.Columns.Contains("dias_pagados")) { agrega = true; }
                 }
 
                 if (!agrega)
@@ -1043,8 +1043,8 @@ namespace test2 {
         public static void ieps()
         {
             string tablaes = "ieps_table";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -1069,8 +1069,8 @@ namespace test2 {
         {
 
             string tablaes = "mov_cobros";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -1094,8 +1094,8 @@ namespace test2 {
         public static void acumnom()
         {
             string tablaes = "acumnom";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -1120,8 +1120,8 @@ namespace test2 {
         {
             string tablaes = "metodopago_cxp";
 
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -1165,9 +1165,9 @@ namespace test2 {
         {
 
             SqlConnection cnn = new SqlConnection(milibreria.strCadConexion);
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaaux + "'", tablaaux);
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaaux + "'", tablaaux);
 
-            if (tablutear.Rows.Count > 0)
+            if (dtexiste.Rows.Count > 0)
             {
                 return;
             }
@@ -1203,9 +1203,9 @@ namespace test2 {
 
             string tablaes = "LogFile";
             SqlConnection cnn = new SqlConnection(milibreria.strCadConexion);
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
 
-            if (tablutear.Rows.Count > 0)
+            if (dtexiste.Rows.Count > 0)
             {
                 return;
             }
@@ -1236,9 +1236,9 @@ namespace test2 {
         {
             string tablaes = "vacaciones";
             SqlConnection cnn = new SqlConnection(milibreria.strCadConexion);
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
 
-            if (tablutear.Rows.Count > 0)
+            if (dtexiste.Rows.Count > 0)
             {
 
             }
@@ -1268,9 +1268,9 @@ namespace test2 {
         {
             string tablaes = "nom_empleado_cuenta";
             SqlConnection cnn = new SqlConnection(milibreria.strCadConexion);
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
 
-            if (tablutear.Rows.Count > 0)
+            if (dtexiste.Rows.Count > 0)
             {
 
             }
@@ -1297,8 +1297,8 @@ namespace test2 {
 
         public static void creardiotcxc(string tablaes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -1335,8 +1335,8 @@ namespace test2 {
 
         public static void creardiotcxp(string tablaes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -1372,8 +1372,8 @@ namespace test2 {
 
         public static void creardiottmp(string tablaes)
         {
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -1397,8 +1397,8 @@ namespace test2 {
         public static void crearpol_itemtemp()
         {
             string tablaes = "poliza_item_temp";
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             { }
             else
             {
@@ -1424,13 +1424,13 @@ namespace test2 {
         public static void modifica_pedidos(string tablaes)
         {
 
-            DataTable tablutear = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
-            if (tablutear.Rows.Count > 0)
+            DataTable dtexiste = milibreria.readdataset("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME ='" + tablaes + "'", tablaes);
+            if (dtexiste.Rows.Count > 0)
             {
                 bool addfecha = false;
-                foreach (DataRow rw in tablutear.Rows)
+                foreach (DataRow rw in dtexiste.Rows)
                 {
-                    if (tablutear.Columns.Contains("fecha_autorizada")) { addfecha = true; }
+                    if (dtexiste.Columns.Contains("fecha_autorizada")) { addfecha = true; }
                 }
                 if (!addfecha)
                 {
