@@ -447,9 +447,9 @@ public class ModuloGenerarCFD4
             
             inicio = Nodo.InnerXml.IndexOf("xmlns:cartaporte31");
             
-            string verduras = Nodo.InnerXml.Substring(0, inicio) + ">";
-            string frutas = Nodo.InnerXml.Substring(inicio + 33 + 1, Nodo.InnerXml.Length - inicio - 34) ;
-            Nodo.InnerXml = verduras + frutas;
+            string parteinicial = Nodo.InnerXml.Substring(0, inicio) + ">";
+            string partefinal = Nodo.InnerXml.Substring(inicio + 33 + 1, Nodo.InnerXml.Length - inicio - 34) ;
+            Nodo.InnerXml = parteinicial + partefinal;
 
         }
 
@@ -461,9 +461,9 @@ public class ModuloGenerarCFD4
 
             inicio = Nodo.InnerXml.IndexOf(pin);
 
-            string verduras = Nodo.InnerXml.Substring(0, inicio - 21);
-            string frutas = Nodo.InnerXml.Substring(inicio + largor + 1, Nodo.InnerXml.Length - inicio - largor - 1);
-            Nodo.InnerXml = verduras + frutas;
+            string parteinicial = Nodo.InnerXml.Substring(0, inicio - 21);
+            string partefinal = Nodo.InnerXml.Substring(inicio + largor + 1, Nodo.InnerXml.Length - inicio - largor - 1);
+            Nodo.InnerXml = parteinicial + partefinal;
         }
 
         if (Nodo.InnerXml.Contains("acambiarlinea"))
@@ -472,9 +472,9 @@ public class ModuloGenerarCFD4
 
             inicio = Nodo.InnerXml.IndexOf("acambiarlinea");
 
-            string verduras = Nodo.InnerXml.Substring(0, inicio - 20) ;
-            string frutas = Nodo.InnerXml.Substring(inicio + 14, Nodo.InnerXml.Length - inicio - 14);
-            Nodo.InnerXml = verduras + frutas;
+            string parteinicial = Nodo.InnerXml.Substring(0, inicio - 20) ;
+            string partefinal = Nodo.InnerXml.Substring(inicio + 14, Nodo.InnerXml.Length - inicio - 14);
+            Nodo.InnerXml = parteinicial + partefinal;
 
         }
 
@@ -1761,10 +1761,10 @@ public class ModuloGenerarCFD4
         XmlElement nodoConceptos = m_xmlDOM.CreateElement("cfdi", "Conceptos", URI_SAT);
 
         IndentarNodo(nodoConceptos);
-        string vog = "";
-        if (nodecimas == 6) vog = "{0:0.000000}";
+        string formatodecimal = "";
+        if (nodecimas == 6) formatodecimal = "{0:0.000000}";
         else
-            vog = "{0:0.00}";
+            formatodecimal = "{0:0.00}";
         double vartotaliva = 0;
         double vartotalivagral = 0;
         for (int i = 0; i < rutinamodule1.Module1.Cantidad.Count; i++)
@@ -1774,15 +1774,15 @@ public class ModuloGenerarCFD4
             XmlElement nodoConceptos2 = m_xmlDOM.CreateElement("cfdi", "Concepto", URI_SAT);
 
 
-            nodoConceptos2.SetAttribute("Cantidad", String.Format(vog, Math.Round(Convert.ToDouble(rutinamodule1.Module1.Cantidad[i].ToString()), 6)));
+            nodoConceptos2.SetAttribute("Cantidad", String.Format(formatodecimal, Math.Round(Convert.ToDouble(rutinamodule1.Module1.Cantidad[i].ToString()), 6)));
             nodoConceptos2.SetAttribute("Descripcion", rutinamodule1.Module1.Descripcion[i].ToString());
             nodoConceptos2.SetAttribute("Unidad", rutinamodule1.Module1.FacUnidad[i].ToString());
 
-            nodoConceptos2.SetAttribute("ValorUnitario", String.Format(vog, Math.Round(Convert.ToDouble(rutinamodule1.Module1.ValorUnitario[i].ToString()), 6)));
+            nodoConceptos2.SetAttribute("ValorUnitario", String.Format(formatodecimal, Math.Round(Convert.ToDouble(rutinamodule1.Module1.ValorUnitario[i].ToString()), 6)));
 
             double countitem= Convert.ToDouble(rutinamodule1.Module1.ValorUnitario[i].ToString())* Convert.ToDouble(rutinamodule1.Module1.Cantidad[i].ToString());
 
-            nodoConceptos2.SetAttribute("Importe", String.Format(vog, Math.Round(countitem, 6)));
+            nodoConceptos2.SetAttribute("Importe", String.Format(formatodecimal, Math.Round(countitem, 6)));
             vartotalivagral = vartotalivagral + Math.Round(Convert.ToDouble(rutinamodule1.Module1.Importe[i].ToString()), 6);
 
             double vitemdescu = retornanumero_(rutinamodule1.Module1.descuentoItem[i].ToString()); 
@@ -1839,9 +1839,9 @@ public class ModuloGenerarCFD4
 
                             importetraslado = Math.Round(importetraslado, nodecimas);
                             if (importetraslado == 0 || importetraslado == 0.0)
-                                nodoTraslado3.SetAttribute("Importe", String.Format(vog, 0.0));
+                                nodoTraslado3.SetAttribute("Importe", String.Format(formatodecimal, 0.0));
                             else
-                                nodoTraslado3.SetAttribute("Importe", String.Format(vog, importetraslado));
+                                nodoTraslado3.SetAttribute("Importe", String.Format(formatodecimal, importetraslado));
 
                             vartotaliva = vartotaliva + importetraslado;
                         }
@@ -1849,7 +1849,7 @@ public class ModuloGenerarCFD4
 
                     rutinamodule1.Module1.sumaimporteiva = rutinamodule1.Module1.sumaimporteiva + impise;
                     vartotalivagral = vartotalivagral + Convert.ToDouble(rutinamodule1.Module1.Importe[i].ToString());
-                    nodoTraslado3.SetAttribute("Base", String.Format(vog, Math.Round(Convert.ToDouble(rutinamodule1.Module1.Importe[i].ToString()), 6)));
+                    nodoTraslado3.SetAttribute("Base", String.Format(formatodecimal, Math.Round(Convert.ToDouble(rutinamodule1.Module1.Importe[i].ToString()), 6)));
 
                     nodoImpuestosTradlado.AppendChild(nodoTraslado3);
 
@@ -1906,7 +1906,7 @@ public class ModuloGenerarCFD4
 
                         nodoretenciones3.SetAttribute("TasaOCuota", String.Format("{0:0.000000}", xxvalor));
                         nodoretenciones3.SetAttribute("TipoFactor", "Tasa");
-                        nodoretenciones3.SetAttribute("Base", String.Format(vog, Math.Round(Convert.ToDouble(rutinamodule1.Module1.Importe[i].ToString()), 6)));
+                        nodoretenciones3.SetAttribute("Base", String.Format(formatodecimal, Math.Round(Convert.ToDouble(rutinamodule1.Module1.Importe[i].ToString()), 6)));
                         nodoretencion.AppendChild(nodoretenciones3);
                         IndentarNodo(nodoretencion);
                         Nodo.AppendChild(nodoretencion);
