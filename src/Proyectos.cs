@@ -285,7 +285,7 @@ namespace test2
             }
 
          
-            string espetora = "";
+            string rutafoto = "";
             dtmemory.Clear();
 
             Image pic;
@@ -333,10 +333,10 @@ namespace test2
                 date_mex = Convert.ToDateTime(ds.Rows[i]["fecha"].ToString());
 
 
-                espetora = espe + "\\" + tele;
+                rutafoto = espe + "\\" + tele;
 
 
-                videoname = espetora + "\\" + tele + ".jpg";
+                videoname = rutafoto + "\\" + tele + ".jpg";
 
                 if (File.Exists(videoname))
                 {
@@ -349,19 +349,19 @@ namespace test2
                     string vdo = "http://www.images.example/gestion_lema/" + tele + ".jpg";
 
 
-                    if (!Directory.Exists(espetora))
+                    if (!Directory.Exists(rutafoto))
                     {
-                        Directory.CreateDirectory(espetora);
+                        Directory.CreateDirectory(rutafoto);
                     }
 
-                    espetora = espetora + "\\" + tele + ".jpg";
+                    rutafoto = rutafoto + "\\" + tele + ".jpg";
                     WebClient webClient = new WebClient();
                     try
                     {
-                        webClient.DownloadFile(vdo, espetora);
+                        webClient.DownloadFile(vdo, rutafoto);
 
                         Image image;
-                        image = Image.FromFile(espetora);
+                        image = Image.FromFile(rutafoto);
                         pic = image;
                     }
                     catch (Exception)
