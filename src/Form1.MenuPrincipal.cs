@@ -42,7 +42,7 @@ namespace test2
             DataTable dtpm = new DataTable();
             Application.DoEvents();
             dtpm = milibreria.readdataset("select * from unidades_veificacion_fisica order by fecha", "unidades_veificacion_fisica");
-            int itam;
+            int dias;
             int totalregistros = dtpm.Rows.Count;
             string numeconomico = "";
             DateTime y;
@@ -55,9 +55,9 @@ namespace test2
                 {
                     if (dtunidad.Rows[0]["activo"].ToString() != "Robo" && (dtunidad.Rows[0]["activo"].ToString() != "Venta"))
                     {
-                        itam= milibreria.retornaentero(dtpm.Rows[x]["proxima"].ToString())*30-30;
+                        dias= milibreria.retornaentero(dtpm.Rows[x]["proxima"].ToString())*30-30;
                         y = Convert.ToDateTime(dtpm.Rows[x]["fecha"].ToString());
-                        y = y.AddDays(itam);
+                        y = y.AddDays(dias);
                         proximofecha = y;
                         vence = true;
 
@@ -82,7 +82,7 @@ namespace test2
                 dtunidad = milibreria.readdataset("select * from unidades where noeconomico='" + dtpm.Rows[x]["noeconomico"].ToString().Replace("'", "''") + "'  and (activo<>'Robo' and activo<>'Venta')", "unidades_veificacion_fisica");
                  if (dtunidad.Rows.Count > 0)
                     {
-                    itam = milibreria.retornaentero(dtpm.Rows[x]["proxima"].ToString())*30-30;
+                    dias = milibreria.retornaentero(dtpm.Rows[x]["proxima"].ToString())*30-30;
                         y = Convert.ToDateTime(dtpm.Rows[x]["vencimiento"].ToString());
                         y = y.AddDays(-30);
                         proximofecha = y;
@@ -103,7 +103,7 @@ namespace test2
             proximofecha = System.DateTime.Now;
             for (int x = 0; x < totalregistros; x++)
             {
-                itam = 335;
+                dias = 335;
                 y = Convert.ToDateTime(dtpm.Rows[x]["vence"].ToString());
                 y = y.AddDays(-30);
                 proximofecha = y;
@@ -131,9 +131,9 @@ namespace test2
             proximofecha = System.DateTime.Now;
             for (int x = 0; x < totalregistros; x++)
             {
-                itam = -30;
+                dias = -30;
                 y = Convert.ToDateTime(dtpm.Rows[x]["fechavence"].ToString());
-                y = y.AddDays(itam);
+                y = y.AddDays(dias);
                 proximofecha = y;
                 if (proximofecha < System.DateTime.Now)
                 {
