@@ -231,7 +231,7 @@ namespace test2
                 MessageBox.Show("Cuidado selecciona una orden!");
                 return;
             }
-            string qbe = string.Format("{0:MM/dd/yyyy HH:mm:ss }", DateTime.Now);
+            string qcaptura = string.Format("{0:MM/dd/yyyy HH:mm:ss }", DateTime.Now);
             string qserv = string.Format("{0:MM/dd/yyyy HH:mm:ss }", Convert.ToDateTime(this.fecha.Text));
             string qret = string.Format("{0:MM/dd/yyyy HH:mm:ss }", Convert.ToDateTime(this.fecharetorno.Text));
             DataTable usuarios = new DataTable();
@@ -249,8 +249,8 @@ namespace test2
 
                     Application.DoEvents();
                     milibreria.insertaregistro("insert into gestion(nick,objetivo,nombre,telefono,fecha,atendido,nick_destino,titulo,key_info) values ('" + sqltexto(milibreria.Myemail) + "','orden de programacion No." + sqltexto(this.noprog.Text) +
-                        " Cliente:" + sqltexto(this.cliente.Text) + " Origen:" + sqltexto(this.origen.Text) + " Destino:" + sqltexto(this.destino.Text) + " y Fecha captura:" + qbe + " fecha servicio MM/dd/YYYYY:" + qserv + " esta en proceso de Planeacion.','" + sqltexto(milibreria.NombreNick) + "','" +
-                        sqltexto(usuarios.Rows[i]["telefono"].ToString()) + "','" + qbe + "','No','" + sqltexto(usuarios.Rows[i]["email"].ToString()) + "','Creacion Progranacion No." + sqltexto(this.noprog.Text) + "','PRG-" + sqltexto(this.noprog.Text) + "')");
+                        " Cliente:" + sqltexto(this.cliente.Text) + " Origen:" + sqltexto(this.origen.Text) + " Destino:" + sqltexto(this.destino.Text) + " y Fecha captura:" + qcaptura + " fecha servicio MM/dd/YYYYY:" + qserv + " esta en proceso de Planeacion.','" + sqltexto(milibreria.NombreNick) + "','" +
+                        sqltexto(usuarios.Rows[i]["telefono"].ToString()) + "','" + qcaptura + "','No','" + sqltexto(usuarios.Rows[i]["email"].ToString()) + "','Creacion Progranacion No." + sqltexto(this.noprog.Text) + "','PRG-" + sqltexto(this.noprog.Text) + "')");
                 }
 
                 if (cad.Length > 3)
