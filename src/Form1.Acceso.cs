@@ -25,9 +25,7 @@ namespace test2
             string db = "C333417_consolida";
             string strCad = "Server=" + server + Seguridad.decodifica("MQAxADgAMQA3ADAAMgAzADAAMgAwADIAMgAyADgAMAA2ADQAMQA0ADYAMQAzADYAMQAyADIAMQAzADQAMQAwADIAMQAwADIAMQAwADIAMQAwADQAMAA5ADgAMQAxADAAMQA5ADAAMgAyADQAMQA5ADQAMgAzADAAMQA5ADQAMgAxADIAMgAwADIAMgAzADAAMQAxADgAMQA2ADAAMQA5ADQAMgAzADAAMgAzADAAMgAzADgAMgAyADIAMgAyADgAMgAwADAAMQAyADIAMQA0ADgAMQA5ADQAMgAzADYAMgAxADAAMgAwADIAMgAyADgAMQAwADgAMAA5ADgAMQAxADgAMQAzADYAMQA5ADQAMgAzADIAMQA5ADQAMQA5ADYAMQA5ADQAMgAzADAAMgAwADIAMQAyADIA") + db + ";Connect Timeout=300;";
             SqlConnection cnn = new SqlConnection(strCad);
-            string Q = "";
-            Q = "SELECT * FROM accesos where nick=@nick and pwd=@pwd and status='Activo'";
-            SqlCommand cmd = new SqlCommand(Q, cnn);
+            SqlCommand cmd = new SqlCommand("SELECT * FROM accesos where nick=@nick and pwd=@pwd and status='Activo'", cnn);
             cmd.Parameters.AddWithValue("@nick", textBox1.Text);
             cmd.Parameters.AddWithValue("@pwd", textBox2.Text);
 
@@ -137,8 +135,7 @@ namespace test2
         // datos de la empresa del usuario, como los lee Venta_Mostrador.traeempresa
         private void traeempresa()
         {
-            DataTable dt = new DataTable();
-            dt = milibreria.readdataset("SELECT * FROM empresa where dirdata='" + (milibreria.Usuario ?? "").Replace("'", "''") + "'", "empresa");
+            DataTable dt = milibreria.readdataset("SELECT * FROM empresa where dirdata='" + (milibreria.Usuario ?? "").Replace("'", "''") + "'", "empresa");
             if (dt.Rows.Count > 0)
             {
                 milibreria.DirDatos = dt.Rows[0]["dirdata"].ToString();

@@ -406,27 +406,8 @@ namespace test2
         #region numeros
         public static double retornanumero(string texto)
         {
-            if (texto is null)
-            {
-                return (Convert.ToDouble("0.00", CultureInfo.InvariantCulture));
-            }
-            if (texto.Contains(","))
-            {
-                texto = texto.Replace(",", "");
-            }
-            if (texto.Contains(" "))
-            {
-                texto = texto.Replace(" ", "");
-            }
-            try
-            {
-                double k = Convert.ToDouble(texto, CultureInfo.InvariantCulture);
-                return (k);
-            }
-            catch
-            {
-                return (Convert.ToDouble("0.00", CultureInfo.InvariantCulture));
-            }
+            bool esnumero = false;
+            return retornanumero2(texto, ref esnumero);
         }
 
         public static double retornanumero2(string texto, ref bool esnumero)
@@ -596,8 +577,7 @@ namespace test2
 
         public static string Base64_Decode(string texto)
         {
-            byte[] datos = Convert.FromBase64String(texto);
-            return Encoding.UTF8.GetString(datos);
+            return Encoding.UTF8.GetString(Convert.FromBase64String(texto));
         }
 
         public static bool existearchivo(string archivo)
@@ -780,9 +760,7 @@ namespace test2
         #region correo
         public static bool otroemail(long contador, string toemail, string directorio, string depto, string enviadoa, bool attached)
         {
-            string archivo = "";
-
-            archivo = "c:\\" + directorio + Usuario + "\\" + depto + "-" + contador.ToString() + ".pdf";
+            string archivo = "c:\\" + directorio + Usuario + "\\" + depto + "-" + contador.ToString() + ".pdf";
 
             MailMessage correo = new MailMessage();
 
@@ -825,7 +803,7 @@ namespace test2
                 MessageBox.Show("Cuidado configura el email!");
                 return false;
             }
-            smtp.Port = (int)System.Convert.ToInt16(puertoSMTP);
+            smtp.Port = Convert.ToInt16(puertoSMTP);
             smtp.Host = Myhost;
             smtp.Credentials = new NetworkCredential(emailsmtp, pwdsmtp);
 

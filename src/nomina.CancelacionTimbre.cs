@@ -548,7 +548,7 @@ namespace test2
 					{
 						diasvac.Text = cuantosdiasvacaciones(anios);
 						double sueldoVacaciones = (double)milibreria.retornanumero(monto.Text) * (double)milibreria.retornanumero(tdiasvaca.Text);
-						double prima = sueldoVacaciones * ((double)milibreria.retornanumero(porcvaca.Text) / 100.0) / (double)milibreria.retornaentero(tdiasvaca.Text);
+						double prima = sueldoVacaciones * (milibreria.retornanumero(porcvaca.Text) / 100.0) / (double)milibreria.retornaentero(tdiasvaca.Text);
 						prima *= (double)milibreria.retornaentero(nocant.Text);
 						lgravado.Text = prima.ToString();
 						lexcento.Text = "0";

@@ -154,7 +154,7 @@ namespace test2
                     rutinamodule2.Module2.EmpleadoDedTotGrabado = r["cesentia"].ToString();
                     rutinamodule2.Module2.EmpleadoSueldoNeto = r["sneto"].ToString();
 
-                    string pki = Application.StartupPath + "\\PKI\\" + milibreria.DirDatos + "\\";
+                    string pki = dirpki + milibreria.DirDatos + "\\";
                     rutinamodule2.Module2.filedelcer = pki + rutinamodule2.Module2.CertificadoSelloDigital;
                     rutinamodule2.Module2.filedelpfx = pki + rutinamodule2.Module2.ArchivoPfx;
                     rutinamodule2.Module2.filedelkey = pki + rutinamodule2.Module2.LlavePrivada;

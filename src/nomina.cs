@@ -270,7 +270,7 @@ namespace test2
 
                     ts3 = date1.Subtract(date2).TotalDays;
 
-                    vdiasvac2 = milibreria.retornaentero32(cuantosdiasvacaciones(System.Convert.ToInt32((int)ts3 / 365)));
+                    vdiasvac2 = milibreria.retornaentero32(cuantosdiasvacaciones((int)ts3 / 365));
 
                     if (vdiasvac < vdiasvac2)
                         encontrocambio = true;
@@ -301,7 +301,7 @@ namespace test2
 
                                     ts3 = date1.Subtract(date2).TotalDays;
 
-                                    vdiasvac2 = milibreria.retornaentero32(cuantosdiasvacaciones(System.Convert.ToInt32((int)ts3 / 365)));
+                                    vdiasvac2 = milibreria.retornaentero32(cuantosdiasvacaciones((int)ts3 / 365));
 
                                     milibreria.actualiza("update nom_empleados set diasvac=" + vdiasvac2.ToString() + " where num_empleado=" + dtempleado.Rows[i]["num_empleado"].ToString(), "nom_empleados");
                                 }

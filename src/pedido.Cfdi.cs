@@ -17,7 +17,7 @@ namespace test2
 		string activootimbrado = "";
 		string monedapedido = "";
 		string impresionlogo = "";
-		private static string directorio = Application.StartupPath + @"" + @"\FACTURAS\";
+		private static string directorio = Application.StartupPath + @"\FACTURAS\";
 
 		// combos de la captura: clientes, articulos, series y catalogos del SAT (base central)
 		private void llenacombos()
