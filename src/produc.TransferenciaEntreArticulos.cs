@@ -123,10 +123,10 @@ namespace test2 {
 
                             }
                             Application.DoEvents();
-                            if (!milibreria.actualiza("update articul set inv_linea=" + idlinea + ",inv_slinea=" + idslinea + ",size='" + escapaSql(captura9) + "',color='" +
-                                idcolor + "',marca='" + escapaSql(captura6) + "',marcanum=" + idmarca + ",line_desc='" + escapaSql(capturavalor) + "',sline_desc='" + escapaSql(captura7) + "',sizenum=" +
-                                idtamaño + ",clave='" + escapaSql(espesificaciones) + "',tipo='" + escapaSql(captura5) + "',codigo='" + escapaSql(usuario1) + "',descripcion='" + escapaSql(usuario) + "',minimo=" + milibreria.retornanumero(minimo).ToString() +
-                                ",maximo=" + milibreria.retornanumero(maximo).ToString() + ",unidad='" + escapaSql(unidad) +
+                            if (!milibreria.actualiza("update articul set inv_linea=" + idlinea + ",inv_slinea=" + idslinea + ",size='" + textosql(captura9) + "',color='" +
+                                idcolor + "',marca='" + textosql(captura6) + "',marcanum=" + idmarca + ",line_desc='" + textosql(capturavalor) + "',sline_desc='" + textosql(captura7) + "',sizenum=" +
+                                idtamaño + ",clave='" + textosql(espesificaciones) + "',tipo='" + textosql(captura5) + "',codigo='" + textosql(usuario1) + "',descripcion='" + textosql(usuario) + "',minimo=" + milibreria.retornanumero(minimo).ToString() +
+                                ",maximo=" + milibreria.retornanumero(maximo).ToString() + ",unidad='" + textosql(unidad) +
                                 "'  where usuario='" + milibreria.Usuario + "' and id=" + idregistro, "articul"))
                                 nolocalizados.Text = nolocalizados.Text + "Codigo no existente " + usuario1 + "\n";
                         }
@@ -148,10 +148,6 @@ namespace test2 {
             }
         }
 
-        private static string escapaSql(string s) {
-            return s == null ? "" : s.Replace("'", "''");
-        }
-
         private void transferenciaEntreArticulosToolStripMenuItem_Click(object sender, EventArgs e) {
             groupBox9.Visible = true;
         }
@@ -167,8 +163,8 @@ namespace test2 {
             string desc2 = "";
             milibreria.checafechamex(fechainventario.Text);
             string fecha = milibreria.fechamex;
-            DataTable dtdestino = milibreria.readdataset("select * from articul_almacen where codigo='" + escapaSql(textBox2.Text) + "' and usuario='" +
-                milibreria.Usuario + "' and almacen='" + escapaSql(finder.Text) + "'", "articul_almacen");
+            DataTable dtdestino = milibreria.readdataset("select * from articul_almacen where codigo='" + textosql(textBox2.Text) + "' and usuario='" +
+                milibreria.Usuario + "' and almacen='" + textosql(finder.Text) + "'", "articul_almacen");
             if (dtdestino.Rows.Count == 0) {
                 MessageBox.Show("no existe ese articulo...");
                 dtdestino.Dispose();
@@ -176,8 +172,8 @@ namespace test2 {
             }
             dtdestino.Dispose();
             DataTable dtlocal = new DataTable();
-            dtlocal = milibreria.readdataset("select * from articul_almacen where codigo='" + escapaSql(textBox1.Text) + "' and usuario='" +
-                milibreria.Usuario + "' and almacen='" + escapaSql(finder.Text) + "'", "articul_almacen");
+            dtlocal = milibreria.readdataset("select * from articul_almacen where codigo='" + textosql(textBox1.Text) + "' and usuario='" +
+                milibreria.Usuario + "' and almacen='" + textosql(finder.Text) + "'", "articul_almacen");
             if (dtlocal.Rows.Count == 0) {
                 MessageBox.Show("no existe ese articulo...");
                 dtlocal.Dispose();
@@ -188,16 +184,16 @@ namespace test2 {
                 label47.Text = dtlocal.Rows[0]["descripcion"].ToString() + " ID=" + dtlocal.Rows[0]["idarticul"].ToString();
                 a = milibreria.retornaentero64(dtlocal.Rows[0]["idarticul"].ToString());
                 if (!milibreria.actualiza("update articul_almacen set existencia=existencia-" + milibreria.retornanumero(textBox3.Text).ToString() + " where usuario='" +
-                    milibreria.Usuario + "' and almacen='" + escapaSql(finder.Text) + "' and idarticul=" + a.ToString(), "articul_almacen")) {
+                    milibreria.Usuario + "' and almacen='" + textosql(finder.Text) + "' and idarticul=" + a.ToString(), "articul_almacen")) {
                     MessageBox.Show("cuidado no se resto la existencia del articulo ");
                     return;
                 } else {
                     milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario," +
-                        "existencia) values ('" + a.ToString() + "','" + desc1 + "'," + milibreria.retornanumero(textBox3.Text).ToString() + ",'" + escapaSql(finder.Text) + "','" + fecha + "'," +
+                        "existencia) values ('" + a.ToString() + "','" + desc1 + "'," + milibreria.retornanumero(textBox3.Text).ToString() + ",'" + textosql(finder.Text) + "','" + fecha + "'," +
                         "'TRO','" + milibreria.Usuario + "'," + (existencia1 - milibreria.retornanumero(textBox3.Text)).ToString() + ")");
                     dtlocal.Dispose();
-                    dtlocal = milibreria.readdataset("select * from articul_almacen where codigo='" + escapaSql(textBox2.Text) + "' and usuario='" +
-                milibreria.Usuario + "' and almacen='" + escapaSql(finder.Text) + "'", "articul_almacen");
+                    dtlocal = milibreria.readdataset("select * from articul_almacen where codigo='" + textosql(textBox2.Text) + "' and usuario='" +
+                milibreria.Usuario + "' and almacen='" + textosql(finder.Text) + "'", "articul_almacen");
                     double existencia;
                     if (dtlocal.Rows.Count == 0) {
                         MessageBox.Show("no existe ese articulo...");
@@ -209,12 +205,12 @@ namespace test2 {
                         existencia = milibreria.retornanumero(dtlocal.Rows[0]["existencia"].ToString());
                         label48.Text = desc2 + " ID=" + dtlocal.Rows[0]["idarticul"].ToString();
                         if (!milibreria.actualiza("update articul_almacen set existencia=existencia+" + milibreria.retornanumero(textBox3.Text).ToString() + " where usuario='" +
-                            milibreria.Usuario + "' and almacen='" + escapaSql(finder.Text) + "' and idarticul=" + b.ToString(), "articul_almacen")) {
+                            milibreria.Usuario + "' and almacen='" + textosql(finder.Text) + "' and idarticul=" + b.ToString(), "articul_almacen")) {
                             MessageBox.Show("cuidado no se sumo la existencia del articulo ");
                             return;
                         } else {
                             milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha," +
-                                "movi,usuario,existencia) values ('" + b.ToString() + "','" + desc2 + "'," + milibreria.retornanumero(textBox3.Text).ToString() + ",'" + escapaSql(finder.Text) +
+                                "movi,usuario,existencia) values ('" + b.ToString() + "','" + desc2 + "'," + milibreria.retornanumero(textBox3.Text).ToString() + ",'" + textosql(finder.Text) +
                                 "','" + fecha + "','TRI','" + milibreria.Usuario + "'," + (existencia + milibreria.retornanumero(textBox3.Text)).ToString() + ")");
                             MessageBox.Show("informacion almacenada ..");
                         }
@@ -517,7 +513,7 @@ namespace test2 {
                             captura4 = td.Rows[i][1].ToString();
                             captura7 = milibreria.retornanumero(td.Rows[i][2].ToString()).ToString();
                             string comision = milibreria.retornanumero(td.Rows[i][4].ToString()).ToString();
-                            capturavalor2 = escapaSql(td.Rows[i][3].ToString());
+                            capturavalor2 = textosql(td.Rows[i][3].ToString());
                             dtlocal = milibreria.readdataset("select * from articul_almacen where usuario='" +
                                 milibreria.Usuario + "' and idarticul=" + bodegasub + " and almacen='" + capturavalor2 + "'", "articul_almacen");
                             if (dtlocal.Rows.Count > 0) {
