@@ -460,9 +460,9 @@ namespace test2
                 MessageBox.Show("Cuidado selecciona el proveedor!");
                 return;
             }
-            DataView borrarr = new DataView(dt_pagobk);
-            borrarr.RowFilter = "rfcprov='" + sqltexto(cboprov.SelectedValue.ToString()) + "'";
-            gridtodas.DataSource = borrarr; // una vista nueva: el DataGridView de Mono pierde el primer renglon agregado a la tabla ya ligada
+            DataView pagosproveedor = new DataView(dt_pagobk);
+            pagosproveedor.RowFilter = "rfcprov='" + sqltexto(cboprov.SelectedValue.ToString()) + "'";
+            gridtodas.DataSource = pagosproveedor; // una vista nueva: el DataGridView de Mono pierde el primer renglon agregado a la tabla ya ligada
             gridtodas.Refresh();
             double tsaldo = 0;
             double tpago = 0;
