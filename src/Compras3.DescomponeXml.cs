@@ -12,44 +12,6 @@ namespace test2
     public partial class Compras3 : Form
     {
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
         public static ArrayList ClaveProdServ = new ArrayList();
 
         public static ArrayList TasaoCuota = new ArrayList();

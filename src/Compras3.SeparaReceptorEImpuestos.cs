@@ -14,36 +14,6 @@ namespace test2
     public partial class Compras3 : Form
     {
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
         private static string FechaEmision;
 
         private static string Fechacompleta;

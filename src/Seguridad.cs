@@ -1,5 +1,4 @@
 // Seguridad: decodifica las cadenas guardadas en el codigo (empresa.cs) y las credenciales del PAC.
-// Escrita de nuevo: el primer commit la usa pero no la trae.
 // Esquema: base64 de un texto UTF-16LE hecho de digitos; cada 3 digitos son un numero n y el caracter es (char)(n/2).
 using System;
 using System.Text;

@@ -1,5 +1,5 @@
 // Ventas_Entry: acumulado de la poliza de ventas por sucursal (serie de la factura): lo cobrado a caja/bancos y lo que queda en clientes.
-// Escrita de nuevo: polizas.PolizaVentas.cs (calculapol) la usa pero el primer commit no la trae.
+// polizas.PolizaVentas.cs (calculapol) la usa.
 namespace test2
 {
     public class Ventas_Entry

@@ -1,6 +1,6 @@
 // catalogo: el catalogo de cuentas de la empresa (tabla catalogo de milibreria.Usuario) para escoger una cuenta.
-// Escrita de nuevo: Form1 (catalogoToolStripMenuItem) la abre y polizas (irCatalogoCuentasToolStripMenuItem) la abre
-// como dialogo y lee la cuenta escogida en varf2; el primer commit no la trae.
+// Form1 (catalogoToolStripMenuItem) la abre y polizas (irCatalogoCuentasToolStripMenuItem) la abre
+// como dialogo y lee la cuenta escogida en varf2.
 using System;
 using System.Data;
 using System.Drawing;

@@ -1,6 +1,6 @@
 // contadores: siguiente numero de polizas, clientes y proveedores tomado de sus tablas contador
 // (creadas en maketables.cs: contador_poliza, paracontadorclientes, contador_prov, con un renglon 'inicial').
-// Escrita de nuevo: el primer commit la usa pero no la trae. Sigue la forma de ordencompra.Captura.cs generaconsecutivoOC:
+// Sigue la forma de ordencompra.Captura.cs generaconsecutivoOC:
 // el ultimo numero mas uno, grabado en la tabla con el nick de quien lo toma.
 using System.Data;
 using System.Globalization;

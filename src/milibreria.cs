@@ -1,6 +1,5 @@
 // milibreria: rutinas comunes del sistema (conexion a SQL Server, lectura y grabado de datos, numeros y fechas,
 // llenado de grids y combos, celdas de PDF, datos de la sesion, nombres de tablas y permisos).
-// Escrita de nuevo: el primer commit la usa desde casi todos los archivos pero no la trae.
 using System;
 using System.Collections;
 using System.Configuration;

@@ -10,7 +10,6 @@ namespace test2
 {
     public partial class nomina : Form
     {
-        // duplica las comillas simples para que el valor no rompa la sentencia SQL
         // EVENTOS DE LAS PICTURES.
         private void arriba(string qwildcard, bool todo)
         {

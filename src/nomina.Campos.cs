@@ -23,7 +23,7 @@ namespace test2
         public static double sdglobal = 0;
         public static double umaglobal = 0;
         static Image CBidimensional;
-        // base de nomina de la otra empresa (transferData, transferExcepciones), antes un servidor escrito en nomina.Transferencia.cs
+        // base de nomina de la otra empresa (transferData, transferExcepciones)
         static readonly string payroll_db = System.Configuration.ConfigurationManager.AppSettings["payroll_db"];
         byte[] data;
     }

@@ -20,7 +20,6 @@ namespace test2
 {
    public partial class nomina : System.Windows.Forms.Form
    {
-        // escapa las comillas de un texto que va dentro de una consulta
         private void rephist2ant()
         {
             string fechain = "";

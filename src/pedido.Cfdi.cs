@@ -10,7 +10,7 @@ namespace test2
 {
 	public partial class pedido : System.Windows.Forms.Form
 	{
-		// campos que el codigo de pedido usa (en el primer commit solo existen en Form1)
+		// campos que el codigo de pedido usa
 		bool consucursal = false;
 		string modobuscar = "";
 		DataTable TablaParcialidades = new DataTable();

@@ -1,4 +1,4 @@
-// polizas: campos y rutinas que el primer commit usa y no trae (ver polizas.cs ... polizas.Periodo.cs).
+// polizas: campos y rutinas que usan polizas.cs ... polizas.Periodo.cs.
 using System;
 using System.Data;
 using System.Windows.Forms;

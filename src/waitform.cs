@@ -1,5 +1,4 @@
 // waitform: ventana "favor de esperar" que se muestra sin bloquear mientras corre un proceso largo.
-// Escrita de nuevo: el primer commit la usa (Form1.cs, cobranza.Tablas.cs, polizas.cs, nomina.cs) pero no la trae.
 using System.Drawing;
 using System.Windows.Forms;
 
