@@ -25,7 +25,7 @@ namespace test2
             if (milibreria.InputBox("Please write the password", "Only for make table", ref password, true) == DialogResult.OK)
             {
             }
-            if (password == "PASSWORD_PLACEHOLDER")
+            if (password == milibreria.pwdtransferir)
             {
 
                 DataTable pro = new DataTable();

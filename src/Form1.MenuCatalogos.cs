@@ -790,7 +790,7 @@ namespace test2
             string theInputBoxValue = "";
             if (milibreria.InputBox("Password ", "Favor de escribir el password", ref theInputBoxValue, true) == DialogResult.OK)
             {
-                if (theInputBoxValue != "setup")
+                if (theInputBoxValue != milibreria.pwdsetup)
                 {
                     MessageBox.Show("Cuidado el password no es correcto");
                     return;

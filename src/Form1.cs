@@ -118,7 +118,7 @@ namespace test2
             OleDbCommand mycommand2 = new OleDbCommand();
 
             string connetionString;
-            connetionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbname + @";Jet OLEDB:Database Password=DB_PASSWORD;";
+            connetionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbname + @";Jet OLEDB:Database Password=" + milibreria.pwdmdb + ";";
             con = new OleDbConnection(connetionString);
             con.Open();
             mycommand.Connection = con;
@@ -355,7 +355,7 @@ namespace test2
             OleDbCommand mycommand2 = new OleDbCommand();
 
             string connetionString;
-            connetionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbname + @";Jet OLEDB:Database Password=DB_PASSWORD;";
+            connetionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbname + @";Jet OLEDB:Database Password=" + milibreria.pwdmdb + ";";
             con = new OleDbConnection(connetionString);
             con.Open();
             mycommand.Connection = con;

@@ -73,7 +73,7 @@ namespace test2
                 return;
             }
             System.Windows.Forms.Application.DoEvents();
-            if (listarFTP("ftp://ftp.respaldo.example", "FTP_USER", "FTP_PASSWORD", cadena, rutadestino, subcadena) == 1)
+            if (listarFTP("ftp://ftp.respaldo.example", milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, cadena, rutadestino, subcadena) == 1)
             {
 
             }

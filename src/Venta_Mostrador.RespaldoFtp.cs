@@ -169,7 +169,7 @@ namespace test2
             else
             {
                 Application.DoEvents();
-                if (listarFTP("ftp://ftp.backup-host.example", "FTP_USER", "FTP_PASSWORD", archivoxml, directorioenservidor, milibreria.SerieEmpresa + string.Format("{0:000000}", Convert.ToInt32(factura.Text)) + ".xml") == 1)
+                if (listarFTP("ftp://ftp.backup-host.example", milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, archivoxml, directorioenservidor, milibreria.SerieEmpresa + string.Format("{0:000000}", Convert.ToInt32(factura.Text)) + ".xml") == 1)
                 {
 
                 }

@@ -185,7 +185,7 @@ namespace test2
                 dirdest = Module1.DIR_PKI;
                 string narexist = Module1.CertificadoSelloDigital;
                 string dirrem = "/soporte.example/backup/" + milibreria.DirDatos;
-                if (DisplayFileFromServer("ftp://ftp.soporte.example", "<FTP_USER>", "<FTP_PASSWORD>", dirdest, dirrem, narexist))
+                if (DisplayFileFromServer("ftp://ftp.soporte.example", milibreria.ftpsoporteusuario, milibreria.ftpsoportepwd, dirdest, dirrem, narexist))
                 {
                 }
             }
@@ -196,7 +196,7 @@ namespace test2
                 dirdest = Module1.DIR_PKI;
                 string narexist = Module1.ArchivoPfx;
                 string dirrem = "/soporte.example/backup/" + milibreria.DirDatos;
-                if (DisplayFileFromServer("ftp://ftp.soporte.example", "<FTP_USER>", "<FTP_PASSWORD>", dirdest, dirrem, narexist))
+                if (DisplayFileFromServer("ftp://ftp.soporte.example", milibreria.ftpsoporteusuario, milibreria.ftpsoportepwd, dirdest, dirrem, narexist))
                 {
                 }
             }
@@ -207,7 +207,7 @@ namespace test2
                 dirdest = Module1.DIR_PKI;
                 string narexist = Module1.LlavePrivada;
                 string dirrem = "/soporte.example/backup/" + milibreria.DirDatos;
-                if (DisplayFileFromServer("ftp://ftp.soporte.example", "<FTP_USER>", "<FTP_PASSWORD>", dirdest, dirrem, narexist))
+                if (DisplayFileFromServer("ftp://ftp.soporte.example", milibreria.ftpsoporteusuario, milibreria.ftpsoportepwd, dirdest, dirrem, narexist))
                 {
                 }
             }
@@ -217,7 +217,7 @@ namespace test2
                 dirdest = dirsat; 
                 string narexist = Module1.NOMBRE_XSLT;
                 string dirrem = "/soporte.example/backup/" + milibreria.DirDatos;
-                if (DisplayFileFromServer("ftp://ftp.soporte.example", "<FTP_USER>", "<FTP_PASSWORD>", dirdest, dirrem, narexist))
+                if (DisplayFileFromServer("ftp://ftp.soporte.example", milibreria.ftpsoporteusuario, milibreria.ftpsoportepwd, dirdest, dirrem, narexist))
                 {
                 }
             }
@@ -237,9 +237,9 @@ namespace test2
 			if (milibreria.PAC == "SistemasInteligentes")
 			{
                 if (milibreria.sistemaprueba == "Si")
-                    the_cfdi = clsobj.TimbrarCFDIPrueba("<PAC_TEST_USER>", "<PAC_TEST_PASSWORD>", xmlfactura.OuterXml);
+                    the_cfdi = clsobj.TimbrarCFDIPrueba(Seguridad.DesEncriptar(milibreria.userpacs), Seguridad.DesEncriptar(milibreria.clavepacs), xmlfactura.OuterXml);
                 else
-				    the_cfdi = clsobj.TimbrarCFD("<PAC_USER>", "<PAC_PASSWORD>", xmlfactura.OuterXml, String.Format("{0:000000}", Convert.ToInt32(factura.Text)));
+				    the_cfdi = clsobj.TimbrarCFD(Seguridad.DesEncriptar(milibreria.userpacs), Seguridad.DesEncriptar(milibreria.clavepacs), xmlfactura.OuterXml, String.Format("{0:000000}", Convert.ToInt32(factura.Text)));
 
 				if (the_cfdi[0] == "" && the_cfdi[1] == "" && the_cfdi[2] == "")
 				{

@@ -25,6 +25,21 @@ namespace test2
         #region conexiones
         // servidor SQL de la base central C333417_consolida (App.config, appSettings "vserver")
         public static string vserver = ConfigurationManager.AppSettings["vserver"];
+        // passwords de las opciones de mantenimiento, de las bases Access y cuentas FTP de respaldo y soporte (App.config)
+        public static string pwdtransferir = ConfigurationManager.AppSettings["pwdtransferir"];
+        public static string pwdcancelaoc = ConfigurationManager.AppSettings["pwdcancelaoc"];
+        public static string pwdinventario = ConfigurationManager.AppSettings["pwdinventario"];
+        public static string pwdajuste = ConfigurationManager.AppSettings["pwdajuste"];
+        public static string pwdcodigos = ConfigurationManager.AppSettings["pwdcodigos"];
+        public static string pwdcatalogogeneral = ConfigurationManager.AppSettings["pwdcatalogogeneral"];
+        public static string pwdinsertaarticulos = ConfigurationManager.AppSettings["pwdinsertaarticulos"];
+        public static string pwdduplicaalmacen = ConfigurationManager.AppSettings["pwdduplicaalmacen"];
+        public static string pwdsetup = ConfigurationManager.AppSettings["pwdsetup"];
+        public static string pwdmdb = ConfigurationManager.AppSettings["pwdmdb"];
+        public static string ftprespaldousuario = ConfigurationManager.AppSettings["ftprespaldousuario"];
+        public static string ftprespaldopwd = ConfigurationManager.AppSettings["ftprespaldopwd"];
+        public static string ftpsoporteusuario = ConfigurationManager.AppSettings["ftpsoporteusuario"];
+        public static string ftpsoportepwd = ConfigurationManager.AppSettings["ftpsoportepwd"];
         // base de la empresa (accesos.dominio), se llena al entrar
         public static string strCadConexion = "";
         // base central: accesos, blacklist, catalogos del SAT (la misma cadena que arma empresa.cs)
@@ -166,7 +181,7 @@ namespace test2
             }
         }
 
-        private static DataTable leetabla(string strCadSQL, string tabla, string cadconex, ref bool existe)
+        private static DataTable leetabla(string strCadSQL, string tabla, string cadconex, ref bool existe, params SqlParameter[] parametros)
         {
             DataTable dt = new DataTable(tabla ?? "");
             SqlConnection cnn = new SqlConnection(cadconex);
@@ -174,6 +189,7 @@ namespace test2
             {
                 SqlDataAdapter da = new SqlDataAdapter(strCadSQL, cnn);
                 da.SelectCommand.CommandTimeout = 300;
+                da.SelectCommand.Parameters.AddRange(parametros);
                 da.Fill(dt);
                 existe = true;
             }
@@ -188,7 +204,7 @@ namespace test2
             return dt;
         }
 
-        private static string ejecuta(string strCadSQL, string cadconex)
+        private static string ejecuta(string strCadSQL, string cadconex, params SqlParameter[] parametros)
         {
             SqlConnection cnn = new SqlConnection(cadconex);
             string resultado = "";
@@ -197,6 +213,7 @@ namespace test2
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strCadSQL, cnn);
                 cmd.CommandTimeout = 300;
+                cmd.Parameters.AddRange(parametros);
                 cmd.ExecuteNonQuery();
                 resultado = "OK";
             }
@@ -211,7 +228,7 @@ namespace test2
             return resultado;
         }
 
-        private static string ejecutaconsecutivo(string strCadSQL, string cadconex)
+        private static string ejecutaconsecutivo(string strCadSQL, string cadconex, params SqlParameter[] parametros)
         {
             SqlConnection cnn = new SqlConnection(cadconex);
             string resultado = "0";
@@ -220,6 +237,7 @@ namespace test2
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strCadSQL + "; SELECT SCOPE_IDENTITY()", cnn);
                 cmd.CommandTimeout = 300;
+                cmd.Parameters.AddRange(parametros);
                 object id = cmd.ExecuteScalar();
                 if (id != null && id != DBNull.Value)
                     resultado = retornaentero64(Convert.ToString(id, CultureInfo.InvariantCulture)).ToString();
@@ -235,10 +253,10 @@ namespace test2
             return resultado;
         }
 
-        public static DataTable readdataset(string strCadSQL, string tabla = "")
+        public static DataTable readdataset(string strCadSQL, string tabla = "", params SqlParameter[] parametros)
         {
             bool existe = false;
-            return leetabla(strCadSQL, tabla, strCadConexion, ref existe);
+            return leetabla(strCadSQL, tabla, strCadConexion, ref existe, parametros);
         }
 
         public static DataTable readdataset2(string strCadSQL, string tabla, int conn)
@@ -299,9 +317,9 @@ namespace test2
             return ds;
         }
 
-        public static string insertaregistro(string strCadSQL)
+        public static string insertaregistro(string strCadSQL, params SqlParameter[] parametros)
         {
-            return ejecuta(strCadSQL, strCadConexion);
+            return ejecuta(strCadSQL, strCadConexion, parametros);
         }
 
         public static string insertaregistro3(string strCadSQL)
@@ -309,9 +327,9 @@ namespace test2
             return ejecuta(strCadSQL, strCadConexion);
         }
 
-        public static string insertaregistroconsecutivo(string strCadSQL)
+        public static string insertaregistroconsecutivo(string strCadSQL, params SqlParameter[] parametros)
         {
-            return ejecutaconsecutivo(strCadSQL, strCadConexion);
+            return ejecutaconsecutivo(strCadSQL, strCadConexion, parametros);
         }
 
         public static string insertaregistroMultiple(string strCadSQL, int conn)
@@ -319,9 +337,9 @@ namespace test2
             return ejecutaconsecutivo(strCadSQL, cadenaconexion(conn));
         }
 
-        public static bool actualiza(string strCadSQL, string tabla = "")
+        public static bool actualiza(string strCadSQL, string tabla = "", params SqlParameter[] parametros)
         {
-            return ejecuta(strCadSQL, strCadConexion) == "OK";
+            return ejecuta(strCadSQL, strCadConexion, parametros) == "OK";
         }
 
         public static bool actualiza2(string strCadSQL, string tabla, int conn)
@@ -341,10 +359,10 @@ namespace test2
         #endregion
 
         #region grids y combos
-        public static bool llenargrid(DataGridView grid, string strCadSQL)
+        public static bool llenargrid(DataGridView grid, string strCadSQL, params SqlParameter[] parametros)
         {
             bool existe = false;
-            DataTable dt = leetabla(strCadSQL, "", strCadConexion, ref existe);
+            DataTable dt = leetabla(strCadSQL, "", strCadConexion, ref existe, parametros);
             if (!existe)
                 return false;
             grid.DataSource = dt;

@@ -685,9 +685,9 @@ namespace test2
             message.Priority = MailPriority.Normal;
             SmtpClient client = new SmtpClient();
             client.Port = Convert.ToInt16(usosmtp.Text);
-            client.Host = "mail.evsarel.net";
-            client.Credentials = new NetworkCredential("compras@correo.example", "SMTP_PASSWORD");
-            client.EnableSsl = false;
+            client.Host = milibreria.Myhost;
+            client.Credentials = new NetworkCredential(milibreria.emailsmtp, milibreria.pwdsmtp);
+            client.EnableSsl = milibreria.EnableSsl == "SI";
             try
             {
                 client.Send(message);

@@ -23,7 +23,7 @@ namespace test2
                 string empty = "";
                 if (milibreria.InputBox("Password ", "Favor de escribir el password, para cancelar una orden de compra ya autorizada!", ref empty, true) == DialogResult.OK)
                 {
-                    if (empty != "Logos")
+                    if (empty != milibreria.pwdcancelaoc)
                         MessageBox.Show("Cuidado el password no es correcto");
                     else
                     {

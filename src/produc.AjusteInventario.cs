@@ -17,7 +17,7 @@ namespace test2
 	{
       private void inventarioFisicoMatrizTodosArticulosAlmacenToolStripMenuItem_Click(object sender, EventArgs e)
       {
-         if (pwdinv.Text != "Inventory")
+         if (pwdinv.Text != milibreria.pwdinventario)
          {
             MessageBox.Show("Password Incorrecto!");
             return;
@@ -316,7 +316,7 @@ namespace test2
       }
       private void ajusteInventarioToolStripMenuItem_Click(object sender, EventArgs e)
       {
-         if (pwdinv.Text != "Ajuste")
+         if (pwdinv.Text != milibreria.pwdajuste)
          {
             MessageBox.Show("Password Incorrecto!");
             return;

@@ -17,7 +17,7 @@ namespace test2
         ocupado.Refresh();
         return;
       }
-      if (Input != "fortran77")
+      if (Input != milibreria.pwdcodigos)
       {
         MessageBox.Show("no es el password para cambiar los codigos");
         return;

@@ -17,7 +17,7 @@ namespace test2
       string password = "";
       if (milibreria.InputBox("PASSWORD", "ESTA OPCION Subira informacion al catalogo general!!!", ref password, true) == DialogResult.OK)
       {
-        if (password != "CHANGE_ME_PASSWORD")
+        if (password != milibreria.pwdcatalogogeneral)
         {
           MessageBox.Show("no es el password para cambiar los codigos");
         }

@@ -158,7 +158,7 @@ namespace test2
 
 		private void porCodigoClaveToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (this.pwdinv.Text != "Inventory")
+			if (this.pwdinv.Text != milibreria.pwdinventario)
 			{
 				MessageBox.Show("Password Incorrecto!");
 				return;
@@ -168,7 +168,7 @@ namespace test2
 
 		private void matrizDeCapturaToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (this.pwdinv.Text != "Inventory")
+			if (this.pwdinv.Text != milibreria.pwdinventario)
 			{
 				MessageBox.Show("Password Incorrecto!");
 				return;
@@ -380,7 +380,7 @@ namespace test2
 			{
 				return;
 			}
-			if (text != "algol")
+			if (text != milibreria.pwdduplicaalmacen)
 			{
 				MessageBox.Show("no es el password para cambiar los codigos");
 				return;

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,7 +10,7 @@ namespace test2 {
         private void insertaToolStripMenuItem_Click(object sender, EventArgs e) {
             string cad = "";
             if (milibreria.InputBox("PASSWORD", "ESTA OPCION Subira informacion al catalogo general!!!", ref cad, true) == DialogResult.OK) {
-                if (cad != "fortran78") {
+                if (cad != milibreria.pwdinsertaarticulos) {
                     MessageBox.Show("no es el password para cambiar los codigos");
                     return;
                 }
@@ -222,7 +223,7 @@ namespace test2 {
         private void textBox1_Leave(object sender, EventArgs e) {
             DataTable dtlocal = new DataTable();
             dtlocal = milibreria.readdataset("select * from articul_almacen where codigo='" + textBox1.Text + "' and usuario='" +
-                milibreria.Usuario + "' and almacen='" + finder.Text + "'", "articul_almacen");
+                milibreria.Usuario + "' and almacen=@almacen", "articul_almacen", new SqlParameter("@almacen", finder.Text));
             if (dtlocal.Rows.Count == 0) {
                 MessageBox.Show("no existe ese articulo...");
                 dtlocal.Dispose();
@@ -236,7 +237,7 @@ namespace test2 {
         private void textBox2_Leave(object sender, EventArgs e) {
             DataTable dtlocal = new DataTable();
             dtlocal = milibreria.readdataset("select * from articul_almacen where codigo='" + textBox2.Text + "' and usuario='" +
-                 milibreria.Usuario + "' and almacen='" + finder.Text + "'", "articul_almacen");
+                 milibreria.Usuario + "' and almacen=@almacen", "articul_almacen", new SqlParameter("@almacen", finder.Text));
             if (dtlocal.Rows.Count == 0) {
                 MessageBox.Show("no existe ese articulo...");
                 dtlocal.Dispose();
@@ -265,7 +266,7 @@ namespace test2 {
 
             int num;
             if (milibreria.InputBox("PASSWORD", "ESTA OPCION Subira informacion al catalogo general!!!", ref cadv, true) == DialogResult.OK) {
-                if (cadv != "fortran77") {
+                if (cadv != milibreria.pwdcodigos) {
                     MessageBox.Show("no es el password para cambiar los codigos");
                     return;
                 }
