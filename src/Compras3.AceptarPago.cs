@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -60,7 +61,7 @@ namespace test2
 
                 dbank = ""; ctacte = ""; ctasat = ""; letrapago="";
                 cuentaperdida = ""; descperdida = ""; origenperdida = ""; cuentautilidad = ""; descutilidad = ""; origenutilidad = "";
-                dt3 = milibreria.readdataset("select * from banco where cuenta='" + cbobanco.Text + "' and usuario='" + milibreria.Usuario + "'", "banco");
+                dt3 = milibreria.readdataset("select * from banco where cuenta=@cuenta and usuario='" + milibreria.Usuario + "'", "banco", new SqlParameter("@cuenta", cbobanco.Text));
                 if (dt3.Rows.Count > 0)
                 {
                     ctacte = dt3.Rows[0]["ctacontable"].ToString();
@@ -431,7 +432,7 @@ namespace test2
                                         d1 = milibreria.retornanumero(xpagar.Text)-ds;
                                         ds = Math.Abs(milibreria.retornanumero(newbalance.Text));
                                         System.Windows.Forms.Application.DoEvents();
-                                        if (milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,bancodestino,bancoorigen,nocheque,metodopago,moneda,cuentadestino,uuid,referencia,beneficiario,nick,nofactura,serie,vercfdi,rfctv) Values (" + laposi + ",'" + cuentaperdida + "'," + ds.ToString() + ",0,'" + milibreria.Usuario + "','Deposito " + facxpagar.Text + "','" + descperdida + "','" + fechadeposito + "','" + bcodest.SelectedValue?.ToString() + "','" + cbobanco.Text.Substring(0, 3) + "','" + Nocheque.Text + "','" + cbometodo.Text + "','" + cbomoneda.Text + "','" + ctadest.Text + "','" + uuid.Text + "',' " + Nocheque.Text + " serie " + serie.Text + "','" + label6.Text + "','" + milibreria.NickUser + "','','','Falta','" + EmisorRfc + "')") != "OK")
+                                        if (milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,bancodestino,bancoorigen,nocheque,metodopago,moneda,cuentadestino,uuid,referencia,beneficiario,nick,nofactura,serie,vercfdi,rfctv) Values (" + laposi + ",'" + cuentaperdida + "'," + ds.ToString() + ",0,'" + milibreria.Usuario + "','Deposito " + facxpagar.Text + "','" + descperdida + "','" + fechadeposito + "','" + bcodest.SelectedValue?.ToString() + "',@bancoorigen,'" + Nocheque.Text + "','" + cbometodo.Text + "','" + cbomoneda.Text + "','" + ctadest.Text + "','" + uuid.Text + "',' " + Nocheque.Text + " serie " + serie.Text + "','" + label6.Text + "','" + milibreria.NickUser + "','','','Falta','" + EmisorRfc + "')", new SqlParameter("@bancoorigen", cbobanco.Text.Substring(0, 3))) != "OK")
                                         {
                                             MessageBox.Show("cuidado la poliza no fue almacenada correctamente por falla de internet, favor de verificar y/o regenerar el movimiento..");
                                         }
@@ -445,7 +446,7 @@ namespace test2
                                         ds = milibreria.retornanumero(newbalance.Text);
                                      
                                         System.Windows.Forms.Application.DoEvents();
-                                        if (milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,bancodestino,bancoorigen,nocheque,metodopago,moneda,cuentadestino,uuid,referencia,beneficiario,nick,nofactura,serie,vercfdi,rfctv) Values (" + laposi + ",'" + cuentautilidad + "',0," + ds.ToString() + ",'" + milibreria.Usuario + "','Deposito " + facxpagar.Text + "','" + descutilidad + "','" + fechadeposito + "','" + bcodest.SelectedValue?.ToString() + "','" + cbobanco.Text.Substring(0, 3) + "','" + Nocheque.Text + "','" + cbometodo.Text + "','" + cbomoneda.Text + "','" + ctadest.Text + "','" + uuid.Text + "','" + Nocheque.Text + " serie " + serie.Text + "','" + label6.Text + "','" + milibreria.NickUser + "','','','Falta','" + EmisorRfc + "')") != "OK")
+                                        if (milibreria.insertaregistro("Insert into poliza_itemIII (nopoliza,cuenta,debe,haber,usuario,descripcion,desccta,fecha,bancodestino,bancoorigen,nocheque,metodopago,moneda,cuentadestino,uuid,referencia,beneficiario,nick,nofactura,serie,vercfdi,rfctv) Values (" + laposi + ",'" + cuentautilidad + "',0," + ds.ToString() + ",'" + milibreria.Usuario + "','Deposito " + facxpagar.Text + "','" + descutilidad + "','" + fechadeposito + "','" + bcodest.SelectedValue?.ToString() + "',@bancoorigen,'" + Nocheque.Text + "','" + cbometodo.Text + "','" + cbomoneda.Text + "','" + ctadest.Text + "','" + uuid.Text + "','" + Nocheque.Text + " serie " + serie.Text + "','" + label6.Text + "','" + milibreria.NickUser + "','','','Falta','" + EmisorRfc + "')", new SqlParameter("@bancoorigen", cbobanco.Text.Substring(0, 3))) != "OK")
                                             MessageBox.Show("cuidado la poliza no almacenada correctamente por falla de internet, favor de verificar y/o regenerar el movimiento..");
                                         tim += ds;
                                     }

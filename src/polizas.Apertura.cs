@@ -44,11 +44,11 @@ namespace test2
             Application.DoEvents();
             if (milibreria.retornanumero(elcargo.Text) == 0)
             {
-                milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance) values (9,'" + existecta.Rows[0]["cuenta"].ToString() + "','" + existecta.Rows[0]["descripcion"].ToString() + "',0," + milibreria.retornanumero(elhabono.Text).ToString() + ",'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D'," + (milibreria.retornanumero(elhabono.Text) * -1).ToString() + ")");
+                milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance) values (9,@cuenta,@desccta,0," + milibreria.retornanumero(elhabono.Text).ToString() + ",'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D'," + (milibreria.retornanumero(elhabono.Text) * -1).ToString() + ")", new SqlParameter("@cuenta", existecta.Rows[0]["cuenta"].ToString()), new SqlParameter("@desccta", existecta.Rows[0]["descripcion"].ToString()));
             }
             else
             {
-                milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance) values (9,'" + existecta.Rows[0]["cuenta"].ToString() + "','" + existecta.Rows[0]["descripcion"].ToString() + "'," + milibreria.retornanumero(elcargo.Text).ToString() + ",0,'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D'," + (milibreria.retornanumero(elcargo.Text)).ToString() + ")");
+                milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance) values (9,@cuenta,@desccta," + milibreria.retornanumero(elcargo.Text).ToString() + ",0,'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D'," + (milibreria.retornanumero(elcargo.Text)).ToString() + ")", new SqlParameter("@cuenta", existecta.Rows[0]["cuenta"].ToString()), new SqlParameter("@desccta", existecta.Rows[0]["descripcion"].ToString()));
             }
             double debito = 0, credito = 0, balance = 0, balance2 = 0;
             string tipocuenta = "";
@@ -56,7 +56,7 @@ namespace test2
             {
                 if (milibreria.retornaentero(gridbody.Rows[v].Cells["Cuenta"].FormattedValue.ToString().Substring(0, 1)) > 3)
                 {
-                    existecta = milibreria.readdataset("select * from catalogo where usuario='" + milibreria.Usuario + "' and cuenta='" + gridbody.Rows[v].Cells["Cuenta"].FormattedValue.ToString() + "'", "catalogo");
+                    existecta = milibreria.readdataset("select * from catalogo where usuario='" + milibreria.Usuario + "' and cuenta=@cuenta", "catalogo", new SqlParameter("@cuenta", gridbody.Rows[v].Cells["Cuenta"].FormattedValue.ToString()));
                     if (existecta.Rows.Count > 0)
                     {
                         tipocuenta = existecta.Rows[0]["tipo"].ToString();
@@ -73,7 +73,7 @@ namespace test2
                         else
                             balance2 = balance;
                         Application.DoEvents();
-                        milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance,haberant) values (9,'" + gridbody.Rows[v].Cells["Cuenta"].FormattedValue.ToString() + "','" + gridbody.Rows[v].Cells["Desccta"].FormattedValue.ToString() + "'," + (balance).ToString() + ",0,'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D',0," + balance2.ToString() + ")");
+                        milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance,haberant) values (9,@cuenta,@desccta," + (balance).ToString() + ",0,'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D',0," + balance2.ToString() + ")", new SqlParameter("@cuenta", gridbody.Rows[v].Cells["Cuenta"].FormattedValue.ToString()), new SqlParameter("@desccta", gridbody.Rows[v].Cells["Desccta"].FormattedValue.ToString()));
                     }
                     else
                     {
@@ -81,7 +81,7 @@ namespace test2
                         credito = milibreria.retornanumero(gridbody.Rows[v].Cells["Haber"].FormattedValue.ToString());
                         balance = milibreria.retornanumero(gridbody.Rows[v].Cells["Debe"].FormattedValue.ToString()) + milibreria.retornanumero(gridbody.Rows[v].Cells["Haber"].FormattedValue.ToString());
                         Application.DoEvents();
-                        milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance,haberant) values (9,'" + gridbody.Rows[v].Cells["Cuenta"].FormattedValue.ToString() + "','" + gridbody.Rows[v].Cells["Desccta"].FormattedValue.ToString() + "'," + (debito).ToString() + "," + (credito).ToString() + ",'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D',0," + (balance).ToString() + ")");
+                        milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance,haberant) values (9,@cuenta,@desccta," + (debito).ToString() + "," + (credito).ToString() + ",'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D',0," + (balance).ToString() + ")", new SqlParameter("@cuenta", gridbody.Rows[v].Cells["Cuenta"].FormattedValue.ToString()), new SqlParameter("@desccta", gridbody.Rows[v].Cells["Desccta"].FormattedValue.ToString()));
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Net.Mail;
 using System.Text;
@@ -282,7 +283,7 @@ namespace test2
 
 				if (modo.Text == "Alta")
 				{
-					idart.Text = milibreria.insertaregistroconsecutivo("INSERT INTO articul(linea,codigo,clave,costo,descripcion,precio1,iva,tipo,maximo,minimo,existencia,marca,modelo,unidad,usuario,paridad,totparidad,color,size,inv_linea,inv_slinea,vta3,marcanum,line_desc,sline_desc,sizenum,ubicacion,umprov,obsoleto,codesersat,claveunidad,TipoFactor,Impuesto,c_ObjetoImp,noserie) VALUES ('1','" + codigo.Text + "','" + clave.Text +  "'," + costo.Text + ",'" + Descripcion.Text + "'," + precio.Text + "," + iva.Text + ",'" + TxtTipo.Text + "'," + maximo.Text + "," + minimo.Text + "," + existencia.Text + ",'" + marca.Text + "','" + modelo.Text + "','" + unidad.Text + "','" + milibreria.Usuario + "'," + kms.Text + "," + peso.Text + ",'" + l + "','" + tsize.Text + "'," + l2 + "," + sol + "," + milibreria.retornanumero(costoprov.Text) + "," + rr + ",'" + linebase + "','" + cadena + "'," + numdesc + ",'" + ubica.Text + "'," + milibreria.retornanumero(unprov.Text) + ",'"+ obsoleto.Text + "','"  + codeserv_SAT.Text + "','" + claveunidad.Text + "','" + cbotipofactor.Text + "','" + cboimpuesto.SelectedValue.ToString() + "','" + objeto.SelectedValue.ToString() + "','" + predio.Text + "')");
+					idart.Text = milibreria.insertaregistroconsecutivo("INSERT INTO articul(linea,codigo,clave,costo,descripcion,precio1,iva,tipo,maximo,minimo,existencia,marca,modelo,unidad,usuario,paridad,totparidad,color,size,inv_linea,inv_slinea,vta3,marcanum,line_desc,sline_desc,sizenum,ubicacion,umprov,obsoleto,codesersat,claveunidad,TipoFactor,Impuesto,c_ObjetoImp,noserie) VALUES ('1',@codigo,@clave," + costo.Text + ",@descripcion," + precio.Text + "," + iva.Text + ",@txttipo," + maximo.Text + "," + minimo.Text + "," + existencia.Text + ",@marca,@modelo,@unidad,'" + milibreria.Usuario + "'," + kms.Text + "," + peso.Text + ",'" + l + "',@tsize," + l2 + "," + sol + "," + milibreria.retornanumero(costoprov.Text) + "," + rr + ",'" + linebase + "','" + cadena + "'," + numdesc + ",@ubica," + milibreria.retornanumero(unprov.Text) + ",@obsoleto,@codeserv_sat,@claveunidad,@cbotipofactor,'" + cboimpuesto.SelectedValue.ToString() + "','" + objeto.SelectedValue.ToString() + "',@predio)", new SqlParameter("@codigo", codigo.Text), new SqlParameter("@clave", clave.Text), new SqlParameter("@descripcion", Descripcion.Text), new SqlParameter("@txttipo", TxtTipo.Text), new SqlParameter("@marca", marca.Text), new SqlParameter("@modelo", modelo.Text), new SqlParameter("@unidad", unidad.Text), new SqlParameter("@tsize", tsize.Text), new SqlParameter("@ubica", ubica.Text), new SqlParameter("@obsoleto", obsoleto.Text), new SqlParameter("@codeserv_sat", codeserv_SAT.Text), new SqlParameter("@claveunidad", claveunidad.Text), new SqlParameter("@cbotipofactor", cbotipofactor.Text), new SqlParameter("@predio", predio.Text));
 					if (milibreria.retornaentero32(idart.Text) != 0)
 					{
 						modo.Text = "";
@@ -294,7 +295,7 @@ namespace test2
 					}
 					if (checkalmacen.Checked)
 					{
-						milibreria.insertaregistro("insert into articul_almacen(idarticul,codigo,descripcion,existencia,unidad,almacen,usuario,minimo,maximo,precio1,costo,clave,umprov,obsoleto,codesersat,claveunidad,TipoFactor,Impuesto) values(" + idart.Text + ",'" + codigo.Text + "','" + Descripcion.Text + "'," + existencia.Text + ",'" + unidad.Text + "','CENTRAL','" + milibreria.Usuario + "'," + minimo.Text + "," + maximo.Text + "," + precio.Text + "," + costo.Text + ",'" + clave.Text + "'," + milibreria.retornanumero(unprov.Text) + ",'" + obsoleto.Text + "','" + codeserv_SAT.Text + "','" + claveunidad.Text + "','" + cbotipofactor.Text + "','" + cboimpuesto.SelectedValue.ToString() + "')");
+						milibreria.insertaregistro("insert into articul_almacen(idarticul,codigo,descripcion,existencia,unidad,almacen,usuario,minimo,maximo,precio1,costo,clave,umprov,obsoleto,codesersat,claveunidad,TipoFactor,Impuesto) values(" + idart.Text + ",@codigo,@descripcion," + existencia.Text + ",@unidad,'CENTRAL','" + milibreria.Usuario + "'," + minimo.Text + "," + maximo.Text + "," + precio.Text + "," + costo.Text + ",@clave," + milibreria.retornanumero(unprov.Text) + ",@obsoleto,@codeserv_sat,@claveunidad,@cbotipofactor,'" + cboimpuesto.SelectedValue.ToString() + "')", new SqlParameter("@codigo", codigo.Text), new SqlParameter("@descripcion", Descripcion.Text), new SqlParameter("@unidad", unidad.Text), new SqlParameter("@clave", clave.Text), new SqlParameter("@obsoleto", obsoleto.Text), new SqlParameter("@codeserv_sat", codeserv_SAT.Text), new SqlParameter("@claveunidad", claveunidad.Text), new SqlParameter("@cbotipofactor", cbotipofactor.Text));
 					}
 					grabarToolStripMenuItem.Enabled = false;
 					nuevaServiciosToolStripMenuItem.Enabled = true;
@@ -323,8 +324,8 @@ namespace test2
 					{
 						rr2 = marca.SelectedValue.ToString();
 					}
-					milibreria.actualiza("update articul set descripcion='" + Descripcion.Text + "',costo=" + costo.Text + ",precio1=" + precio.Text + ",iva=" + iva.Text + ",minimo=" + minimo.Text + ",maximo=" + maximo.Text + ",existencia=" + existencia.Text + ",marca='" + marca.Text + "',modelo='" + modelo.Text + "',tipo='" + TxtTipo.Text + "',unidad='" + unidad.Text + "',paridad=" + kms.Text + ",totparidad=" + peso.Text + ",color='" + l + "',size='" + tsize.Text + "',inv_linea='" + milibreria.retornaentero(sw2) + "',inv_slinea='" + milibreria.retornaentero(sol) + "',vta3=" + milibreria.retornanumero(costoprov.Text) + ",codigo='" + codigo.Text + "',line_desc='" + cbolinea.Text + "',sline_desc='" + cbosub.Text + "',marcanum=" + milibreria.retornaentero(rr2) + ",sizenum=" + milibreria.retornaentero(numdesc) + ",clave='" + clave.Text + "',umprov=" + milibreria.retornanumero(unprov.Text) + ",obsoleto='"+ obsoleto.Text +"',codesersat='" + codeserv_SAT.Text + "',claveunidad='" + claveunidad.Text + "',tipofactor='" + cbotipofactor.Text + "',impuesto='" + cboimpuesto.SelectedValue.ToString() + "',c_objetoimp='" + objeto.SelectedValue.ToString() + "',noserie='" + predio.Text + "' where id=" + idart.Text + " and usuario='" + milibreria.Usuario + "'", "articul");
-					milibreria.actualiza("update articul_almacen set descripcion='" + Descripcion.Text + "', linea=" + milibreria.retornaentero(sw2) + ",slinea=" + milibreria.retornaentero(sol) + ",sizenum='" + numdesc + "',marca='" + marca.Text + "',line_desc='" + cbolinea.Text + "',sline_desc='" + cbosub.Text + "',marcanum=" + milibreria.retornaentero(rr2) + ",precio1=" + precio.Text + ",iva=" + iva.Text + ",costo=" + costo.Text + ",umprov=" + milibreria.retornanumero(unprov.Text) + ",obsoleto='" + obsoleto.Text + "',codesersat='" + codeserv_SAT.Text + "',claveunidad='" + claveunidad.Text + "',tipofactor='" + cbotipofactor.Text + "',impuesto='" + cboimpuesto.SelectedValue.ToString() + "' where idarticul=" + idart.Text + " and usuario='" + milibreria.Usuario + "'", "articul_almacen");
+					milibreria.actualiza("update articul set descripcion=@descripcion,costo=" + costo.Text + ",precio1=" + precio.Text + ",iva=" + iva.Text + ",minimo=" + minimo.Text + ",maximo=" + maximo.Text + ",existencia=" + existencia.Text + ",marca=@marca,modelo=@modelo,tipo=@txttipo,unidad=@unidad,paridad=" + kms.Text + ",totparidad=" + peso.Text + ",color='" + l + "',size=@tsize,inv_linea='" + milibreria.retornaentero(sw2) + "',inv_slinea='" + milibreria.retornaentero(sol) + "',vta3=" + milibreria.retornanumero(costoprov.Text) + ",codigo=@codigo,line_desc=@cbolinea,sline_desc=@cbosub,marcanum=" + milibreria.retornaentero(rr2) + ",sizenum=" + milibreria.retornaentero(numdesc) + ",clave=@clave,umprov=" + milibreria.retornanumero(unprov.Text) + ",obsoleto=@obsoleto,codesersat=@codeserv_sat,claveunidad=@claveunidad,tipofactor=@cbotipofactor,impuesto='" + cboimpuesto.SelectedValue.ToString() + "',c_objetoimp='" + objeto.SelectedValue.ToString() + "',noserie=@predio where id=" + idart.Text + " and usuario='" + milibreria.Usuario + "'", "articul", new SqlParameter("@cbolinea", cbolinea.Text), new SqlParameter("@cbosub", cbosub.Text), new SqlParameter("@descripcion", Descripcion.Text), new SqlParameter("@marca", marca.Text), new SqlParameter("@modelo", modelo.Text), new SqlParameter("@txttipo", TxtTipo.Text), new SqlParameter("@unidad", unidad.Text), new SqlParameter("@tsize", tsize.Text), new SqlParameter("@codigo", codigo.Text), new SqlParameter("@clave", clave.Text), new SqlParameter("@obsoleto", obsoleto.Text), new SqlParameter("@codeserv_sat", codeserv_SAT.Text), new SqlParameter("@claveunidad", claveunidad.Text), new SqlParameter("@cbotipofactor", cbotipofactor.Text), new SqlParameter("@predio", predio.Text));
+					milibreria.actualiza("update articul_almacen set descripcion=@descripcion, linea=" + milibreria.retornaentero(sw2) + ",slinea=" + milibreria.retornaentero(sol) + ",sizenum='" + numdesc + "',marca=@marca,line_desc=@cbolinea,sline_desc=@cbosub,marcanum=" + milibreria.retornaentero(rr2) + ",precio1=" + precio.Text + ",iva=" + iva.Text + ",costo=" + costo.Text + ",umprov=" + milibreria.retornanumero(unprov.Text) + ",obsoleto=@obsoleto,codesersat=@codeserv_sat,claveunidad=@claveunidad,tipofactor=@cbotipofactor,impuesto='" + cboimpuesto.SelectedValue.ToString() + "' where idarticul=" + idart.Text + " and usuario='" + milibreria.Usuario + "'", "articul_almacen", new SqlParameter("@cbolinea", cbolinea.Text), new SqlParameter("@cbosub", cbosub.Text), new SqlParameter("@descripcion", Descripcion.Text), new SqlParameter("@marca", marca.Text), new SqlParameter("@obsoleto", obsoleto.Text), new SqlParameter("@codeserv_sat", codeserv_SAT.Text), new SqlParameter("@claveunidad", claveunidad.Text), new SqlParameter("@cbotipofactor", cbotipofactor.Text));
 					string text2;
 					text2 = System.DateTime.Now.ToShortDateString();
 					milibreria.checafechamex(text2);
@@ -402,7 +403,7 @@ namespace test2
 			modoexis.Text = "Modificacion";
 			modomatriz.Text = "captura de transferencias a otro almacen";
 			MessageBox.Show("el campo de existencia se activo para almacenar todos los cambios deberas de oprimir grabar existencia");
-			milibreria.llenargrid(gridinvent, "Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen='" + finder.Text + "' and articul_almacen.idarticul=articul.id");
+			milibreria.llenargrid(gridinvent, "Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen=@almacen and articul_almacen.idarticul=articul.id", new SqlParameter("@almacen", finder.Text));
 			gridinvent.Visible = true;
 			gridalmacen.Visible = false;
 			groupBox3.Visible = true;
@@ -471,7 +472,7 @@ namespace test2
 			text2 = milibreria.fechamex;
 			string text3 = "";
 			string text4 = "";
-			dataTable = milibreria.readdataset("SELECT * FROM accesos where almacen='" + finder.Text + "'", "accesos");
+			dataTable = milibreria.readdataset("SELECT * FROM accesos where almacen=@almacen", "accesos", new SqlParameter("@almacen", finder.Text));
 			if (dataTable.Rows.Count > 0)
 			{
 				text3 = dataTable.Rows[0]["dirdata"].ToString();
@@ -491,7 +492,7 @@ namespace test2
 				MessageBox.Show("no hay email de " + milibreria.Usuario);
 				return;
 			}
-			dataTable = milibreria.readdataset("select * from movimiento_articul where fecha>='" + text + "' and fecha<='" + text2 + "' and almacen='" + finder.Text + "' order by idarticul,fecha,consecutivo", "movimiento_articul");
+			dataTable = milibreria.readdataset("select * from movimiento_articul where fecha>='" + text + "' and fecha<='" + text2 + "' and almacen=@almacen order by idarticul,fecha,consecutivo", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 			if (dataTable.Rows.Count == 0)
 			{
 				MessageBox.Show("no hay datos para enviar por email ");
@@ -523,9 +524,9 @@ namespace test2
 			mailMessage.IsBodyHtml = false;
 			mailMessage.Priority = MailPriority.Normal;
 			SmtpClient smtpClient = new SmtpClient();
-			smtpClient.Host = "mail.example";
-			smtpClient.Credentials = new NetworkCredential("almacen@mail.example", "SMTP_PASSWORD_PLACEHOLDER");
-			smtpClient.EnableSsl = false;
+			smtpClient.Host = milibreria.Myhost;
+			smtpClient.Credentials = new NetworkCredential(milibreria.emailsmtp, milibreria.pwdsmtp);
+			smtpClient.EnableSsl = milibreria.EnableSsl == "SI";
 			smtpClient.Port = Convert.ToInt16(usosmtp.Text);
 			try
 			{

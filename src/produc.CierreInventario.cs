@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -111,7 +112,7 @@ namespace test2
 							}
 							else costo = recargo / acostear;
 							movi = "OC" + dtables.Rows[zz]["nopedido"].ToString();
-							milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString().Replace("'", "''") + "'," + dtables.Rows[zz]["cantcliente"].ToString() + ",'" + finder.Text + "','" + fecha1 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")");
+							milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString().Replace("'", "''") + "'," + dtables.Rows[zz]["cantcliente"].ToString() + ",@almacen,'" + fecha1 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")", new SqlParameter("@almacen", finder.Text));
 						}; // la condicion de control en la orden de compra
 
 					}; // lupeeo de orden de compra
@@ -200,7 +201,7 @@ namespace test2
                             fecha2 = fecha1;
                             milibreria.checafechamex(fecha2);
                             fecha2 = milibreria.fechamex;
-                            milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString().Replace("'", "''") + "'," + dtables.Rows[acom]["cantidad"].ToString() + ",'" + finder.Text + "','" + fecha2 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")");
+                            milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString().Replace("'", "''") + "'," + dtables.Rows[acom]["cantidad"].ToString() + ",@almacen,'" + fecha2 + "','" + movi + "','" + milibreria.Usuario + "'," + acostear.ToString() + "," + costo.ToString() + ")", new SqlParameter("@almacen", finder.Text));
                         }
 
                     }// lupeo de factura
@@ -222,7 +223,7 @@ namespace test2
 								fecha2 = fecha1;
 								milibreria.checafechamex(fecha2);
 								fecha2 = milibreria.fechamex;
-								milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString().Replace("'", "''") + "'," + dtables.Rows[acom]["cantidad"].ToString() + ",'" + finder.Text + "','" + fecha2 + "','" + movi + "','" + dtables.Rows[acom]["usuario"].ToString() + "'," + acostear.ToString() + "," + costo.ToString() + ")");
+								milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtc.Rows[vp]["id"].ToString() + "','" + dtc.Rows[vp]["descripcion"].ToString().Replace("'", "''") + "'," + dtables.Rows[acom]["cantidad"].ToString() + ",@almacen,'" + fecha2 + "','" + movi + "','" + dtables.Rows[acom]["usuario"].ToString() + "'," + acostear.ToString() + "," + costo.ToString() + ")", new SqlParameter("@almacen", finder.Text));
 							}
 
 						}// lupeo de notas 
@@ -269,25 +270,25 @@ namespace test2
 			        string fechaparo = fechainventario.Text;
 			        milibreria.checafechamex(fechaparo);
 			        fechaparo = milibreria.fechamex;
-			        dt3 = milibreria.readdataset("SELECT DISTINCT idarticul from movimiento_articul where usuario='" + milibreria.Usuario + "' and fecha>='" + fechaparo + "' and almacen='"+finder.Text+"' order by idarticul", "movimiento_articul");
+			        dt3 = milibreria.readdataset("SELECT DISTINCT idarticul from movimiento_articul where usuario='" + milibreria.Usuario + "' and fecha>='" + fechaparo + "' and almacen=@almacen order by idarticul", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 			        for (int vp = 0; vp < dt3.Rows.Count; vp++)
 			        {
 				        existencia = 0;
 				        costprom = 0;
-				        dt4 = milibreria.readdataset("SELECT * from movimiento_articul where usuario='" + milibreria.Usuario + "' and fecha>='" + fechaparo + "' and idarticul=" + dt3.Rows[vp]["idarticul"] + " and almacen='" + finder.Text + "' order by idarticul,fecha,consecutivo", "movimiento_articul");
+				        dt4 = milibreria.readdataset("SELECT * from movimiento_articul where usuario='" + milibreria.Usuario + "' and fecha>='" + fechaparo + "' and idarticul=" + dt3.Rows[vp]["idarticul"] + " and almacen=@almacen order by idarticul,fecha,consecutivo", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 				        for (int zz = 0; zz < dt4.Rows.Count; zz++)
 				        {
 					        consecutivo = dt4.Rows[zz]["consecutivo"].ToString();
 					        if (dt4.Rows[zz]["movi"].ToString() == "AJUSTE")
 					        {
 						        existencia += milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
-						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='"+finder.Text+"'", "movimiento_articul");
+						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen=@almacen", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 					        }
 					        if (dt4.Rows[zz]["movi"].ToString() == "INV" || dt4.Rows[zz]["movi"].ToString() == "OCNOEX")
 					        {
 						        costprom = milibreria.retornanumero(dt4.Rows[zz]["costprom"].ToString());
 						        existencia = milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
-						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
+						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen=@almacen", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 					        }
 					        else if (dt4.Rows[zz]["movi"].ToString().Contains("OC"))
 					        {
@@ -307,17 +308,17 @@ namespace test2
 						        if (existencia + milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString()) != 0)
 						        costprom /= existencia + milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
 						        existencia += milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
-						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
+						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen=@almacen", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 					        }
 					        if (dt4.Rows[zz]["movi"].ToString() == "PTOV" || dt4.Rows[zz]["movi"].ToString() == "S")
 					        {
 						        existencia -= milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
-						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
+						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen=@almacen", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 					        }
 					        if (dt4.Rows[zz]["movi"].ToString() == "CAN")
 					        {
 						        existencia += milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
-						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
+						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen=@almacen", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 					        }
 				        }
 			        }
@@ -358,25 +359,25 @@ namespace test2
 			        string fechaparo = fechainventario.Text;
 			        milibreria.checafechamex(fechaparo);
 			        fechaparo = milibreria.fechamex;
-			        dt3 = milibreria.readdataset("SELECT DISTINCT idarticul from movimiento_articul where usuario='" + milibreria.Usuario + "' and fecha>='" + fechaparo + "' and almacen='" + finder.Text + "' order by idarticul", "movimiento_articul");
+			        dt3 = milibreria.readdataset("SELECT DISTINCT idarticul from movimiento_articul where usuario='" + milibreria.Usuario + "' and fecha>='" + fechaparo + "' and almacen=@almacen order by idarticul", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 			        for (int vp = 0; vp < dt3.Rows.Count; vp++)
 			        {
 				        existencia = 0;
 				        costprom = 0;
-				        dt4 = milibreria.readdataset("SELECT * from movimiento_articul where usuario='" + milibreria.Usuario + "' and fecha>='" + fechaparo + "' and idarticul=" + dt3.Rows[vp]["idarticul"] + " and almacen='" + finder.Text + "' order by idarticul,fecha,consecutivo", "movimiento_articul");
+				        dt4 = milibreria.readdataset("SELECT * from movimiento_articul where usuario='" + milibreria.Usuario + "' and fecha>='" + fechaparo + "' and idarticul=" + dt3.Rows[vp]["idarticul"] + " and almacen=@almacen order by idarticul,fecha,consecutivo", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 				        for (int zz = 0; zz < dt4.Rows.Count; zz++)
 				        {
 					        consecutivo = dt4.Rows[zz]["consecutivo"].ToString();
 					        if (dt4.Rows[zz]["movi"].ToString() == "AJUSTE")
 					        {
 						        existencia += milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
-						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
+						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen=@almacen", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 					        }
 					        if (dt4.Rows[zz]["movi"].ToString() == "INV" || dt4.Rows[zz]["movi"].ToString() == "OCNOEX")
 					        {
 						        costprom = milibreria.retornanumero(dt4.Rows[zz]["costprom"].ToString());
 						        existencia = milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
-						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
+						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen=@almacen", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 					        }
 					        else if (dt4.Rows[zz]["movi"].ToString().Contains("OC"))
 					        {
@@ -398,17 +399,17 @@ namespace test2
 						        if (existencia + milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString()) != 0)
 						        costprom /= existencia + milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
 						        existencia += milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
-						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
+						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen=@almacen", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 					        }
 					        if (dt4.Rows[zz]["movi"].ToString() == "PTOV" || dt4.Rows[zz]["movi"].ToString() == "S")
 					        {
 						        existencia -= milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
-						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
+						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen=@almacen", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 					        }
 					        if (dt4.Rows[zz]["movi"].ToString() == "CAN")
 					        {
 						        existencia += milibreria.retornanumero(dt4.Rows[zz]["cantidad"].ToString());
-						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen='" + finder.Text + "'", "movimiento_articul");
+						        milibreria.actualiza("update movimiento_articul set existencia=" + existencia + ",costprom=" + costprom + " where usuario='" + milibreria.Usuario + "' and consecutivo=" + consecutivo + " and almacen=@almacen", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 					        }
 				        }
 			        }
@@ -516,9 +517,9 @@ namespace test2
 	        for (int zp = 0; zp < dt5.Rows.Count; zp++)
 	        {
                 Application.DoEvents();
-                dtarticulo = milibreria.readdataset("select * from movimiento_articul where usuario='" + milibreria.Usuario + "' and idarticul='" + dt5.Rows[zp]["id"].ToString() + "' and almacen='" + finder.Text + "' and fecha<='" + fechainven + "' order by idarticul,fecha,consecutivo", "movimiento_articul");
+                dtarticulo = milibreria.readdataset("select * from movimiento_articul where usuario='" + milibreria.Usuario + "' and idarticul='" + dt5.Rows[zp]["id"].ToString() + "' and almacen=@almacen and fecha<='" + fechainven + "' order by idarticul,fecha,consecutivo", "movimiento_articul", new SqlParameter("@almacen", finder.Text));
 		        if(dtarticulo.Rows.Count>0)
-		        milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtarticulo.Rows[dtarticulo.Rows.Count-1]["idarticul"].ToString() + "','" + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["descripcion"].ToString().Replace("'", "''") + "'," + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["existencia"].ToString() + ",'" + finder.Text + "','" + fechafin + "','INV','" + milibreria.Usuario + "'," + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["existencia"].ToString() + ","+ dtarticulo.Rows[dtarticulo.Rows.Count - 1]["costprom"].ToString() + ")");
+		        milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values('" + dtarticulo.Rows[dtarticulo.Rows.Count-1]["idarticul"].ToString() + "','" + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["descripcion"].ToString().Replace("'", "''") + "'," + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["existencia"].ToString() + ",@almacen,'" + fechafin + "','INV','" + milibreria.Usuario + "'," + dtarticulo.Rows[dtarticulo.Rows.Count - 1]["existencia"].ToString() + ","+ dtarticulo.Rows[dtarticulo.Rows.Count - 1]["costprom"].ToString() + ")", new SqlParameter("@almacen", finder.Text));
         }
         }//cierre de inventario
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -129,7 +130,7 @@ namespace test2
            
             dt1.Dispose();
             dt2.Dispose();
-            milibreria.llenargrid(gridinvent,"Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen='" + finder.Text + "' and articul_almacen.idarticul=articul.id");
+            milibreria.llenargrid(gridinvent,"Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen=@almacen and articul_almacen.idarticul=articul.id", new SqlParameter("@almacen", finder.Text));
             MessageBox.Show("proceso terminado ...");
             return;
         }
@@ -159,7 +160,7 @@ namespace test2
             modoexis.Text = "Modificacion";
             modomatriz.Text = "captura de transferencias a personal";
             MessageBox.Show("el campo de existencia se activo para almacenar todos los cambios deberas de oprimir grabar existencia");
-            milibreria.llenargrid(gridinvent,"Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen='" + finder.Text + "' and articul_almacen.idarticul=articul.id and articul.tipo='PRODUCTO'");
+            milibreria.llenargrid(gridinvent,"Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen=@almacen and articul_almacen.idarticul=articul.id and articul.tipo='PRODUCTO'", new SqlParameter("@almacen", finder.Text));
             gridinvent.Visible = true;
             gridalmacen.Visible = false;
             groupBox8.Visible = true;
@@ -172,7 +173,7 @@ namespace test2
             modoexis.Text = "Cancelacion";
             modomatriz.Text = "captura de transferencias del personal a el Almacen";
             MessageBox.Show("el campo de existencia se activo para almacenar todos los cambios deberas de oprimir grabar existencia");
-            milibreria.llenargrid(gridinvent, "Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen='" + finder.Text + "' and articul_almacen.idarticul=articul.id");
+            milibreria.llenargrid(gridinvent, "Select articul_almacen.idarticul,articul.codigo,articul.descripcion,articul_almacen.existencia,articul_almacen.almacen from articul_almacen inner join articul on articul_almacen.usuario='" + milibreria.Usuario + "' and articul_almacen.almacen=@almacen and articul_almacen.idarticul=articul.id", new SqlParameter("@almacen", finder.Text));
             gridinvent.Visible = true;
             gridalmacen.Visible = false;
             groupBox8.Visible = true;
@@ -205,7 +206,7 @@ namespace test2
             milibreria.checafechamex(fecha2);
             fecha2 = milibreria.fechamex;
 
-            dt1 = milibreria.readdataset("select * from articul_almacen where almacen='" + finder.Text + "' and usuario='" + milibreria.Usuario + "' order by idarticul", "articul_almacen");
+            dt1 = milibreria.readdataset("select * from articul_almacen where almacen=@almacen and usuario='" + milibreria.Usuario + "' order by idarticul", "articul_almacen", new SqlParameter("@almacen", finder.Text));
 
             Microsoft.Office.Interop.Excel.Application ap;
             object oMissing;

@@ -68,7 +68,7 @@ public class PolizasTests
         double suma = partidas.Sum(x => x.debe);
         Programa.Sql("insert into poliza_Contador_DEMO(nopoliza,referencia,fecha,comentario,debe,haber,tipo,nick,nopolant) values (" + no + ",'" + referencia + "','" + f + "','comentario " + referencia + "'," + suma + "," + suma + ",'" + tipo + "','admin',0)");
         foreach (var x in partidas)
-            Programa.Sql("insert into poliza_itemIII(nopoliza,cuenta,desccta,debe,haber,fecha,referencia,usuario,uuid,tipocta) values (" + no + ",'" + x.cuenta + "','" + x.desc + "'," + x.debe + "," + x.haber + ",'" + f + "','" + referencia + "','DEMO','" + x.uuid + "','Deudora')");
+            Programa.Sql("insert into poliza_itemIII(nopoliza,cuenta,desccta,debe,haber,fecha,referencia,usuario,uuid,tipocta) values (" + no + ",'" + x.cuenta + "','" + x.desc.Replace("'", "''") + "'," + x.debe + "," + x.haber + ",'" + f + "','" + referencia + "','DEMO','" + x.uuid + "','Deudora')");
         return no;
     }
 
@@ -350,6 +350,20 @@ public class PolizasTests
         var r = Programa.Sql("select debe,balance from auxiliar_DEMO132017 where cuenta='301-0001-000'").Rows[0];
         Assert.Equal(150.0, Convert.ToDouble(r["debe"]));
         Assert.Equal(150.0, Convert.ToDouble(r["balance"]));
+        p.Close();
+    }
+
+    [Fact]
+    public void CierreAnualPasaLaCuentaConApostrofoEnSuDescripcion()
+    {
+        Siembra(new DateTime(2011, 4, 1), "E", "Gasto 2011", ("502-0001-000", "GASTOS O'HIGGINS", 70, 0, ""), ("102-0001-000", "BANCOS", 0, 70, ""));
+        Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario) values ('502-0001-000','GASTOS O''HIGGINS','Deudora','S','DEMO')");
+        var p = Abre();
+        C<DateTimePicker>(p, "lfecha4").Value = new DateTime(2011, 12, 31);
+        Clic(p, "cierreAnualToolStripMenuItem");
+        C<ComboBox>(p, "comboBox6").SelectedValue = "301-0001-000";
+        Clic(p, "toolStripMenuItem6");
+        Assert.Equal("GASTOS O'HIGGINS", Programa.Sql("select desccta from auxiliar_DEMO132011 where cuenta='502-0001-000'").Rows[0][0].ToString());
         p.Close();
     }
 

@@ -87,7 +87,7 @@ public class ProducTests : IDisposable
         int id = Convert.ToInt32(Programa.Sql("select id from articul where codigo='" + codigo + "'").Rows[0][0]);
         foreach (var a in almacenes)
             Programa.Sql("insert into articul_almacen(idarticul,codigo,descripcion,existencia,almacen,usuario,costo,precio1,iva,minimo,maximo,tipo) values (" +
-                id + ",'" + codigo + "','ARTICULO " + codigo + "'," + existencia + ",'" + a + "','" + U + "',10,20,0.16,5,50,'PRODUCTO')");
+                id + ",'" + codigo + "','ARTICULO " + codigo + "'," + existencia + ",'" + a.Replace("'", "''") + "','" + U + "',10,20,0.16,5,50,'PRODUCTO')");
         return id;
     }
 
@@ -117,7 +117,8 @@ public class ProducTests : IDisposable
         Menu(p, "nuevaServiciosToolStripMenuItem");
         C<TextBox>(p, "codigo").Text = codigo;
         C<TextBox>(p, "clave").Text = codigo;
-        C<TextBox>(p, "Descripcion").Text = "FILTRO DE ACEITE " + codigo;
+        // una descripcion con la marca de pies (') se graba tal cual
+        C<TextBox>(p, "Descripcion").Text = "MANGUERA DE 25' " + codigo;
         Programa.Elige(C<ComboBox>(p, "TxtTipo"), "PRODUCTO");
         C<ComboBox>(p, "unidad").Text = "PZA";
         foreach (var t in new[] { "costo", "precio", "maximo", "minimo", "existencia", "kms", "peso" })
@@ -137,6 +138,7 @@ public class ProducTests : IDisposable
         Assert.Equal(1, a.Rows.Count);
         Assert.Equal("25174004", a.Rows[0]["codesersat"].ToString());
         Assert.Equal("H87", a.Rows[0]["claveunidad"].ToString());
+        Assert.Equal("MANGUERA DE 25' " + codigo, a.Rows[0]["descripcion"].ToString());
         Assert.Equal("002", a.Rows[0]["impuesto"].ToString());
         Assert.Equal(150.0, Convert.ToDouble(a.Rows[0]["precio1"]));
         var aa = Programa.Sql("select * from articul_almacen where codigo='" + codigo + "'");
@@ -158,12 +160,12 @@ public class ProducTests : IDisposable
         Programa.Llama(p, "gridclientes_CellContentClick", g, new DataGridViewCellEventArgs(r.Cells["descripcion"].ColumnIndex, r.Index));
         Assert.Equal(id.ToString(), C<TextBox>(p, "idart").Text);
         Assert.Equal("Modifica", C<Label>(p, "modo").Text);
-        C<TextBox>(p, "Descripcion").Text = "DESCRIPCION CAMBIADA";
+        C<TextBox>(p, "Descripcion").Text = "MANGUERA DE 50' CAMBIADA";
         C<TextBox>(p, "precio").Text = "33.5";
         Impuestos(p);
         Menu(p, "grabarToolStripMenuItem");
         var a = Programa.Sql("select descripcion,precio1 from articul where id=" + id);
-        Assert.Equal("DESCRIPCION CAMBIADA", a.Rows[0]["descripcion"].ToString());
+        Assert.Equal("MANGUERA DE 50' CAMBIADA", a.Rows[0]["descripcion"].ToString());
         Assert.Equal(33.5, Convert.ToDouble(a.Rows[0]["precio1"]));
     }
 
@@ -371,7 +373,7 @@ public class ProducTests : IDisposable
         {
             var v = m.Split(',');
             Programa.Sql("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,costprom) values (" + id +
-                ",'ARTICULO " + codigo + "'," + v[1] + ",'" + almacen + "','" + milibreria.fechamex + "','" + v[0] + "','" + U + "'," + v[2] + ",10)");
+                ",'ARTICULO " + codigo + "'," + v[1] + ",'" + almacen.Replace("'", "''") + "','" + milibreria.fechamex + "','" + v[0] + "','" + U + "'," + v[2] + ",10)");
         }
         return id;
     }
@@ -609,11 +611,12 @@ public class ProducTests : IDisposable
     public void RecalculoDeExistenciasDelKardex()
     {
         var p = Abre();
-        string almacen = Nuevo("REC");
+        // un almacen con apostrofo en su nombre
+        string almacen = "O'HIGGINS " + Nuevo("REC");
         int id = Kardex(Nuevo("RCL"), almacen);
         // una venta deja la existencia en -3 y una compra la regresa a 0
         foreach (var v in new[] { "S,8", "OC77,3" })
-            Programa.Sql("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario) values (" + id + ",'X'," + v.Split(',')[1] + ",'" + almacen + "','" + milibreria.fechamex + "','" + v.Split(',')[0] + "','" + U + "')");
+            Programa.Sql("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario) values (" + id + ",'X'," + v.Split(',')[1] + ",'" + almacen.Replace("'", "''") + "','" + milibreria.fechamex + "','" + v.Split(',')[0] + "','" + U + "')");
         Programa.Sql("update movimiento_articul set existencia=0 where idarticul=" + id);
         Almacen(p, almacen);
         Programa.Respuestas.Enqueue("PASSWORD_PLACEHOLDER");
