@@ -176,7 +176,7 @@ public class LicenciasTests
         Captura(l, "LIC-004", "E");
         Clic(l, "toolStripMenuItem9");           // habilita "Upload Documentos"
         string origen = ArchivoBinario("licencia scan.pdf");
-        EligeArchivo(origen);
+        Programa.EligeArchivo(origen);
         Programa.Campo<Button>(l, "button4").PerformClick();
         Application.DoEvents();
 
