@@ -95,7 +95,7 @@ public class AptitudpsicoTests
         var a = Abre(rfc);
         Graba(a, "EXP-300", new DateTime(2028, 1, 31));   // habilita "Upload Documentos"
         string origen = LicenciasTests.ArchivoBinario("certificado medico.pdf");
-        LicenciasTests.EligeArchivo(origen);
+        Programa.EligeArchivo(origen);
         Programa.Campo<Button>(a, "button4").PerformClick();
         Application.DoEvents();
         var t = Programa.Sql("select * from archivos where vinnumber='" + rfc + "' and tipo_doc='medico'");

@@ -87,7 +87,7 @@ public class BudgetsTests
         }
         var b = Abre(cc);
         Programa.Respuestas.Enqueue("Budgets");
-        LicenciasTests.EligeArchivo(xlsx);
+        Programa.EligeArchivo(xlsx);
         Menu(b, "importarExcelToolStripMenuItem");
         Assert.Equal("Proceso finalizado... ", UltimoMensaje());
         var t = Sql("select * from budget where cc=" + cc + " order by codigo");

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Threading;
 using System.Windows.Forms;
 using test2;
 using Xunit;
@@ -55,31 +54,6 @@ public class LicenciasTests
         ruta = Path.Combine(ruta, nombre);
         File.WriteAllBytes(ruta, Enumerable.Range(0, 4096).Select(i => (byte)(i * 7 % 256)).ToArray());
         return ruta;
-    }
-
-    // Responde el OpenFileDialog de Mono que el programa abrirá: escribe la ruta y oprime "Open".
-    internal static void EligeArchivo(string ruta)
-    {
-        new Thread(() =>
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                Thread.Sleep(100);
-                Form[] abiertas;
-                try { abiertas = Application.OpenForms.Cast<Form>().ToArray(); } catch { continue; }
-                foreach (var f in abiertas)
-                {
-                    if (!f.Modal || !f.IsHandleCreated) continue;
-                    var abrir = Programa.Todos(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
-                    if (abrir == null) continue;
-                    // el cuadro "File name": el ComboBox a la altura del botón "Open"
-                    var combo = Programa.Todos(f).OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - abrir.Top)).FirstOrDefault();
-                    if (combo == null) continue;
-                    f.BeginInvoke((Action)(() => { combo.Text = ruta; abrir.PerformClick(); }));
-                    return;
-                }
-            }
-        }) { IsBackground = true }.Start();
     }
 
     // Hace clic en la celda de la columna dada del renglón cuyo name_file es el nombre dado.

@@ -679,7 +679,7 @@ public class NominaTests
             h.Cell(3, 4).Value = new DateTime(2024, 3, 15);
             libro.SaveAs(xlsx);
         }
-        LicenciasTests.EligeArchivo(xlsx);
+        Programa.EligeArchivo(xlsx);
         Menu(n, "ver12ToolStripMenuItem1");
         Assert.Equal("informacion almacenada ", UltimoMensaje());
         var e = Empleado(rfc);
@@ -695,7 +695,7 @@ public class NominaTests
         string rfc2 = "CSVX" + rfc.Substring(4);
         string csv = Path.Combine(Programa.Datos, "empleados" + rfc2 + ".csv");
         File.WriteAllText(csv, "CECILIA CSV,CALLE 9,CENTRO,MONTERREY,MONTERREY,NUEVO LEON,64000,8110000000," + rfc2 + ",XAXX900101MNLRRR01,12345678902,388.5,,VENTAS,cecilia@demo.example,S,15/03/2024,02,01,1,04,15,N,0,CAJERA,A1234567890,01/02/1995,fin\n");
-        LicenciasTests.EligeArchivo(csv);
+        Programa.EligeArchivo(csv);
         Menu(n, "ver15ToolStripMenuItem");
         Assert.Equal("Se termino el proceso, deberas de chequear. ", UltimoMensaje());
         var importado = Empleado(rfc2);
@@ -706,7 +706,7 @@ public class NominaTests
         string xml = Path.Combine(Programa.Datos, "recibo" + rfc + ".xml");
         File.WriteAllText(xml, "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" xmlns:nomina12=\"http://www.sat.gob.mx/nomina12\"><cfdi:Receptor Rfc=\"" + rfc
             + "\" Nombre=\"IGNACIO IMPORTADO LOPEZ\" DomicilioFiscalReceptor=\"64010\" RegimenFiscalReceptor=\"605\"/><cfdi:Complemento><nomina12:Nomina><nomina12:Receptor Curp=\"XAXX900101HNLRRR08\" NumSeguridadSocial=\"12345678909\" TipoContrato=\"01\" Sindicalizado=\"No\" TipoJornada=\"01\" TipoRegimen=\"02\"/></nomina12:Nomina></cfdi:Complemento></cfdi:Comprobante>");
-        LicenciasTests.EligeArchivo(xml);
+        Programa.EligeArchivo(xml);
         new System.Threading.Thread(() =>                          // ¿actualizar el empleado por el XML? (después del cuadro de archivo)
         {
             for (int i = 0; i < 300; i++, System.Threading.Thread.Sleep(100))
@@ -760,7 +760,7 @@ public class NominaTests
         Texto(n, "tnum", num);
         string doc = Path.Combine(Programa.Datos, "ine" + num + ".jpg");
         new System.Drawing.Bitmap(8, 8).Save(doc, System.Drawing.Imaging.ImageFormat.Jpeg);
-        LicenciasTests.EligeArchivo(doc);
+        Programa.EligeArchivo(doc);
         Boton(n, "button33");                                        // subir el documento
         Assert.Equal(File.ReadAllBytes(doc), File.ReadAllBytes(Path.Combine(Programa.Datos, "ftp", "evsarel.net", "wwwroot", "lema", "nomina", num, "NOMINA", "ine" + num + ".jpg")));
         Assert.Equal(1, Programa.Sql("select * from nomina_picture where noempleado=" + num).Rows.Count);
@@ -839,7 +839,7 @@ public class NominaTests
             h.Cell(5, 2).Value = "BEATRIZ"; h.Cell(5, 3).Value = "FALTA"; h.Cell(5, 10).Value = "FABE800101AA1"; h.Cell(5, 11).Value = "1"; h.Cell(5, 12).Value = "";
             libro.SaveAs(xlsx);
         }
-        LicenciasTests.EligeArchivo(xlsx);
+        Programa.EligeArchivo(xlsx);
         Menu(n, "leerAsistenciaToolStripMenuItem");
         Assert.Equal("procedure finish ..... ", UltimoMensaje());
         var t = (DataTable)C<DataGridView>(n, "gridasistencia").DataSource;
