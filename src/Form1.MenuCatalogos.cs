@@ -489,7 +489,7 @@ namespace test2
             string theInputBoxValue = "";
             if (milibreria.InputBox("Password ", "Favor de escribir el password", ref theInputBoxValue, true) == DialogResult.OK)
             {
-                if (theInputBoxValue == "Input")
+                if (theInputBoxValue == milibreria.pwdaccesos)
                 {
                     Accesos forma = new Accesos();
                     forma.Show();

@@ -343,7 +343,7 @@ namespace test2
                 {
                     System.IO.Directory.CreateDirectory(dircarga);
                 }
-                if (DisplayFileFromServer(path, "FTP_USER","FTP_PASSWORD", dircarga, "", filename))
+                if (DisplayFileFromServer(path, milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, dircarga, "", filename))
                 {
                 }
             }

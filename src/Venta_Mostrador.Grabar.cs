@@ -540,7 +540,7 @@ namespace test2
 
             if (modo.Text == "Alta")
             {
-                consecutivo.Text = milibreria.insertaregistroconsecutivo("Insert into nopedidos(nick) Values(\'" + cbovendedor.Text + "\')");
+                consecutivo.Text = milibreria.insertaregistroconsecutivo("Insert into nopedidos(nick) Values(@nick)", new SqlParameter("@nick", cbovendedor.Text));
                 milibreria.qpedidoes = consecutivo.Text;
                 ocupado.Image = Properties.Resources.loader_white;
                 ocupado.Refresh();

@@ -364,9 +364,9 @@ namespace test2
                     mMailMessage.Priority = MailPriority.Normal;
 
                     SmtpClient mSmtpClient = new SmtpClient();
-                    mSmtpClient.Host = "mail.soporte.example";
-                    mSmtpClient.Credentials = new System.Net.NetworkCredential("facturacion@soporte.example", "<SMTP_PASSWORD>");
-                    mSmtpClient.EnableSsl = false;
+                    mSmtpClient.Host = milibreria.Myhost;
+                    mSmtpClient.Credentials = new System.Net.NetworkCredential(milibreria.emailsmtp, milibreria.pwdsmtp);
+                    mSmtpClient.EnableSsl = milibreria.EnableSsl == "SI";
                     mSmtpClient.Port =Convert.ToInt16(usosmtp.Text);
 
                     try
@@ -622,7 +622,7 @@ namespace test2
             string clave = "";
             if (milibreria.InputBox("PASSWORD", "para cancelar un timbre !!!!", ref clave, true) == System.Windows.Forms.DialogResult.OK)
             {
-                if (clave == "<CANCEL_PASSWORD>")
+                if (clave == milibreria.pwdcancelatimbre)
                 {
                     groupBox1.Visible = true;
                 }

@@ -186,7 +186,7 @@ namespace test2
             string password = "";
             if (milibreria.InputBox("Cancelacion!!", "Favor de escribir Password", ref password, true) == DialogResult.OK)
             {
-                if (password == "Cancel")
+                if (password == milibreria.pwdcancelafactura)
                 {
                     milibreria.actualiza("update pedidos set precio2=0,precio1=0,tipo='C' where nofactura=" + milibreria.retornaentero64(qfactura.Text) + " and usuario='" + milibreria.Usuario + "'","pedidos");
                     string fechatmp = System.DateTime.Now.ToShortDateString();
@@ -205,7 +205,7 @@ namespace test2
             string password = "";
             if (milibreria.InputBox("CUIDADO!!", "password para cancelar factura", ref password, true) == DialogResult.OK)
             {
-                if (password != "void")
+                if (password != milibreria.pwdcancelapago)
                     MessageBox.Show("Cuidado el password no es correcto!");
                 else
                 {
@@ -234,7 +234,7 @@ namespace test2
             string password = "";
             if (milibreria.InputBox("BORRAR FACTURA!!", "Favor de escribir Password", ref password, true) == DialogResult.OK)
             {
-                if (password == "Erase")
+                if (password == milibreria.pwdborrafactura)
                 {
                     milibreria.actualiza("delete pedidos where nofactura=" + milibreria.retornaentero64(qfactura.Text) + " and seriefac='" + lseriefac.Text.Replace("'", "''") + "' and usuario='" + milibreria.Usuario + "'","pedidos");
                     string fechatmp = System.DateTime.Now.ToShortDateString();
@@ -442,7 +442,7 @@ namespace test2
             string MyPac = "CENTRAL";
             if (milibreria.InputBox("CANCELACION DE COMPLEMENTO", "password", ref password, true) == DialogResult.OK)
             {
-                if (password == "void")
+                if (password == milibreria.pwdcancelapago)
                 {
                     if (milibreria.retornanumero(label4.Text) == 0)
                     {

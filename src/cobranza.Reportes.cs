@@ -231,7 +231,7 @@ namespace test2
             string ultimo_resultado_xml;
 
             WebClient client = new WebClient();
-            string theUrl = "https://sat.sifei.com.mx:9000/wsutils/rest/getXML?rfc=" + Seguridad.DesEncriptar(milibreria.userpacs) + "&password=YOUR_PAC_PASSWORD&uuid=" + label19.Text;
+            string theUrl = "https://sat.sifei.com.mx:9000/wsutils/rest/getXML?rfc=" + Seguridad.DesEncriptar(milibreria.userpacs) + "&password=" + Uri.EscapeDataString(Seguridad.DesEncriptar(milibreria.clavepacs)) + "&uuid=" + label19.Text;
             string ultimo_resultado_cfdi = Seguridad.DesEncriptar(milibreria.userpacs);
             Stream data = client.OpenRead(theUrl);
             StreamReader reader = new StreamReader(data);
@@ -306,7 +306,7 @@ namespace test2
 
                     per = Cta_A.Substring(0, 4);
                     DataTable dts = new DataTable();
-                    dts = (milibreria.readdataset("select * from poliza_itemIII where nopoliza=" + nopoliza + " and haber > 0 and substring(cuenta, 1, 4) = '" + per + "'", ""));
+                    dts = (milibreria.readdataset("select * from poliza_itemIII where nopoliza=" + milibreria.retornaentero(nopoliza) + " and haber > 0 and substring(cuenta, 1, 4) = '" + per + "'", ""));
                     for (int y = 0; y < dts.Rows.Count; y++)
                     {
                         qfactura.Text = dts.Rows[y]["nofactura"].ToString();
@@ -331,13 +331,13 @@ namespace test2
                         pag = milibreria.retornanumero(gridpagos.CurrentRow.Cells["cobro"].EditedFormattedValue.ToString()) / pag;
                     }
 
-                    milibreria.eliminaregistro("delete mov_cobros where usuario='" + milibreria.Usuario + "' and nofactura=" + qfactura.Text + " and id=" + gridpagos.CurrentRow.Cells["id"].EditedFormattedValue.ToString());
+                    milibreria.eliminaregistro("delete mov_cobros where usuario='" + milibreria.Usuario + "' and nofactura=" + milibreria.retornaentero64(qfactura.Text) + " and id=" + milibreria.retornaentero(gridpagos.CurrentRow.Cells["id"].EditedFormattedValue.ToString()));
                         string fe = System.DateTime.Now.ToShortDateString();
                         milibreria.checafechamex(fe);
                         fe = milibreria.fechamex;
 
-                        milibreria.actualiza("update pedidos set pago=pago-" + pag.ToString() + " where usuario='" + milibreria.Usuario + "' and nofactura=" + qfactura.Text, "pedidos");
-                        milibreria.insertaregistro("insert into LogFile(usuario,nick,fecha,operacion) values ('" + milibreria.Usuario + "','" + milibreria.NickUser + "','" + fe + "','borra depo " + qfactura.Text + "')");
+                        milibreria.actualiza("update pedidos set pago=pago-" + pag.ToString() + " where usuario='" + milibreria.Usuario + "' and nofactura=" + milibreria.retornaentero64(qfactura.Text), "pedidos");
+                        milibreria.insertaregistro("insert into LogFile(usuario,nick,fecha,operacion) values ('" + milibreria.Usuario + "','" + milibreria.NickUser + "','" + fe + "','borra depo " + milibreria.retornaentero64(qfactura.Text) + "')");
                         MessageBox.Show("el deposito fue eliminado...");
 
                         }

@@ -50,7 +50,7 @@ namespace test2
 
             string subcadena = @"/evsarel.net/wwwroot/lema/" + vinnum + @"/evidencia/";
 
-            if (DisplayFileFromServer(@"ftp://files.example", "FTP_USER", "FTP_PASSWORD", destino, subcadena,  name_file))
+            if (DisplayFileFromServer(@"ftp://files.example", milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, destino, subcadena,  name_file))
             {
                 Process proc = new Process();
                 string cadena2 = directorio;
@@ -439,7 +439,7 @@ namespace test2
 
             string subcadena = @"/evsarel.net/wwwroot/lema/facturas/";
 
-            if (DisplayFileFromServer(@"ftp://files.example", "FTP_USER", "FTP_PASSWORD", destino, subcadena, name_file))
+            if (DisplayFileFromServer(@"ftp://files.example", milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, destino, subcadena, name_file))
             {
                 Process proc = new Process();
                 string cadena2 = directorio;

@@ -528,7 +528,7 @@ namespace test2
             string cuentapassword = "";
             if (milibreria.InputBox("Passowrd Para","TRANSFERENCIA DE DATOS ENTRE BASES DE DATOS", ref cuentapassword, false)==DialogResult.OK)			{
 			}
-            if(cuentapassword=="WIRETRANSFER")
+            if(cuentapassword==milibreria.pwdtransferenciadatos)
             {
                 string server = System.Configuration.ConfigurationManager.AppSettings["servidoradministracion"];
                 string db="administracion";
@@ -599,7 +599,7 @@ namespace test2
            string cuentapassword = "";
             if (milibreria.InputBox("Password", "What is the magic word?", ref cuentapassword, true)==DialogResult.OK)
             {
-                if(cuentapassword=="algoritmo")
+                if(cuentapassword==milibreria.pwdconexion)
                 {
 	                addressserver.Visible=true;
 	                addressserver.Text=milibreria.strCadConexion;
@@ -800,7 +800,7 @@ namespace test2
             string cuentapassword = "";
             if (milibreria.InputBox("Password", "What is the magic word?", ref cuentapassword, true) == DialogResult.OK)
             {
-                if (cuentapassword == "algoritmo")
+                if (cuentapassword == milibreria.pwdconexion)
                 {
                     addressserver.Visible = true;
                     addressserver.Text = milibreria.strCadConexion;

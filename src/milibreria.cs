@@ -35,6 +35,15 @@ namespace test2
         public static string pwdinsertaarticulos = ConfigurationManager.AppSettings["pwdinsertaarticulos"];
         public static string pwdduplicaalmacen = ConfigurationManager.AppSettings["pwdduplicaalmacen"];
         public static string pwdsetup = ConfigurationManager.AppSettings["pwdsetup"];
+        public static string pwdaccesos = ConfigurationManager.AppSettings["pwdaccesos"];
+        public static string pwdconexion = ConfigurationManager.AppSettings["pwdconexion"];
+        public static string pwdautorizaoc = ConfigurationManager.AppSettings["pwdautorizaoc"];
+        public static string pwdinventarioxid = ConfigurationManager.AppSettings["pwdinventarioxid"];
+        public static string pwdtransferenciadatos = ConfigurationManager.AppSettings["pwdtransferenciadatos"];
+        public static string pwdcancelatimbre = ConfigurationManager.AppSettings["pwdcancelatimbre"];
+        public static string pwdcancelafactura = ConfigurationManager.AppSettings["pwdcancelafactura"];
+        public static string pwdborrafactura = ConfigurationManager.AppSettings["pwdborrafactura"];
+        public static string pwdcancelapago = ConfigurationManager.AppSettings["pwdcancelapago"];
         public static string pwdmdb = ConfigurationManager.AppSettings["pwdmdb"];
         public static string ftprespaldousuario = ConfigurationManager.AppSettings["ftprespaldousuario"];
         public static string ftprespaldopwd = ConfigurationManager.AppSettings["ftprespaldopwd"];

@@ -72,14 +72,14 @@ namespace test2
                 nombrearchivo = "R2" + string.Format("{0:000000}", System.Convert.ToInt32(factura.Text)) + ".xml";
                 string vad;
                 vad = "/backup.example/backup/" + milibreria.DirDatos;
-                if (DisplayFileFromServer("ftp://ftp.backup.example", "FTP_USER", "FTP_PASSWORD", vantes, vad, nombrearchivo))
+                if (DisplayFileFromServer("ftp://ftp.backup.example", milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, vantes, vad, nombrearchivo))
                 {
                 }
                 //recupero la factura
                 vantes = "";
                 vantes = directorio + milibreria.DirDatos;
                 nombrearchivo = "R2" + string.Format("{0:000000}", System.Convert.ToInt32(factura.Text)) + ".pdf";
-                if (DisplayFileFromServer("ftp://ftp.backup.example", "FTP_USER", "FTP_PASSWORD", vantes, vad, nombrearchivo))
+                if (DisplayFileFromServer("ftp://ftp.backup.example", milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, vantes, vad, nombrearchivo))
                 {
                 }
             }

@@ -212,10 +212,10 @@ namespace test2
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
                 String temporal;
                 WebClient Vaciador = new WebClient();
-                String Otra = "https://sat.sifei.com.mx:9000/wsutils/rest/getXML?rfc=" + Seguridad.DesEncriptar(milibreria.userpacs) + "&password=YOUR_PASSWORD&uuid=" + gridacalcular.CurrentRow.Cells["UUID"].EditedFormattedValue.ToString();
+                String Otra = "https://sat.sifei.com.mx:9000/wsutils/rest/getXML?rfc=" + Seguridad.DesEncriptar(milibreria.userpacs) + "&password=" + Uri.EscapeDataString(Seguridad.DesEncriptar(milibreria.clavepacs)) + "&uuid=" + gridacalcular.CurrentRow.Cells["UUID"].EditedFormattedValue.ToString();
                 try
                 {
-                    Stream D = Vaciador.OpenRead("https://sat.sifei.com.mx:9000/wsutils/rest/getXML?rfc=" + Seguridad.DesEncriptar(milibreria.userpacs) + "&password=YOUR_PASSWORD&uuid=" + gridacalcular.CurrentRow.Cells["UUID"].EditedFormattedValue.ToString());
+                    Stream D = Vaciador.OpenRead("https://sat.sifei.com.mx:9000/wsutils/rest/getXML?rfc=" + Seguridad.DesEncriptar(milibreria.userpacs) + "&password=" + Uri.EscapeDataString(Seguridad.DesEncriptar(milibreria.clavepacs)) + "&uuid=" + gridacalcular.CurrentRow.Cells["UUID"].EditedFormattedValue.ToString());
                     StreamReader C = new StreamReader(D);
 
                     temporal = C.ReadToEnd();
@@ -256,8 +256,8 @@ namespace test2
                     {
                         String temporal;
                         WebClient Vaciador = new WebClient();
-                        String Otra = "https://sat.sifei.com.mx:9000/wsutils/rest/getXML?rfc=" + Seguridad.DesEncriptar(milibreria.userpacs) + "&password=YOUR_PASSWORD&uuid=" + UUID;
-                        Stream D = Vaciador.OpenRead("https://sat.sifei.com.mx:9000/wsutils/rest/getXML?rfc=" + Seguridad.DesEncriptar(milibreria.userpacs) + "&password=YOUR_PASSWORD&uuid=" + UUID);
+                        String Otra = "https://sat.sifei.com.mx:9000/wsutils/rest/getXML?rfc=" + Seguridad.DesEncriptar(milibreria.userpacs) + "&password=" + Uri.EscapeDataString(Seguridad.DesEncriptar(milibreria.clavepacs)) + "&uuid=" + UUID;
+                        Stream D = Vaciador.OpenRead("https://sat.sifei.com.mx:9000/wsutils/rest/getXML?rfc=" + Seguridad.DesEncriptar(milibreria.userpacs) + "&password=" + Uri.EscapeDataString(Seguridad.DesEncriptar(milibreria.clavepacs)) + "&uuid=" + UUID);
                         StreamReader C = new StreamReader(D);
 
                         temporal = C.ReadToEnd();

@@ -354,7 +354,7 @@ namespace test2
                             string ureceptor = "/files.example/backup/" + milibreria.DirDatos;
                             lsubs.Text = ureceptor;
                             lsubs.Visible = true;
-                            if (DisplayFileFromServer("ftp://ftp.files.example", "FTP_USER", "FTP_PASSWORD", ulocalarchivo, ureceptor, uarchivo))
+                            if (DisplayFileFromServer("ftp://ftp.files.example", milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, ulocalarchivo, ureceptor, uarchivo))
                             {
                                 // este descargo el certificado....
                             }
@@ -368,7 +368,7 @@ namespace test2
                             string ureceptor = "/files.example/backup/" + milibreria.DirDatos;
                             lsubs.Text = ureceptor;
                             lsubs.Visible = true;
-                            if (DisplayFileFromServer("ftp://ftp.files.example", "FTP_USER", "FTP_PASSWORD", ulocalarchivo, ureceptor, uarchivo))
+                            if (DisplayFileFromServer("ftp://ftp.files.example", milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, ulocalarchivo, ureceptor, uarchivo))
                             {
                                 // este descargo el certificado....
                             }
@@ -382,7 +382,7 @@ namespace test2
                             string ureceptor = "/files.example/backup/" + milibreria.DirDatos;
                             lsubs.Text = ureceptor;
                             lsubs.Visible = true;
-                            if (DisplayFileFromServer("ftp://ftp.files.example", "FTP_USER", "FTP_PASSWORD", ulocalarchivo, ureceptor, uarchivo))
+                            if (DisplayFileFromServer("ftp://ftp.files.example", milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, ulocalarchivo, ureceptor, uarchivo))
                             {
                                 // este descargo el certificado....
                             }
@@ -551,9 +551,9 @@ namespace test2
             mail.IsBodyHtml = false;
             mail.Priority = System.Net.Mail.MailPriority.Normal;
             System.Net.Mail.SmtpClient clientesmtp = new System.Net.Mail.SmtpClient();
-            clientesmtp.Host = "mail.correo.example";
-            clientesmtp.Credentials = new System.Net.NetworkCredential("copias@correo.example", "SMTP_PASSWORD");
-            clientesmtp.EnableSsl = false;
+            clientesmtp.Host = milibreria.Myhost;
+            clientesmtp.Credentials = new System.Net.NetworkCredential(milibreria.emailsmtp, milibreria.pwdsmtp);
+            clientesmtp.EnableSsl = milibreria.EnableSsl == "SI";
             clientesmtp.Port = Convert.ToInt16("25");
             try
             {

@@ -171,7 +171,7 @@ namespace test2
                         {
                             lsubs.Text = "/files.example/backup/" + milibreria.DirDatos;
                             lsubs.Visible = true;
-                            DisplayFileFromServer("ftp://ftp.files.example", "FTP_USER", "FTP_PASSWORD", dirpki + milibreria.DirDatos, lsubs.Text, uarchivo);
+                            DisplayFileFromServer("ftp://ftp.files.example", milibreria.ftprespaldousuario, milibreria.ftprespaldopwd, dirpki + milibreria.DirDatos, lsubs.Text, uarchivo);
                         }
                     string recibo = directorio + milibreria.DirDatos + "\\R2" + string.Format("{0:000000}", Convert.ToInt32(factura.Text));
                     vexiste = recibo + ".xml";

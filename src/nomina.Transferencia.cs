@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -586,12 +587,12 @@ namespace test2
               // agregado para asegurar que lo que sigue existe
 
               string cadcuentas1 = "";
-              cadcuentas1 = "select * from nom_empleados where rfc='" + cs3 + "'";
-              dtempleado = milibreria.readdataset(cadcuentas1, "nom_empleados");
+              cadcuentas1 = "select * from nom_empleados where rfc=@rfc";
+              dtempleado = milibreria.readdataset(cadcuentas1, "nom_empleados", new SqlParameter("@rfc", cs3));
               if (dtempleado.Rows.Count == 0)
               {
-                cadwrite = "insert into nom_empleados (nombre, direccion, colonia,delegacion, ciudad, estado, cp,telefono, rfc, curp, imss, salariodiario, usuario, departamento, email, activo,fecha_alta, regimencontratacion, tipocontrato, tipojornada, riesgo, Periocidad, pago, retiroinfonavitSN, retiroinfonavit,puesto, regpatron,dob) values('" + mypath1 + "','" + firs2 + "','" + mynode + "','" + mymunicipio + "','" + mymunicipio2 + "','" + mynum1 + "','" + cs1 + "','" + cs2 + "','" + cs3 + "','" + cs4 + "','" + cs5 + "','" + cs6 + "','" + milibreria.Usuario + "','" + cs8 + "','" + cs9 + "','" + cs10 + "','" + cs11 + "','" + cs12 + "','" + cs13 + "','" + efecfiscal + "','" + cs14 + "','" + cs15 + "','" + cs16 + "','" + cs17 + "','" + cs18 + "','" + cs19 + "','" + cs20 + "','" + cs21 + "')";
-                milibreria.insertaregistro(cadwrite);
+                cadwrite = "insert into nom_empleados (nombre, direccion, colonia,delegacion, ciudad, estado, cp,telefono, rfc, curp, imss, salariodiario, usuario, departamento, email, activo,fecha_alta, regimencontratacion, tipocontrato, tipojornada, riesgo, Periocidad, pago, retiroinfonavitSN, retiroinfonavit,puesto, regpatron,dob) values(@mypath1,@firs2,@mynode,@mymunicipio,@mymunicipio2,@mynum1,@cs1,@cs2,@cs3,@cs4,@cs5,@cs6,'" + milibreria.Usuario + "',@cs8,@cs9,@cs10,@cs11,@cs12,@cs13,@efecfiscal,@cs14,@cs15,@cs16,@cs17,@cs18,@cs19,@cs20,@cs21)";
+                milibreria.insertaregistro(cadwrite, new SqlParameter("@mypath1", mypath1), new SqlParameter("@firs2", firs2), new SqlParameter("@mynode", mynode), new SqlParameter("@mymunicipio", mymunicipio), new SqlParameter("@mymunicipio2", mymunicipio2), new SqlParameter("@mynum1", mynum1), new SqlParameter("@cs1", cs1), new SqlParameter("@cs2", cs2), new SqlParameter("@cs3", cs3), new SqlParameter("@cs4", cs4), new SqlParameter("@cs5", cs5), new SqlParameter("@cs6", cs6), new SqlParameter("@cs8", cs8), new SqlParameter("@cs9", cs9), new SqlParameter("@cs10", cs10), new SqlParameter("@cs11", cs11), new SqlParameter("@cs12", cs12), new SqlParameter("@cs13", cs13), new SqlParameter("@efecfiscal", efecfiscal), new SqlParameter("@cs14", cs14), new SqlParameter("@cs15", cs15), new SqlParameter("@cs16", cs16), new SqlParameter("@cs17", cs17), new SqlParameter("@cs18", cs18), new SqlParameter("@cs19", cs19), new SqlParameter("@cs20", cs20), new SqlParameter("@cs21", cs21));
               }
             }
           }

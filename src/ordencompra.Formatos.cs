@@ -110,7 +110,7 @@ namespace test2
 
         private void button5_Click(object sender, EventArgs e)
         {
-            if (this.newpass.Text != "Word")
+            if (this.newpass.Text != milibreria.pwdautorizaoc)
             {
                 int num = (int)MessageBox.Show("Cuidado el password es incorrecto!");
             }
@@ -221,7 +221,7 @@ namespace test2
                 string password = "";
                 if (milibreria.InputBox("AUTORIZACION ORDEN COMPRA", "password", ref password, true) == DialogResult.OK)
                 {
-                    if (password != "Word")
+                    if (password != milibreria.pwdautorizaoc)
                         MessageBox.Show("Cuidado el password es incorrecto!");
                     else if (!(this.status.Text == "Autorizado"))
                     {

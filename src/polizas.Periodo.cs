@@ -236,7 +236,7 @@ namespace test2
 
 
 
-            if (clave == "WIRETRANSFER")
+            if (clave == milibreria.pwdtransferenciadatos)
             {
                 string ano = "2022";
                 if (milibreria.InputBox("CUIDADO", "DAME AÑO POLIZA PARA COPIA A POLIZA_ITEMIII", ref ano, false) == DialogResult.OK) clave = "";

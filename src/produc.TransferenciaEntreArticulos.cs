@@ -458,7 +458,7 @@ namespace test2 {
             string cad = "";
             string cad2 = "";
             if (milibreria.InputBox("PASSWORD", "ESTA OPCION Subira informacion al catalogo general!!!", ref cad, true) == DialogResult.OK) {
-                if (cad != "fortran79") {
+                if (cad != milibreria.pwdinventarioxid) {
                     MessageBox.Show("no es el password para cambiar los codigos");
                     return;
                 }

@@ -230,7 +230,7 @@ namespace test2
             if (milibreria.InputBox("Password Para", "TRANSFERENCIA DE DATOS ENTRE BASES DE DATOS", ref xcaptura, true) == DialogResult.OK)
             {
             }
-            if (xcaptura == "WIRETRANSFER")
+            if (xcaptura == milibreria.pwdtransferenciadatos)
             {
                 SqlConnection cnn = new SqlConnection();
                 cnn.ConnectionString = System.Configuration.ConfigurationManager.AppSettings["respaldo_nomina"];

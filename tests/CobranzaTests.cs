@@ -395,14 +395,17 @@ public class CobranzaTests
         dtcp.Clear();
         var r = dtcp.NewRow();
         foreach (DataColumn col in dtcp.Columns) r[col] = col.ColumnName.ToUpper();
-        r["factura"] = "777"; r["kmorigen"] = "15";
+        r["factura"] = "777"; r["kmorigen"] = "15"; r["calleorigen"] = "CALLE O'DONOJU";
         dtcp.Rows.Add(r);
         Boton(c, "button20");
         var o = Programa.Sql("select * from OyDCartaPorte where factura='777'");
         Assert.Equal("DIRORIGEN", o.Rows[0]["dirorigen"].ToString());
         Programa.Respuestas.Enqueue((Convert.ToInt32(o.Rows[0]["id"]) - 1).ToString());
         Boton(c, "button21");
-        Assert.Equal(1, Programa.Sql("select * from dirc_origen_destino where o_name='DIRORIGEN' and distrec=15").Rows.Count);
+        var ruta = Programa.Sql("select * from dirc_origen_destino where o_name='DIRORIGEN' and distrec=15");
+        Assert.Equal(1, ruta.Rows.Count);
+        Assert.Equal("CALLE O'DONOJU", ruta.Rows[0]["o_dir"].ToString());
+        Assert.Equal("DIRDESTINO", ruta.Rows[0]["d_name"].ToString());
         c.Close();
     }
 

@@ -694,12 +694,13 @@ public class NominaTests
         // email, activo, alta, regimen, contrato, riesgo, periocidad, pago, retiro infonavit S/N, retiro, puesto, registro patronal, nacimiento
         string rfc2 = "CSVX" + rfc.Substring(4);
         string csv = Path.Combine(Programa.Datos, "empleados" + rfc2 + ".csv");
-        File.WriteAllText(csv, "CECILIA CSV,CALLE 9,CENTRO,MONTERREY,MONTERREY,NUEVO LEON,64000,8110000000," + rfc2 + ",XAXX900101MNLRRR01,12345678902,388.5,,VENTAS,cecilia@demo.example,S,15/03/2024,02,01,1,04,15,N,0,CAJERA,A1234567890,01/02/1995,fin\n");
+        File.WriteAllText(csv, "CECILIA CSV,CALLE O'DONOJU 9,CENTRO,MONTERREY,MONTERREY,NUEVO LEON,64000,8110000000," + rfc2 + ",XAXX900101MNLRRR01,12345678902,388.5,,VENTAS,cecilia@demo.example,S,15/03/2024,02,01,1,04,15,N,0,CAJERA,A1234567890,01/02/1995,fin\n");
         Programa.EligeArchivo(csv);
         Menu(n, "ver15ToolStripMenuItem");
         Assert.Equal("Se termino el proceso, deberas de chequear. ", UltimoMensaje());
         var importado = Empleado(rfc2);
         Assert.Equal("CECILIA CSV", importado.Rows[0]["nombre"].ToString());
+        Assert.Equal("CALLE O'DONOJU 9", importado.Rows[0]["direccion"].ToString());
         Assert.Equal("DEMO", importado.Rows[0]["usuario"].ToString());
         Assert.Equal(new DateTime(2024, 3, 15), Convert.ToDateTime(importado.Rows[0]["fecha_alta"]));
         // XML de un recibo de nomina (CFDI): compara con el empleado y lo actualiza si se pide

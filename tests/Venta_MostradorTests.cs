@@ -159,8 +159,10 @@ public class Venta_MostradorTests : IDisposable
         var v = Abre();
         string codigo = Articulo(10, 25);
         Captura(v, "2*" + codigo);
+        C<ComboBox>(v, "cbovendedor").Text = "O'NEIL";   // el vendedor escrito en el combo
         string factura = Vende(v, "100");
         Assert.True(milibreria.retornanumero(factura) > 0, UltimoMensaje());
+        Assert.Equal("O'NEIL", Programa.Sql("select nick from nopedidos where id=" + factura).Rows[0][0].ToString());
         var p = Programa.Sql("select * from pedidos where codigo='" + codigo + "'");
         Assert.True(p.Rows.Count == 1, string.Join("|", Programa.Mensajes));
         Assert.Equal("PUE", p.Rows[0]["metodopago"].ToString());
