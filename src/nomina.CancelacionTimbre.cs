@@ -383,15 +383,15 @@ namespace test2
 
 					if (importe <= smg)
 					{
-						if (cantidad <= factorHoras * cantidad)
+						if (cantidad <= factorHoras * milibreria.retornanumero(nodias.Text))
 						{
 							exento = importe / 8.0 * 2.0 * cantidad;
 							gravado = 0.0;
 						}
 						else
 						{
-							exento = factorHoras * cantidad * importe / 8.0 * 2.0;
-							gravado = (cantidad - factorHoras * cantidad) * importe / 8.0 * 2.0;
+							exento = factorHoras * milibreria.retornanumero(nodias.Text) * importe / 8.0 * 2.0;
+							gravado = (cantidad - factorHoras * milibreria.retornanumero(nodias.Text)) * importe / 8.0 * 2.0;
 						}
 
 						lgravado.Text = gravado.ToString();
@@ -423,15 +423,15 @@ namespace test2
 
 					if (importe <= smg)
 					{
-						if (cantidad <= factorHoras * cantidad)
+						if (cantidad <= factorHoras * milibreria.retornanumero(nodias.Text))
 						{
 							exento = importe / 8.0 * 2.0 * cantidad;
 							gravado = 0.0;
 						}
 						else
 						{
-							exento = factorHoras * cantidad * importe / 8.0 * 2.0;
-							gravado = (cantidad - factorHoras * cantidad) * importe / 8.0 * 2.0;
+							exento = factorHoras * milibreria.retornanumero(nodias.Text) * importe / 8.0 * 2.0;
+							gravado = (cantidad - factorHoras * milibreria.retornanumero(nodias.Text)) * importe / 8.0 * 2.0;
 						}
 
 						lgravado.Text = gravado.ToString();

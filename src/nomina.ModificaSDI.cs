@@ -335,9 +335,9 @@ public partial class nomina : System.Windows.Forms.Form
                                 }
                                 text4 = "";
                             }
-                            num6++;
                             num4 += num;
                         }
+                        num6++;
                         checked
                         {
                             num15++;

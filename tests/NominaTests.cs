@@ -512,6 +512,14 @@ public class NominaTests
         Application.DoEvents();
         C<Label>(n, "noempleado").Text = num;
         Texto(n, "nombre", "PABLO INCIDENCIA");
+        // horas extras dobles con salario bajo: exentas hasta 9 horas por semana (9/7 por dia del periodo), el resto gravado
+        C<ComboBox>(n, "cboconcepto").Text = "HORAS EXTRAS DOBLES";
+        Texto(n, "monto", "100");
+        Texto(n, "nocant", "30");
+        Programa.Llama(n, "nocant_LostFocus");
+        double horasExentas = 9.0 / 7.0 * Convert.ToDouble(C<TextBox>(n, "nodias").Text);
+        Assert.Equal(horasExentas * 25, Convert.ToDouble(C<Label>(n, "lexcento").Text), 2);
+        Assert.Equal((30 - horasExentas) * 25, Convert.ToDouble(C<Label>(n, "lgravado").Text), 2);
         C<ComboBox>(n, "cboconcepto").Text = "Bono Productividad";
         Texto(n, "monto", "100");
         Texto(n, "nocant", "3");
@@ -652,6 +660,8 @@ public class NominaTests
         var n = Abre();
         var p = PeriodoGrabado(n, "KARLA KARDEX", 560);
         Programa.Sql("update nom_empleados_historia set excep1nom='Bono Productividad', excep1num=250 where num_empleado=" + p.Item1);
+        // un periodo anterior en la historia: cada periodo en su renglon de la hoja (sin incidencias)
+        Programa.Sql("insert into nom_empleados_historia(num_empleado,nombre,usuario,fecha_ini,fecha_fin,sneto) values (" + p.Item1 + ",'KARLA KARDEX','DEMO','01/01/2021','01/15/2021',12345.67)");
         Menu(n, "kardexToolStripMenuItem");
         C<ComboBox>(n, "dropempleado").SelectedValue = Convert.ToInt32(p.Item1);
         Texto(n, "karini", "01/01/2020");
@@ -659,6 +669,7 @@ public class NominaTests
         string t = LibroNuevo(() => Boton(n, "button25"));
         Assert.Contains("Bono Productividad", t);
         Assert.Contains("KARLA KARDEX", t);
+        Assert.Contains("12345.67", t);
         n.Close();
     }
 
