@@ -820,6 +820,7 @@ namespace test2
             catch (Exception)
             {
                 MessageBox.Show("Cuidado este xml tiene problemas en su estructura " + archivo2);
+                return;
             }
             finally
             {

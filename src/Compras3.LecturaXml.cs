@@ -13,7 +13,7 @@ namespace test2
     public partial class Compras3 : Form
     {
 
-        private void leexml(String archivo2)
+        private bool leexml(String archivo2)
         {
 
             XmlTextReader xmlReader = null;
@@ -35,6 +35,8 @@ namespace test2
 
             VersionNomina = "";
             Impuestoret.Clear();
+            Importeret.Clear();
+            Importe.Clear();
             dtretencion.Clear();
             ivafactura32 = 0;
 
@@ -444,7 +446,7 @@ namespace test2
                                         else
                                         {
                                             MessageBox.Show("Cuidado el XML tiene mal formada la fecha de emision ");
-                                            return;
+                                            return false;
                                         }
 
 
@@ -734,9 +736,10 @@ namespace test2
             catch (Exception ex)
             {
                 MessageBox.Show("Cuidado el proceso de respaldo no funciona..");
-                return;
+                return false;
             }
             finally { xmlReader.Close(); }
+            return true;
 
 
         }
@@ -819,10 +822,12 @@ namespace test2
 
                 if (DisplayFileFromServer("ftp://files.example/", "ftpusuario", "FTP_PASSWORD", folderTF, direccionxml, cn))
                 {
-                    leexml(folderTF + "\\" + cn);
-                    
+                    if (!leexml(folderTF + "\\" + cn))
+                        return;
 
                 }
+                else
+                    return;
 
                 double importe2 = 0;
                 double ret22 = 0;
@@ -900,8 +905,10 @@ namespace test2
                     {
                         Application.DoEvents();
                         claves = milibreria.readdataset("select * from catalogo where cuenta='" + datos.Rows[0]["cuenta"].ToString() + "' and usuario='" + milibreria.Usuario + "'", "catalogo");
-                        if (claves.Rows.Count > 0)
+                        if (claves.Rows.Count == 0)
                         {
+                            MessageBox.Show("Cuidado la cuenta IVA 16% no esta declarada en el catalogo de cuentas");
+                            return;
                         }
                         Application.DoEvents();
                         if (milibreria.insertaregistro("Insert into poliza_itemIII(nopoliza,referencia,cuenta,debe,haber,fecha,desccta,usuario,id,tipocta,beneficiario,uuid,nick,noprov,proveedor,nofactura,moneda,serie,pago,paridad,iva,totparidad,cxp,descripcion,fechafac,iva16,iva0,ivaex,uuid2,rfctv) values(" + polizaitem + ",'Compras web','" + datos.Rows[0]["cuenta"].ToString() + "'," + ximpuesto.ToString() + ",0,'" + FechaEmision + "','" + sqltexto(claves.Rows[0]["descripcion"].ToString()) + "','" + milibreria.Usuario + "'," + citem.ToString() + ",'Acreedora','" + NumeroFactura.ToString() + "','" + sqltexto(EmisorUUID) + "','Impuesto','" + midt.Rows[0]["nocliente"].ToString() + "','" + sqltexto(midt.Rows[0]["nombrecliente"].ToString()) + "'," + NumeroFactura.ToString() + ",'MXN','" + sqltexto(SerieFiscal) + "',0," + factcone.ToString() + "," + ximpuesto.ToString() + ",0,'','','" + FechaEmision + "',0,0,0,'','" + sqltexto(EmisorRfc) + "')") != "OK")
@@ -922,7 +929,7 @@ namespace test2
 
                 //retencion1
 
-                ximpuesto = ret22;
+                ximpuesto = ret23;
                 if (ximpuesto != 0)
                 {
                     Application.DoEvents();
@@ -931,8 +938,10 @@ namespace test2
                     {
                         Application.DoEvents();
                         claves = milibreria.readdataset("select * from catalogo where cuenta='" + datos.Rows[0]["cuenta"].ToString() + "' and usuario='" + milibreria.Usuario + "'", "catalogo");
-                        if (claves.Rows.Count > 0)
+                        if (claves.Rows.Count == 0)
                         {
+                            MessageBox.Show("Cuidado la cuenta IVA Hon no esta declarada en el catalogo de cuentas");
+                            return;
                         }
                         Application.DoEvents();
 
@@ -955,7 +964,7 @@ namespace test2
 
 
                 //retencion2
-                ximpuesto = ret23;
+                ximpuesto = ret22;
                 if (ximpuesto != 0)
                 {
 
@@ -973,7 +982,7 @@ namespace test2
                         }
 
                         Application.DoEvents();
-                        if (milibreria.insertaregistro("Insert into poliza_itemIII(nopoliza,referencia,cuenta,debe,haber,fecha,desccta,usuario,id,tipocta,beneficiario,uuid,nick,noprov,proveedor,nofactura,moneda,serie,pago,paridad,iva,totparidad,cxp,descripcion,fechafac,iva16,iva0,ivaex,uuid2,rfctv) values(" + polizaitem + ",'Compras web','" + datos.Rows[0]["cuenta"].ToString() + "',0," + ximpuesto.ToString() + ",'" + FechaEmision + "','" + sqltexto(claves.Rows[0]["descripcion"].ToString()) + "','OFICINA1'," + citem.ToString() + ",'Acreedora','" + NumeroFactura.ToString() + "','" + sqltexto(EmisorUUID) + "','Impuesto','" + midt.Rows[0]["nocliente"].ToString() + "','" + sqltexto(midt.Rows[0]["nombrecliente"].ToString()) + "'," + NumeroFactura.ToString() + ",'MXN','" + sqltexto(SerieFiscal) + "',0,1," + ximpuesto.ToString() + ",0,'','','" + FechaEmision + "',0,0,0,'','" + sqltexto(EmisorRfc) + "')") != "OK")
+                        if (milibreria.insertaregistro("Insert into poliza_itemIII(nopoliza,referencia,cuenta,debe,haber,fecha,desccta,usuario,id,tipocta,beneficiario,uuid,nick,noprov,proveedor,nofactura,moneda,serie,pago,paridad,iva,totparidad,cxp,descripcion,fechafac,iva16,iva0,ivaex,uuid2,rfctv) values(" + polizaitem + ",'Compras web','" + datos.Rows[0]["cuenta"].ToString() + "',0," + ximpuesto.ToString() + ",'" + FechaEmision + "','" + sqltexto(claves.Rows[0]["descripcion"].ToString()) + "','" + milibreria.Usuario + "'," + citem.ToString() + ",'Acreedora','" + NumeroFactura.ToString() + "','" + sqltexto(EmisorUUID) + "','Impuesto','" + midt.Rows[0]["nocliente"].ToString() + "','" + sqltexto(midt.Rows[0]["nombrecliente"].ToString()) + "'," + NumeroFactura.ToString() + ",'MXN','" + sqltexto(SerieFiscal) + "',0,1," + ximpuesto.ToString() + ",0,'','','" + FechaEmision + "',0,0,0,'','" + sqltexto(EmisorRfc) + "')") != "OK")
 
                         {
                             System.Windows.Forms.MessageBox.Show("cuidado no se almaceno informacion a la poliza, favor de verificar...o reenviar");

@@ -424,14 +424,65 @@ public class Compras3Tests
         File.Copy(Factura("518"), Path.Combine(Programa.Datos, "ftp", "docs.example", "XML", Rfc, "cxp518.xml"), true);
         Sql("insert into filesxml(nombrefile,proveedor_cliente,usuario,factura,ruta,uuid,monto,serie,tipo,rfc,moneda) values ('cxp518.xml','" + Nombre + "','" + milibreria.MiRFC + "','518','Server','" + Uuid("518") + "',145,'A','I','" + Rfc + "','MXN')");
         Sql("insert into orden_compra(nopedido,nofactura,uuid,qserie,fechafactura,fechaalta,precio2,rfc,nombrecliente,nocliente,paridad,iva,cuenta,obsoleto,tipo,usuario) values (3118,'518','" + Uuid("518") + "','A','12/10/2026','12/09/2026',145,'" + Rfc + "','" + Nombre + "',31,1,20,'" + CtaCompras + "','Ya','A','DEMO')");
+        // antes, la OC 3117 con una factura de honorarios: retiene ISR 12.50 (001) e IVA 13.33 (002)
+        OrdenWeb(3117, "517", "12/08/2026", true);
         Programa.Respuestas.Enqueue("MagicWord");
         Menu(c, "lecturaWebToolStripMenuItem");
         milibreria.NickUser = nick;
         var p = Sql("select cuenta,debe,haber from poliza_itemIII where uuid='" + Uuid("518") + "'");
         Assert.Equal(145m, p.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == CtaProv).Sum(r => Convert.ToDecimal(r["haber"])));
         Assert.Equal(125m, p.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == CtaCompras).Sum(r => Convert.ToDecimal(r["debe"])));
+        Assert.Equal(20m, p.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == CtaIva).Sum(r => Convert.ToDecimal(r["debe"])));
         Assert.Equal("OK", Sql("select obsoleto from orden_compra where nopedido=3118").Rows[0][0].ToString());
+        // el ISR retenido va a ISRHon (2160-0002-000) y el IVA retenido a IVA Hon (2170-0002-000), en la poliza del usuario
+        p = Sql("select cuenta,debe,haber from poliza_itemIII where uuid='" + Uuid("517") + "' and usuario='DEMO'");
+        Assert.Equal(12.50m, p.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == "2160-0002-000").Sum(r => Convert.ToDecimal(r["haber"])));
+        Assert.Equal(13.33m, p.Rows.Cast<DataRow>().Where(r => r["cuenta"].ToString() == "2170-0002-000").Sum(r => Convert.ToDecimal(r["haber"])));
+        Assert.Equal(p.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["debe"])), p.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["haber"])));
         c.Close();
+    }
+
+    // lecturaWeb se detiene sin provisionar la OC cuyo XML no se baja o llega cortado, o si falta en el catalogo la cuenta del IVA o del IVA retenido
+    [Fact]
+    public void LecturaWebSeDetieneEnLaOrdenQueFalla()
+    {
+        var c = Abre();
+        string nick = milibreria.NickUser;
+        milibreria.NickUser = "OPERADOR1";
+        string xml = File.ReadAllText(Factura("522"));
+        OrdenWeb(3121, "521", "12/01/2026", xml: "");
+        OrdenWeb(3122, "522", "12/02/2026", xml: xml.Substring(0, xml.IndexOf("<cfdi:Complemento>")));
+        OrdenWeb(3123, "523", "12/03/2026");
+        OrdenWeb(3124, "524", "12/04/2026", true);
+        foreach (var caso in new[] { "521||Cuidado el proceso de respaldo no funciona..", "522||Cuidado el proceso de respaldo no funciona..",
+            "523|" + CtaIva + "|Cuidado la cuenta IVA 16% no esta declarada en el catalogo de cuentas", "524|2170-0002-000|Cuidado la cuenta IVA Hon no esta declarada en el catalogo de cuentas" })
+        {
+            var k = caso.Split('|');
+            Sql("update catalogo set usuario='SINCUENTA' where cuenta='" + k[1] + "' and usuario='DEMO'");
+            Programa.Respuestas.Enqueue("MagicWord");
+            try { Menu(c, "lecturaWebToolStripMenuItem"); }
+            finally { Sql("update catalogo set usuario='DEMO' where cuenta='" + k[1] + "' and usuario='SINCUENTA'"); }
+            Assert.Equal(k[2], UltimoMensaje());
+            Assert.Equal("Ya", Sql("select obsoleto from orden_compra where uuid='" + Uuid(k[0]) + "'").Rows[0][0].ToString());
+            if (k[1] == "") Assert.Equal(0, Sql("select * from poliza_itemIII where uuid='" + Uuid(k[0]) + "'").Rows.Count);
+            Sql("update orden_compra set obsoleto='No' where uuid='" + Uuid(k[0]) + "'");
+        }
+        milibreria.NickUser = nick;
+        c.Close();
+    }
+
+    // una OC recibida de lecturaWeb con su XML en el servidor FTP (con retenciones: total 119.17; sin XML: solo el registro de filesxml)
+    static void OrdenWeb(int pedido, string folio, string alta, bool retenciones = false, string xml = null)
+    {
+        string dir = Path.Combine(Programa.Datos, "ftp", "docs.example", "XML", Rfc);
+        Directory.CreateDirectory(dir);
+        if (xml == null) xml = File.ReadAllText(Factura(folio));
+        if (retenciones)
+            xml = xml.Replace("Total=\"145.00\"", "Total=\"119.17\"").Replace("TotalImpuestosTrasladados=\"20.00\">", "TotalImpuestosRetenidos=\"25.83\" TotalImpuestosTrasladados=\"20.00\">" +
+                "<cfdi:Retenciones><cfdi:Retencion Impuesto=\"001\" Importe=\"12.50\"/><cfdi:Retencion Impuesto=\"002\" Importe=\"13.33\"/></cfdi:Retenciones>");
+        if (xml != "") File.WriteAllText(Path.Combine(dir, "cxp" + folio + ".xml"), xml);
+        Sql("insert into filesxml(nombrefile,proveedor_cliente,usuario,factura,ruta,uuid,monto,serie,tipo,rfc,moneda) values ('cxp" + folio + ".xml','" + Nombre + "','" + milibreria.MiRFC + "','" + folio + "','Server','" + Uuid(folio) + "',145,'A','I','" + Rfc + "','MXN')");
+        Sql("insert into orden_compra(nopedido,nofactura,uuid,qserie,fechafactura,fechaalta,precio2,rfc,nombrecliente,nocliente,paridad,iva,cuenta,obsoleto,tipo,usuario) values (" + pedido + ",'" + folio + "','" + Uuid(folio) + "','A','12/10/2026','" + alta + "',145,'" + Rfc + "','" + Nombre + "',31,1,20,'" + CtaCompras + "','Ya','A','DEMO')");
     }
 
     // ayuda: el manual ayudacxp.pdf se baja del sitio web a c:\galbelix\ y se abre
