@@ -756,7 +756,7 @@ namespace test2
             string param = "";
             if (milibreria.InputBox("Password ", "Favor de escribir el password, para crear polizas de CXP!", ref param, true) == DialogResult.OK)
             {
-                if (param != "MagicWord")
+                if (param != milibreria.pwdpolizascxp)
                 {
                     milibreria.mensajeerror("Cuidado", "no es el password!");
                     return;
@@ -820,7 +820,7 @@ namespace test2
                 string cn = filesxmlTable.Rows[0]["nombrefile"].ToString();
 
 
-                if (DisplayFileFromServer("ftp://files.example/", "ftpusuario", "FTP_PASSWORD", folderTF, direccionxml, cn))
+                if (DisplayFileFromServer("ftp://files.example/", milibreria.ftpcxpusuario, milibreria.ftpcxppwd, folderTF, direccionxml, cn))
                 {
                     if (!leexml(folderTF + "\\" + cn))
                         return;

@@ -44,11 +44,14 @@ namespace test2
         public static string pwdcancelafactura = ConfigurationManager.AppSettings["pwdcancelafactura"];
         public static string pwdborrafactura = ConfigurationManager.AppSettings["pwdborrafactura"];
         public static string pwdcancelapago = ConfigurationManager.AppSettings["pwdcancelapago"];
+        public static string pwdpolizascxp = ConfigurationManager.AppSettings["pwdpolizascxp"];
         public static string pwdmdb = ConfigurationManager.AppSettings["pwdmdb"];
         public static string ftprespaldousuario = ConfigurationManager.AppSettings["ftprespaldousuario"];
         public static string ftprespaldopwd = ConfigurationManager.AppSettings["ftprespaldopwd"];
         public static string ftpsoporteusuario = ConfigurationManager.AppSettings["ftpsoporteusuario"];
         public static string ftpsoportepwd = ConfigurationManager.AppSettings["ftpsoportepwd"];
+        public static string ftpcxpusuario = ConfigurationManager.AppSettings["ftpcxpusuario"];
+        public static string ftpcxppwd = ConfigurationManager.AppSettings["ftpcxppwd"];
         // base de la empresa (accesos.dominio), se llena al entrar
         public static string strCadConexion = "";
         // base central: accesos, blacklist, catalogos del SAT (la misma cadena que arma empresa.cs)
