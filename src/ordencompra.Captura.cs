@@ -472,8 +472,6 @@ namespace test2
 
 								if (milibreria.insertaregistro(cadena3) == "OK")
 								{
-									sepuedeinsertar = true;
-
 								}
 								else
 									sepuedeinsertar = false;
@@ -490,6 +488,8 @@ namespace test2
 									milibreria.mensajeerror("CUIDADO", "existio un problema al almacenar un pedimento!!!");
 							}
 						}
+						else
+							milibreria.mensajeerror("CUIDADO", "existio un problema al almacenar una partida!!!");
 						if(ocompra.Text.Length>=8)
 						{
 

@@ -567,7 +567,7 @@ namespace test2
 				string cmdtext3 = gridinvent.Rows[num6].Cells["almacen"].FormattedValue.ToString();
 				if (num > 0.0)
 				{
-					dataTable = milibreria.readdataset("select * from articul_almacen where usuario='" + milibreria.Usuario + "' and almacen='" + cmdtext3 + "' and idarticul=" + value, "articul_almacen");
+					dataTable = milibreria.readdataset("select * from articul_almacen where usuario='" + milibreria.Usuario + "' and almacen=@almacen and idarticul=" + value, "articul_almacen", new SqlParameter("@almacen", cmdtext3));
 					if (dataTable.Rows.Count > 0)
 					{
 						if (dataTable.Rows.Count > 0)
@@ -581,22 +581,22 @@ namespace test2
                         num2 -= num;
                         if (modoexis.Text == "Modificacion")
                         {
-                            cmdtext = "update articul_almacen set existencia=" + num2.ToString() + ",fechaultmov='" + text + "' where usuario='" + milibreria.Usuario + "' and idarticul=" + value + " and almacen='" + cmdtext3 + "'";
+                            cmdtext = "update articul_almacen set existencia=" + num2.ToString() + ",fechaultmov='" + text + "' where usuario='" + milibreria.Usuario + "' and idarticul=" + value + " and almacen=@almacen";
                         }
                         if (modoexis.Text == "Fisico")
                         {
-                            cmdtext = "update articul_almacen set fechaultmov='" + text + "' where usuario='" + milibreria.Usuario + "' and idarticul=" + value + " and almacen='" + cmdtext3 + "'";
+                            cmdtext = "update articul_almacen set fechaultmov='" + text + "' where usuario='" + milibreria.Usuario + "' and idarticul=" + value + " and almacen=@almacen";
                         }
                         try
 						{
-							milibreria.actualiza(cmdtext, "articul_almacen");
+							milibreria.actualiza(cmdtext, "articul_almacen", new SqlParameter("@almacen", cmdtext3));
 						}
 						catch
 						{
 							MessageBox.Show("Cuidado el valor escrito no es numerico");
 							return;
 						}
-						int num7 = milibreria.retornaentero(milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,pedido) values('" + value + "','" + value2 + "'," + num + ",'" + cmdtext3 + "','" + text + "','S','" + milibreria.Usuario + "'," + num2 + "," + milibreria.retornaentero32(textBox4.Text) + ")"));
+						int num7 = milibreria.retornaentero(milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia,pedido) values('" + value + "',@descripcion," + num + ",@almacen,'" + text + "','S','" + milibreria.Usuario + "'," + num2 + "," + milibreria.retornaentero32(textBox4.Text) + ")", new SqlParameter("@descripcion", value2), new SqlParameter("@almacen", cmdtext3)));
 						if (num3 == 0)
 						{
 							num3 = num7;
@@ -604,9 +604,11 @@ namespace test2
 					}
 					else
 					{
-						milibreria.insertaregistro("insert into articul_almacen(costo,precio1,iva,tipo,maximo,minimo,existencia,usuario,paridad,totparidad,vta1,vta2,almacen,existencia,fechaultmov) values(" + dataTable.Rows[0]["costo"].ToString() + "," + dataTable.Rows[0]["precio1"].ToString() + "," + dataTable.Rows[0]["iva"].ToString() + ",'" + dataTable.Rows[0]["tipo"].ToString() + "'," + dataTable.Rows[0]["maximo"].ToString() + "," + dataTable.Rows[0]["minimo"].ToString() + "," + dataTable.Rows[0]["existencia"].ToString() + ",'" + milibreria.Usuario + "'," + dataTable.Rows[0]["paridad"].ToString() + "," + dataTable.Rows[0]["totparidad"].ToString() + "," + dataTable.Rows[0]["vta1"].ToString() + "," + dataTable.Rows[0]["vta2"].ToString() + ",'" + cmdtext3 + "'," + num + ",'" + text + "')");
+						// sin renglon del articulo en ese almacen: los datos salen del articulo
+						dataTable = milibreria.readdataset("select * from articul where usuario='" + milibreria.Usuario + "' and id=" + value, "articul");
+						milibreria.insertaregistro("insert into articul_almacen(idarticul,costo,precio1,iva,tipo,maximo,minimo,usuario,paridad,totparidad,vta1,vta2,almacen,existencia,fechaultmov) values(" + value + "," + milibreria.retornanumero(dataTable.Rows[0]["costo"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["precio1"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["iva"].ToString()) + ",'" + dataTable.Rows[0]["tipo"].ToString() + "'," + milibreria.retornanumero(dataTable.Rows[0]["maximo"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["minimo"].ToString()) + ",'" + milibreria.Usuario + "'," + milibreria.retornanumero(dataTable.Rows[0]["paridad"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["totparidad"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["vta1"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["vta2"].ToString()) + ",@almacen," + num + ",'" + text + "')", new SqlParameter("@almacen", cmdtext3));
 					}
-					DataTable dataTable3 = (dataTable2 = milibreria.readdataset("select * from articul_almacen where usuario='" + milibreria.Usuario + "' and almacen='" + almacenentrada.Text + "' and idarticul=" + value, "articul_almacen"));
+					DataTable dataTable3 = (dataTable2 = milibreria.readdataset("select * from articul_almacen where usuario='" + milibreria.Usuario + "' and almacen=@almacen and idarticul=" + value, "articul_almacen", new SqlParameter("@almacen", almacenentrada.Text)));
 					if (!(modoexis.Text == "Modificacion"))
 					{
 						continue;
@@ -626,7 +628,7 @@ namespace test2
                         {
                             if (modoexis.Text == "Modificacion")
                             {
-                                milibreria.actualiza("update articul_almacen set existencia=existencia+" + num.ToString() + ",fechaultmov='" + text + "' where usuario='" + milibreria.Usuario + "' and idarticul=" + value + " and almacen='" + almacenentrada.Text + "'", "articul_almacen");
+                                milibreria.actualiza("update articul_almacen set existencia=existencia+" + num.ToString() + ",fechaultmov='" + text + "' where usuario='" + milibreria.Usuario + "' and idarticul=" + value + " and almacen=@almacen", "articul_almacen", new SqlParameter("@almacen", almacenentrada.Text));
                             }
                         }
                         catch
@@ -634,12 +636,12 @@ namespace test2
 							MessageBox.Show("Cuidado el valor escrito no es numerico");
 							return;
 						}
-						num5 = milibreria.retornaentero(milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,cantidad,almacen,fecha,movi,usuario,existencia,descripcion) values(" + value + "," + num + ",'" + almacenentrada.Text + "','" + text + "','E','" + milibreria.Usuario + "'," + num2 + ",'" + value2 + "')"));
+						num5 = milibreria.retornaentero(milibreria.insertaregistroconsecutivo("insert into movimiento_articul(idarticul,cantidad,almacen,fecha,movi,usuario,existencia,descripcion) values(" + value + "," + num + ",@almacen,'" + text + "','E','" + milibreria.Usuario + "'," + num2 + ",@descripcion)", new SqlParameter("@almacen", almacenentrada.Text), new SqlParameter("@descripcion", value2)));
 					}
 					else
 					{
-						milibreria.insertaregistro("insert into movimiento_articul(idarticul,cantidad,almacen,fecha,movi,usuario,existencia,descripcion) values('" + value + "'," + num + ",'" + almacenentrada.Text + "','" + text + "','E','" + milibreria.Usuario + "'," + num + ",'" + value2 + "')");
-						milibreria.insertaregistro("insert into articul_almacen(idarticul,codigo,descripcion,costo,precio1,iva,maximo,minimo,existencia,usuario,almacen,fechaultmov) values(" + value + ",'" + name + "','" + value2 + "'," + milibreria.retornanumero(dataTable.Rows[0]["costo"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["precio1"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["iva"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["maximo"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["minimo"].ToString()) + "," + num + ",'" + milibreria.Usuario + "','" + almacenentrada.Text + "','" + text + "')");
+						milibreria.insertaregistro("insert into movimiento_articul(idarticul,cantidad,almacen,fecha,movi,usuario,existencia,descripcion) values('" + value + "'," + num + ",@almacen,'" + text + "','E','" + milibreria.Usuario + "'," + num + ",@descripcion)", new SqlParameter("@almacen", almacenentrada.Text), new SqlParameter("@descripcion", value2));
+						milibreria.insertaregistro("insert into articul_almacen(idarticul,codigo,descripcion,costo,precio1,iva,maximo,minimo,existencia,usuario,almacen,fechaultmov) values(" + value + ",@codigo,@descripcion," + milibreria.retornanumero(dataTable.Rows[0]["costo"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["precio1"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["iva"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["maximo"].ToString()) + "," + milibreria.retornanumero(dataTable.Rows[0]["minimo"].ToString()) + "," + num + ",'" + milibreria.Usuario + "',@almacen,'" + text + "')", new SqlParameter("@codigo", name), new SqlParameter("@descripcion", value2), new SqlParameter("@almacen", almacenentrada.Text));
 					}
 				}
 			}

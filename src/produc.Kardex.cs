@@ -85,11 +85,13 @@ namespace test2
                     }
                     else
                     {
-                        milibreria.insertaregistro("insert into articul_almacen(costo,precio1,iva,tipo,maximo,minimo,existencia,usuario,paridad,totparidad,vta1,vta2,almacen,existencia,fechaultmov) values(" + dt1.Rows[0]["costo"].ToString() + "," + dt1.Rows[0]["precio1"].ToString() + "," + dt1.Rows[0]["iva"].ToString() + ",'" + dt1.Rows[0]["tipo"].ToString() + "'," + dt1.Rows[0]["maximo"].ToString() + "," + dt1.Rows[0]["minimo"].ToString() + "," + dt1.Rows[0]["existencia"].ToString() + ",'" + milibreria.Usuario + "'," + dt1.Rows[0]["paridad"].ToString() + "," + dt1.Rows[0]["totparidad"].ToString() + "," + dt1.Rows[0]["vta1"].ToString() + "," + dt1.Rows[0]["vta2"].ToString() + ",'" + calmacen + "'," + no1.ToString() + ",'" + fecha + "')");
+                        // sin renglon del articulo en ese almacen: los datos salen del articulo
+                        dt1 = milibreria.readdataset("select * from articul where usuario='" + milibreria.Usuario + "' and id=" + idart, "articul");
+                        milibreria.insertaregistro("insert into articul_almacen(idarticul,costo,precio1,iva,tipo,maximo,minimo,usuario,paridad,totparidad,vta1,vta2,almacen,existencia,fechaultmov) values(" + idart + "," + milibreria.retornanumero(dt1.Rows[0]["costo"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["precio1"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["iva"].ToString()).ToString() + ",'" + dt1.Rows[0]["tipo"].ToString() + "'," + milibreria.retornanumero(dt1.Rows[0]["maximo"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["minimo"].ToString()).ToString() + ",'" + milibreria.Usuario + "'," + milibreria.retornanumero(dt1.Rows[0]["paridad"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["totparidad"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["vta1"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["vta2"].ToString()).ToString() + ",'" + calmacen + "'," + no1.ToString() + ",'" + fecha + "')");
                         
                     }
 
-                    dt2 = milibreria.readdataset("select * from articul_almacen where usuario='" + milibreria.Usuario + "' and almacen='" + almacenentrada.Text + "' and idarticul=" + idart, "articul_almacen");
+                    dt2 = milibreria.readdataset("select * from articul_almacen where usuario='" + milibreria.Usuario + "' and almacen=@almacen and idarticul=" + idart, "articul_almacen", new SqlParameter("@almacen", almacenentrada.Text));
                     if (modoexis.Text == "Modificacion")
                     {
                         if (dt2.Rows.Count > 0)
@@ -104,7 +106,7 @@ namespace test2
                                 if (modoexis.Text == "Modificacion")
                                 {
                                     Application.DoEvents();
-                                    milibreria.actualiza("update articul_almacen set existencia=" + existencia1.ToString() + ",fechaultmov='" + fecha + "' where usuario='" + milibreria.Usuario + "' and idarticul=" + idart + " and almacen='" + almacenentrada.Text + "'", "articul_almacen");
+                                    milibreria.actualiza("update articul_almacen set existencia=" + existencia1.ToString() + ",fechaultmov='" + fecha + "' where usuario='" + milibreria.Usuario + "' and idarticul=" + idart + " and almacen=@almacen", "articul_almacen", new SqlParameter("@almacen", almacenentrada.Text));
                                 }
                             }
                             catch
@@ -112,18 +114,18 @@ namespace test2
                                 MessageBox.Show("Cuidado el valor escrito no es numerico");
                                 return;
                             }
-                            milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia) values(" + idart + ",'" + clave2 + "'," + no1.ToString() + ",'" + combopersonal.Text + "','" + fecha + "','E','" + milibreria.Usuario + "'," + existencia1.ToString() + ")");
+                            milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia) values(" + idart + ",'" + clave2 + "'," + no1.ToString() + ",@personal,'" + fecha + "','E','" + milibreria.Usuario + "'," + existencia1.ToString() + ")", new SqlParameter("@personal", combopersonal.Text));
                         }
                         else
                         {
-                            milibreria.insertaregistro("insert into movimiento_articul(idarticul,cantidad,almacen,fecha,movi,usuario,existencia,descripcion) values('" + idart + "'," + no1.ToString() + ",'" + almacenentrada.Text + "','" + fecha + "','E','" + milibreria.Usuario + "'," + no1.ToString() + ",'" + clave2 + "')");
-                            milibreria.insertaregistro("insert into articul_almacen(idarticul,codigo,descripcion,costo,precio1,iva,maximo,minimo,existencia,usuario,almacen,fechaultmov) values(" + idart + ",'" + clave + "','" + clave2 + "'," + milibreria.retornanumero(dt1.Rows[0]["costo"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["precio1"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["iva"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["maximo"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["minimo"].ToString()).ToString() + "," + no1.ToString() + ",'" + milibreria.Usuario + "','" + almacenentrada.Text + "','" + fecha + "')");
+                            milibreria.insertaregistro("insert into movimiento_articul(idarticul,cantidad,almacen,fecha,movi,usuario,existencia,descripcion) values('" + idart + "'," + no1.ToString() + ",@almacen,'" + fecha + "','E','" + milibreria.Usuario + "'," + no1.ToString() + ",'" + clave2 + "')", new SqlParameter("@almacen", almacenentrada.Text));
+                            milibreria.insertaregistro("insert into articul_almacen(idarticul,codigo,descripcion,costo,precio1,iva,maximo,minimo,existencia,usuario,almacen,fechaultmov) values(" + idart + ",@codigo,'" + clave2 + "'," + milibreria.retornanumero(dt1.Rows[0]["costo"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["precio1"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["iva"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["maximo"].ToString()).ToString() + "," + milibreria.retornanumero(dt1.Rows[0]["minimo"].ToString()).ToString() + "," + no1.ToString() + ",'" + milibreria.Usuario + "',@almacen,'" + fecha + "')", new SqlParameter("@codigo", clave), new SqlParameter("@almacen", almacenentrada.Text));
                         }
                     }
                     
                     if (modoexis.Text == "Cancelacion")
                     {
-                        milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia) values(" + idart + ",'" + clave2 + "'," + no1.ToString() + ",'" + combopersonal.Text + "','" + fecha + "','S','" + milibreria.Usuario + "'," + existencia1.ToString() + ")");
+                        milibreria.insertaregistro("insert into movimiento_articul(idarticul,descripcion,cantidad,almacen,fecha,movi,usuario,existencia) values(" + idart + ",'" + clave2 + "'," + no1.ToString() + ",@personal,'" + fecha + "','S','" + milibreria.Usuario + "'," + existencia1.ToString() + ")", new SqlParameter("@personal", combopersonal.Text));
                     }
                 }
             }

@@ -262,6 +262,42 @@ public class OrdencompraTests
     }
 
     [Fact]
+    public void PartidaQueNoSeGrabaSeAvisaYNoSeGrabanLosPedimentos()
+    {
+        var o = Abre();
+        Nueva(o);
+        string primera = "BROCA " + cuenta, segunda = "LIJA " + cuenta;
+        Articulo(primera, "10");
+        string art1 = art;
+        Articulo(segunda, "5");
+        foreach (var d in new[] { primera, segunda })
+        {
+            Programa.Respuestas.Enqueue(d);
+            Menu(o, "descripcionToolStripMenuItem");
+            C<TextBox>(o, "cantidad").Text = "2";
+            Programa.Llama(o, "cantidad_Leave");
+            Menu(o, "toolStripMenuItem1");
+        }
+        C<ComboBox>(o, "finder").SelectedIndex = 0;
+        C<TextBox>(o, "nopedi").Text = "PED-" + cuenta;
+        Programa.Llama(o, "button12_Click");
+        // el servidor rechaza la primera partida (ya hay una con ese numero, descripcion y articulo) y graba la segunda
+        string no = (Convert.ToInt32(Sql("select max(noid) from contador_oc").Rows[0][0]) + 1).ToString();
+        Sql("insert into orden_compra(nopedido,descripcion,codigo) values (" + no + ",'" + primera + "','" + art1 + "')");
+        Sql("create unique index partidaoc on orden_compra(nopedido,descripcion,codigo)");
+        try
+        {
+            Programa.Respuestas.Enqueue(DialogResult.Yes);
+            Menu(o, "grabarToolStripMenuItem");
+        }
+        finally { Sql("drop index orden_compra.partidaoc"); }
+        Assert.Equal(segunda, Sql("select descripcion from orden_compra where nopedido=" + no + " and usuario='DEMO'").Rows[0][0].ToString());
+        lock (Programa.Mensajes) Assert.Contains("existio un problema al almacenar una partida!!!", Programa.Mensajes);
+        Assert.Equal(0, Sql("select * from pedimentos where pedimento='PED-" + cuenta + "'").Rows.Count);
+        o.Close();
+    }
+
+    [Fact]
     public void NvoRenglonAgregaRenglonesDeCaptura()
     {
         var o = Abre();

@@ -214,8 +214,8 @@ public class ProducTests : IDisposable
     public void TransferenciaEntreAlmacenes()
     {
         var p = Abre();
-        string codigo = Nuevo("TRA");
-        int id = Siembra(codigo, "ACME", 10, "CENTRAL", "SUC1");
+        string codigo = Nuevo("TRA"), destino = "D'ANGELO " + codigo, origen = "O'HARA " + codigo;
+        int id = Siembra(codigo, "ACME", 10, "CENTRAL", "SUC1", destino, origen);
         Almacen(p, "CENTRAL");
         Menu(p, "toolStripMenuItem2");
         Assert.True(C<GroupBox>(p, "groupBox3").Visible);
@@ -230,6 +230,24 @@ public class ProducTests : IDisposable
         Assert.Equal(new[] { "S CENTRAL 4", "E SUC1 4" }, m.Rows.Cast<DataRow>().Select(r => r["movi"] + " " + r["almacen"] + " " + Convert.ToDouble(r["cantidad"])).ToArray());
         var pdf = new DirectoryInfo(Path.GetDirectoryName(Application.StartupPath)).GetFiles().Where(f => f.Name.StartsWith(Path.GetFileName(Application.StartupPath) + @"\ARTICULOS\transferencia")).OrderBy(f => f.LastWriteTime).Last();
         Assert.StartsWith("%PDF", File.ReadAllText(pdf.FullName).Substring(0, 4));
+        // desde el almacen del renglon (celda editable): uno donde el articulo no tiene existencia y otro con apostrofo,
+        // hacia un almacen escrito con apostrofo; la descripcion del articulo tambien lleva apostrofo
+        string vacio = Nuevo("VAC");
+        Programa.Sql("update articul set descripcion='TUBO DE 3'' " + codigo + "' where id=" + id);
+        foreach (var sale in new[] { vacio, origen })
+        {
+            Menu(p, "toolStripMenuItem2");
+            Captura(p, codigo, "1");
+            C<DataGridView>(p, "gridinvent").Rows.Cast<DataGridViewRow>().First(x => !x.IsNewRow && x.Cells["codigo"].Value.ToString() == codigo).Cells["almacen"].Value = sale;
+            C<ComboBox>(p, "almacenentrada").Text = destino;
+            C<Button>(p, "button3").PerformClick();
+            Application.DoEvents();
+        }
+        Assert.Equal(1, Programa.Sql("select * from articul_almacen where idarticul=" + id + " and almacen='" + vacio + "'").Rows.Count);
+        Assert.Equal(9.0, Existencia(id, origen.Replace("'", "''")));
+        Assert.Equal(12.0, Existencia(id, destino.Replace("'", "''")));
+        m = Programa.Sql("select movi from movimiento_articul where idarticul=" + id + " and almacen in ('" + origen.Replace("'", "''") + "','" + destino.Replace("'", "''") + "') order by consecutivo");
+        Assert.Equal("E S E", string.Join(" ", m.Rows.Cast<DataRow>().Select(r => r["movi"])));
     }
 
     [Fact]
@@ -251,6 +269,17 @@ public class ProducTests : IDisposable
         var m = Programa.Sql("select movi,provocliente,cantidad from movimiento_articul where idarticul=" + id + " and almacen='CENTRAL'");
         Assert.Equal("S", m.Rows[0]["movi"].ToString());
         Assert.Equal(num, m.Rows[0]["provocliente"].ToString());
+        // otra salida, a O'NEIL, con el almacen del renglon (celda editable) donde el articulo no tiene existencia
+        string vacio = Nuevo("VAC");
+        Programa.Sql("insert into nom_empleados(nombre,usuario,departamento) values ('O''NEIL " + codigo + "','" + U + "','TALLER')");
+        Menu(p, "transferenciaToolStripMenuItem");
+        Programa.Elige(C<ComboBox>(p, "combopersonal"), "O'NEIL " + codigo);
+        Captura(p, codigo, "2");
+        C<DataGridView>(p, "gridinvent").Rows.Cast<DataGridViewRow>().First(x => !x.IsNewRow && x.Cells["codigo"].Value.ToString() == codigo).Cells["almacen"].Value = vacio;
+        C<Button>(p, "button9").PerformClick();
+        Application.DoEvents();
+        Assert.Equal(1, Programa.Sql("select * from articul_almacen where idarticul=" + id + " and almacen='" + vacio + "'").Rows.Count);
+        Assert.Equal(1, Programa.Sql("select * from movimiento_articul where idarticul=" + id + " and almacen='O''NEIL " + codigo + "' and movi='E'").Rows.Count);
     }
 
     [Fact]
