@@ -636,6 +636,7 @@ namespace test2
 			if (f.SafeFileNames.Length>500)
 			{
 				MessageBox.Show("Cuidado no se puede leer mas de 500 xml a la vez, debes de leer maximo 499.");
+				this.Enabled=true;
 			}
 			else
 			{

@@ -27,6 +27,8 @@ namespace test2
             ocupado.Image = Properties.Resources.loader_white;
             ocupado.Refresh();
             this.Enabled = false;
+            try
+            {
             int contactual = milibreria.retornaentero(label30.Text) + 1;
             string cuentaaux = "13" + label30.Text;
             string cuentaaux2 = tablaaux + milibreria.Usuario + cuentaaux;
@@ -117,7 +119,7 @@ namespace test2
                 }
                 else
                 {
-                    milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance,haberant) values (9,'" + todaspm.Rows[i]["cuenta"].ToString() + "','" + todaspm.Rows[i]["descripcion"].ToString() + "'," + (0).ToString() + "," + (0).ToString() + ",'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D'," + (considerar + considerar2).ToString() + ", " + (considerar + considerar2).ToString() + ")");
+                    milibreria.insertaregistro("insert into " + cuentaaux2 + "(nopoliza,cuenta,desccta,debe,haber,fecha,descripcion,usuario,tipo,balance,haberant) values (9,@cuenta,@desccta," + (0).ToString() + "," + (0).ToString() + ",'" + paramver + "','" + textBox10.Text.Replace("'", "''") + "','" + milibreria.Usuario + "','D'," + (considerar + considerar2).ToString() + ", " + (considerar + considerar2).ToString() + ")", new SqlParameter("@cuenta", todaspm.Rows[i]["cuenta"].ToString()), new SqlParameter("@desccta", todaspm.Rows[i]["descripcion"].ToString()));
                 }
             }
             double cargo = 0, abono = 0, cargoabono = 0;
@@ -142,6 +144,11 @@ namespace test2
             ocupado.Refresh();
             this.Enabled = true;
             MessageBox.Show("Proceso terminado....");
+            }
+            finally
+            {
+                this.Enabled = true;
+            }
         }
 
         private void toolStripMenuItem3_Click(object sender, EventArgs e)
@@ -194,14 +201,19 @@ namespace test2
                 debe = sqlnueva.Rows[i]["debe"].ToString();
                 haber = sqlnueva.Rows[i]["haber"].ToString();
                 tipo = sqlnueva.Rows[i]["tipo"].ToString();
-                string nups = milibreria.insertaregistroconsecutivo("insert into " + tablapoliza + "(referencia,fecha,comentario,debe,haber,tipo,usuario,npolant) values('" + referencia + "','" + fecha + "','" + comentario + "'," + debe + "," + haber + ",'" + tipo + "','" + milibreria.Usuario + "'," + Noploperiodo + ")");
+                string nups = milibreria.insertaregistroconsecutivo("insert into " + tablapoliza + "(referencia,fecha,comentario,debe,haber,tipo,usuario,npolant) values(@referencia,'" + fecha + "',@comentario," + debe + "," + haber + ",@tipo,'" + milibreria.Usuario + "'," + Noploperiodo + ")", new SqlParameter("@referencia", referencia), new SqlParameter("@comentario", comentario), new SqlParameter("@tipo", tipo));
                 sqlvieja = milibreria.readdataset("select * from poliza_item where nopoliza=" + Noploperiodo + " and usuario='" + milibreria.Usuario + "'", "poliza_itemIII");
                 for (int i2 = 0; i2 < sqlvieja.Rows.Count; i2++)
                 {
                     string fecha2 = sqlnueva.Rows[i]["fecha"].ToString();
                     milibreria.checafechamex(fecha2);
                     fecha2 = milibreria.fechamex;
-                    milibreria.insertaregistro("insert into poliza_itemIII(nopoliza,referencia,cuenta,debe,haber,fecha,descripcion,desccta,agencia,noprov,proveedor,nocheque,usuario,tc,venta,beneficiario,bancoorigen,bancodestino,UUID,tipocta,monto,cadena) values (" + nups + ",'" + sqlvieja.Rows[i2]["referencia"].ToString() + "','" + sqlvieja.Rows[i2]["cuenta"].ToString() + "'," + sqlvieja.Rows[i2]["debe"].ToString() + "," + sqlvieja.Rows[i2]["haber"].ToString() + ",'" + fecha2 + "','" + sqlvieja.Rows[i2]["descripcion"].ToString() + "','" + sqlvieja.Rows[i2]["desccta"].ToString() + "','" + sqlvieja.Rows[i2]["agencia"].ToString() + "'," + milibreria.retornaentero(sqlvieja.Rows[i2]["noprov"].ToString()).ToString() + ",'" + sqlvieja.Rows[i2]["proveedor"].ToString() + "','" + sqlvieja.Rows[i2]["nocheque"].ToString() + "','" + sqlvieja.Rows[i2]["usuario"].ToString() + "'," + (milibreria.retornanumero(sqlvieja.Rows[i2]["tc"].ToString())).ToString() + "," + (milibreria.retornanumero(sqlvieja.Rows[i2]["venta"].ToString())).ToString() + ",'" + sqlvieja.Rows[i2]["beneficiario"].ToString() + "','" + sqlvieja.Rows[i2]["bancoorigen"].ToString() + "','" + sqlvieja.Rows[i2]["bancodestino"].ToString() + "','" + sqlvieja.Rows[i2]["UUID"].ToString() + "','" + sqlvieja.Rows[i2]["tipocta"].ToString() + "'," + (milibreria.retornanumero(sqlvieja.Rows[i2]["monto"].ToString())).ToString() + ",'" + sqlvieja.Rows[i2]["cadena"].ToString() + "')");
+                    milibreria.insertaregistro("insert into poliza_itemIII(nopoliza,referencia,cuenta,debe,haber,fecha,descripcion,desccta,agencia,noprov,proveedor,nocheque,usuario,tc,venta,beneficiario,bancoorigen,bancodestino,UUID,tipocta,monto,cadena) values (" + nups + ",@referencia,@cuenta," + sqlvieja.Rows[i2]["debe"].ToString() + "," + sqlvieja.Rows[i2]["haber"].ToString() + ",'" + fecha2 + "',@descripcion,@desccta,@agencia," + milibreria.retornaentero(sqlvieja.Rows[i2]["noprov"].ToString()).ToString() + ",@proveedor,@nocheque,@usuario," + (milibreria.retornanumero(sqlvieja.Rows[i2]["tc"].ToString())).ToString() + "," + (milibreria.retornanumero(sqlvieja.Rows[i2]["venta"].ToString())).ToString() + ",@beneficiario,@bancoorigen,@bancodestino,@UUID,@tipocta," + (milibreria.retornanumero(sqlvieja.Rows[i2]["monto"].ToString())).ToString() + ",@cadena)",
+                        new SqlParameter("@referencia", sqlvieja.Rows[i2]["referencia"].ToString()), new SqlParameter("@cuenta", sqlvieja.Rows[i2]["cuenta"].ToString()), new SqlParameter("@descripcion", sqlvieja.Rows[i2]["descripcion"].ToString()),
+                        new SqlParameter("@desccta", sqlvieja.Rows[i2]["desccta"].ToString()), new SqlParameter("@agencia", sqlvieja.Rows[i2]["agencia"].ToString()), new SqlParameter("@proveedor", sqlvieja.Rows[i2]["proveedor"].ToString()),
+                        new SqlParameter("@nocheque", sqlvieja.Rows[i2]["nocheque"].ToString()), new SqlParameter("@usuario", sqlvieja.Rows[i2]["usuario"].ToString()), new SqlParameter("@beneficiario", sqlvieja.Rows[i2]["beneficiario"].ToString()),
+                        new SqlParameter("@bancoorigen", sqlvieja.Rows[i2]["bancoorigen"].ToString()), new SqlParameter("@bancodestino", sqlvieja.Rows[i2]["bancodestino"].ToString()), new SqlParameter("@UUID", sqlvieja.Rows[i2]["UUID"].ToString()),
+                        new SqlParameter("@tipocta", sqlvieja.Rows[i2]["tipocta"].ToString()), new SqlParameter("@cadena", sqlvieja.Rows[i2]["cadena"].ToString()));
                 }
             }
             MessageBox.Show("terminado");

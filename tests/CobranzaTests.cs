@@ -582,6 +582,14 @@ public class CobranzaTests
         Menu(c, "verCanceladasToolStripMenuItem");
         Assert.True(C<GroupBox>(c, "groupBox6").Visible);
         Assert.Contains(C<DataGridView>(c, "gridcancelados").Rows.Cast<DataGridViewRow>(), x => !x.IsNewRow && x.Cells["factura"].Value.ToString() == n.ToString() && x.Cells["Estado"].Value.ToString() == "Activa");
+        // mas de 500 xml a la vez (en la carpeta del dialogo, la del xml anterior): el aviso, y la forma vuelve a quedar habilitada
+        var muchos = Enumerable.Range(1, 501).Select(i => "X" + i + ".xml").ToArray();
+        foreach (var x in muchos) File.WriteAllText(Path.Combine(Programa.Datos, x), "");
+        Programa.EligeArchivo(string.Join(" ", muchos.Select(x => "\"" + x + "\"")));
+        Menu(c, "lecturaXMLCanceladasToolStripMenuItem");
+        foreach (var x in muchos) File.Delete(Path.Combine(Programa.Datos, x));
+        Assert.Contains("Cuidado no se puede leer mas de 500 xml a la vez, debes de leer maximo 499.", Mensajes());
+        Assert.True(c.Enabled);
         c.Close();
     }
 

@@ -357,13 +357,23 @@ public class PolizasTests
     public void CierreAnualPasaLaCuentaConApostrofoEnSuDescripcion()
     {
         Siembra(new DateTime(2011, 4, 1), "E", "Gasto 2011", ("502-0001-000", "GASTOS O'HIGGINS", 70, 0, ""), ("102-0001-000", "BANCOS", 0, 70, ""));
+        Siembra(new DateTime(2011, 5, 1), "D", "Prestamo 2011", ("103-0001-000", "DEUDORES O'NEIL", 25, 0, ""), ("101-0001-000", "CAJA", 0, 25, ""));
         Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario) values ('502-0001-000','GASTOS O''HIGGINS','Deudora','S','DEMO')");
+        Programa.Sql("insert into catalogo(cuenta,descripcion,tipo,capturable,usuario) values ('103-0001-000','DEUDORES O''NEIL','Deudora','S','DEMO')");
         var p = Abre();
         C<DateTimePicker>(p, "lfecha4").Value = new DateTime(2011, 12, 31);
         Clic(p, "cierreAnualToolStripMenuItem");
-        C<ComboBox>(p, "comboBox6").SelectedValue = "301-0001-000";
+        // una cuenta de resultados tecleada que no esta en la lista: el cierre falla, pero la forma vuelve a quedar habilitada
+        var resultados = C<ComboBox>(p, "comboBox6");
+        resultados.SelectedIndex = -1;
+        resultados.Text = "RESULTADO";
+        Assert.NotNull(Record.Exception(() => Clic(p, "toolStripMenuItem6")));
+        Assert.True(p.Enabled);
+        resultados.SelectedValue = "301-0001-000";
         Clic(p, "toolStripMenuItem6");
         Assert.Equal("GASTOS O'HIGGINS", Programa.Sql("select desccta from auxiliar_DEMO132011 where cuenta='502-0001-000'").Rows[0][0].ToString());
+        // la cuenta de balance con apostrofo tambien pasa su saldo
+        Assert.Equal("DEUDORES O'NEIL", Programa.Sql("select desccta from auxiliar_DEMO132011 where cuenta='103-0001-000'").Rows[0][0].ToString());
         p.Close();
     }
 

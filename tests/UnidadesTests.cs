@@ -108,6 +108,8 @@ public class UnidadesTests : IDisposable
         conf.SelectedIndex = conf.Items.Count - 1;
         var oper = C<ComboBox>(u, "operador1");
         oper.SelectedIndex = oper.FindStringExact("OPERADOR " + placas);
+        // un tractocamion no lleva subtipo de remolque: el combo queda vacio (como lo deja SubTipoRem.Text = "" en Windows)
+        C<ComboBox>(u, "SubTipoRem").SelectedIndex = -1;
         Menu(u, "grabarToolStripMenuItem");
         return conf;
     }
@@ -166,6 +168,7 @@ public class UnidadesTests : IDisposable
         var combo = C<ComboBox>(u, "operador1");
         combo.SelectedIndex = -1;
         combo.SelectedIndex = combo.FindStringExact(oper);
+        C<ComboBox>(u, "SubTipoRem").SelectedIndex = -1;   // sin subtipo de remolque
         Menu(u, "grabarToolStripMenuItem");
         var r = Programa.Sql("select unidad,nombre1 from unidades where placas='" + placas + "'");
         Assert.Equal("UNIDAD CAMBIADA", r.Rows[0]["unidad"].ToString());
