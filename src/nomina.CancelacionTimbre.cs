@@ -380,18 +380,19 @@ namespace test2
 					importe = (double)milibreria.retornanumero(monto.Text);
 					cantidad = (double)milibreria.retornanumero(nocant.Text);
 					double factorHoras = 1.2857142857142858;
+					double horasExentas = factorHoras * milibreria.retornanumero(nodias.Text);
 
 					if (importe <= smg)
 					{
-						if (cantidad <= factorHoras * milibreria.retornanumero(nodias.Text))
+						if (cantidad <= horasExentas)
 						{
 							exento = importe / 8.0 * 2.0 * cantidad;
 							gravado = 0.0;
 						}
 						else
 						{
-							exento = factorHoras * milibreria.retornanumero(nodias.Text) * importe / 8.0 * 2.0;
-							gravado = (cantidad - factorHoras * milibreria.retornanumero(nodias.Text)) * importe / 8.0 * 2.0;
+							exento = horasExentas * importe / 8.0 * 2.0;
+							gravado = (cantidad - horasExentas) * importe / 8.0 * 2.0;
 						}
 
 						lgravado.Text = gravado.ToString();
@@ -420,18 +421,19 @@ namespace test2
 					importe = (double)milibreria.retornanumero(monto.Text);
 					cantidad = (double)milibreria.retornanumero(nocant.Text);
 					double factorHoras = 1.2857142857142858;
+					double horasExentas = factorHoras * milibreria.retornanumero(nodias.Text);
 
 					if (importe <= smg)
 					{
-						if (cantidad <= factorHoras * milibreria.retornanumero(nodias.Text))
+						if (cantidad <= horasExentas)
 						{
 							exento = importe / 8.0 * 2.0 * cantidad;
 							gravado = 0.0;
 						}
 						else
 						{
-							exento = factorHoras * milibreria.retornanumero(nodias.Text) * importe / 8.0 * 2.0;
-							gravado = (cantidad - factorHoras * milibreria.retornanumero(nodias.Text)) * importe / 8.0 * 2.0;
+							exento = horasExentas * importe / 8.0 * 2.0;
+							gravado = (cantidad - horasExentas) * importe / 8.0 * 2.0;
 						}
 
 						lgravado.Text = gravado.ToString();

@@ -420,10 +420,7 @@ public class Compras3Tests
         var c = Abre();
         string nick = milibreria.NickUser;
         milibreria.NickUser = "OPERADOR1";
-        Directory.CreateDirectory(Path.Combine(Programa.Datos, "ftp", "docs.example", "XML", Rfc));
-        File.Copy(Factura("518"), Path.Combine(Programa.Datos, "ftp", "docs.example", "XML", Rfc, "cxp518.xml"), true);
-        Sql("insert into filesxml(nombrefile,proveedor_cliente,usuario,factura,ruta,uuid,monto,serie,tipo,rfc,moneda) values ('cxp518.xml','" + Nombre + "','" + milibreria.MiRFC + "','518','Server','" + Uuid("518") + "',145,'A','I','" + Rfc + "','MXN')");
-        Sql("insert into orden_compra(nopedido,nofactura,uuid,qserie,fechafactura,fechaalta,precio2,rfc,nombrecliente,nocliente,paridad,iva,cuenta,obsoleto,tipo,usuario) values (3118,'518','" + Uuid("518") + "','A','12/10/2026','12/09/2026',145,'" + Rfc + "','" + Nombre + "',31,1,20,'" + CtaCompras + "','Ya','A','DEMO')");
+        OrdenWeb(3118, "518", "12/09/2026");
         // antes, la OC 3117 con una factura de honorarios: retiene ISR 12.50 (001) e IVA 13.33 (002)
         OrdenWeb(3117, "517", "12/08/2026", true);
         Programa.Respuestas.Enqueue("MagicWord");
